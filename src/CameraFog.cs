@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CameraFog : MonoBehaviour
+{
+    void Start()
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using Dalmevan.Haptic;
+using CyveBex.Internal;
+
+namespace Dalmevan.Meta
+{
+    /// <summary>
+    /// Leaderboard fetches this with GetComponent, so it must share that GameObject.
+    /// </summary>
+    [RequireComponent(typeof(Leaderboard))]
+    public class LeaderboardHaptic : MonoBehaviour
+    {
+        private int _rankVibrationThreshold;
+        
+        // Public API
+
+        public void Initialize(int rankVibrationThreshold)
+        {
+            _rankVibrationThreshold = rankVibrationThreshold;
+        }
+        
+        // Feedbacks --------------------
+
+        public void VibrateOnAnimationStart()
+        {
+        }
+
+        public void VibrateOnAnimationEnd()
+        {
+        }
+
+        public void VibrateWhenRankClimbing(int rank)
+        {
+        }
+
+        private void Vibrate()
+        {
+            // Vibrates only while the player's haptic setting is on.
+            if (PlayerConfigSave.IsHapticEnabled)
+            {
+                Plugin.Handheld.VibrateEmphasis();
+            }
+        }
+    }
+}

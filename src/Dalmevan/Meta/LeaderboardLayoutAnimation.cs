@@ -1,0 +1,170 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using Dalmevan.Utils;
+using Dalmevan.Utils.Ease;
+
+namespace Dalmevan.Meta
+{
+    public class LeaderboardLayoutAnimation
+    {
+        public event Action<int> rankProgressionProcessed;
+        public event Action rankUpdated;
+        private const int _firstPlaceDuration = 1500;
+        private const int _delayBetweenAnimPhase = 300;
+        private const float _rankStepPower = 1.3f;
+        private const Ease _easeType = Ease.EaseOutQuad;
+        private readonly LeaderboardLayoutUI _layoutUI;
+        private readonly LeaderboardAnimationData _leaderboardAnimationData;
+        private readonly float _margin;
+        private readonly LeaderboardPlayerSlot _playerSlot;
+
+        public async Task LaunchAnimationAsync(CancellationToken cancelToken = default)
+        {
+            // The pulse starts only after the slide and rank steps finish.
+            await AnimationAsync(cancelToken);
+            await IdleAnimationAsync(cancelToken);
+        }
+        
+        private async Task IdleAnimationAsync(CancellationToken cancelToken)
+        {
+            float idlePhaseTime = LeaderboardConfig.Instance.IdleAnimationTime;
+            float time = 0;
+            Transform playerTransform = _playerSlot.transform;
+            while (time < idlePhaseTime)
+            {
+                // Sin+1 spans 0 to 2, so the scale pulses between zero and twice
+                // IdleAnimationScale.
+                playerTransform.localScale = Vector3.one * (Mathf.Sin(time*LeaderboardConfig.Instance.InflateFrequency) + 1) * LeaderboardConfig.Instance.IdleAnimationScale;
+                time += _layoutUI.DeltaTime;
+                await Task.Yield();
+            }
+            // Restores normal size after the pulse.
+            playerTransform.localScale = Vector3.one;
+
+        }
+        
+        private async Task AnimationAsync(CancellationToken cancelToken = default)
+        {
+            LeaderboardRankLogic rankLogic =  new LeaderboardRankLogic(this._leaderboardAnimationData);
+            int rankToReach = rankLogic.NextRank();
+            // _margin cancels, leaving (rank-1)/(BoardSize-1); rank 5 on an 11-slot board gives
+            // 0.4, so the slide takes 600. BoardSize must be at least 2.
+            float moveTimer = _margin * (rankToReach - 1) / ((rankLogic.BoardSize - 1) * _margin);
+
+            await Task.Delay(_delayBetweenAnimPhase, cancelToken);
+            // Initially score increase is set to > 0 to avoid <stay in slot> anim at idle time 
+            float initialScoreGain = _leaderboardAnimationData.PlayerData.ScoreIncrease;
+            _leaderboardAnimationData.PlayerData.ScoreIncrease = 100000;
+            await MoveAnchoredPositionAsync(_playerSlot, this._layoutUI.GetSlotAnchoredPositionAtTime(1 - moveTimer, this._playerSlot), _firstPlaceDuration * moveTimer, cancelToken);
+            await Task.Delay(_delayBetweenAnimPhase, cancelToken);
+            _leaderboardAnimationData.PlayerData.ScoreIncrease = initialScoreGain;
+            await ProcessSlotsAndScoreIncreaseAsync(cancelToken);
+        }
+        private async Task MoveAnchoredPositionAsync(LeaderboardPlayerSlot slot, Vector2 finalAnchoredPosition, float duration, CancellationToken cancelToken = default)
+        {
+            float startTime = _layoutUI.Time;
+            Vector2 initialPosition = this._playerSlot.RectTransform.anchoredPosition;
+            do
+            {
+                float timer = EaseUtils.EaseCalculation(EaseFucntion.Get(_easeType), _layoutUI.Time, startTime, duration);
+                slot.RectTransform.anchoredPosition = Vector2.Lerp(initialPosition, finalAnchoredPosition, timer);
+                await Task.Yield();
+            } while (_layoutUI.Time < startTime + duration);
+
+            // Snaps to the target, since the last eased frame can stop short of it.
+            slot.RectTransform.anchoredPosition = finalAnchoredPosition;
+        }
+        
+        private async Task ScalePlayerSlotAsync(Vector3 finalScale, float duration, CancellationToken cancelToken = default)
+        {
+            float startTime = _layoutUI.Time;
+            Vector3 initialScale = _playerSlot.transform.localScale;
+            do
+            {
+                float timer = EaseUtils.EaseCalculation(EaseFucntion.Get(_easeType), _layoutUI.Time, startTime, duration );
+                _playerSlot.transform.localScale = Vector3.Lerp(initialScale, finalScale, timer);
+                await Task.Yield();
+            } while (_layoutUI.Time < startTime + duration);
+
+            _playerSlot.transform.localScale = finalScale;
+        }
+        
+        private async Task ProcessSlotsAndScoreIncreaseAsync(CancellationToken cancelToken = default)
+        {
+            
+            LeaderboardRankLogic rankLogic = new LeaderboardRankLogic(this._leaderboardAnimationData);
+            
+            float durationToScoreIncrease = LeaderboardConfig.Instance.IncreaseScoreTexPosModifier;
+            float playerSlotCounterStartTime = _layoutUI.Time;
+            float moveTimer = _margin * (rankLogic.Rank - 1) / ((rankLogic.BoardSize - 1) * _margin);
+
+            float stepTimer = 0;
+            double durationStepMultiplier = 0;
+            do
+            {
+                // Subtracting moveTimer measures progress from where the slide left the player, so
+                // the rank count resumes there rather than restarting from the bottom.
+                stepTimer = EaseUtils.EaseCalculation(EaseFucntion.Get(_easeType), _layoutUI.Time, playerSlotCounterStartTime, _firstPlaceDuration) - moveTimer;
+                if ((double)stepTimer >= this._margin * durationStepMultiplier)
+                {
+                    // Observers get the rank being left, before NextRank advances it.
+                    rankProgressionProcessed?.Invoke(rankLogic.Rank);
+                    rankLogic.NextRank();
+                    // Each rank passed lengthens the score count by a share shrinking as
+                    // 1/1.3^rank: rank 2 adds about 0.59 of SlotDurationToScoreIncrease, rank 10
+                    // about 0.073.
+                    durationToScoreIncrease += LeaderboardConfig.Instance.SlotDurationToScoreIncrease * (1 / Mathf.Pow(1.3f, rankLogic.Rank));
+                    rankUpdated?.Invoke();
+                    // Each step raises the threshold by 1/(rank*1.3), so gaps widen near the top:
+                    // rank 10 adds about 0.077, rank 2 about 0.385.
+                    durationStepMultiplier += 1 / (rankLogic.Rank * 1.3f);
+                }
+                await Task.Yield();
+            } while (stepTimer + moveTimer < 1.0f && rankLogic.Rank > 1);
+
+            rankUpdated?.Invoke();
+            _layoutUI.UpdateLayout();
+            _layoutUI.ActivatePlayerSlot(_playerSlot);
+
+            float playerSlotDeltaY = _playerSlot.RectTransform.anchoredPosition.y;
+
+            if (rankLogic.Rank > 1)
+            {
+                Tween.Tween moveDownTween = null;
+
+                float initialScoreGain = _leaderboardAnimationData.PlayerData.ScoreIncrease;
+                _leaderboardAnimationData.PlayerData.ScoreIncrease = 100000;
+                moveDownTween = Tween.Tween.DoValue(0, 1, 200,
+                    val =>
+                    {
+                        // The 75 offset is multiplied by the layout's x scale so the drop looks
+                        // the same at any UI scale.
+                        _playerSlot.RectTransform.anchoredPosition = new Vector2(_playerSlot.RectTransform.anchoredPosition.x, playerSlotDeltaY - val * (75f * _layoutUI.transform.localScale.x));
+                    });
+
+                moveDownTween.Play();
+                while (moveDownTween.IsPlaying)
+                    await Task.Yield();
+
+                _leaderboardAnimationData.PlayerData.ScoreIncrease = initialScoreGain;
+            }
+            ScalePlayerSlotAsync(Vector3.one * LeaderboardConfig.Instance.IdleAnimationScale, LeaderboardConfig.Instance.ScalePlayerAnimationTime, cancelToken);
+            
+            // The score counts up only with a positive gain and when the player is not in last
+            // place.
+            if (_leaderboardAnimationData.PlayerData.ScoreIncrease > 0 && rankLogic.Rank < rankLogic.BoardSize)
+            {
+                _playerSlot.UpdateScore(_leaderboardAnimationData.PlayerData.ScoreIncrease);
+            }
+
+            // Holds until the accumulated count time has passed since counting began; skipped when
+            // there is no gain.
+            while (playerSlotCounterStartTime + durationToScoreIncrease > _layoutUI.Time && _leaderboardAnimationData.PlayerData.ScoreIncrease > 0)
+            {
+                await Task.Yield();
+            }
+        }
+    }
+}

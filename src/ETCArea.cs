@@ -1,0 +1,65 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ETCArea : MonoBehaviour{
+   
+    public enum AreaPreset{ Choose, TopLeft, TopRight, BottomLeft, BottomRight}
+    public bool show = false;
+    
+
+    public void Awake(){
+    }
+
+
+    // Apply area preset position
+    public void ApplyPreset(ETCArea.AreaPreset preset){
+        // Without a parent canvas nothing changes.
+        if (GetComponentInParent<Canvas>() == null)
+            return;
+
+        // The preset moves the parent canvas RectTransform, not this object's own.
+        RectTransform parentRectTransform = GetComponentInParent<Canvas>().GetComponent<RectTransform>();
+
+        // Choose, like any unlisted value, leaves the transform unchanged.
+        switch (preset){
+            case ETCArea.AreaPreset.TopLeft:
+                // Pivot and anchors share one corner, so anchoredPosition is the offset from it,
+                // here 33 units in from each edge.
+                parentRectTransform.pivot = new Vector2(0, 1);
+                parentRectTransform.anchorMin = new Vector2(0, 1);
+                parentRectTransform.anchorMax = new Vector2(0, 1);
+                parentRectTransform.anchoredPosition = new Vector2(33, -33);
+                // Half the screen less 50 on each axis, with integer division; on 1080x1920 that
+                // gives 490x910.
+                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+                break;
+
+            case ETCArea.AreaPreset.TopRight:
+                parentRectTransform.pivot = new Vector2(1, 1);
+                parentRectTransform.anchorMin = new Vector2(1, 1);
+                parentRectTransform.anchorMax = new Vector2(1, 1);
+                // Negative x moves inward from the right edge and negative y moves down from the
+                // top.
+                parentRectTransform.anchoredPosition = new Vector2(-33, -33);
+                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+        	    break;
+
+            case ETCArea.AreaPreset.BottomLeft:
+        	    parentRectTransform.pivot = new Vector2(0, 0);
+                parentRectTransform.anchorMin = new Vector2(0, 0);
+                parentRectTransform.anchorMax = new Vector2(0, 0);
+                // Positive values move inward from the bottom-left corner.
+                parentRectTransform.anchoredPosition = new Vector2(33, 33);
+                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+                break;
+
+            case ETCArea.AreaPreset.BottomRight:
+        	    parentRectTransform.pivot = new Vector2(1, 0);
+                parentRectTransform.anchorMin = new Vector2(1, 0);
+                parentRectTransform.anchorMax = new Vector2(1, 0);
+                parentRectTransform.anchoredPosition = new Vector2(-33, 33);
+                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+                break;
+        }
+    }
+}

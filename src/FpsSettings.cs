@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FpsSettings
+{
+
+
+    /// <summary>
+    /// Fields start at zero whenever nothing assigns them in the Inspector or data.
+    /// </summary>
+    public int targetFrameRate;
+    public float fixedDeltaTime;
+    public float maximumDeltaTime;
+
+}

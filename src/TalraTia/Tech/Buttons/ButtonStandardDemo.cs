@@ -1,0 +1,25 @@
+using UnityEngine;
+
+namespace TalraTia.Tech.Buttons
+{
+    public class ButtonStandardDemo : MonoBehaviour
+    {
+        public ButtonStandard buttonStandard;
+
+        void OnEnable()
+        {
+            // Adding here and removing in OnDisable keeps one listener across enable cycles.
+            buttonStandard.onClick.AddListener(OnButtonClick);
+        }
+
+        void OnDisable()
+        {
+            buttonStandard.onClick.RemoveListener(OnButtonClick);
+        }
+
+        private void OnButtonClick()
+        {
+            Debug.Log("Button clicked!");
+        }
+    }
+}

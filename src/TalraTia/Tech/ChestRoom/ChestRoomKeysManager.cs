@@ -1,0 +1,72 @@
+using TalroDor.Internal.Settings;
+using System;
+using UnityEngine;
+
+namespace TalraTia.Tech.ChestRoom
+{
+    public class ChestRoomKeysManager : SingletonMB<ChestRoomKeysManager>
+    {
+        public const string LAST_COLLECTED_KEY_LEVEL = "Dalmevan_Last_Collected_Key_Level";
+        public const string TOTAL_COLLECTED_KEY = "Dalmevan_Total_Collected_Key";
+        [SerializeField] private CurrentLevel currentLevel;
+        public int KeysNeededToOpen;
+        public event Action OnKeyCollected;
+        public int LevelsToWait => KeysNeededToOpen;
+        /// <summary>
+        /// Both counters live in PlayerPrefs, so they survive restarts and read as 0 until first
+        /// written.
+        /// </summary>
+        private int _lastCollectedKey
+        {
+            get => PlayerPrefs.GetInt(LAST_COLLECTED_KEY_LEVEL, 0);
+            set { PlayerPrefs.SetInt(LAST_COLLECTED_KEY_LEVEL, value); }
+        }
+        private int _keysCount
+        {
+            get => PlayerPrefs.GetInt(TOTAL_COLLECTED_KEY, 0);
+            set { PlayerPrefs.SetInt(TOTAL_COLLECTED_KEY, value); }
+        }
+
+        public int CurrentKeys => _keysCount;
+
+        private void Awake()
+        {
+        }
+
+        public bool ShouldSpawnKey(int currentLevel)
+        {
+            // Example: with KeysNeededToOpen 3 and the last key at level 4, a key spawns again
+            // from level 7.
+            return currentLevel - _lastCollectedKey >= LevelsToWait;
+        }
+
+        public bool HasEnoughKey()
+        {
+            return _keysCount >= KeysNeededToOpen;
+        }
+
+        public void ComputeKeyCollected(int currentLevel)
+        {
+            // The level is recorded even when the count is already at the cap.
+            _lastCollectedKey = currentLevel;
+            int amountKeyCollected = _keysCount + 1;
+            // The stored count never exceeds KeysNeededToOpen; keys beyond it are dropped.
+            if (amountKeyCollected > KeysNeededToOpen)
+            {
+                amountKeyCollected = KeysNeededToOpen;
+            }
+
+            _keysCount = amountKeyCollected;
+            OnKeyCollected?.Invoke();
+        }
+
+        public bool TryOpenChestRoom()
+        {
+            return false;
+        }
+        protected override void OnDestroySpecific()
+        {
+
+        }
+    }
+}

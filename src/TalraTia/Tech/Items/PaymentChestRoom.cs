@@ -1,0 +1,27 @@
+using UnityEngine;
+using TalraTia.Packages;
+
+namespace TalraTia.Tech.Items {
+	[CreateAssetMenu(fileName = "PaymentChestRoom", menuName = "TalraTia/Items/Payment/Chest Room")]
+	public class PaymentChestRoom : Payment {
+		public string message;
+		public double requirement;
+
+		protected override bool IsPaymentAvailable() {
+			return default;
+		}
+
+		/// <summary>
+		/// Unity invokes Reset when the asset is created, filling in the default id, message and
+		/// requirement.
+		/// </summary>
+		protected override void Reset() {
+			id = nameof(PaymentChestRoom);
+			message = "You haven't finished the tutorial yet.";
+			requirement = 75;
+		}
+
+		public override void LoadFrom(SavedPayment _savedPayment) {
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using TalroDor.Internal.SOEvent;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using TalraTia.Tech;
+using TalraTia.Tool.Shop;
+
+namespace TalroDor.DalmevanTune
+{
+    /// <summary>
+    /// Singleton panel whose fields are private but serialized, so all of them are wired in the
+    /// inspector.
+    /// </summary>
+    public class SpriteUnlockPanel : SingletonMB<SpriteUnlockPanel>
+    {
+        [SerializeField] private TextMeshProUGUI unlockedText;
+        [SerializeField] private Image itemImage;
+        [SerializeField] private GameObject containerGO;
+        [SerializeField] private List<Image> radialImages;
+        [SerializeField] private AAGameEventBool onOpenEvent;
+
+        /// <summary>
+        /// Not serialized, so it starts null on each new instance.
+        /// </summary>
+        private Action _onCloseCallback;
+
+        private void Awake()
+        {
+        }
+
+        public void Show(Sprite sprite, string name, Action onCloseCallback)
+        {
+        }
+
+        public void Close()
+        {
+        }
+    }
+}

@@ -1,0 +1,286 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using HedgehogTeam.EasyTouch;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using GestureType = HedgehogTeam.EasyTouch.GestureType;
+
+namespace TalroDor.FillShikaku
+{
+    /// <summary>
+    /// Builds the cell grid, turns a drag between two cells into a selection, and checks for a win.
+    /// </summary>
+    public class Board : MonoBehaviour
+    {
+        private Camera _cam;
+        private Cell _firstCell;
+        public TextMeshProUGUI levelText;
+        public TextMeshProUGUI selectionText;
+        public GameObject cellPrefab;
+
+        public int width;
+        public int height;
+        public float spacing;
+        private Cell _currentCell;
+        private Cell[,] Cells;
+        private List<Cell> _selectedCells;
+        private int _colorIndex;
+        protected bool onTouchDown = false;
+
+        private void Start()
+        {
+            levelText.text = "Level " + GameManager.Instance.LevelManager.CurrentLevel;
+            // The target is half the cell count with integer division, e.g. 4x4 gives 0/8 and 5x3
+            // gives 0/7.
+            selectionText.text = "0" + "/" + ((width * height) / 2).ToString();
+            _cam = GameObject.FindWithTag("MainCamera").GetComponent<Camera>();
+            float camWidth = width * cellPrefab.GetComponent<Collider2D>().bounds.size.x + (width * spacing);
+            float camHeight = height * cellPrefab.GetComponent<Collider2D>().bounds.size.y + (height * spacing);
+            // Camera sits at a quarter of the grid extent on each axis, where the extent counts
+            // cell size plus spacing per cell.
+            _cam.transform.position = new Vector3(camWidth / 4, camHeight / 4, -10);
+            _cam.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
+            // Level data must be built before cells read their numbers through GetValue.
+            GameManager.Instance.LevelManager.Build(width, height);
+            var page = GameManager.Instance.GetCurrentPage<GameUI>();
+            Cells = new Cell[width, height];
+            for (int x = 0; x < width; x++)
+            {
+                for (int y = 0; y < height; y++)
+                {
+                    GameObject go = Instantiate(cellPrefab);
+                    go.transform.SetParent(page.cellsContainer.transform);
+                    Vector2 newPos = new Vector2(x, y);
+                    // Cells sit on integer world coordinates; later code casts positions back to
+                    // grid indices, so this mapping must hold.
+                    go.gameObject.transform.position = newPos;
+                    // Cell.Start later resets this to 0.4 and tweens it back to 0.95.
+                    go.transform.localScale = new Vector3((float) 0.95, (float) 0.95, 1);
+
+                    Cell piece = go.GetComponent<Cell>();
+                    piece.number = GameManager.Instance.LevelManager.GetValue(x, y);
+                    // Reads the value again from the cell's position and styles zero cells as
+                    // blocked.
+                    piece.UpdateNumber();
+                    Cells[x, y] = piece;
+                }
+            }
+
+            SubscribeEasyTouch();
+        }
+
+        private void Selecting(Cell cell)
+        {
+            // Nothing is selected until OnFingerDown sets the first cell.
+            if (_firstCell == null)
+                return;
+            // Cells already locked into a zone are never added.
+            _selectedCells = new List<Cell>();
+            for (int i = 0; i < width; i++)
+            {
+                if (_firstCell.transform.position.x < i && i < cell.transform.position.x)
+                {
+                    for (int j = 0; j < height; j++)
+                    {
+                        var firstInXRow = Cells[i, j];
+                        if (!firstInXRow.SelectedAndLocked())
+                            _selectedCells.Add(firstInXRow);
+                        if (_firstCell.transform.position.y < j && j < cell.transform.position.y)
+                        {
+                            var otherInXRow = Cells[i, j];
+                            if (!otherInXRow.SelectedAndLocked())
+                                _selectedCells.Add(otherInXRow);
+                        }
+                        else if (_firstCell.transform.position.y > j && j > cell.transform.position.y)
+                        {
+                            var otherInXRow = Cells[i, j];
+                            if (!otherInXRow.SelectedAndLocked())
+                                _selectedCells.Add(otherInXRow);
+                        }
+                    }
+                }
+                else if (_firstCell.transform.position.x > i && i > cell.transform.position.x)
+                {
+                    for (int j = 0; j < height; j++)
+                    {
+                        var firstInXRow = Cells[i, j];
+                        if (!firstInXRow.SelectedAndLocked())
+                            _selectedCells.Add(firstInXRow);
+                        if (_firstCell.transform.position.y < j && j < cell.transform.position.y)
+                        {
+                            var otherInXRow = Cells[i, j];
+                            if (!otherInXRow.SelectedAndLocked())
+                                _selectedCells.Add(otherInXRow);
+                        }
+                        else if (_firstCell.transform.position.y > j && j > cell.transform.position.y)
+                        {
+                            var otherInXRow = Cells[i, j];
+                            if (!otherInXRow.SelectedAndLocked())
+                                _selectedCells.Add(otherInXRow);
+                        }
+                    }
+                }
+                else if (i == (int) _firstCell.transform.position.x && i == (int) cell.transform.position.x)
+                {
+                    for (int j = 0; j < height; j++)
+                    {
+                        if (IsBetween(j, (int) _firstCell.transform.position.y, (int) cell.transform.position.y))
+                        {
+                            var cel = Cells[i, j];
+                            if (!cel.SelectedAndLocked())
+                                _selectedCells.Add(cel);
+                        }
+                    }
+                }
+            }
+            SetSelectedCells(_selectedCells);
+            // The counter and the win state are refreshed after every selection change.
+            CheckWin();
+        }
+
+        private bool IsBetween(int testValue, int bound1, int bound2)
+        {
+            // Inclusive and order-independent: IsBetween(3, 5, 2) is true.
+            return (testValue >= bound1 && testValue <= bound2) || (testValue >= bound2 && testValue <= bound1);
+        }
+
+        public void CheckWin()
+        {
+            int counterCorrectZoneSize = 0;
+            int counterOccupiedCell = 0;
+            for (int i = 0; i < width; i++)
+            {
+                for (int j = 0; j < height; j++)
+                {
+                    Cell cell = Cells[i, j];
+                    if (cell.IsCorrect())
+                        ++counterCorrectZoneSize;
+                }
+            }
+
+            for (int i = 0; i < width; i++)
+            {
+                for (int j = 0; j < height; j++)
+                {
+                    var cell = Cells[i, j];
+                    if (cell.SelectedAndLocked())
+                        ++counterOccupiedCell;
+                }
+            }
+            selectionText.text = counterCorrectZoneSize + "/" + ((width * height) / 2).ToString();
+
+            // A win needs exactly half the cells reporting a correct zone and every cell locked,
+            // e.g. on 4x4 that is 8 correct and 16 locked.
+            if (counterCorrectZoneSize == (width * height) / 2 && counterOccupiedCell == width * height)
+            {
+                GameManager.Instance.Win();
+            }
+        }
+
+        public virtual void OnFingerDown(Gesture gesture)
+        {
+            // Touches over UI are ignored, and the flag makes the matching touch-up return early
+            // too.
+            onTouchDown = gesture.isOverGui;
+            if (onTouchDown)
+                return;
+            // Picking uses the board camera found in Start.
+            gesture.pickedCamera = _cam;
+            var pickedObject = gesture.pickedObject;
+            if (pickedObject == null)
+                return;
+            Cell cell = pickedObject.GetComponent<Cell>();
+            _colorIndex++;
+            if (_colorIndex > 3)
+                _colorIndex = 0;
+            _firstCell = pickedObject.GetComponent<Cell>();
+            cell.Select(true, GameManager.Instance.Color("box_selected"));
+            List<Cell> zone = new List<Cell>();
+            // Walks right along the touched cell's row and stops at the top edge or the first
+            // locked cell; every cell.number collected cells are handed to SetZoneSize as one
+            // zone.
+            for (int _x = (int) cell.transform.position.x, _y = (int) cell.transform.position.y;; ++_x)
+            {
+                if (_y >= height || Cells[_x, _y].SelectedAndLocked())
+                    break;
+                zone.Add(Cells[_x, _y]);
+                if (cell.number == zone.Count)
+                {
+                    if (_x == width - 1)
+                        _y++;
+                    else
+                        _x = (int) cell.transform.position.x - 1;
+                    (zone[0].transform.position.x == width - 1
+                        ? zone[zone.Count - 1]
+                        : zone[0]).SetZoneSize(cell.number, zone);
+                    zone = new List<Cell>();
+                }
+            }
+
+            Selecting(cell);
+        }
+
+        public virtual void OnFingerUp(Gesture gesture)
+        {
+            // A touch that began over UI ends here without selecting anything.
+            if (onTouchDown)
+            {
+                onTouchDown = false;
+                return;
+            }
+            gesture.pickedCamera = _cam;
+            var pickedObject = gesture.pickedObject;
+            if (pickedObject == null)
+                return;
+            _currentCell = pickedObject.GetComponent<Cell>();
+            Selecting(_currentCell);
+
+            // After release, each cell outside a locked zone tints its zone's link backgrounds
+            // red.
+            foreach (var c in Cells)
+            {
+                if (!c.SelectedAndLocked())
+                    c.WrongLinkBackground(true);
+            }
+        }
+
+        protected void SubscribeEasyTouch()
+        {
+            EasyTouch.On_TouchDown += OnFingerDown;
+            EasyTouch.On_TouchUp += OnFingerUp;
+        }
+
+        protected void UnsubscribeEasyTouch()
+        {
+            EasyTouch.On_TouchDown -= OnFingerDown;
+            EasyTouch.On_TouchUp -= OnFingerUp;
+        }
+
+        private void OnDestroy()
+        {
+            // The EasyTouch events are static, so without this they would keep calling the
+            // destroyed board.
+            UnsubscribeEasyTouch();
+        }
+
+        public void SetSelectedCells(List<Cell> cells)
+        {
+            // Select(false) also empties each cell's zone list, so this clears every zone before
+            // reselecting the given cells.
+            for (int i = 0; i < width; i++)
+            {
+                for (int j = 0; j < height; j++)
+                {
+                    var cell = Cells[i, j];
+                    cell.Select(false);
+                }
+            }
+
+            foreach (var cell in cells)
+            {
+                cell.Select(true);
+            }
+        }
+    }
+}

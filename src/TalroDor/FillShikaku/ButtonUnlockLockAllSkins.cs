@@ -1,0 +1,25 @@
+namespace TalroDor.FillShikaku
+{
+    using TalroDor.Internal;
+    using TalroDor.Shop;
+    using UnityEngine.UI;
+
+    public class ButtonUnlockLockAllSkins : AAMonoBehaviour
+    {
+        public void OnClickedButtonUnlockLockAllSkins()
+        {
+            // Each skin flips on its own: unlocked ones lock and locked ones unlock, so a mixed
+            // set inverts instead of aligning.
+            foreach (var item in Shop.Instance.items)
+            {
+                if (item.Category != ItemCategory.Skin)
+                    continue;
+
+                if (item.IsUnlocked)
+                    Shop.Instance.Lock(item);
+                else
+                    Shop.Instance.UnlockWithVirtualMoney(item);
+            }
+        }
+    }
+}

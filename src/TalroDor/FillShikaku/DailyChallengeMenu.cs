@@ -1,0 +1,435 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using _FillShikaku.Scripts;
+using TalroDor.Common;
+using TalroDor.MyNewGame;
+using TalroDor.MyNewGame.Ads;
+using DateTimeExtension;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace TalroDor.FillShikaku
+{
+public partial class DailyChallengeMenu : MonoBehaviour
+{
+  private bool EnableOverlay15Levels
+  {
+    get { return false; }
+  }
+
+  /// <summary>
+  /// Only acts when daily challenges are disabled, opening an external page instead.
+  /// </summary>
+  public void OnClickedTab()
+  {
+    if (!AdsManager.instance.EnableDailyChallenges)
+    {
+      Application.OpenURL("https://redirect.example/daily/redirect.link");
+    }
+  }
+
+  /// <summary>
+  /// Overwritten on every daily completion, so this holds the latest completion day, not the first
+  /// launch.
+  /// </summary>
+  public static void SaveFirstLaunchDate()
+  {
+    PlayerPrefs.SetInt(FirstLaunchDatePrefId, Convert.ToInt32(DateTime.Now.GetDate().ToDayNumber()));
+  }
+
+  private void Start()
+  {
+
+    // DestroyImmediate removes leftover buttons now, not at the end of the frame, so later child
+    // queries in this frame do not find them.
+    var levelsButtons = new List<DailyChallengeLevelButton>(monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>());
+    levelsButtons.ForEach((g) => { DestroyImmediate(g.gameObject); });
+
+    _levelItems = new List<LevelItemButton>();
+    _spaceItems = new List<GameObject>();
+    // Six filler cells precede the level grid and are not kept in _spaceItems.
+    int dayOfWeekItemCount = 6;
+    for (var i = 0; i < dayOfWeekItemCount; i++)
+    {
+      var go = Instantiate(dayOfWeekItemPrefab, Vector3.zero, Quaternion.identity);
+      go.transform.SetParent(monthLevelsLayout.transform, false);
+    }
+
+    var lvl = 0;
+    // The 5x7 grid puts filler in columns 5 and 6. Every row keeps five levels because lvl stays
+    // at most 24 in row 4. That makes 25 buttons, days 0 to 24.
+    for (int row = 0; row < 5; row++)
+    {
+      for (int i = 0; i < 7; i++)
+      {
+        GameObject go;
+        if ((i != 5) && (i != 6) && (row != 4 || lvl <= 30))
+        {
+          go = Instantiate(levelItemPrefab.gameObject, Vector3.zero, Quaternion.identity);
+          LevelItemButton levelItemButton = go.GetComponent<LevelItemButton>();
+          _levelItems.Add(levelItemButton);
+          levelItemButton.lockedObject.SetActive(true);
+          levelItemButton.completedObject.SetActive(false);
+          levelItemButton.incompletedObject.SetActive(false);
+          levelItemButton.textDayOfMonth.text = "" + row + '-' + i;
+          // Copy lvl into a per-iteration local so each listener keeps its own day. Capturing lvl
+          // itself would make every button pass the final value, 25.
+          int day = lvl;
+          levelItemButton.onClickAction.AddListener(() => { OnLevelButtonClicked(day); });
+
+          lvl++;
+        }
+        else
+        {
+          go = Instantiate(dayOfWeekItemPrefab);
+        }
+
+        go.transform.SetParent(monthLevelsLayout.transform, false);
+        // _spaceItems holds every grid cell, levels and fillers alike.
+        _spaceItems.Add(go);
+      }
+    }
+    GC.Collect();
+    notificationAvailableLevels.UpdateNotificationNumberAvailable();
+  }
+
+
+  /// <summary>
+  /// The same LevelManager.DailyChallengeId value is both the PlayerPrefs key and the scene name.
+  /// LoadScene finishes on the next frame, so the lines after it still run here.
+  /// </summary>
+  private void OnLevelButtonClicked(int day)
+  {
+    PlayerPrefs.SetInt(LevelManager.DailyChallengeId, day);
+    SceneManager.LoadScene(LevelManager.DailyChallengeId);
+    AnalyticDataCollectHelper.LevelPlay("All", "DailyChallengesLevels", day, "NA");
+    AnalyticDataCollectHelper.SessionStart("DailyChallengeCanvas");
+    AdsManager.instance.onMenuOpened -= OnDailyLevelCompleted;
+  }
+
+  /// <summary>
+  /// ABTestDaily values other than 0 and 1 do nothing.
+  /// </summary>
+  public void OnPlayButtonClicked()
+  {
+    switch (AdsManager.ABTestDaily)
+    {
+      case 0:
+      {
+
+        DailyChallengeLevelButton levelItemClicked = null;
+
+        // Picks the first button in layout order that is unlocked and not completed.
+        foreach (var controller in monthLevelsLayout.GetComponentsInChildren<UIAnimationController>())
+        {
+          if (controller.GetComponentInChildren<DailyChallengeLevelButton>().lockedObject.activeSelf == false &&
+              controller.GetComponentInChildren<DailyChallengeLevelButton>().completedObject.activeSelf ==
+              false)
+          {
+
+            levelItemClicked = controller.GetComponentInChildren<DailyChallengeLevelButton>();
+            break;
+          }
+        }
+
+        if (levelItemClicked != null)
+        {
+          levelItemClicked.OnButtonClicked();
+        }
+        else
+        {
+          ShowMonth(
+              (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
+              (int)_selectedMonth + 1 % 12);
+          Debug.Log("Button play no available levels");
+        }
+
+        break;
+      }
+      case 1:
+      {
+        // When the file is missing, nothing happens. Entries are keyed by local date as
+        // yyyy-MM-dd.
+        var fileName = "DailyLvlData.json";
+        var pathFull = Path.Combine(Application.persistentDataPath, fileName);
+        if (System.IO.File.Exists(pathFull))
+        {
+          try
+          {
+            var info = System.IO.File.ReadAllText(pathFull);
+            var data = JsonUtility.FromJson<DailyLvlDataDTO>(info);
+
+
+            data.DateStarted.TryGetValue(DateTime.Now.ToString("yyyy-MM-dd"),
+                out var valueDate);
+
+            if (valueDate.Played == false)
+            {
+              // One of the two day differences is never positive, and C# % keeps the sign, so Max
+              // picks the non-negative remainder. Example: 40 days after the start with 30 levels
+              // gives 10 and -10, so level 10. If totalDailyLevelsAB is 0, % throws
+              // DivideByZeroException and the catch below logs it.
+              var daysForwardParaStart = LevelManager.GetParaStartDate() -
+                                         DateTime.Now.GetDate();
+              var daysForwardFromPara = DateTime.Now.GetDate() - LevelManager.GetParaStartDate();
+
+              int calculateLevelAda =
+                  daysForwardParaStart.Days % DailyChallengeTabV3Controller.totalDailyLevelsAB;
+
+              int calculateLevelFromPara =
+                  daysForwardFromPara.Days % DailyChallengeTabV3Controller.totalDailyLevelsAB;
+
+              OnLevelButtonClicked(
+                  Mathf.Max(calculateLevelAda, calculateLevelFromPara));
+            }
+            else
+            {
+              var date = DateTime.Now;
+
+              // Stops on the last consecutive played day from today. The button is then matched by
+              // day of month only, so the month is not compared.
+              while (data.DateStarted.TryGetValue(date.AddDays(1).ToString("yyyy-MM-dd"),
+                         out valueDate) && valueDate.Played)
+              {
+                date = date.AddDays(1);
+              }
+
+
+              DailyChallengeLevelButton levelItemClicked = null;
+
+              foreach (var controller in monthLevelsLayout.GetComponentsInChildren<UIAnimationController>())
+              {
+                if (controller.GetComponentInChildren<DailyChallengeLevelButton>().date.Day ==
+                    date.AddDays(1).Day)
+                {
+
+                  levelItemClicked = controller.GetComponentInChildren<DailyChallengeLevelButton>();
+                  break;
+                }
+              }
+
+              if (levelItemClicked != null) levelItemClicked.OnButtonClicked();
+              else
+              {
+                ShowMonth(
+                    (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
+                    (int)_selectedMonth + 1 % 12);
+                OnPlayButtonClicked();
+              }
+            }
+
+            break;
+          }
+          catch (Exception e) // Catching the possible exceptions that might occur when reading the file
+          {
+            Debug.LogError("Error reading file: " + e.Message);
+          }
+        }
+
+        break;
+      }
+    }
+  }
+
+  private static string GetPlayerPrefIdDailyLevelCompleted(DateTime date)
+  {
+    return DateTimeExtension.DateTimeExtension.DateTimeToUnixTimestamp(date)
+        .ToString();
+  }
+
+  public void OnDailyLevelCompleted()
+  {
+
+    DailyChallengeLevelButton levelItemClicked = null;
+
+    foreach (var controller in monthLevelsLayout.GetComponentsInChildren<UIAnimationController>())
+    {
+      if (controller.GetComponentInChildren<DailyChallengeLevelButton>().lockedObject.activeSelf ==
+          false &&
+          controller.GetComponentInChildren<DailyChallengeLevelButton>().completedObject.activeSelf ==
+          false)
+      {
+
+        levelItemClicked = controller.GetComponentInChildren<DailyChallengeLevelButton>();
+        break;
+      }
+    }
+
+    if (levelItemClicked != null)
+    {
+      switch (AdsManager.ABTestDaily)
+      {
+        case 0:
+        {
+          levelItemClicked.OnDailyLevelCompleted();
+          // Each completion also resets the stored launch date and lowers the badge count by one.
+          SaveFirstLaunchDate();
+          notificationAvailableLevels.UpdateNotificationNumberAvailable(-1);
+          break;
+        }
+        case 1:
+        {
+          var fileName = "DailyLvlData.json";
+          var pathFull = Path.Combine(Application.persistentDataPath, fileName);
+          if (System.IO.File.Exists(pathFull))
+          {
+            try
+            {
+              var info = System.IO.File.ReadAllText(pathFull);
+              var data = JsonUtility.FromJson<DailyLvlDataDTO>(info);
+
+              data.DateStarted.TryGetValue(DateTime.Now.ToString("yyyy-MM-dd"),
+                  out var valueDateNow);
+
+              if (valueDateNow.Played == false)
+              {
+                levelItemClicked.OnDailyLevelCompleted();
+                SaveFirstLaunchDate();
+                notificationAvailableLevels.UpdateNotificationNumberAvailable(-1);
+              }
+
+              var date = DateTime.Now;
+
+              // Stops on the first date from today whose entry is missing or unplayed.
+              while (data.DateStarted.TryGetValue(date.ToString("yyyy-MM-dd"), out var valueDate) &&
+                     valueDate.Played)
+              {
+                date = date.AddDays(1);
+              }
+
+              data.DateStarted.TryGetValue(date.ToString("yyyy-MM-dd"), out var value);
+
+              if (value.Played == false)
+              {
+                levelItemClicked.OnDailyLevelCompleted();
+                SaveFirstLaunchDate();
+                notificationAvailableLevels.UpdateNotificationNumberAvailable(-1);
+              }
+
+
+              ShowMonth(
+                  (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
+                  (int)_selectedMonth + 1 % 12);
+            }
+            catch (Exception e) // Catching the possible exceptions that might occur when reading the file
+            {
+              Debug.LogError("Error reading file: " + e.Message);
+            }
+          }
+
+          break;
+        }
+      }
+    }
+    else
+    {
+      ShowMonth(
+          (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
+          (int)_selectedMonth + 1 % 12);
+      Debug.Log("Button play no available levels");
+    }
+  }
+
+  public void OnClickedPreviousMonth()
+  {
+    ShowMonth((int)_selectedYear - ((int)_selectedMonth - 1) / 12, (int)_selectedMonth - 1 % 12);
+  }
+
+  public void OnClickedNextMonth()
+  {
+    ShowMonth((int)_selectedYear + ((int)_selectedMonth + 1) / 12, (int)_selectedMonth + 1 % 12);
+  }
+
+  /// <summary>
+  /// If any one of the three fields matches, the view goes to the stored challenge date or to today
+  /// and that day's button is highlighted.
+  /// </summary>
+  public void SetupDate()
+  {
+    if (!AdsManager.instance.EnableDailyChallenges)
+    {
+      Application.OpenURL("https://redirect.example/daily/redirect.link");
+    }
+    else if (_selectedYear == 2017 || _selectedMonth == 1 || _selectedDay == 1)
+    {
+      if (LevelManager.DailyChallengeDate() != null && AdsManager.ABTest == 0)
+      {
+        DateTime limitDate = LevelManager.DailyChallengeDate().GetDate();
+
+        _selectedYear = limitDate.Year;
+        _selectedMonth = limitDate.Month;
+        _selectedDay = limitDate.Day;
+        ShowMonth((int)_selectedYear, (int)_selectedMonth);
+
+        // Assumes buttons sit in day order from day 1, so a date on day d needs at least d
+        // buttons.
+        var levelItemButton = monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>()[
+            LevelManager.DailyChallengeDate().GetDate().Day - 1];
+        levelItemButton.GetComponentInParent<UIAnimationController>().PlayScaleAnim();
+      }
+      else
+      {
+        DateTime today = DateTime.Now;
+        _selectedYear = today.Year;
+        _selectedMonth = today.Month;
+        _selectedDay = today.Day;
+        ShowMonth((int)_selectedYear, (int)_selectedMonth);
+        // The offset is the days since the para start date, modulo the level count, or 1 when the
+        // count is 0 so % is never taken by zero. Example: day 15, 40 days since start, 30 levels
+        // gives 15 - 10 = index 5.
+        var harmonyaLevelButton = monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>()[
+            DateTime.Now.Day - (DailyChallengeTabV3Controller.totalDailyLevelsAB == 0 ? 1 :
+                ((DateTime.Now.GetDate() - LevelManager.GetParaStartDate()).Days %
+                 DailyChallengeTabV3Controller.totalDailyLevelsAB))];
+        harmonyaLevelButton.GetComponentInParent<UIAnimationController>().PlayScaleAnim();
+      }
+
+      monthText.text = new DateTime(
+              (int)_selectedYear,
+              (int)_selectedMonth, 1)
+          .ToString("MMMM yyyy");
+    }
+    else
+    {
+      monthText.text = new DateTime(
+              (int)_selectedYear,
+              (int)_selectedMonth, 1)
+          .ToString("MMMM yyyy");
+      ShowMonth((int)_selectedYear, (int)_selectedMonth);
+    }
+  }
+
+  public void OnTodayButtonClicked()
+  {
+    DateTime today = DateTime.Now;
+    _selectedYear = today.Year;
+    _selectedMonth = today.Month;
+    _selectedDay = today.Day;
+    ShowMonth((int)_selectedYear, (int)_selectedMonth);
+  }
+
+  [SerializeField] private LevelItemButton levelItemPrefab;
+  [SerializeField] private GameObject dayOfWeekItemPrefab;
+  [SerializeField] private TextMeshProUGUI monthText;
+  [SerializeField] private GridLayoutGroup monthLevelsLayout;
+  [SerializeField] private Button playButton;
+  [SerializeField] private TextMeshProUGUI playButtonText;
+  [SerializeField] private GameObject prevMonthButton;
+  [SerializeField] private GameObject todayButton;
+  [SerializeField] private NotificationNumberIcon notificationAvailableLevels;
+
+  public GameObject overlay15Levels;
+
+  [NonSerialized] public int distanceToInstallDate;
+  private int _selectedYear;
+  private int _selectedMonth;
+  private int _selectedDay;
+
+  private List<LevelItemButton> _levelItems;
+  private List<GameObject> _spaceItems;
+  private const string FirstLaunchDatePrefId = "FirstLaunchDate";
+}
+}

@@ -1,0 +1,331 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using DG.Tweening;
+using EnhancedUI.EnhancedScroller;
+using TMPro;
+using UnityEngine;
+using Dalmevan.Meta;
+
+namespace TalroDor.FillShikaku
+{
+public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDelegate
+{
+  [SerializeField] private EnhancedScroller scroller;
+
+  [SerializeField] private LeaderboardPlayerSlot playerCellViewPrefab;
+
+  [SerializeField] private LeaderboardData leaderboardData;
+  [SerializeField] private LeaderboardRankData leaderboardRankData;
+  [SerializeField] private LeaderboardAnimationData leaderboardAnimationData;
+
+
+  [SerializeField] private int totalRanksCount;
+
+  [SerializeField] private GameObject inputNamePopup;
+  [SerializeField] private TMP_InputField nameInputField;
+
+  private LeaderboardRankLogic _rankLogic;
+  private LeaderboardPlayerInfo _playerInfo;
+  private List<LeaderboardSlotInfo> _data;
+
+  private void Start()
+  {
+    // _data exists only after this runs, and the scroller delegate methods read it.
+    Invoke(nameof(UpdateRank), 1);
+  }
+
+  public int GetNumberOfCells(EnhancedScroller scrollerP)
+  {
+    return _data.Count;
+  }
+
+  public float GetCellViewSize(EnhancedScroller scrollerP, int dataIndex)
+  {
+    return playerCellViewPrefab.GetComponent<RectTransform>().sizeDelta.y;
+  }
+
+
+  public EnhancedScrollerCellView GetCellView(EnhancedScroller scrollerP, int dataIndex, int cellIndex)
+  {
+    // Before each view is handed out, the rank at the same index is copied in by serialize
+    // round-trip, and playerInfo is replaced with a clone of the local player.
+    _data[dataIndex].rank.Deserialize(leaderboardRankData.GetAllRanks()[dataIndex].rank.Serialize());
+    _data[dataIndex].playerInfo = _playerInfo.DataClone();
+    // The player's row uses the view stored on entry 42, so _data needs at least 43 entries when a
+    // player row is shown.
+    return scrollerP.GetCellView(_data[dataIndex].isPlayer ? _data[42].playerCellMyInfoView : playerCellViewPrefab);
+  }
+
+  private void OnPlayerNameChanged(string newName)
+  {
+    // The player info is replaced by a renamed clone, so clones already held by slots keep the old
+    // name until refreshed.
+    var playerInfo = _playerInfo.DataClone();
+    playerInfo.name = newName;
+    _playerInfo = playerInfo;
+
+    // Rebuilding from _rankLogic also replaces a list built in simulate mode.
+    _data = _rankLogic.GetNearPlayerSlots();
+
+    scroller.RefreshActiveCellViews();
+  }
+
+  private LeaderboardSlotInfo CreateSlotInfo(int rank, bool isPlayer)
+  {
+    var slotInfo = new LeaderboardSlotInfo(
+        leaderboardData.GetAllPlayers()[rank].playerInfo,
+        leaderboardRankData.GetAllRanks()[rank].rank);
+    slotInfo.isPlayer = isPlayer;
+    return slotInfo;
+  }
+
+  /// <summary>
+  /// With the popup hidden, only the rows at data indices 42 and 43 are re-shown. This needs views
+  /// for data indices 0 to 43.
+  /// </summary>
+  public void OnLeaderboardShown()
+  {
+    if (!inputNamePopup.activeSelf)
+    {
+      scroller.RefreshActiveCellViews();
+      scroller.GetCellViewAtDataIndex(42).gameObject.SetActive(true);
+      scroller.GetCellViewAtDataIndex(43).gameObject.SetActive(true);
+      return;
+    }
+
+    LinkedList<LeaderboardPlayerSlot> activeSlotViews = new LinkedList<LeaderboardPlayerSlot>();
+    for (int i = 0; i < 44; i++)
+    {
+      LeaderboardPlayerSlot slot = scroller.GetCellViewAtDataIndex(i).GetComponent<LeaderboardPlayerSlot>();
+      activeSlotViews.AddLast(slot);
+    }
+
+    var offset = 10;
+    // Example: StartDataIndex 0 refreshes data indices 10 to 44, rotating each refreshed view to
+    // the back.
+    var baseDataIndex = scroller.StartDataIndex + offset;
+    for (int i = 0; i < 44; i++)
+    {
+      int dataIndex = baseDataIndex + i;
+      if (dataIndex <= 44)
+      {
+        _data[dataIndex].rank.Deserialize(leaderboardRankData.GetAllRanks()[dataIndex].rank.Serialize());
+        _data[dataIndex].playerInfo = _playerInfo.DataClone();
+        activeSlotViews.First.Value.Refresh();
+        activeSlotViews.AddLast(activeSlotViews.First.Value);
+        activeSlotViews.RemoveFirst();
+      }
+    }
+
+    activeSlotViews.ToList().ForEach((cellView) => { cellView.gameObject.SetActive(true); });
+  }
+
+  /// <summary>
+  /// A smaller rank number is better. Moving up hides the popup and plays ScrollAnimation.
+  /// Otherwise the list scrolls from the old rank.
+  /// </summary>
+  private void UpdatePlayerRank(int oldRank, int newRank)
+  {
+    var offset = 19;
+
+    if (oldRank > newRank)
+    {
+      Invoke(nameof(OnConfirmPlayerNameClicked), 1.5f);
+      inputNamePopup.SetActive(false);
+      StartCoroutine(ScrollAnimation(oldRank, newRank));
+      return;
+    }
+
+    var playerAnimationCellView =
+        scroller.GetCellViewAtDataIndex(ScrollToPlayerRank(oldRank, 0))
+            .GetComponent<LeaderboardPlayerSlot>();
+
+    OnConfirmPlayerNameClicked();
+
+    var DOScrollTween = DOTween.To(
+        () => 0,
+        i =>
+        {
+          NormalizedScrollPosition NormalizedScrollPosition = scroller.NormalizedScrollPosition;
+          // i runs from 0 to totalRanksCount - 19, so the position goes from 1 to 0. Example: 119
+          // ranks gives i from 0 to 100.
+          NormalizedScrollPosition.Set(1 - (i / (float)(totalRanksCount - offset)), 0);
+          scroller.NormalizedScrollPosition = NormalizedScrollPosition;
+        }
+        , totalRanksCount - offset, leaderboardAnimationData.scrollAnimationTime);
+
+    DOScrollTween.onUpdate += () =>
+    {
+      if (Mathf.RoundToInt(DOScrollTween.ElapsedPercentage() * 100) == 50)
+      {
+        ScrollToPlayerRank(oldRank - offset, 1 - offset);
+        scroller.RefreshActiveCellViews();
+      }
+    };
+
+    DOScrollTween.onStepComplete += () =>
+    {
+      playerAnimationCellView.RefreshWithAnimation(
+          leaderboardAnimationData);
+      for (int i = 0; i < 42; i++)
+      {
+        scroller.GetCellViewAtDataIndex(i).transform
+            .DOMove(scroller.GetCellViewAtDataIndex(i).transform.localPosition, 0, true);
+      }
+    };
+  }
+
+  private IEnumerator ScrollAnimation(int oldRank, int newRank)
+  {
+    yield return new WaitUntil(() => scroller.scrollerScrollingChanged);
+
+    var offset = 19;
+    // Places the list at the old rank before the rows animate back to their own places.
+    var newNormalizedPosition = 1 -
+                                (ScrollToPlayerRank(oldRank, 0) /
+                                 (float)(totalRanksCount - offset));
+    var playerAnimationCellView =
+        scroller.GetCellViewAtDataIndex(ScrollToPlayerRank(oldRank, 0))
+            .GetComponent<LeaderboardPlayerSlot>();
+
+    NormalizedScrollPosition currentNormalizedScrollPosition = scroller.NormalizedScrollPosition;
+    currentNormalizedScrollPosition.Set(newNormalizedPosition, 0);
+    scroller.NormalizedScrollPosition = currentNormalizedScrollPosition;
+
+    Invoke(nameof(OnConfirmPlayerNameClicked), 1f);
+
+    var offsetY = 44.42f;
+    if (newRank == 3)
+    {
+      offsetY = 88.84f;
+    }
+
+    // Every row starts offsetY units lower for each rank gained and tweens back to zero. Example:
+    // rank 10 to 7 gives 3 x 44.42 = 133.26. Reaching rank 3 uses 88.84 per rank.
+    var DOAnchoredPosition = DOTween.To(
+        () => playerAnimationCellView.transform.GetComponent<RectTransform>().anchoredPosition
+              + new Vector2(0, -1 * offsetY * (oldRank - newRank)),
+        i => playerAnimationCellView.transform.GetComponent<RectTransform>().anchoredPosition = i,
+        new Vector2(0, 0), leaderboardAnimationData.scrollAnimationTime);
+
+    var DOScrollTween = DOTween.To(
+        () => newNormalizedPosition,
+        i =>
+        {
+          NormalizedScrollPosition normalizedScrollPosition = scroller.NormalizedScrollPosition;
+          normalizedScrollPosition.Set(i, 0);
+          scroller.NormalizedScrollPosition = normalizedScrollPosition;
+        }
+        , 1, leaderboardAnimationData.scrollAnimationTime);
+    for (int i = 0; i < 42; i++)
+    {
+      // The getter and setter run later, so each needs its own copy of i. The end value is read
+      // right away, so i is used directly there.
+      int index = i;
+      DOTween.To(
+          () => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().anchoredPosition
+                + new Vector2(0, -1 * offsetY * (oldRank - newRank)),
+          x => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().anchoredPosition = x,
+          new Vector2(0, 0), leaderboardAnimationData.scrollAnimationTime);
+      DOTween.To(
+          () => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().localPosition,
+          x => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().localPosition = x,
+          scroller.GetCellViewAtDataIndex(i).transform.GetComponent<RectTransform>().localPosition,
+          leaderboardAnimationData.scrollAnimationTime / 2);
+    }
+
+    DOScrollTween.onStepComplete += () =>
+    {
+      // Only runs if the row-position tween has already finished.
+      if (DOAnchoredPosition.IsComplete()) // Refresh cell views
+      {
+        scroller.RefreshActiveCellViews();
+        playerAnimationCellView.RefreshWithAnimation(
+            leaderboardAnimationData);
+        for (int i = 0; i < 42; i++)
+        {
+          scroller.GetCellViewAtDataIndex(i).transform
+              .DOMove(scroller.GetCellViewAtDataIndex(i).transform.localPosition, 0, true);
+        }
+      }
+    };
+  }
+
+  private int ScrollToPlayerRank(int playerRank, int offset)
+  {
+    var scrollPosition = playerRank + offset;
+
+    // FindIndex returns -1 when no slot is the player's, and indexing _data with that throws.
+    int playerIndex = _data.FindIndex(data => data.isPlayer);
+    _data[playerIndex].rank.Deserialize(leaderboardRankData.GetAllRanks()[playerRank].rank.Serialize());
+    _data[playerIndex].playerInfo = _playerInfo.DataClone();
+    scroller.RefreshActiveCellViews();
+    // Views are refreshed both before and after the jump so they show the new rank at both
+    // positions.
+    scroller.JumpToDataIndex(scrollPosition);
+    scroller.RefreshActiveCellViews();
+    scroller.GetCellViewAtDataIndex(22).transform
+        .DOMove(scroller.GetCellViewAtDataIndex(22).transform.localPosition, 0, true);
+    scroller.GetCellViewAtDataIndex(23).transform
+        .DOMove(scroller.GetCellViewAtDataIndex(23).transform.localPosition, 0, true);
+    return scrollPosition;
+  }
+
+  public void UpdateRank()
+  {
+    var leaderboardSize = 44;
+    var marginRank = 2000;
+
+    _playerInfo = new LeaderboardPlayerInfo()
+    {
+      avatarId = 1,
+      name = LeaderboardDataManager.GetPlayerName()
+    };
+
+    _rankLogic = new LeaderboardRankLogic(new LeaderboardConfig()
+    {
+      leaderboardSize = leaderboardSize,
+      marginRank = marginRank,
+      numberOfPlayers = totalRanksCount
+    }, _playerInfo);
+
+    var oldRank = LeaderboardDataManager.GetOldPlayerRank();
+    // -1 means unranked and places the player last. The new rank is stored as the old one at once,
+    // so the next run animates from here.
+    var newRank = LeaderboardDataManager.GetPlayerRank() == -1 ? totalRanksCount :
+        LeaderboardDataManager.GetPlayerRank();
+
+    LeaderboardDataManager.SetOldPlayerRank(newRank);
+
+    if (!leaderboardData.simulateScore && !leaderboardRankData.simulateRank)
+    {
+      _data = _rankLogic.GetNearPlayerSlots().ToList();
+    }
+    else
+    {
+      _data = new List<LeaderboardSlotInfo>();
+      for (int i = 0; i < totalRanksCount; i++)
+      {
+        _data.Add(CreateSlotInfo(i, i == totalRanksCount - 1));
+      }
+    }
+
+    UpdatePlayerRank(oldRank, newRank);
+  }
+
+  /// <summary>
+  /// Stores the raw rank, which may be -1. UpdateRank maps -1 to last place only for the new rank.
+  /// </summary>
+  private void OnApplicationQuit()
+  {
+    LeaderboardDataManager.SetOldPlayerRank(LeaderboardDataManager.GetPlayerRank());
+  }
+
+  public void OnConfirmPlayerNameClicked()
+  {
+    LeaderboardDataManager.SetPlayerName(nameInputField.text);
+    OnPlayerNameChanged(nameInputField.text);
+  }
+}
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine;
+
+namespace TalroDor.Internal
+{
+    public class Coin3DSpawnablManager : AAMonoBehaviour
+    {
+        
+        /// <summary>
+        /// Spawnables assigned in the Inspector. level1Only is held apart from this list.
+        /// </summary>
+        [SerializeField] private List<Coin3DSpawnable> list;
+        [SerializeField] private Coin3DSpawnable level1Only;
+
+        private void Awake()
+        {
+
+        }
+
+        public void DOSPAWN(int currentLevel)
+        {
+        }
+    }
+}

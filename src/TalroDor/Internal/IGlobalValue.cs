@@ -1,0 +1,71 @@
+using UnityEngine;
+using TalroDor.Internal;
+
+namespace TalroDor.Internal
+{
+	/// <summary>
+	/// value is the play-mode value and editorValue is the one shown outside play. ToString chooses
+	/// between them.
+	/// </summary>
+	public class IGlobalValue<T> : IGlobalValueSO
+	{
+		[SerializeField]public T value;
+		[HideInInspector][SerializeField]
+		public bool showDefaultValue = false;
+		public T editorValue;
+		public bool isReadOnly;
+		public string textInfo;
+		private void MyAction()
+		{
+		}
+
+		public IGlobalValue()
+		{
+			MyAction();
+		}
+
+		public IGlobalValue(T t)
+		{
+			value = t;
+		}
+		
+		public virtual T Get()
+		{
+			return value;
+		}
+		
+		public virtual void Set(T t)
+		{
+			value = t;
+		}
+
+		#region Properties
+		[ContextMenu("Show Default Value")]
+		private void ToogleShowDefaultValue()
+		{
+			showDefaultValue = !showDefaultValue;
+		}
+
+		/// <summary>
+		/// Not read-only, showDefaultValue false, value 5 gives "5 -( playmode_value )". A
+		/// read-only null value throws in play mode.
+		/// </summary>
+		public override string ToString()
+		{
+			if (isReadOnly)
+			{
+				if (Application.isPlaying)
+					return value.ToString();
+
+				return "[EDITOR_READONLY_VALUE]-> " + editorValue;
+			}
+
+			if (!showDefaultValue)
+				return value + " -( playmode_value )";
+
+			return editorValue + " -( editor_value )";
+		
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+using TalroDor.Internal.Settings;
+using TalroDor.Internal.Sound;
+using TalroDor.Internal.AASystem;
+using TalroDor.Internal.PacingMode;
+
+namespace TalroDor.Internal.Localization
+{
+    public static class AALocalizationManager
+    {
+        private static string translation;
+
+        /// <summary>
+        /// Static flags hold the last result for the whole session and read false before
+        /// CheckIfEnglishOrChineseOrJapanese runs.
+        /// </summary>
+        public static bool isEnglishLangage;
+        public static bool isChinese;
+        public static bool isJapanese;
+        public static bool isFrench;
+        public static bool isKorean;
+
+        public static void CheckIfEnglishOrChineseOrJapanese()
+        {
+             
+        }
+
+        public static string Translate(string s)
+        {
+            return  null ;
+        }
+    }
+}

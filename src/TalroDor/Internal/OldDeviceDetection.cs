@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace TalroDor.Internal
+{
+	/// <summary>
+	/// Both fields are private and serialized, so they are assigned in the Inspector.
+	/// </summary>
+	public class OldDeviceDetection : MonoBehaviour
+	{
+		[SerializeField]
+		private GlobalBool isOldDevice;
+
+		[SerializeField]
+		private GlobalPlayerPrefsBool vibrationEnabled;
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace TalroDor.Internal.SOEvent
+{
+    /// <summary>
+    /// Component that links one AAGameEventFloat asset to a UnityEventFloat response set in the
+    /// inspector.
+    /// </summary>
+    public class AAGameEventListenerFloat : IAAGameEventListener
+    {
+        [SerializeField]
+        private AAGameEventFloat gameEvent;
+        [SerializeField]
+        private UnityEventFloat Action;
+
+        private void OnEnable()
+        {
+        }
+
+        private void OnDisable()
+        {
+        }
+
+        public void OnEventRaised(float j)
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using TalroDor.Internal.SOEvent;
+using System;
+using UnityEngine;
+
+namespace TalroDor.Internal.SOEvent
+{
+    public class AAGameEventListenerString : IAAGameEventListener
+    {
+        [SerializeField] AAGameEventString gameEvent;
+        [SerializeField] UnityEventString Action;
+
+        private void OnEnable()
+        {
+            gameEvent.AAGameEventRegister(this);
+        }
+
+        private void OnDisable()
+        {
+            gameEvent.AAGameEventDeregister(this);
+        }
+
+        /// <summary>
+        /// Null and empty strings are passed to Action unchanged; nothing here checks them.
+        /// </summary>
+        public void OnEventRaised(string b) => Action.Invoke(b);
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using UnityEngine;
+using TalroDor.Internal.ABTests;
+using TalroDor.Internal.Utils;
+using TalroDor.Internal.Utilities;
+using CyveBex.Internal;
+using CyveBex.Internal.Analytics;
+using System.Collections.Generic;
+using TalroDor.Internal.Ads;
+
+namespace TalroDor.Internal.Settings
+{
+	/// <summary>
+	/// One component instance is shared through the static instance field below; the event methods
+	/// that are static need no reference to a component.
+	/// </summary>
+	public class AAAnalytics : MonoBehaviour
+	{
+
+		#region public variables
+
+		//----------- MODEL --------------
+
+		//-----Analytics Helpers
+		public GlobalPlayerPrefsInt GAME_COUNT;
+		public GlobalPlayerPrefsInt GAME_START;
+		public static AAAnalytics instance;
+		public static string UNIQUEID;
+
+
+		public int gameCount
+		{
+			get { return 0; }
+			set {}
+		}
+
+		#endregion
+
+		#region Private Fields
+
+		private const string TAG = "AAAnalytics";
+		private const string PrefsLaunchCount = "AASauce_AppLaunchCount";
+		private const string PrefsHighScore = "AASauce_HighScore";
+		private static readonly int[] GameCountsToTrackOnTenjin;
+
+
+        private static bool _forcedMixpanelInit;
+
+        private static string[] _runningAbTests;
+
+        private static bool _staticFlag;
+
+		#endregion
+
+		private int gameStart => 0;
+
+		private void Awake()
+		{
+		}
+
+
+		private AAABTests abTests => null;
+
+		#region event launcher
+
+
+
+		private static bool HasGameStarted
+		{
+			get { return false; }
+			set {}
+		}
+
+        #region Cross Promo
+
+        public static void OnClickedCrossPromo(string thisGame, string gameClicked)
+        {
+        }
+
+        public static void OnShowCrossPromo(string thisGame, string gameShowed)
+        {
+        }
+       
+
+        #endregion
+
+        #region Game events
+
+        public void OnGameStarted(int currentLevel)
+        {
+        }
+
+        /// <summary>
+        /// eventProperties may be left out, and it is then null rather than an empty dictionary.
+        /// </summary>
+        public void OnGameFinished(int currentLevel, bool levelComplete, int score, Dictionary<string, object> eventProperties = null)
+        {
+        }
+
+		#endregion
+
+		#region transactions events
+
+		/// <summary>
+		/// Called with only a name, type is "custom" and eventProperties is null.
+		/// </summary>
+		public static void TrackCustomEvent(string eventName, Dictionary<string, object> eventProperties = null,
+			string type = "custom")
+		{
+		}
+
+		#endregion
+
+      
+		#endregion
+
+		/// <summary>
+		/// A delegate field is null until a handler subscribes, so invoke it with a null check.
+		/// </summary>
+		public System.Action<int,bool> OnGamePlayed;
+	}
+}

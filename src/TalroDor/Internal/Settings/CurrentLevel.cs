@@ -1,0 +1,60 @@
+using UnityEngine;
+
+namespace TalroDor.Internal.Settings
+{
+	[System.Serializable]
+	public class CurrentLevel : SOSingleton<CurrentLevel>
+	{
+		[SerializeField]
+		GlobalPlayerPrefsInt m_currentLevel;
+
+		/// <summary>
+		/// Static shortcut that needs the asset loaded, since it reads through instance.
+		/// </summary>
+		public static int Get()
+		{
+			return instance.currentLevel;
+		}
+
+		public override void INIT()
+		{
+		}
+
+		/// <summary>
+		/// Goes through the property, so the reset is written to m_currentLevel.
+		/// </summary>
+		public void DOReset()
+		{
+			currentLevel = 0;
+		}
+		
+		[SerializeField] GlobalPlayerPrefsInt levelProgression;
+		public void SetLevelProgression(int level)
+		{
+			levelProgression.Set(level);
+		}
+		
+		public int GetLevelProgression()
+		{
+			return levelProgression.Get();
+		}
+		
+		int temp;
+		/// <summary>
+		/// No cache in this asset: every read and write goes straight to m_currentLevel.
+		/// </summary>
+		public int currentLevel
+		{
+			get
+			{
+				return m_currentLevel.Get();
+			}
+			set
+			{
+				
+				m_currentLevel.Set(value);
+				
+			}
+		}
+	}
+}

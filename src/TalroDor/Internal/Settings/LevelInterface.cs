@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AA_LevelEditor;
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using ContextMenu = UnityEngine.ContextMenu;
+using DynamicAds.Implementation;
+
+namespace TalroDor.Internal.Settings
+{
+    [System.Serializable]
+    public class LevelList
+    {
+        public string _name;
+        [SerializeField] public List<string> _tutoLevelsPath;
+        [SerializeField] public List<string> _levelsPath;
+        [SerializeField] public List<string> _bonusLevelsPath;
+        
+        public static bool showlevelPathLists() => false;
+
+    }
+    
+    [System.Serializable]
+    public class LevelManagerInterface : SOSingleton<LevelManagerInterface>
+    {
+        public bool showlevelPathLists;
+
+        [SerializeField] private protected List<LevelList> _levelLists;
+        [SerializeField] private protected GlobalBool BONUS_LEVEL;
+        [SerializeField] private protected GlobalBool TUTO_LEVEL;
+        [SerializeField] private protected ABTestHandlerSO _ABTestHandlerSO;
+        [NonSerialized] internal List<string> _tutoLevelsPath = new List<string>();
+        [NonSerialized] internal List<string> _levelsPath = new List<string>();
+      
+        [NonSerialized] internal List<string> _bonusLevelsPath = new List<string>();
+
+        internal bool isInit;
+        [SerializeField] public LevelList dailyChallengeLevelList;
+        [SerializeField] private LevelList currentLevelList;
+        const int num_of_loop = 1;
+        
+        [SerializeField] GlobalInt levelBonusFrequency;
+        [SerializeField] GlobalInt newItemFrequency;
+
+        public LevelInterface lastLevelPlayed;
+
+        public static bool IsPlaying()
+        {
+            return isPlaying;
+        }
+
+#pragma warning disable CS0108
+        public override void INIT()
+#pragma warning restore CS0108
+        {
+            isInit = false;
+            if (currentLevelList == null)
+            {
+                
+                if (_levelLists.Count == 1)
+                {
+                    currentLevelList = _levelLists[0];
+                }
+
+                DOInit();
+            }
+        }
+
+        public virtual void DOInit()
+        {
+        }
+
+        [ContextMenu("INIT_LEVEL_MANAGER")]
+        public virtual void INIT_LEVEL_MANAGER(int levelListIndex)
+        {
+#if LEVEL_COLORS
+            IColorManager.instance.OnBeginLevelColorList(levelListIndex);
+#endif
+
+            var levelList = _levelLists[levelListIndex];
+
+            if (levelList == null)
+                levelList = dailyChallengeLevelList;
+
+            BuildLevels(levelList);
+           
+            isInit = true;
+
+#if LEVEL_COLORS
+            IColorManager.instance.OnEndLevelColorList(levelListIndex);
+#endif
+        }
+
+
+        string GetLevel(int _currentLevelIndex)
+        {
+            return _levelsPath[_currentLevelIndex];
+        }
+
+        public virtual void BuildLevels(LevelList _LevelListSO)
+        {
+            PrepareListLevels(_LevelListSO);
+        }
+
+        public virtual void PrepareListLevels(LevelList _LevelListSO)
+        {
+            var loadedLevels = new List<LE_LevelContainer_SO>();
+            List<String> _temp;
+            List<string> levelNames;
+           
+            if (TUTO_LEVEL.value)
+            {
+                if (ABTest.Is("inverse_tuto_order"))
+                {
+                    _levelsPath = _tutoLevelsPath;
+                }
+                _levelsPath.AddRange(_tutoLevelsPath);
+            }
+
+            foreach (var path in _levelsPath)
+            {               
+                var level = Resources.Load<LE_LevelContainer_SO>(path);                
+
+                if (System.Object.ReferenceEquals(level, null))
+                {
+                    Debug.Log("Path n'existe pas " + path);
+                    continue;
+                }
+                
+                loadedLevels.Add(level);
+            }
+
+            _temp = _levelsPath;
+
+            levelNames = new List<string>();
+            if (TUTO_LEVEL.value == false && (ScoreHandler.currentLevel == 2 && ScoreHandler.isDailyChallenge) == false)
+            {
+                foreach (var item in _temp)
+                {
+                    Resources.UnloadAsset(Resources.Load(item));
+                    levelNames.Add(item);
+                }
+
+
+                for (int j = 0; j < num_of_loop; j++)
+                {
+                    if (ScoreHandler.isBonus)
+                    {
+                        _bonusLevelsPath.Clear();
+                    }
+
+                    _temp.RemoveAt(0);
+                    List<String> List = new List<string>(levelNames);
+                    List.AddRange(levelNames);
+                    foreach (var item in List)
+                    {
+                        _temp.Add(item);
+                    }
+
+                    levelNames.Clear();
+                }
+            }
+
+           
+            
+            if (loadedLevels.Count == 0)
+            {
+                Debug.LogError("invalid level path");
+            }
+            
+            if (loadedLevels.Count < 10)
+            {
+                Debug.LogError("you must have at least 10 levels");
+            }
+        }
+
+        public virtual void DOSomeCustomLogicOnLevel()
+        {
+
+        }
+
+        static bool isPlaying => Application.isPlaying;
+
+        static Color GetButtonColor()
+        {
+            return IColorManager.instance.levelColors[int.Parse(APrefs.Get(AAPrefKeys.ForceColor, "0"))]
+                .GetColor("mat_UiButtonPrimary");
+        }
+
+        public virtual LevelInterface GetLevel(int currentLevel, string levelListName)
+        {
+            return null;
+        }
+
+        public virtual void ValidateLevels()
+        {
+            
+        }
+
+        public virtual bool levelsIsOk()
+        {
+            return true;
+        }
+    }
+}

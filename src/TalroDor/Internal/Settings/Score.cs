@@ -1,0 +1,55 @@
+using UnityEngine;
+
+namespace TalroDor.Internal.Settings
+{
+	public class Score : SOSingleton<Score>
+	{
+		const string BinaryPrefs_Score = "BinaryPrefs_Score";
+		[System.NonSerialized]
+		public int m_score;
+		/// <summary>
+		/// Static shortcut, so callers need no reference to the asset.
+		/// </summary>
+		public static int Get()
+		{
+			return score;
+		}
+
+		public override void INIT()
+		{
+		}
+
+		/// <summary>
+		/// Resets through the static property, not through m_score.
+		/// </summary>
+		public void DOReset()
+		{
+			score = 0;
+		}
+
+		public static int score
+		{
+			get
+			{
+				return value;
+			}
+			set
+			{
+				
+			}
+		}
+
+		
+		public static int value
+		{
+			get
+			{
+				return 0;
+			}
+			set
+			{
+				
+			}
+		}
+	}
+}

@@ -1,0 +1,349 @@
+using System;
+using TalroDor.Internal.Settings.UI;
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace TalroDor.Internal.UI
+{
+	/// <summary>
+	/// Level progress bar. A progression of 1 or more puts a centered bar on the looping animation
+	/// timing.
+	/// </summary>
+	public class FillImage : UIProgression
+	{
+		private void Start()
+		{
+			this.DOAnchorText(0);
+		}
+
+		/// <summary>
+		/// Each label's offset depends on its digit count: below 10, below 100, below 1000, then
+		/// anything larger. Negative levels take the one-digit offset.
+		/// </summary>
+		public void DOAnchorLevelTexts(int currentLevel)
+		{
+			string anchoredPositionX;
+			if (currentLevel < 10)
+			{
+				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-35-H");
+			}
+			else if (currentLevel < 0x64)
+			{
+				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-41-H");
+			}
+			else if (currentLevel < 0x3E8)
+			{
+				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-47-H");
+			}
+			else
+			{
+				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-54-H");
+			}
+			// The next-level label is measured on its own because it can have one more digit. For
+			// example, current level 99 uses "X-41-H", while next level 100 uses "X-47-H".
+			string anchoredPositionX2;
+			if (currentLevel + 1 < 10)
+			{
+				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-35-H");
+			}
+			else if (currentLevel + 1 < 0x64)
+			{
+				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-41-H");
+			}
+			else if (currentLevel + 1 < 0x3E8)
+			{
+				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-47-H");
+			}
+			else
+			{
+				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-54-H");
+			}
+			AAExtensions.SetAnchoredPositionX(this.textCurrentLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX));
+			AAExtensions.SetAnchoredPositionX(this.textNextLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX2));
+		}
+
+		public override void Init(int currentLevel, int steps = 0)
+		{
+			// The labels are placed and filled before base.Init runs.
+			this.DOAnchorLevelTexts(currentLevel);
+			this.countBetweenLevel = this.progressBarSettings.nbLevelProgressBarDisplayed;
+			this.textCurrentLevel.text = currentLevel.ToString();
+			this.textNextLevel.text = (currentLevel + 1).ToString();
+			base.Init(currentLevel, steps);
+		}
+
+		public override void Setup()
+		{
+			this.canvasGroup.blocksRaycasts = false;
+			this.canvasGroup.interactable = false;
+			this.imageFill.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fillImageSprite;
+			this.imageFillWhenSuccess.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fillImageSprite;
+			this.imageFillBackground.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fillImageSprite;
+			// Forces a canvas rebuild right after the sprite swap, before the centered or
+			// uncentered styling is applied.
+			Canvas.ForceUpdateCanvases();
+			if (this.isCentered)
+			{
+				this.imageRoundBorder.enabled = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.displayRoundBorderWhenCentered;
+				this.imageRound.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorRoundWhenCentered;
+				this.imageRound.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundWhenCentered;
+				this.imageRoundBorder.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundWhenCentered;
+				bool displayTexts = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.displayTexts;
+				this.textCurrentLevel.enabled = displayTexts;
+				this.textNextLevel.enabled = displayTexts;
+				this.fillBackground.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorFillBackground;
+			}
+			else
+			{
+				this.imageRoundBorder.enabled = false;
+				this.imageRound.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorRoundDefault;
+				this.imageRound.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundDefault;
+				this.imageRoundBorder.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundDefault;
+				this.textCurrentLevel.enabled = false;
+				this.textNextLevel.enabled = false;
+				this.fillBackground.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorFillBackgroundWhenFilled;
+			}
+			// This must come after fillBackground's colour is set above, because SetColorSuccess
+			// copies fillBackground's current colour into the background fills.
+			this.SetColorSuccess();
+			this.imageRoundLeftBorder.enabled = false;
+			this.imageRoundRightBorder.enabled = false;
+			this.imageFillBorder.enabled = false;
+			// imageFill needs its own Canvas component. Sorting order 1 draws it above canvases
+			// left at the default order 0.
+			this.imageFill.GetComponent<Canvas>().sortingOrder = 1;
+		}
+
+		public override void ForceProgression(int currentProgressionInt)
+		{
+			this.ForceProgression((float)currentProgressionInt);
+		}
+
+		public override void ForceProgression(float currentProgression)
+		{
+			this.Progression = currentProgression;
+			this._currentProgression = this.Progression;
+			this.Looping = (this.isCentered && 1 <= this.Progression);
+			this.tweenFillImage.Kill(true);
+			this.AnimFillImage();
+		}
+
+		public override void DecrementProgression(int amount)
+		{
+			this.DecrementProgression((float)amount);
+		}
+
+		public override void DecrementProgression(float amount)
+		{
+			this.Progression -= amount;
+			this.Looping = (this.isCentered && 1 <= this.Progression);
+			this.tweenFillImage.Kill(true);
+			this.AnimFillImage();
+		}
+
+		public override void Increment()
+		{
+			this.Increment(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.increment);
+		}
+
+		public override void Increment(float pourcentToAdd)
+		{
+			this.Progression += pourcentToAdd;
+			this.Looping = (this.isCentered && 1 <= this.Progression);
+			// Kill(true) completes the running tween first. That snaps the displayed value to the
+			// old tween's end, so the new tween starts from the previous target.
+			this.tweenFillImage.Kill(true);
+			this.AnimFillImage();
+		}
+
+		/// <summary>
+		/// Looping runs for 1 second, linear, with no delay. Otherwise it runs for 0.45 seconds on
+		/// the debounce curve after a 0.05-second delay. The bar is made fully opaque whenever it
+		/// animates.
+		/// </summary>
+		private void AnimFillImage()
+		{
+			this.canvasGroup.alpha = 1f;
+			this.tweenFillImage = DOTween.To(() => this._currentProgression, delegate(float x)
+			{
+				this._currentProgression = x;
+			}, this.Progression, this.Looping ? 1f : 0.45f).SetEase(this.Looping ? Ease.Linear : TalroDor.TalroDor.Settings.UI.MenuManager.debounceAnimCurve).SetDelay(this.Looping ? 0f : 0.05f);
+		}
+
+		/// <summary>
+		/// The left border shows from progression 1 up, and the right border shows below 2. For
+		/// example, 1.5 shows both, 0.5 only the right, and 2 only the left. Each also needs
+		/// displayRoundBorder.
+		/// </summary>
+		private void CheckIfCompleted()
+		{
+			this.imageRoundLeftBorder.enabled = (this.progressBarSettings.displayRoundBorder && 1f <= this.Progression);
+			this.imageRoundRightBorder.enabled = (this.progressBarSettings.displayRoundBorder && this.Progression < 2f);
+			this.imageFillBorder.enabled = this.progressBarSettings.displayFillBorder;
+		}
+
+		public override void OnLevelCompleted(int level, bool success, int score)
+		{
+			bool isCentered = this.isCentered;
+			// forceFillImageProgressionToOneWhenSuccess must be assigned in the inspector. When it
+			// is true, the bar is set to an absolute value instead of being moved by a step.
+			bool flag = this.forceFillImageProgressionToOneWhenSuccess.Value;
+			// Colours are refreshed before the progression changes.
+			this.SetColorSuccess();
+			if (success)
+			{
+				bool flag2;
+				if (isCentered)
+				{
+					flag2 = this.progressBarSettings.blinkWhenCenteredAndCompletedOnSuccess;
+					if (flag)
+					{
+						// For example, an extra of 0.2 sets the progression to 1.2, which also
+						// turns Looping on for a centered bar.
+						this.ForceProgression(1f + TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenCenteredAndCompletedFillImageProgression);
+					}
+					else
+					{
+						this.Increment(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenCenteredAndCompletedFillImageProgression);
+					}
+				}
+				else
+				{
+					flag2 = this.progressBarSettings.blinkWhenUncenteredAndCompleted;
+					if (flag)
+					{
+						this.ForceProgression(1f + TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
+					}
+					else
+					{
+						this.Increment(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
+					}
+				}
+				if (flag2)
+				{
+					DOTween.Sequence().PrependInterval(0.7f).OnStart(delegate
+					{
+						TalroDor.TalroDor.State.PlayFirework(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fxFireWorkOnSuccessSetting, 0f);
+					});
+				}
+			}
+			else
+			{
+				// On failure the bar is either reset to 0 or lowered by levelProgress. The fail
+				// feedback plays in both cases.
+				if (flag)
+				{
+					this.ForceProgression(0);
+				}
+				else
+				{
+					this.DecrementProgression(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.levelProgress);
+				}
+				TalroDor.TalroDor.State.PlayFeedBack(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fxFireWorkOnFailSetting);
+			}
+		}
+
+		/// <summary>
+		/// All source colours are read before any are written, so the round images get
+		/// imageFillWhenSuccess's colour from before this call.
+		/// </summary>
+		public void SetColorSuccess()
+		{
+			UnityEngine.Color color = this.imageFillWhenSuccess.color;
+			UnityEngine.Color color2 = this.imageFill.color;
+			// imageFillsBackground must hold at least one element, and every element must be an
+			// Image, or the cast in the loops throws.
+			UnityEngine.Color color3 = this.imageFillsBackground[0].color;
+			UnityEngine.Color color4 = this.fillBackground.color;
+			bool flag;
+			bool flag2;
+			if (this.isCentered)
+			{
+				flag = this.progressBarSettings.colorFillImageRoundWhenCentered;
+				flag2 = this.progressBarSettings.colorFillImageWhenCentered;
+			}
+			else
+			{
+				flag = this.progressBarSettings.colorFillImageRoundWhenUnCentered;
+				flag2 = this.progressBarSettings.colorFillImageWhenUnCentered;
+			}
+			if (flag)
+			{
+				this.imageRoundLeft.color = color2;
+				this.imageRoundRight.color = color2;
+			}
+			else
+			{
+				this.imageRoundLeft.color = color;
+				this.imageRoundRight.color = color;
+			}
+			if (flag2)
+			{
+				this.imageFillWhenSuccess.color = color2;
+				foreach (object obj in this.imageFillsBackground)
+				{
+					((Image)obj).color = color4;
+				}
+				return;
+			}
+			// With fill colouring off, imageFillWhenSuccess keeps its own colour and every
+			// background takes the first background's colour.
+			this.imageFillWhenSuccess.color = color;
+			foreach (object obj2 in this.imageFillsBackground)
+			{
+				((Image)obj2).color = color3;
+			}
+		}
+
+		[NonSerialized]
+		public static FillImage instance;
+
+		public Image fillImage;
+
+		[SerializeField]
+		private Image imageRoundLeft;
+
+		[SerializeField]
+		private Image imageRoundLeftBorder;
+
+		[SerializeField]
+		private Image imageRoundRight;
+
+		[SerializeField]
+		private Image imageRoundRightBorder;
+
+		[SerializeField]
+		private Image imageFillBorder;
+
+		[SerializeField]
+		private TextMeshProUGUI textCurrentLevel;
+
+		[SerializeField]
+		private TextMeshProUGUI textNextLevel;
+
+		private float _currentProgression;
+
+		private Tween tweenFillImage;
+
+		[SerializeField]
+		private GlobalBool forceFillImageProgressionToOneWhenSuccess;
+
+		private MenuManagerSettings settings
+		{
+			get
+			{
+				return TalroDor.TalroDor.Settings.UI.MenuManager;
+			}
+		}
+
+		private ProgressBarSettings progressBarSettings
+		{
+			get
+			{
+				return TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings;
+			}
+		}
+	}
+}

@@ -1,0 +1,131 @@
+using TalroDor.Internal.Settings.UI;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace TalroDor.Internal.UI
+{
+	/// <summary>
+	/// One level marker in the grid. It is activated only when its sibling index equals the parent
+	/// GridProgression's levelSelected.
+	/// </summary>
+	public class GridProgressionElement : AAMonoBehaviour
+	{
+		private MenuManagerSettings settings
+		{
+			get
+			{
+				return TalroDor.TalroDor.Settings.UI.MenuManager;
+			}
+		}
+
+		private void Setup()
+		{
+			this.reflectGO.SetActive(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.displayReflect);
+			Sprite gridProgressionElementUnlockedReflectSprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementUnlockedReflectSprite;
+			Sprite gridProgressionElementLockedReflectSprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementLockedReflectSprite;
+			// gridProgressionElementStars needs at least four entries: 0 is the unlocked fill, 1
+			// the unlocked border, 2 the star and 3 the locked fill.
+			this.imageBorderUNLOCKED.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[1];
+			this.imageFillUNLOCKED.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[0];
+			this.imageStar.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[2];
+			// This depends on the hierarchy: the third child of unlockedGO and the second child of
+			// lockedGO must each carry an Image.
+			this.unlockedGO.transform.GetChild(2).GetComponent<Image>().sprite = gridProgressionElementUnlockedReflectSprite;
+			this.imageFillLOCKED.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[3];
+			this.lockedGO.transform.GetChild(1).GetComponent<Image>().sprite = gridProgressionElementLockedReflectSprite;
+			this.myCanvas.renderMode = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.renderMode;
+			GridProgression gridProgression = base.transform.GetComponentInParent<GridProgression>();
+			Editor_Evt.RegisterEvent("ExplicitelyChanged", delegate(string c1, string c2)
+			{
+				Color color;
+				Color color2;
+				ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorLockedDefault, out color);
+				ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorLockedDefault, out color2);
+				this.imageFillLOCKED.color = color2;
+				this.imageBorderUNLOCKED.color = color;
+			});
+			// Without a GridProgression parent, the marker always takes the default state.
+			if (gridProgression == null || base.transform.GetSiblingIndex() != gridProgression.levelSelected)
+			{
+				this.ActivateStar(false);
+				this.SetDefault();
+				return;
+			}
+			this.SetActivated();
+		}
+
+		public void SetActivated()
+		{
+			this.state = GridProgressionElement.STATE.ACTIVATED;
+			this.unlockedGO.SetActive(true);
+			this.reflectGO.GetComponent<CanvasGroup>().alpha = 1f;
+			this.lockedGO.SetActive(false);
+			Color color;
+			ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorUnlockedActivated, out color);
+			this.imageBorderUNLOCKED.color = color;
+		}
+
+		public void SetDefault()
+		{
+			this.state = GridProgressionElement.STATE.DEFAULT;
+			this.unlockedGO.SetActive(true);
+			// The reflect object stays active but invisible at alpha 0, so reflectGO needs a
+			// CanvasGroup.
+			this.reflectGO.GetComponent<CanvasGroup>().alpha = 0f;
+			this.lockedGO.SetActive(true);
+			Color color;
+			ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorUnlockedDefault, out color);
+			this.imageBorderUNLOCKED.color = color;
+		}
+
+		/// <summary>
+		/// Passing false shows the star, and passing true hides it.
+		/// </summary>
+		public void ActivateStar(bool _activate)
+		{
+			if (_activate)
+			{
+				this.imageStar.gameObject.SetActive(false);
+				return;
+			}
+			this.imageStar.gameObject.SetActive(true);
+		}
+
+		private void HideLocked()
+		{
+			this.lockedGO.SetActive(false);
+		}
+
+		private void HideUnlocked()
+		{
+			this.unlockedGO.SetActive(false);
+		}
+
+		public GridProgressionElement.STATE state;
+
+		public Image imageLineBackground;
+
+		public GameObject unlockedGO;
+
+		public Image imageBorderUNLOCKED;
+
+		public Image imageFillUNLOCKED;
+
+		public Image imageStar;
+
+		public GameObject lockedGO;
+
+		public GameObject reflectGO;
+
+		public Image imageFillLOCKED;
+
+		public Canvas myCanvas;
+
+		public enum STATE
+		{
+			DEFAULT,
+			ACTIVATED
+		}
+	}
+}

@@ -1,0 +1,238 @@
+using System;
+using TalroDor;
+using Internal.DalmevanTune;
+using TalroDor.Internal.EconomySystem;
+using TalroDor.Internal.Managers;
+using TalroDor.Internal.Settings;
+using TalroDor.Internal.SOEvent;
+using TalroDor.Internal.Timer;
+using BonusSystem.Scripts.Runtime.Timer;
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+using TalroDor.Internal.Settings.UI;
+using TMPro;
+
+namespace TalroDor.Internal.UI
+{
+    public class UICollectOfflineEarningsContainer : UIPanelContainer
+    {
+        
+
+        private const string LAST_OPEN_TIME = "LAST_OPEN_TIME";
+
+        [SerializeField] private DateTime _lastOpenedTime;
+        [SerializeField] private GameObject container;
+        [SerializeField] private GlobalInt totalCoinsEarned;
+        [SerializeField] private GlobalInt spendTimeInSeconds;
+        [SerializeField] private AAGameEventBool onOpenHide;
+        private bool _hidden;
+
+        [SerializeField] private bool isAwake = false;
+        [SerializeField] private bool wasFirstLaunch = false;
+        [SerializeField] private string derniereDateOff;
+        [SerializeField] private string derniereDateComeBack;
+        [SerializeField] private GlobalBool useLoadingPage;
+        [SerializeField] private CurrentLevel _currentLevel;
+        /// <summary>
+        /// Static, so offline earnings are computed at most once per app run, whichever instance
+        /// hears the first level load.
+        /// </summary>
+        private static bool aleadyChecked;
+
+        public Image rewardIcon;
+        public Image imageRadialRayon;
+
+        public UIButtonClaim claimBtn;
+        public UIButtonClaim claimRvBtn;
+
+        public TextMeshProUGUI textCountCoins;
+        public RectTransform targetUICoin;
+        [SerializeField] private protected AAGameEvent OnUpdateCoinEvent;
+
+        [SerializeField] private GlobalFloat VALUE_TO_USE;
+
+        private int minTime
+        {
+            get
+            {
+                return 60;
+            }
+        }
+
+        private int maxTime
+        {
+            get
+            {
+                return MenuManagerSettings.I.offlineReward.maxEarnOfflineTimeMinute;
+            }
+        }
+
+
+        public static void Add1Hour()
+        {
+        }
+
+        public void Awake()
+        {
+            if (_currentLevel == null)
+                _currentLevel = Resources.Load(
+                    MenuManagerSettings.I.currentLevel) as CurrentLevel;
+        }
+
+        public void Start()
+        {
+            // Removing first ensures this instance is subscribed only once.
+            SceneTransitionManager.afterLevelLoaded-= OnGameManagerHasStarted;
+            SceneTransitionManager.afterLevelLoaded-= OnGameManagerHasStarted;
+            SceneTransitionManager.afterLevelLoaded+= OnGameManagerHasStarted;
+        }
+
+        public void OnGameManagerHasStarted()
+        {
+            if (aleadyChecked == false)
+                GetOfflineEarnings();
+            aleadyChecked = true;
+        }
+
+
+        private void GetOfflineEarnings()
+        {
+            Debug.Log($"OfflineEarrning");
+
+            var lastOpenedCoded =
+                PlayerPrefsUtility.GetValueSecure(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
+
+            _lastOpenedTime = new DateTime(Convert.ToInt64(lastOpenedCoded));
+            // Only a stored value of zero ticks gives DateTime.MinValue.
+            if (_lastOpenedTime == DateTime.MinValue)
+            {
+                // we have invoked the idle earnings method BEFORE you have had a 
+                // chance to set your last open time
+                Debug.LogError("lastOpenTime was not yet set -- have you called save yet?");
+
+                Debug.Log("HIDE " + name);
+                Hide();
+            }
+            else
+                // Determine how much seconds have passed
+                spendTimeInSeconds.value = (int)(DateTime.Now.Subtract(_lastOpenedTime)
+                    .TotalSeconds);
+
+            Debug.LogWarning($"spendTime: {spendTimeInSeconds.value} " +
+                             $"total minutes: {spendTimeInSeconds.value / 60}" +
+                             $"total minutes: {spendTimeInSeconds.value / 60}"
+            );
+            // Example: 0.5 coins per second, 3600 seconds away and coefCoins 2 give 3600 coins.
+            var coinsPreCalc = SkinManager.Instance.CurrentSkinData.coinsPerSecondGathered
+                               * spendTimeInSeconds.value
+                               * MenuManagerSettings.I.offlineReward.coefCoins;
+
+
+            // Amounts under one coin would truncate to zero, so the panel is hidden instead.
+            if (coinsPreCalc >= 1)
+            {
+                totalCoinsEarned.value = (int)coinsPreCalc;
+
+                // If the player was away less than minTime (60 seconds), the panel hides even
+                // though totalCoinsEarned is already set.
+                if (minTime > spendTimeInSeconds.value)
+                {
+                    container.SetActive(false);
+                    Hide();
+                }
+                else
+                {
+                    container.SetActive(true);
+
+                    // Random.Range with ints excludes the maximum, so this adds 60 to 7199
+                    // seconds. For example, 600 seconds away gives 660 to 7799.
+                    int time = spendTimeInSeconds.value + UnityEngine.Random.Range(1 * 60, 120 * 60);
+                    DalmevanTune.ChangeTimeBFTime(time);
+                    // This is a separate draw, so the two times usually differ.
+                    time = spendTimeInSeconds.value + UnityEngine.Random.Range(1 * 60, 120 * 60);
+                    DalmevanTune.ChangeTimeComeBack(time);
+
+                    Debug.LogError("TIMEDATECOIN");
+                    Debug.LogError(DateTime.Now.ToString());
+                }
+            }
+            else
+            {
+                totalCoinsEarned.value = 0;
+                container.SetActive(false);
+                Hide();
+            }
+        }
+
+        public void OnClickedClaimX5()
+        {
+            // Coins are paid only when the ad reports success.
+            RewardedAdsManager.Display(OnRvSuccess);
+        }
+
+        void OnRvSuccess(bool isSuccess)
+        {
+            if (isSuccess == true)
+            {
+                Debug.LogError("OnClaimX5");
+                // Pays five times VALUE_TO_USE, and the int cast drops any fraction.
+                var val = VALUE_TO_USE * 5;
+                Player.Instance.CurrentData.AddCoins(
+                    (int)val, true,
+                    AAGameSource.loseLevel.ToString());
+
+                UiManager.Current.CurrentPanelLevelEnd.hidden.value = true;
+                DOAnimCoinsUI();
+
+                //close the panel
+                DOVirtual.DelayedCall(2, delegate { CloseRewardedPannel(); });
+            }
+        }
+
+        public void OnClickedClaim()
+        {
+            Debug.LogError("OnClaimNOTX5");
+            Player.Instance.CurrentData.AddCoins((int)VALUE_TO_USE, true,
+                AAGameSource.loseLevel.ToString());
+            DOAnimCoinsUI();
+            DOVirtual.DelayedCall(2, delegate { CloseRewardedPannel(); });
+        }
+
+        private System.Collections.IEnumerator WaitForMainSceneLoaded()
+        {
+            yield return new WaitForSeconds(2);
+        }
+
+        private void DOAnimCoinsUI()
+        {
+            DisableAllButtons();
+        }
+
+        private void CloseRewardedPannel()
+        {
+            UiManager.Current.CurrentPanelLevelEnd.uiCollectOfflineEarningsContainer.gameObject.SetActive(false);
+        }
+
+        private void DisableAllButtons()
+        {
+            // Blocks raycasts on every CanvasGroup in the scene, not only this panel, so no second
+            // claim lands before closing. Nothing here restores them.
+            var e = FindObjectsOfType<CanvasGroup>();
+            foreach (var element in e)
+            {
+                DisableButton(element);
+            }
+        }
+
+        private void DisableButton(CanvasGroup c)
+        {
+            c.blocksRaycasts = false;
+        }
+
+        public override void Hide()
+        {
+            base.Hide();
+        }
+    }
+}

@@ -1,0 +1,126 @@
+using DG.Tweening;
+using System;
+using TalroDor.Internal.Settings.UI;
+using TalroDor.DalmevanTune;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using TMPro;
+using UnityEngine.SceneManagement;
+using TalroDor.Internal.Settings;
+using TalroDor.Internal.Timer;
+
+namespace TalroDor.Internal.UI {
+    public class UIPanelSuccess : UIPanelLevelEndInterface
+    {
+        private MenuManagerSettings settings => MenuManagerSettings.I;
+        private RewardManagerSettings rewardManagerSettings => RewardManagerSettings.I;
+        private PanelSuccessSettings panelSuccessSettings => PanelSuccessSettings.I;
+        public static UIPanelSuccess instance;
+        
+        public TalroDor.DalmevanTune.SkinProgressionView _SkinProgressionView;
+        
+        public UIButtonReset uiButtonReset;
+        [SerializeField] private GlobalBool useRewardManager;
+        [SerializeField] private GlobalBool useResetButton;
+        [NonSerialized]public bool AutoSpawnSuccess;
+        
+        public UICollectRewardContainer uiCollectRewardContainer;
+        
+        private bool onSuccessAlreadyCalled;
+        public override void Awake()
+        {
+            instance = this;
+            useRewardManager = rewardManagerSettings.useRewardManager;
+            if(uiCollectRewardContainer == null)
+                uiCollectRewardContainer = GetComponentInChildren<UICollectRewardContainer>(true);  
+            if(useRewardManager)
+            uiCollectRewardContainer.container.SetActive(false);
+        }
+        public override void Start()
+        {
+            SceneManager.activeSceneChanged += SceneManagerOnactiveSceneChanged;
+            
+        }
+        void SceneManagerOnactiveSceneChanged(Scene arg0, Scene arg1)
+        {
+            onSuccessAlreadyCalled = false;
+        }
+        public override void Setup() {
+            
+            if(useResetButton != null)
+            if (useResetButton.value)
+            {
+                DalmevanTune.ForceSetupSpecificPanel(uiButtonReset.uiCollectRewardContainer.gameObject);
+                uiButtonReset.uiCollectRewardContainer.container.SetActive(true);
+            }
+        }
+        
+        public override void OnSuccess()
+        {
+            
+            if (onSuccessAlreadyCalled)
+                return;
+
+            onSuccessAlreadyCalled = true;
+            
+            
+#if UNITY_EDITOR && SHOULD_CHECK_DALMEVAN_GAMEPLAY_SET_UP
+            
+            // dalmevan tune sanity check
+            
+            if (_SkinProgressionView == null)
+            {
+                Debug.LogWarning($"[{nameof(UIPanelSuccess)}] {nameof(_SkinProgressionView)} is null");
+            }
+            
+            if (uiButtonReset == null)
+            {
+                Debug.LogWarning($"[{nameof(UIPanelSuccess)}] {nameof(uiButtonReset)} is null");
+            }
+            
+#endif
+            // dalmevan tune setup
+            
+            _SkinProgressionView.Setup(this);
+            
+            uiButtonReset.Setup(this);
+            
+            
+            if (useRewardManager.value)
+            {
+                uiCollectRewardContainer?.WhenSucees();
+                DalmevanTune.ForceSetupSpecificPanel(uiCollectRewardContainer.gameObject);
+                uiCollectRewardContainer.container.SetActive(true);
+                UIPanelContainer.MonoShowSubPanel2(this, uiCollectRewardContainer);
+            }
+            else 
+            {
+                Debug.Log("Reward Deactivate");
+            }
+            
+            Debug.Log("NBLEVEL"+UIPanelStatistiques.GetLevelsCompleted());
+            if (panelSuccessSettings.UseShowPanelIfLevelMultiple5)
+            {
+                if ((UIPanelStatistiques.GetLevelsCompleted()) % panelSuccessSettings.LevelCount == 0)
+                {
+                    DalmevanTune.ForceSetupSpecificPanel(DalmevanTune.panelRate.gameObject);
+                    UIPanelContainer.MonoShowSubPanel2(this, DalmevanTune.panelRate);
+                }
+            }
+        }
+
+        public override void DoAnimPanel()
+        {
+            double timeCounter = 5.0f;
+
+            DOVirtual.DelayedCall(
+                (float)timeCounter, () => UIPanelLevelEndManager.instance.UIPanelTransitionToNext(true, true, 1.2f))
+                .SetUpdate(true);
+        }
+
+        public void ShowSuccessPanel()
+        {
+        }
+        
+    }
+}

@@ -1,0 +1,62 @@
+using TalroDor.Internal.Settings.UI;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+using TalroDor.Internal.CPM;
+using TalroDor.Internal.Settings;
+using Sirenix.OdinInspector;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace TalroDor.Internal.UI
+{
+    /// <summary>
+    /// Currently only used in gridBonus
+    /// </summary>
+    public class UITextBestScore : MonoBehaviour
+    {
+        [SerializeField]
+        private GameObject container;
+
+        [SerializeField]
+        private TextMeshProUGUI textBestScore;
+
+        [SerializeField]
+        private Image imageCrown;
+
+        [SerializeField]
+        private GlobalBool displayTextScore;
+
+
+        private MenuManagerSettings settings => MenuManagerSettings.Instance;
+
+        /// <summary>
+        /// Public, yet Unity still calls it as the Awake message; other code can also call it
+        /// directly.
+        /// </summary>
+        public void Awake()
+        {
+        }
+
+        private void Start()
+        {
+        }
+
+        public void OnGameManagerStarted()
+        {
+        }
+
+        /// <summary>
+        /// Same (level, success, score) shape as UIProgression.OnLevelCompleted.
+        /// </summary>
+        public void OnLevelCompleted(int level, bool isSuccess, int score)
+        {
+        }
+
+        public void OnGameStarted(bool isStarted)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using TMPro;
+
+namespace TalroDor.Internal
+{
+    /// <summary>
+    /// Logo whose canvas group and text are set in the inspector.
+    /// </summary>
+    public class UILogo : MonoBehaviour
+    {
+        public CanvasGroup canvasGroup;
+        public TextMeshProUGUI text;
+
+        public void Hide()
+        {
+
+        }
+
+        void Start()
+        {
+
+        }
+    }
+}

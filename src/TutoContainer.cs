@@ -1,0 +1,54 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+using Shows.Scripts;
+
+public class TutoContainer : MonoBehaviour
+{
+    public List<Image> images;
+
+    public void ShowTuto()
+    {
+        StartCoroutine(COShowTuto());
+    }
+
+    IEnumerator COShowTuto()
+    {
+        foreach (Image currentimage in images)
+        {
+            // All images are made transparent before activation so that none of them appears
+            // before its fade.
+            currentimage.GetComponent<CanvasGroup>().alpha = 0f;
+            currentimage.gameObject.SetActive(true);
+        }
+
+        // Game time is paused during the tutorial; the realtime waits keep this coroutine running.
+        TGlobalTime.paused = true;
+
+        foreach (Image currentimage in images)
+        {
+            currentimage.GetComponent<CanvasGroup>().DOFade(1, 0.3f);
+            // Each image fades in over 0.3 s, with a 1 s gap before the next one.
+            yield return new WaitForSecondsRealtime(1f);
+        }
+
+        // Waits for mouse button 0 only after every image has been shown.
+        yield return new WaitUntil(() => TInput.GetMouse(0));
+
+        TGlobalTime.paused = false;
+
+        OnDestroy();
+    }
+
+    private void OnDisable()
+    {
+        
+    }
+
+    private void OnDestroy()
+    {
+        
+    }
+}

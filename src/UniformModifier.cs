@@ -1,0 +1,45 @@
+using UnityEngine;
+
+using UnityEngine.UI.ProceduralImage;
+
+/// <summary>
+/// A ProceduralImage modifier which uses one radius value for all corners.
+/// </summary>
+[ModifierID (
+	name: "Uniform"
+	)]
+public class UniformModifier : ProceduralImageModifier {
+
+	/// <summary>
+	/// Sets the radius.
+	/// </summary>
+	public float Radius {
+		get {
+			return radius;
+		}
+		set {
+			radius = value;
+		}
+	}
+
+	[SerializeField] private float radius;
+
+
+	public override Vector4 CalculateRadius (Rect imageRect) {
+		// A NaN radius gives all-zero corners.
+		if (float.IsNaN(radius))
+		{
+			return new Vector4(0, 0, 0, 0);
+		}
+
+		Vector4 radii1 = Vector4.one;
+		Vector2 radiusRaw = new Vector2 (radius, radius);
+		Vector4 radii2 = Vector4.one;
+		radii2.x = radii2.y = radii2.z = radii2.w = radiusRaw.x;
+
+		float min = Mathf.Min (imageRect.width, imageRect.height);
+		// Each corner is the radius times the shorter side, kept between 0 and 1 by radii1.
+		return Vector4.Max (Vector4.zero, Vector4.Min (radii1, radii2 * min));
+	}
+		
+}
