@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using DG.Tweening;
 using HedgehogTeam.EasyTouch;
 using TMPro;
@@ -75,60 +76,18 @@ namespace TalroDor.FillShikaku
             // Nothing is selected until OnFingerDown sets the first cell.
             if (_firstCell == null)
                 return;
-            // Cells already locked into a zone are never added.
+            // Cells already locked into another zone are never added.
             _selectedCells = new List<Cell>();
             for (int i = 0; i < width; i++)
             {
-                if (_firstCell.transform.position.x < i && i < cell.transform.position.x)
-                {
-                    for (int j = 0; j < height; j++)
-                    {
-                        var firstInXRow = Cells[i, j];
-                        if (!firstInXRow.SelectedAndLocked())
-                            _selectedCells.Add(firstInXRow);
-                        if (_firstCell.transform.position.y < j && j < cell.transform.position.y)
-                        {
-                            var otherInXRow = Cells[i, j];
-                            if (!otherInXRow.SelectedAndLocked())
-                                _selectedCells.Add(otherInXRow);
-                        }
-                        else if (_firstCell.transform.position.y > j && j > cell.transform.position.y)
-                        {
-                            var otherInXRow = Cells[i, j];
-                            if (!otherInXRow.SelectedAndLocked())
-                                _selectedCells.Add(otherInXRow);
-                        }
-                    }
-                }
-                else if (_firstCell.transform.position.x > i && i > cell.transform.position.x)
-                {
-                    for (int j = 0; j < height; j++)
-                    {
-                        var firstInXRow = Cells[i, j];
-                        if (!firstInXRow.SelectedAndLocked())
-                            _selectedCells.Add(firstInXRow);
-                        if (_firstCell.transform.position.y < j && j < cell.transform.position.y)
-                        {
-                            var otherInXRow = Cells[i, j];
-                            if (!otherInXRow.SelectedAndLocked())
-                                _selectedCells.Add(otherInXRow);
-                        }
-                        else if (_firstCell.transform.position.y > j && j > cell.transform.position.y)
-                        {
-                            var otherInXRow = Cells[i, j];
-                            if (!otherInXRow.SelectedAndLocked())
-                                _selectedCells.Add(otherInXRow);
-                        }
-                    }
-                }
-                else if (i == (int) _firstCell.transform.position.x && i == (int) cell.transform.position.x)
+                if (IsBetween(i, (int) _firstCell.transform.position.x, (int) cell.transform.position.x))
                 {
                     for (int j = 0; j < height; j++)
                     {
                         if (IsBetween(j, (int) _firstCell.transform.position.y, (int) cell.transform.position.y))
                         {
                             var cel = Cells[i, j];
-                            if (!cel.SelectedAndLocked())
+                            if (!cel.SelectedAndLocked() || cel.ZoneCells == _firstCell.ZoneCells)
                                 _selectedCells.Add(cel);
                         }
                     }
@@ -170,8 +129,8 @@ namespace TalroDor.FillShikaku
             }
             selectionText.text = counterCorrectZoneSize + "/" + ((width * height) / 2).ToString();
 
-            // A win needs exactly half the cells reporting a correct zone and every cell locked,
-            // e.g. on 4x4 that is 8 correct and 16 locked.
+            // A win needs exactly half the cell count in correct zones and every cell locked in a
+            // zone, e.g. on 4x4 that is 8 correct zones covering all 16 cells.
             if (counterCorrectZoneSize == (width * height) / 2 && counterOccupiedCell == width * height)
             {
                 GameManager.Instance.Win();
@@ -196,28 +155,6 @@ namespace TalroDor.FillShikaku
                 _colorIndex = 0;
             _firstCell = pickedObject.GetComponent<Cell>();
             cell.Select(true, GameManager.Instance.Color("box_selected"));
-            List<Cell> zone = new List<Cell>();
-            // Walks right along the touched cell's row and stops at the top edge or the first
-            // locked cell; every cell.number collected cells are handed to SetZoneSize as one
-            // zone.
-            for (int _x = (int) cell.transform.position.x, _y = (int) cell.transform.position.y;; ++_x)
-            {
-                if (_y >= height || Cells[_x, _y].SelectedAndLocked())
-                    break;
-                zone.Add(Cells[_x, _y]);
-                if (cell.number == zone.Count)
-                {
-                    if (_x == width - 1)
-                        _y++;
-                    else
-                        _x = (int) cell.transform.position.x - 1;
-                    (zone[0].transform.position.x == width - 1
-                        ? zone[zone.Count - 1]
-                        : zone[0]).SetZoneSize(cell.number, zone);
-                    zone = new List<Cell>();
-                }
-            }
-
             Selecting(cell);
         }
 
@@ -266,14 +203,16 @@ namespace TalroDor.FillShikaku
 
         public void SetSelectedCells(List<Cell> cells)
         {
-            // Select(false) also empties each cell's zone list, so this clears every zone before
-            // reselecting the given cells.
+            // Select(false) also empties the zone list, so this releases the dragged zone and every
+            // zone whose size does not match its number; correct zones stay. The given cells then
+            // become the first cell's zone.
             for (int i = 0; i < width; i++)
             {
                 for (int j = 0; j < height; j++)
                 {
                     var cell = Cells[i, j];
-                    cell.Select(false);
+                    if (cell.ZoneCells == _firstCell.ZoneCells || !cell.ZoneCells.Any(c => c.IsCorrect()))
+                        cell.Select(false);
                 }
             }
 
@@ -281,6 +220,7 @@ namespace TalroDor.FillShikaku
             {
                 cell.Select(true);
             }
+            _firstCell.SetZoneSize(_firstCell.number, cells);
         }
     }
 }

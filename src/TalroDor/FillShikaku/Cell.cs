@@ -7,8 +7,8 @@ using UnityEngine;
 namespace TalroDor.FillShikaku
 {
     /// <summary>
-    /// One grid square. Only a zone's owning cell holds the member list; each member gets a link
-    /// background.
+    /// One grid square. The cells of a zone share its member list; only the owning cell holds the
+    /// zone size, and each member gets a link background.
     /// </summary>
     public class Cell : MonoBehaviour
     {
@@ -38,8 +38,8 @@ namespace TalroDor.FillShikaku
         {
             if (_linkBackground != null)
             {
-                // The background hides only for a one-cell zone whose number is 1.
-                _linkBackground.SetActive(_zoneCells.Count != 1 || number != 1);
+                // The background hides for a cell with no zone and for a one-cell zone whose number is 1.
+                _linkBackground.SetActive(_zoneCells.Count > 0 && (_zoneCells.Count != 1 || number != 1));
             }
 
             // Black sprite while the background is visible in the hierarchy.
@@ -66,9 +66,10 @@ namespace TalroDor.FillShikaku
 
             if (!select)
             {
-                // Deselecting drops zone membership, so SelectedAndLocked becomes false for this
-                // cell.
+                // Deselecting drops zone membership for every cell of the zone, so SelectedAndLocked
+                // becomes false for them, and this cell no longer owns a zone size.
                 _zoneCells.Clear();
+                _zoneSize = 0;
 
                 UpdateCell();
             }
@@ -109,9 +110,12 @@ namespace TalroDor.FillShikaku
                 // set one background for cell that have two cells
                 _zoneCells = otherCells;
 
-                // Each member builds its background from the owner's position.
+                // Each member shares the list and builds its background from the owner's position.
                 foreach (var c in _zoneCells)
+                {
+                    c._zoneCells = otherCells;
                     c.AddLinkBackground(gameObject.transform.position);
+                }
             }
             else
             {
@@ -122,8 +126,8 @@ namespace TalroDor.FillShikaku
 
         public bool IsCorrect()
         {
-            // A cell with no zone also returns true, since both size and count are zero.
-            return _zoneCells.Count == _zoneSize;
+            // Only a zone's owner can be correct: a member has no zone size of its own.
+            return _zoneCells.Count > 0 && _zoneCells.Count == _zoneSize;
         }
 
         public void WrongLinkBackground(bool released = false)
@@ -152,6 +156,8 @@ namespace TalroDor.FillShikaku
             }
             else
             {
+                if (_linkBackground != null)
+                    Destroy(_linkBackground);
                 GameObject backgorund = GameObject.CreatePrimitive(PrimitiveType.Quad);
 
                 // Collider off so touch picking does not hit the quad.
@@ -170,10 +176,10 @@ namespace TalroDor.FillShikaku
                                            : new Vector3(0.95f, 0.95f, 1), 0.2f);
                     backgorund.transform.localRotation = Quaternion.identity;
 
-                    // The world position is half the offset to posB, e.g. a cell at (1,0) with
-                    // posB (3,0) puts the quad at (1,0).
+                    // The quad sits halfway to posB in the cell's own space, e.g. a cell at (1,0)
+                    // with posB (3,0) gets the local position (1,0).
                     Vector2 lastPosition = new Vector2(getPosB.x * 0.5f, getPosB.y * 0.5f);
-                    backgorund.transform.position = lastPosition;
+                    backgorund.transform.localPosition = lastPosition;
 
                     backgorund.GetComponent<Renderer>().material.color = GameManager.Instance.Color("link_box");
                     backgorund.GetComponent<MeshRenderer>().sortingOrder = 0;

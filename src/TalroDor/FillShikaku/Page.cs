@@ -1,4 +1,3 @@
-using TalroDor.Common;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

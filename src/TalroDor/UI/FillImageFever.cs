@@ -48,8 +48,8 @@ namespace TalroDor.UI
         void Start()
         {
             // Needs GameManager.instance and both stamps to exist by Start.
-            enableFlamme = GameManager.instance.allStamps[Stamp.TypeStamp.Flamme].GetComponent<Stamp>().activate;
-            enableHora = GameManager.instance.allStamps[Stamp.TypeStamp.Hora].GetComponent<Stamp>().activate;
+            enableFlamme = GameManager.Instance.allStamps[Stamp.TypeStamp.Flamme].GetComponent<Stamp>().activate;
+            enableHora = GameManager.Instance.allStamps[Stamp.TypeStamp.Hora].GetComponent<Stamp>().activate;
         }
 
         public void DOUpdate(bool isJumping)

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using TalroDor.Internal;
+using UnityEngine;
+
+namespace TalroDor
+{
+    /// <summary>
+    /// Keeps the level reached and builds each level's grid into the level data: the grid is split
+    /// into (width * height) / 2 rectangles, and each rectangle shows its area in one of its corner
+    /// cells; the other cells hold 0. The same level always gives the same grid.
+    /// </summary>
+    public class LevelManager : LevelDatasSOBase
+    {
+        const string CurrentLevelKey = "CurrentLevel";
+
+        public int CurrentLevel
+        {
+            get { return PlayerPrefs.GetInt(CurrentLevelKey, 1); }
+        }
+
+        public void SetLevel(int level)
+        {
+            PlayerPrefs.SetInt(CurrentLevelKey, level);
+        }
+
+        public void Build(int width, int height)
+        {
+            var random = new System.Random(CurrentLevel);
+            var zones = new List<RectInt> { new RectInt(0, 0, width, height) };
+            // Each cut splits one rectangle in two, larger rectangles first, until the count is met.
+            while (zones.Count < width * height / 2)
+            {
+                zones.Sort((a, b) => (b.width * b.height).CompareTo(a.width * a.height));
+                int index = random.Next(Math.Min(2, zones.FindLastIndex(z => z.width * z.height > 1) + 1));
+                var zone = zones[index];
+                bool vertical = zone.height == 1 || (zone.width > 1 && random.Next(2) == 0);
+                int size = vertical ? zone.width : zone.height;
+                int cut = 1 + random.Next(size - 1);
+                zones[index] = vertical ? new RectInt(zone.x, zone.y, cut, zone.height) : new RectInt(zone.x, zone.y, zone.width, cut);
+                zones.Add(vertical
+                    ? new RectInt(zone.x + cut, zone.y, zone.width - cut, zone.height)
+                    : new RectInt(zone.x, zone.y + cut, zone.width, zone.height - cut));
+            }
+
+            gridSize = new Vector2Int(width, height);
+            gridData = new int[width * height];
+            foreach (var zone in zones)
+            {
+                // A drag starts on the numbered cell, so the number sits in a corner of its rectangle.
+                int x = zone.x + random.Next(2) * (zone.width - 1);
+                int y = zone.y + random.Next(2) * (zone.height - 1);
+                gridData[y * width + x] = zone.width * zone.height;
+            }
+        }
+
+        public int GetValue(int x, int y)
+        {
+            return gridData[y * gridSize.x + x];
+        }
+
+        struct RectInt
+        {
+            public int x, y, width, height;
+
+            public RectInt(int x, int y, int width, int height)
+            {
+                this.x = x;
+                this.y = y;
+                this.width = width;
+                this.height = height;
+            }
+        }
+    }
+}

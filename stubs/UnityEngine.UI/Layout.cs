@@ -1,0 +1,24 @@
+// Stand-in for UnityEngine.UI's layout and canvas helpers: GridLayoutGroup (plain data, nothing
+// is laid out), CanvasScaler and GraphicRaycaster (a disabled one stops Engine.Click on its canvas).
+using System.Collections.Generic;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public abstract class LayoutGroup : UIBehaviour { }
+
+    public class GridLayoutGroup : LayoutGroup
+    {
+        public Vector2 cellSize = new Vector2(100, 100);
+    }
+
+    [RequireComponent(typeof(Canvas))]
+    public class CanvasScaler : UIBehaviour { }
+
+    [RequireComponent(typeof(Canvas))]
+    public class GraphicRaycaster : UIBehaviour
+    {
+        /// <summary>Touches are world touches (Engine's tap), so a screen point never hits the UI.</summary>
+        public void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
+    }
+}

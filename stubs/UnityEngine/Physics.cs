@@ -1,0 +1,58 @@
+// Stand-in for Unity's colliders: 3D (BoxCollider, SphereCollider, MeshCollider) and 2D
+// (BoxCollider2D, CircleCollider2D). Their bounds follow the object's position and scale; the
+// touch stand-in picks objects by them.
+using UnityEngine;
+
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+        public bool enabled = true;
+        public bool isTrigger;
+        public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+        public override Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale));
+    }
+
+    public class SphereCollider : Collider
+    {
+        public float radius = 0.5f;
+    }
+
+    public class MeshCollider : Collider { }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger;
+        public Vector2 offset;
+        public virtual Bounds bounds => new Bounds(transform.TransformPoint(offset), transform.lossyScale);
+        public bool OverlapPoint(Vector2 point)
+        {
+            var b = bounds;
+            return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y;
+        }
+    }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = Vector2.one;
+        public override Bounds bounds
+        {
+            get
+            {
+                var s = transform.lossyScale;
+                return new Bounds(transform.TransformPoint(offset), new Vector3(size.x * s.x, size.y * s.y, 0));
+            }
+        }
+    }
+
+    public class CircleCollider2D : Collider2D
+    {
+        public float radius = 0.5f;
+    }
+}

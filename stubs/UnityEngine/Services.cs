@@ -1,0 +1,159 @@
+// Stand-in for Unity's runtime services: Time (a fixed 1/60 s step a frame, scaled by timeScale),
+// Application (persistentDataPath from the UNITY_PERSISTENT_DATA_PATH environment variable),
+// Debug (to standard error), PlayerPrefs (kept in one file in persistentDataPath), Resources (the
+// registry the start fills) and Screen.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float time { get; private set; }
+        public static float deltaTime { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float realtimeSinceStartup => unscaledTime;
+        public static float timeSinceLevelLoad => time;
+        public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
+        public static float fixedTime => time;
+        public static float smoothDeltaTime => deltaTime;
+        public static int frameCount { get; private set; }
+        public static float timeScale { get; set; } = 1f;
+
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            unscaledTime += dt;
+            deltaTime = dt * timeScale;
+            time += deltaTime;
+        }
+
+        internal static void Reset()
+        {
+            time = deltaTime = unscaledTime = unscaledDeltaTime = 0;
+            frameCount = 0;
+            timeScale = 1f;
+        }
+    }
+
+    public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum SystemLanguage { English = 10, French = 14, Unknown = 43 }
+
+    public static class Application
+    {
+        public static string persistentDataPath
+        {
+            get
+            {
+                var path = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+                if (string.IsNullOrEmpty(path))
+                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Security");
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+        public static bool isPlaying => true;
+        public static bool isEditor => false;
+        public static bool isMobilePlatform => true;
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static string version => "1.0";
+        public static string identifier => "com.security.fillshikaku";
+        public static string productName => "Security";
+        public static int targetFrameRate { get; set; } = 60;
+        public static SystemLanguage systemLanguage => SystemLanguage.English;
+        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
+        public static readonly List<string> OpenedUrls = new List<string>();
+
+        /// <summary>No browser here: the address is recorded and printed.</summary>
+        public static void OpenURL(string url)
+        {
+            OpenedUrls.Add(url);
+            Console.Error.WriteLine("[OpenURL] " + url);
+        }
+
+        public static void Quit() => Engine.Quit();
+    }
+
+    public static class Debug
+    {
+        static bool Verbose => Environment.GetEnvironmentVariable("UNITY_LOG") == "1";
+        public static void Log(object message) { if (Verbose) Console.Error.WriteLine(message); }
+        public static void Log(object message, Object context) => Log(message);
+        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
+        public static void LogWarning(object message) { if (Verbose) Console.Error.WriteLine("Warning: " + message); }
+        public static void LogWarning(object message, Object context) => LogWarning(message);
+        public static void LogError(object message)
+        {
+            Engine.Errors.Add(message?.ToString());
+            Console.Error.WriteLine("Error: " + message);
+        }
+        public static void LogError(object message, Object context) => LogError(message);
+        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
+        public static void LogException(Exception exception) => LogError(exception);
+        public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0) { }
+    }
+
+    /// <summary>Values kept in memory and written through to PlayerPrefs.json in persistentDataPath.</summary>
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, JsonElement> values = new Dictionary<string, JsonElement>();
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+
+        internal static void Reload()
+        {
+            values = File.Exists(FilePath)
+                ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(FilePath))
+                : new Dictionary<string, JsonElement>();
+        }
+
+        static void Put(string key, object value)
+        {
+            values[key] = JsonSerializer.SerializeToElement(value);
+            Save();
+        }
+
+        public static void SetInt(string key, int value) => Put(key, value);
+        public static void SetFloat(string key, float value) => Put(key, value);
+        public static void SetString(string key, string value) => Put(key, value);
+        public static int GetInt(string key, int defaultValue = 0) =>
+            values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number && v.TryGetInt32(out var i) ? i : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0f) =>
+            values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
+        public static string GetString(string key, string defaultValue = "") =>
+            values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
+        public static bool HasKey(string key) => values.ContainsKey(key);
+        public static void DeleteKey(string key) { values.Remove(key); Save(); }
+        public static void DeleteAll() { values.Clear(); Save(); }
+        public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(values));
+    }
+
+    public static class Resources
+    {
+        public static Object Load(string path) => Engine.LoadResource(path);
+        public static T Load<T>(string path) where T : Object
+        {
+            var o = Engine.LoadResource(path);
+            if (o is T t) return t;
+            if (o is GameObject g && typeof(Component).IsAssignableFrom(typeof(T))) return g.GetComponent<T>();
+            return null;
+        }
+        public static T[] LoadAll<T>(string path) where T : Object => Load<T>(path) is T t ? new[] { t } : new T[0];
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
+    }
+
+    public static class Screen
+    {
+        public static int width => 1080;
+        public static int height => 1920;
+        public static float dpi => 326;
+    }
+}
