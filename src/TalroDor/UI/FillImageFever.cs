@@ -47,7 +47,7 @@ namespace TalroDor.UI
 
         void Start()
         {
-            // Needs GameManager.instance and both stamps to exist by Start.
+            // Needs GameManager.Instance and both stamps to exist by Start.
             enableFlamme = GameManager.Instance.allStamps[Stamp.TypeStamp.Flamme].GetComponent<Stamp>().activate;
             enableHora = GameManager.Instance.allStamps[Stamp.TypeStamp.Hora].GetComponent<Stamp>().activate;
         }
