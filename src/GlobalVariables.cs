@@ -7,17 +7,6 @@ using DG.Tweening;
 using TalroDor.Internal;
 
 /// <summary>
-/// Unity stores enum fields by their integer value, so reordering or inserting members changes what
-/// saved assets hold.
-/// </summary>
-public enum GameMode
-{
-	Campaign,
-	Bonus,
-	BonusCampaign
-}
-
-/// <summary>
 /// Adds an AA &gt; GlobalVariables entry to the Assets &gt; Create menu to make this asset.
 /// </summary>
 [CreateAssetMenu(fileName = "_____________GlobalVariables", menuName = "AA/GlobalVariables")]

@@ -24,9 +24,12 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
                 return null;
             }
 
-            // The read is locked, so threads share one lock object.
+            // The read is locked, so threads share one lock object. The first active instance in
+            // the scene is found on first use.
             lock (_lock)
             {
+                if (_instance == null)
+                    _instance = FindObjectOfType<T>();
                 return _instance;
             }
         }

@@ -1,5 +1,7 @@
 using TalroDor.FillShikaku;
 using TalroDor.Internal;
+using TalroDor.Internal.Settings;
+using TalroDor.Internal.SOEvent;
 using TMPro;
 using UnityEngine;
 
@@ -11,12 +13,24 @@ namespace TalroDor
     /// </summary>
     public static class GameStart
     {
+        static AAGameEvent _onUpdate, _onFixedUpdate;
+        static AAGameEventBool _onUpdateBool, _onFixedUpdateBool, _onLateUpdate;
+        static GlobalBool _gameIsStarted;
         static LevelManager _levelManager;
         static ColorManager _colorManager;
         static GameObject _cellPrefab;
 
         public static void Run()
         {
+            var currentLevel = ScriptableObject.CreateInstance<CurrentLevel>();
+            Engine.SetField(currentLevel, "m_currentLevel", Asset<GlobalPlayerPrefsInt>("m_currentLevel"));
+            Engine.SetField(currentLevel, "levelProgression", Asset<GlobalPlayerPrefsInt>("levelProgression"));
+            _onUpdate = Asset<AAGameEvent>("OnUpdate");
+            _onFixedUpdate = Asset<AAGameEvent>("OnFixedUpdate");
+            _onUpdateBool = Asset<AAGameEventBool>("OnUpdateBool");
+            _onFixedUpdateBool = Asset<AAGameEventBool>("OnFixedUpdateBool");
+            _onLateUpdate = Asset<AAGameEventBool>("OnLateUpdateManager");
+            _gameIsStarted = Asset<GlobalBool>("gameIsStarted");
             _levelManager = ScriptableObject.CreateInstance<LevelManager>();
             _colorManager = ScriptableObject.CreateInstance<ColorManager>();
             _colorManager.colorLevelDictionary = new ColorLevelDictionary
@@ -38,6 +52,13 @@ namespace TalroDor
             Engine.Boot();
         }
 
+        static T Asset<T>(string name) where T : ScriptableObject
+        {
+            var asset = ScriptableObject.CreateInstance<T>();
+            asset.name = name;
+            return asset;
+        }
+
         static GameObject CellPrefab()
         {
             var prefab = Engine.NewPrefab("Cell");
@@ -57,6 +78,19 @@ namespace TalroDor
         {
             var camera = new GameObject("Main Camera") { tag = "MainCamera" };
             camera.AddComponent<Camera>();
+
+            var ticks = new GameObject("FrameTicks");
+            var update = ticks.AddComponent<UpdateManager>();
+            Engine.SetField(update, "OnUpdate", _onUpdate);
+            Engine.SetField(update, "OnUpdateBool", _onUpdateBool);
+            Engine.SetField(update, "gameIsStarted", _gameIsStarted);
+            var fixedUpdate = ticks.AddComponent<FixedUpdateManager>();
+            Engine.SetField(fixedUpdate, "OnFixedUpdate", _onFixedUpdate);
+            Engine.SetField(fixedUpdate, "OnFixedUpdateBool", _onFixedUpdateBool);
+            Engine.SetField(fixedUpdate, "gameIsStarted", _gameIsStarted);
+            var lateUpdate = ticks.AddComponent<LateUpdateManager>();
+            Engine.SetField(lateUpdate, "OnLateUpdateManager", _onLateUpdate);
+            Engine.SetField(lateUpdate, "gameIsStarted", _gameIsStarted);
 
             var page = new GameObject("GamePage", typeof(RectTransform)).AddComponent<GameUI>();
             page.rectTransform = (RectTransform) page.transform;

@@ -6,22 +6,21 @@ using UnityEngine;
 namespace TalroDor
 {
     /// <summary>
-    /// Keeps the level reached and builds each level's grid into the level data: the grid is split
+    /// Keeps the level reached in the CurrentLevel store, which counts from 0 while level numbers
+    /// start at 1, and builds each level's grid into the level data: the grid is split
     /// into (width * height) / 2 rectangles, and each rectangle shows its area in one of its corner
     /// cells; the other cells hold 0. The same level always gives the same grid.
     /// </summary>
     public class LevelManager : LevelDatasSOBase
     {
-        const string CurrentLevelKey = "CurrentLevel";
-
         public int CurrentLevel
         {
-            get { return PlayerPrefs.GetInt(CurrentLevelKey, 1); }
+            get { return Internal.Settings.CurrentLevel.Get() + 1; }
         }
 
         public void SetLevel(int level)
         {
-            PlayerPrefs.SetInt(CurrentLevelKey, level);
+            Internal.Settings.CurrentLevel.instance.currentLevel = level - 1;
         }
 
         public void Build(int width, int height)

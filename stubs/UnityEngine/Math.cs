@@ -320,3 +320,12 @@ namespace UnityEngine
         }
     }
 }
+
+namespace UnityEngine
+{
+    /// <summary>An animation curve asset; the game only stores it.</summary>
+    [System.Serializable]
+    public class AnimationCurve
+    {
+    }
+}

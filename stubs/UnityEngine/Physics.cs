@@ -56,3 +56,13 @@ namespace UnityEngine
         public float radius = 0.5f;
     }
 }
+
+namespace UnityEngine
+{
+    /// <summary>What a 3D collision message carries.</summary>
+    public class Collision
+    {
+        public Collider collider;
+        public GameObject gameObject => collider != null ? collider.gameObject : null;
+    }
+}

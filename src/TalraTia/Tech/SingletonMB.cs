@@ -10,10 +10,15 @@ namespace TalraTia.Tech
         private static T _instance = null;
         private static object _lock = new object();
 
+        /// <summary>
+        /// The first active instance in the scene, found on first use.
+        /// </summary>
         public static T Instance
         {
             get
             {
+                if (_instance == null)
+                    _instance = FindObjectOfType<T>();
                 return _instance;
             }
         }

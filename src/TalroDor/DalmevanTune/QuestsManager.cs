@@ -196,21 +196,21 @@ namespace TalroDor.DalmevanTune
         /// </summary>
         public int QuestRealPrice(QuestData quest)
         {
-            var treasureHuntMultiplier = TalroDorSettings.GetInstance().TreasureHunt.RewardMultiplier;
+            var treasureHuntMultiplier = TalroDorSettings.instance.TreasureHunt.RewardMultiplier;
             float reward = quest.GetReward();
             int offlineLevel = PlayerPrefs.GetInt(Offline.V2Selector.OfflineLevelPref);
             float multiplier;
             if (offlineLevel == 0)
                 multiplier = 1f;
             else
-                multiplier = OfflineEarningsLevel.Value;
+                multiplier = OfflineEarningsLevel.value;
 
             return Mathf.RoundToInt((reward * multiplier) * treasureHuntMultiplier);
         }
 
         public int GlobalQuestRealPrice()
         {
-            var treasureHuntMultiplier = TalroDorSettings.GetInstance().TreasureHunt.RewardMultiplier;
+            var treasureHuntMultiplier = TalroDorSettings.instance.TreasureHunt.RewardMultiplier;
             float reward = Config.GlobalReward;
             int offlineLevel = PlayerPrefs.GetInt(Offline.V2Selector.OfflineLevelPref);
             float multiplier;
@@ -218,7 +218,7 @@ namespace TalroDor.DalmevanTune
             if (offlineLevel == 0)
                 multiplier = 1f;
             else
-                multiplier = OfflineEarningsLevel.Value;
+                multiplier = OfflineEarningsLevel.value;
 
             return Mathf.RoundToInt((reward * multiplier) * treasureHuntMultiplier);
         }

@@ -19,7 +19,7 @@ namespace TalroDor.DalmevanTune
         private void OnRVDone(bool success)
         {
             if (success)
-                onClickedSkipLevelWithRVGameOverUI.SafeRaise();
+                onClickedSkipLevelWithRVGameOverUI.Raise();
         }
 
         public void OnEnable()

@@ -41,7 +41,7 @@ namespace TalroDor.DalmevanTune
         {
             // The flag starts false whenever this component wakes. Only a successful video sets it
             // and saves it.
-            StartRVTaken.Value = false;
+            StartRVTaken.value = false;
         }
 
         private void OnEnable()
@@ -60,15 +60,15 @@ namespace TalroDor.DalmevanTune
             if (success == false)
                 return;
 
-            StartRVTaken.Value = true;
+            StartRVTaken.value = true;
             StartRVTaken.SaveValue();
-            OnStartRVTaken.Invoke();
+            OnStartRVTaken.Raise();
             Refresh();
         }
 
         public void OnGameManagerStarted()
         {
-            GameHasStarted.Value = true;
+            GameHasStarted.value = true;
             Refresh();
         }
 
@@ -78,7 +78,7 @@ namespace TalroDor.DalmevanTune
             if (GameHasStarted == null)
                 return;
 
-            if (GameHasStarted.Value == true)
+            if (GameHasStarted.value == true)
             {
                 Root.SetActive(false);
             }
@@ -95,7 +95,7 @@ namespace TalroDor.DalmevanTune
                 // All must hold: level reached, video not yet taken, rewarded video supported, and
                 // the configured interstitial count met. A missing global hides the dock instead
                 // of throwing.
-                if (CurrentLevel.Value >= MinlevelToShow && StartRVTaken != null && StartRVTaken.Value == false && Ads.AAAdsManager.Instance.SupportsRewardedVideo() && FS_INTERSTITIAL_SHOWN_COUNT != null && FS_INTERSTITIAL_SHOWN_COUNT.Value >= AAConfig.Instance.config.Get<int>(TalroDor.Ads.AdsConfigKeys.INTERSTITIALS_DISTINCT_BEFORE_START_RV))
+                if (CurrentLevel.currentLevel >= MinlevelToShow && StartRVTaken != null && StartRVTaken.value == false && Ads.AAAdsManager.Instance.SupportsRewardedVideo() && FS_INTERSTITIAL_SHOWN_COUNT != null && FS_INTERSTITIAL_SHOWN_COUNT.value >= AAConfig.Instance.config.Get<int>(TalroDor.Ads.AdsConfigKeys.INTERSTITIALS_DISTINCT_BEFORE_START_RV))
                     RVDock.SetActive(true);
                 else
                     Hide();

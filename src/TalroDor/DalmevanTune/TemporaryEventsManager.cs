@@ -108,7 +108,7 @@ namespace TalroDor.DalmevanTune
         {
             // Guard order: level first, then once per scene (reset by OnSceneReloaded), then the
             // first qualifying call after startup is skipped.
-            if (CurrentLevel.Value < MinLevel)
+            if (CurrentLevel.currentLevel < MinLevel)
                 return;
 
             if (_refreshDone)

@@ -36,6 +36,32 @@ namespace TalroDor.Internal
         }
     }
 
+    public class AAGameEventT0T1<T0, T1> : ScriptableObject
+    {
+        /// <summary>
+        /// The list of listeners that this event will notify if it is raised.
+        /// </summary>
+        private Action<T0, T1> m_OnEvent;
+
+        public event Action<T0, T1> Action
+        {
+            add
+            {
+                m_OnEvent += value;
+            }
+
+            remove
+            {
+                m_OnEvent -= value;
+            }
+        }
+
+        public void Raise(T0 t0, T1 t1)
+        {
+            m_OnEvent?.Invoke(t0, t1);
+        }
+    }
+
     [CreateAssetMenu(fileName = "New Game Event", menuName = "AA/Create Event SO/Game Event T")]
     public class AAGameEventT0T1T2<T0, T1, T2> : ScriptableObject
     {

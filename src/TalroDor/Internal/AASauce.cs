@@ -61,7 +61,7 @@ namespace TalroDor.Internal
         {
             get
             {
-                return AASauceSettings.Instance;
+                return AASauceSettings.instance;
             }
         }
 
@@ -73,7 +73,7 @@ namespace TalroDor.Internal
             }
         }
 
-        public static string appName {get { return AASauceSettings.Instance.appName; }}
+        public static string appName {get { return AASauceSettings.instance.appName; }}
         public static bool isInit {get { return instance != null; }}
 
         #endregion

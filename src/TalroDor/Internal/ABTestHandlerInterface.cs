@@ -76,7 +76,7 @@ namespace TalroDor.Internal
         public virtual void OnUpdateCohortCompleted()
         {
             // Raised only when an event asset is assigned. With none, nothing is notified.
-            if(OnABTestInitialized) OnABTestInitialized.Invoke();
+            if(OnABTestInitialized) OnABTestInitialized.Raise();
         }
 
         public virtual void ResetGlobalVariableABTest()

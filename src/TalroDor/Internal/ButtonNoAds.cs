@@ -25,7 +25,7 @@ namespace TalroDor.Internal
         public void OnClickedNoAdsButton()
         {
             // The event is raised only when one is assigned; otherwise a click does nothing.
-            if (onClickedNoAdsButton) onClickedNoAdsButton.Invoke();
+            if (onClickedNoAdsButton) onClickedNoAdsButton.Raise();
         }
         
         public void OnClickedRestoreNoAdsButton()

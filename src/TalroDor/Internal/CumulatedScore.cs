@@ -15,13 +15,13 @@ namespace TalroDor.Internal
         {
             get
             {
-                int t = Instance.GetInt(BinaryPrefs_CumulatedScore);
+                int t = instance.GetInt(BinaryPrefs_CumulatedScore);
 
                 return t;
             }
             set
             {
-                Instance.SetInt(BinaryPrefs_CumulatedScore, value);
+                instance.SetInt(BinaryPrefs_CumulatedScore, value);
             }
         }
         public static int Get()

@@ -16,12 +16,19 @@ namespace TalroDor.Internal
 		
 		public bool UseList()
 		{
-			bool a = false;
+			bool a = useList;
 			return a;
 		}
 
+		/// <summary>
+		/// With the list in use, every bool in it takes the value too.
+		/// </summary>
 		public override void Set(bool t)
 		{
+			value = t;
+			if (UseList())
+				foreach (var globalBool in list)
+					globalBool.Set(t);
 		}
 	}
 
@@ -36,12 +43,19 @@ namespace TalroDor.Internal
 		
 		public bool UseList()
 		{
-			bool a = false;
+			bool a = useList;
 			return a;
 		}
 
+		/// <summary>
+		/// With the list in use, every bool in it takes the value too.
+		/// </summary>
 		public override void Set(bool t)
 		{
+			value = t;
+			if (UseList())
+				foreach (var globalBool in list)
+					globalBool.Set(t);
 		}
 	}
 }

@@ -23,14 +23,34 @@ namespace TalroDor.Internal.SOEvent
         [SerializeField]
         TextDescription _textDescription;
         
+        /// <summary>
+        /// The newest listener goes first, so Raise, which counts down, calls listeners in the order
+        /// they registered.
+        /// </summary>
         public void RegisterListener(T listener)
         {
+            if (!eventListeners.Contains(listener))
+                eventListeners.Insert(0, listener);
         }
 
         public void UnregisterListener(T listener)
         {
+            eventListeners.Remove(listener);
         }
 
+    }
+
+    /// <summary>
+    /// An event with no payload.
+    /// </summary>
+    [CreateAssetMenu(menuName = "AA/Create Event SO/Game Event", fileName = "Game Event")]
+    public class AAGameEvent : IAAGameEvent<AAGameEventListener>
+    {
+        public void Raise()
+        {
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised();
+        }
     }
 
     /// <summary>
@@ -42,6 +62,8 @@ namespace TalroDor.Internal.SOEvent
     {
         public void Raise(int j)
         {
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(j);
         }
     }
 
@@ -50,6 +72,8 @@ namespace TalroDor.Internal.SOEvent
     {
         public void Raise(bool b)
         {
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(b);
         }
     }
 
@@ -58,6 +82,8 @@ namespace TalroDor.Internal.SOEvent
     {
         public void Raise(float j)
         {
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(j);
         }
     }
 
@@ -66,6 +92,8 @@ namespace TalroDor.Internal.SOEvent
     {
         public void Raise(GameObject b)
         {
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(b);
         }
     }
 }

@@ -9,8 +9,8 @@ namespace TalroDor.Internal.SOEvent
         {
             // Both values reach every listener in the same order; counting down tolerates
             // self-removal during callbacks.
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(k,b);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(k,b);
         }
     }
 }

@@ -8,8 +8,8 @@ namespace TalroDor.Internal.SOEvent
         public void Raise(int k, bool b)
         {
             // Counting down keeps unvisited entries in place if the current one is removed.
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(k,b);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(k,b);
         }
     }
 }

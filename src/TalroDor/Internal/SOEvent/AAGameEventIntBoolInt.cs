@@ -10,8 +10,8 @@ namespace TalroDor.Internal.SOEvent
         /// </summary>
         public void Raise(int j, bool b, int k)
         {
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(j, b, k);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(j, b, k);
         }
     }
 }

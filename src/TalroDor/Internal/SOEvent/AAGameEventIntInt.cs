@@ -8,8 +8,8 @@ namespace TalroDor.Internal.SOEvent
         public void Raise(int k, int l)
         {
             // k and l are forwarded in this order through to the UnityEvent arguments.
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(k, l);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(k, l);
         }
     }
 }

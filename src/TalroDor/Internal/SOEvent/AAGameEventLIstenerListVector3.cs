@@ -10,7 +10,7 @@ namespace TalroDor.Internal.SOEvent
 
         private void OnEnable()
         {
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.RegisterListener(this);
         }
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace TalroDor.Internal.SOEvent
         /// </summary>
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.UnregisterListener(this);
         }
 
         public void OnEventRaised(List<Vector3> b) { }

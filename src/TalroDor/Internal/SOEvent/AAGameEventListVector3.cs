@@ -12,8 +12,8 @@ namespace TalroDor.Internal.SOEvent
         /// </summary>
         public void Raise(List<Vector3> b)
         {
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(b);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(b);
         }
     }
 }

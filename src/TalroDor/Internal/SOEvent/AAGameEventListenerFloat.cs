@@ -16,14 +16,17 @@ namespace TalroDor.Internal.SOEvent
 
         private void OnEnable()
         {
+            gameEvent.RegisterListener(this);
         }
 
         private void OnDisable()
         {
+            gameEvent.UnregisterListener(this);
         }
 
         public void OnEventRaised(float j)
         {
+            Action.Invoke(j);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace TalroDor.Internal.SOEvent
 
         private void OnEnable()
         {
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.RegisterListener(this);
         }
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace TalroDor.Internal.SOEvent
         /// </summary>
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.UnregisterListener(this);
         }
 
         public void OnEventRaised(GameObject b) => Action.Invoke(b);

@@ -11,12 +11,12 @@ namespace TalroDor.Internal.SOEvent
 
         private void OnEnable()
         {
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.RegisterListener(this);
         }
 
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.UnregisterListener(this);
         }
 
         /// <summary>

@@ -13,12 +13,12 @@ namespace TalroDor.Internal.SOEvent
         {
             // Registers on every enable; OnDisable removes it, so disabled components are skipped
             // by Raise.
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.RegisterListener(this);
         }
 
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.UnregisterListener(this);
         }
 
         public void OnEventRaised(int k, int l) => Action.Invoke(k,l);

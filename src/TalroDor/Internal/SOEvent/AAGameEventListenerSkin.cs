@@ -16,12 +16,12 @@ namespace TalroDor.Internal.SOEvent
         /// </summary>
         private void OnEnable()
         {
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.RegisterListener(this);
         }
 
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.UnregisterListener(this);
         }
 
         public void OnEventRaised(Skin b) => Action.Invoke(b);

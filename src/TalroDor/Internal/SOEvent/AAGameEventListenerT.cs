@@ -19,12 +19,12 @@ namespace TalroDor.Internal.SOEvent
 
         private void OnEnable()
         {
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.Action += ActionCalled;
         }
 
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.Action -= ActionCalled;
         }
 
         void ActionCalled(T value) => Action.Invoke(value);

@@ -19,12 +19,12 @@ namespace TalroDor.Internal.SOEvent
 
         private void OnEnable()
         {
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.Action += ActionCalled;
         }
 
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.Action -= ActionCalled;
         }
 
         void ActionCalled(T0 t0, T1 t1) => Action.Invoke(t0, t1);

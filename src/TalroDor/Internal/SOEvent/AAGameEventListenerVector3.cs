@@ -13,12 +13,12 @@ namespace TalroDor.Internal.SOEvent
         /// </summary>
         private void OnEnable()
         {
-            gameEvent.AAGameEventRegister(this);
+            gameEvent.RegisterListener(this);
         }
 
         private void OnDisable()
         {
-            gameEvent.AAGameEventDeregister(this);
+            gameEvent.UnregisterListener(this);
         }
 
         public void OnEventRaised(Vector3 b) { }

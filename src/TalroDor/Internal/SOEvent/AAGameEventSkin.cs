@@ -11,8 +11,8 @@ namespace TalroDor.Internal.SOEvent
         {
             // Counts down, so removing the current entry during its callback leaves unvisited
             // entries in place.
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(b);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(b);
         }
     }
 }

@@ -10,8 +10,8 @@ namespace TalroDor.Internal.SOEvent
         {
             // With no listeners registered the loop does not run; entries are called from last to
             // first.
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(b);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(b);
         }
     }
 }

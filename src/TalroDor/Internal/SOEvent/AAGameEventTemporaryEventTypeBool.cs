@@ -9,8 +9,8 @@ namespace TalroDor.Internal.SOEvent
         {
             // Counts down, so a listener removed during its own callback does not shift unvisited
             // entries.
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(k, b);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(k, b);
         }
     }
 }

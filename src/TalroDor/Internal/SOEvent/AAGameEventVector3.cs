@@ -9,8 +9,8 @@ namespace TalroDor.Internal.SOEvent
         {
             // Counting down keeps unvisited entries in place if the current one is removed
             // mid-loop.
-            for (int i = _EventRecorder.Count - 1; i >= 0; i--)
-                _EventRecorder[i].OnEventRaised(b);
+            for (int i = eventListeners.Count - 1; i >= 0; i--)
+                eventListeners[i].OnEventRaised(b);
         }
     }
 }

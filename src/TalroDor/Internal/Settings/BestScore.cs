@@ -35,7 +35,7 @@ namespace TalroDor.Internal.Settings
 			}
 			set
 			{
-
+				BestScore.value = value;
 			}
 		}
 
@@ -43,11 +43,11 @@ namespace TalroDor.Internal.Settings
 		{
 			get
 			{
-				return 0;
+				return instance.GetInt(BinaryPrefs_BestScore);
 			}
 			set
 			{
-				
+				instance.SetInt(BinaryPrefs_BestScore, value);
 			}
 		}
 

@@ -31,12 +31,12 @@ namespace TalroDor.Internal.Settings
 		[SerializeField] GlobalPlayerPrefsInt levelProgression;
 		public void SetLevelProgression(int level)
 		{
-			levelProgression.Set(level);
+			levelProgression.value = level;
 		}
 		
 		public int GetLevelProgression()
 		{
-			return levelProgression.Get();
+			return levelProgression.value;
 		}
 		
 		int temp;
@@ -47,12 +47,12 @@ namespace TalroDor.Internal.Settings
 		{
 			get
 			{
-				return m_currentLevel.Get();
+				return m_currentLevel.value;
 			}
 			set
 			{
 				
-				m_currentLevel.Set(value);
+				m_currentLevel.value = value;
 				
 			}
 		}

@@ -11,6 +11,15 @@ namespace TalroDor.Internal.Settings
     {
         public static T _instance;
         public static T instance => _instance;
+
+        /// <summary>
+        /// The asset that loaded last is the instance.
+        /// </summary>
+        protected override void OnEnable()
+        {
+            _instance = this as T;
+            base.OnEnable();
+        }
     }
     
     public class SOSSingletonBase : SerializedScriptableObject
@@ -19,9 +28,22 @@ namespace TalroDor.Internal.Settings
         /// Unity calls OnEnable whenever the asset loads, so every subclass sets itself up through
         /// INIT.
         /// </summary>
-        private void OnEnable()
+        protected virtual void OnEnable()
         {
             INIT();
+        }
+
+        /// <summary>
+        /// The settings assets keep their values in PlayerPrefs, so they are back after a restart.
+        /// </summary>
+        public int GetInt(string key)
+        {
+            return PlayerPrefs.GetInt(key);
+        }
+
+        public void SetInt(string key, int value)
+        {
+            PlayerPrefs.SetInt(key, value);
         }
 
        

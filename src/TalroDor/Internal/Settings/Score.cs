@@ -35,7 +35,7 @@ namespace TalroDor.Internal.Settings
 			}
 			set
 			{
-				
+				Score.value = value;
 			}
 		}
 
@@ -44,11 +44,11 @@ namespace TalroDor.Internal.Settings
 		{
 			get
 			{
-				return 0;
+				return instance.GetInt(BinaryPrefs_Score);
 			}
 			set
 			{
-				
+				instance.SetInt(BinaryPrefs_Score, value);
 			}
 		}
 	}

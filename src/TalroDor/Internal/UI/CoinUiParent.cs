@@ -23,7 +23,7 @@ namespace TalroDor.Internal.UI
 			get { return _cointsEarned; }
 		}
 
-		private RewardManagerSettings settings => MonoSingleton.InstanceSettings<MenuManagerSettings>().RewardManager;
+		private RewardManagerSettings settings => MenuManagerSettings.instance.RewardManager;
 
 		[SerializeField] AAGameEvent onUpdateCoinTotal;
 
@@ -117,7 +117,7 @@ namespace TalroDor.Internal.UI
 		public void OnUpdateCoinTotal()
 		{
 			if( onUpdateCoinTotal != null )
-				onUpdateCoinTotal.RaiseEvent();
+				onUpdateCoinTotal.Raise();
 		}
 
 	}

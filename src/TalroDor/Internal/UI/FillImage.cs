@@ -189,7 +189,7 @@ namespace TalroDor.Internal.UI
 			bool isCentered = this.isCentered;
 			// forceFillImageProgressionToOneWhenSuccess must be assigned in the inspector. When it
 			// is true, the bar is set to an absolute value instead of being moved by a step.
-			bool flag = this.forceFillImageProgressionToOneWhenSuccess.Value;
+			bool flag = this.forceFillImageProgressionToOneWhenSuccess.value;
 			// Colours are refreshed before the progression changes.
 			this.SetColorSuccess();
 			if (success)

@@ -13,7 +13,7 @@ namespace TalroDor.Internal.UI
     /// </summary>
     public class FillImageRace : UIProgression
     {
-	    private MenuManagerSettings settings => MonoSingleton.InstanceSettings<MenuManagerSettings>();
+	    private MenuManagerSettings settings => MenuManagerSettings.instance;
 
 	    private ProgressBarRaceSettings progressBarSettings => settings.progressBarRace;
 

@@ -182,7 +182,7 @@ namespace TalroDor.Internal.UI
             
             if (success)
             {
-                if (forceFillImageProgressionToOneWhenSuccess.Value)
+                if (forceFillImageProgressionToOneWhenSuccess.value)
                 {
                     // With the global flag set, the gauge fills completely and no stars are added.
                     fillImage.DOFillAmount(1, 0.3f);

@@ -64,7 +64,7 @@ namespace TalroDor.Internal.UI
         {
             get
             {
-                return MenuManagerSettings.I.offlineReward.maxEarnOfflineTimeMinute;
+                return MenuManagerSettings.instance.offlineReward.maxEarnOfflineTimeMinute;
             }
         }
 
@@ -77,7 +77,7 @@ namespace TalroDor.Internal.UI
         {
             if (_currentLevel == null)
                 _currentLevel = Resources.Load(
-                    MenuManagerSettings.I.currentLevel) as CurrentLevel;
+                    MenuManagerSettings.instance.currentLevel) as CurrentLevel;
         }
 
         public void Start()
@@ -126,7 +126,7 @@ namespace TalroDor.Internal.UI
             // Example: 0.5 coins per second, 3600 seconds away and coefCoins 2 give 3600 coins.
             var coinsPreCalc = SkinManager.Instance.CurrentSkinData.coinsPerSecondGathered
                                * spendTimeInSeconds.value
-                               * MenuManagerSettings.I.offlineReward.coefCoins;
+                               * MenuManagerSettings.instance.offlineReward.coefCoins;
 
 
             // Amounts under one coin would truncate to zero, so the panel is hidden instead.

@@ -35,7 +35,7 @@ namespace TalroDor.Internal.UI
 
         public GridLayoutGroup gridLayoutGroup;
 
-        private MenuManagerSettings settings => MenuManagerSettings.Instance;
+        private MenuManagerSettings settings => MenuManagerSettings.instance;
 
         private Color colorLineBackground => settings.colorLineBackground;
         private Color colorCircleStart => settings.colorCircleStart;
@@ -280,7 +280,7 @@ namespace TalroDor.Internal.UI
 
                     // The boss banner shows only when the remainder is exactly 5, which needs
                     // totalSteps above 5.
-                    if (currentProgressionInt % UiGridStepToBonus.instance.totalSteps.Value == 5)
+                    if (currentProgressionInt % UiGridStepToBonus.instance.totalSteps.value == 5)
                     {
                         UiGridStepToBonus.instance.imageIconBossLevel.DOFade(1, 0.5f);
                         UiGridStepToBonus.instance.SetTextBossLevel(UiGridStepToBonus.instance.bandeauBonustext);

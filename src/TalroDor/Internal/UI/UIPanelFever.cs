@@ -26,7 +26,7 @@ namespace TalroDor.Internal.UI
 			}
 		}
 
-		MenuManagerSettings settings=>MonoSingleton.InstanceSettings<MenuManagerSettings>();
+		MenuManagerSettings settings=>MenuManagerSettings.instance;
 
 		FeverSettings feverSettings => settings.feverSettings;
 
@@ -210,7 +210,7 @@ namespace TalroDor.Internal.UI
 			StartCoroutine( "FeverOver" );
 
 			if( onFeverTriggered != null )
-				onFeverTriggered.RaiseEvent();
+				onFeverTriggered.Raise();
 		}
 
 		public void OnFeverDone()

@@ -12,9 +12,9 @@ using TalroDor.Internal.Timer;
 namespace TalroDor.Internal.UI {
     public class UIPanelSuccess : UIPanelLevelEndInterface
     {
-        private MenuManagerSettings settings => MenuManagerSettings.I;
-        private RewardManagerSettings rewardManagerSettings => RewardManagerSettings.I;
-        private PanelSuccessSettings panelSuccessSettings => PanelSuccessSettings.I;
+        private MenuManagerSettings settings => MenuManagerSettings.instance;
+        private RewardManagerSettings rewardManagerSettings => RewardManagerSettings.instance;
+        private PanelSuccessSettings panelSuccessSettings => PanelSuccessSettings.instance;
         public static UIPanelSuccess instance;
         
         public TalroDor.DalmevanTune.SkinProgressionView _SkinProgressionView;

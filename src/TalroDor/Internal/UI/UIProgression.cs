@@ -91,7 +91,7 @@ namespace TalroDor.Internal.UI
         /// <summary>
         /// Looked up through the shared instance on every access; nothing is cached here.
         /// </summary>
-        private MenuManagerSettings settings => MenuManagerSettings.Instance;
+        private MenuManagerSettings settings => MenuManagerSettings.instance;
 
         /// <summary>
         /// On first activation Unity calls Awake, then OnEnable, then Start; only OnEnable repeats

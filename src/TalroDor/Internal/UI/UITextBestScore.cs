@@ -30,7 +30,7 @@ namespace TalroDor.Internal.UI
         private GlobalBool displayTextScore;
 
 
-        private MenuManagerSettings settings => MenuManagerSettings.Instance;
+        private MenuManagerSettings settings => MenuManagerSettings.instance;
 
         /// <summary>
         /// Public, yet Unity still calls it as the Awake message; other code can also call it

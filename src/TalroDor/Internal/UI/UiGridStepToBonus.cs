@@ -27,7 +27,7 @@ namespace TalroDor.Internal.UI
         public GameObject plusOneHintContainer;
         public Image plusOneHintGiftIcon;
 
-        private GridBonusSettings settings => GridBonusSettings.Instance;
+        private GridBonusSettings settings => GridBonusSettings.instance;
 
         public List<UIGridStepToBonusElement> list;
 
@@ -127,17 +127,17 @@ namespace TalroDor.Internal.UI
             int bossStep = 5;
             if (list[list.Count - 1].textLevel != null)
             {
-                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.Value).ToString();
+                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.value).ToString();
             }
             else Debug.LogError("Challenge levels Set" + list[list.Count - 1].name);
 
             if (UIGridManager.instance.currentProgressionInt == UIGridManager.instance.gridProgressionElements.Count - (bossStep + 1))
             {
-                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.Value + 1).ToString();
+                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.value + 1).ToString();
             }
             if (UIGridManager.instance.currentProgressionInt == UIGridManager.instance.gridProgressionElements.Count - (bossStep))
             {
-                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.Value + 1).ToString();
+                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.value + 1).ToString();
                 textBonus.color = new Color32(255, 0, 115, 255);
                 textBonus.text = settings.bossLevelBandeauTextPost.ToUpper();
                 textBonusBefore.text = settings.bossLevelBandeauTextPre.ToUpper();
@@ -200,8 +200,8 @@ namespace TalroDor.Internal.UI
         {
             // The level is shown one-based. A steps value of 0 falls back to 5 steps.
             textLevel.DOText("Level " + (T.Instance.misc.currentLevelToLevel + 1).ToString(), 1f, scrambleMode: ScrambleMode.Numerals);
-            if (steps != 0) totalSteps.Value = steps;
-            else totalSteps.Value = 5;
+            if (steps != 0) totalSteps.value = steps;
+            else totalSteps.value = 5;
 
             if (textScore == null) return;
 

@@ -1,0 +1,9 @@
+using UnityEngine.Events;
+
+namespace TalroDor.Internal.SOEvent
+{
+    [System.Serializable]
+    public class UnityEventIntBoolInt : UnityEvent<int, bool, int>
+    {
+    }
+}
