@@ -59,9 +59,15 @@ namespace UnityEngine
             if (CanvasGroup.Above(g).Any(cg => !cg.blocksRaycasts)) return false;
             var canvas = g.GetComponentInParent<Canvas>();
             if (canvas == null) return true;
-            for (var t = g.transform; t != null; t = t.parent)
-                if (t.GetComponent<Canvas>() is Canvas c && !c.enabled) return false;
+            if (UnderDisabledCanvas(g)) return false;
             return !(canvas.GetComponent<GraphicRaycaster>() is GraphicRaycaster r && !r.enabled);
+        }
+
+        static bool UnderDisabledCanvas(GameObject g)
+        {
+            for (var t = g.transform; t != null; t = t.parent)
+                if (t.GetComponent<Canvas>() is Canvas c && !c.enabled) return true;
+            return false;
         }
 
         static void Deliver<T>(GameObject g, Action<T> call)
@@ -99,8 +105,7 @@ namespace UnityEngine
         static string UiLine(GameObject g, Component c)
         {
             float alpha = CanvasGroup.Above(g).Aggregate(1f, (a, cg) => a * cg.alpha);
-            for (var t = g.transform; t != null; t = t.parent)
-                if (t.GetComponent<Canvas>() is Canvas canvas && !canvas.enabled) return null;
+            if (UnderDisabledCanvas(g)) return null;
             if (alpha <= 0 || c is Graphic gr && gr.color.a <= 0) return null;
             switch (c)
             {
