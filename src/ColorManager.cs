@@ -1,6 +1,4 @@
 using TalroDor.Internal.Settings;
-using Manager;
-using CysaZo;
 using UnityEngine;
 
 /// <summary>

@@ -1,19 +1,18 @@
 using TalroDor.FillShikaku;
+using TalroDor.Internal;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace TalroDor
 {
     /// <summary>
-    /// Runs the puzzle session: holds the level manager, the page on screen and the level colours, and
-    /// moves on to the next level on a win. The static instance is set in Awake.
+    /// The puzzle's session controller: holds the level manager and the page on screen, reads the
+    /// level colours and ends the level on a win. The static instance is set in Awake.
     /// </summary>
-    public class GameManager : MonoBehaviour
+    public class GameManager : IGameManager
     {
         public static GameManager Instance;
 
         public LevelManager LevelManager;
-        public ColorManager colorManager;
         public Page currentPage;
 
         private void Awake()
@@ -35,12 +34,11 @@ namespace TalroDor
         }
 
         /// <summary>
-        /// Keeps the next level and reloads the scene, so the board of that level is built.
+        /// The board is solved: the level is won.
         /// </summary>
         public void Win()
         {
-            LevelManager.SetLevel(LevelManager.CurrentLevel + 1);
-            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
+            OnGameWinLose(true);
         }
     }
 }

@@ -1,9 +1,15 @@
+using TalroDor.DalmevanTune;
 using TalroDor.FillShikaku;
 using TalroDor.Internal;
 using TalroDor.Internal.Settings;
+using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
+using TalroDor.Internal.UI;
 using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 namespace TalroDor
 {
@@ -13,11 +19,12 @@ namespace TalroDor
     /// </summary>
     public static class GameStart
     {
-        static AAGameEvent _onUpdate, _onFixedUpdate;
-        static AAGameEventBool _onUpdateBool, _onFixedUpdateBool, _onLateUpdate;
-        static GlobalBool _gameIsStarted;
+        static AAGameEvent _onUpdate, _onFixedUpdate, _onLoadingPageDone, _onGameManagerStarted, _onMainSceneWillBeReload;
+        static AAGameEventBool _onUpdateBool, _onFixedUpdateBool, _onLateUpdate, _gameHasStartedEvent, _onGameWinLose;
+        static AAGameEventIntBoolInt _levelCompletedEvent;
+        static GlobalBool _gameIsStarted, _useButtonToStart, _displayTextScore;
         static LevelManager _levelManager;
-        static ColorManager _colorManager;
+        static MenuManagerSettings _menuManagerSettings;
         static GameObject _cellPrefab;
 
         public static void Run()
@@ -30,10 +37,20 @@ namespace TalroDor
             _onUpdateBool = Asset<AAGameEventBool>("OnUpdateBool");
             _onFixedUpdateBool = Asset<AAGameEventBool>("OnFixedUpdateBool");
             _onLateUpdate = Asset<AAGameEventBool>("OnLateUpdateManager");
+            _onLoadingPageDone = Asset<AAGameEvent>("onLoadingPageFillAmountImageDone");
+            _onGameManagerStarted = Asset<AAGameEvent>("onGameManagerStarted");
+            _onMainSceneWillBeReload = Asset<AAGameEvent>("onMainSceneWillBeReload");
+            _gameHasStartedEvent = Asset<AAGameEventBool>("gameHasStartedEvent");
+            _onGameWinLose = Asset<AAGameEventBool>("onGameWinLose");
+            _levelCompletedEvent = Asset<AAGameEventIntBoolInt>("levelCompletedEvent");
             _gameIsStarted = Asset<GlobalBool>("gameIsStarted");
+            _useButtonToStart = Asset<GlobalBool>("useButtonToStart");
+            _useButtonToStart.value = true;
+            _displayTextScore = Asset<GlobalBool>("displayTextScore");
+            _displayTextScore.value = true;
             _levelManager = ScriptableObject.CreateInstance<LevelManager>();
-            _colorManager = ScriptableObject.CreateInstance<ColorManager>();
-            _colorManager.colorLevelDictionary = new ColorLevelDictionary
+            var colorManager = ScriptableObject.CreateInstance<FillShikaku.ColorManager>();
+            colorManager.colorLevelDictionary = new ColorLevelDictionary
             {
                 [1] = new LevelColors
                 {
@@ -45,9 +62,19 @@ namespace TalroDor
                     boxBlock = Color.gray,
                 },
             };
+            _menuManagerSettings = ScriptableObject.CreateInstance<MenuManagerSettings>();
+            ScriptableObject.CreateInstance<RewardManagerSettings>().useRewardManager = Asset<GlobalBool>("useRewardManager");
+            ScriptableObject.CreateInstance<PanelSuccessSettings>();
+            ScriptableObject.CreateInstance<AASauceSettings>();
+            ScriptableObject.CreateInstance<Score>();
+            ScriptableObject.CreateInstance<BestScore>();
+            var settings = ScriptableObject.CreateInstance<TalroDorSettings>();
+            settings.menuManagerSettings = _menuManagerSettings;
+            settings.colorManager = colorManager;
+            settings.currentLevel = currentLevel;
             _cellPrefab = CellPrefab();
 
-            Engine.AddScene("Loading", () => new GameObject("LoadNextScene").AddComponent<LoadNextScene>());
+            Engine.AddScene("Loading", BuildLoading);
             Engine.AddScene("Game", BuildGame);
             Engine.Boot();
         }
@@ -74,6 +101,27 @@ namespace TalroDor
             return prefab;
         }
 
+        /// <summary>
+        /// Scene 0: the loading page; when its bar is full, LoadNextScene is turned on and loads the
+        /// game.
+        /// </summary>
+        static void BuildLoading()
+        {
+            var canvas = UI<Canvas>("LoadingPage", null);
+            var page = canvas.gameObject.AddComponent<UILoadingPage>();
+            page.CanvasGroup = canvas.gameObject.AddComponent<CanvasGroup>();
+            page.background = UI<Image>("LoadingBackground", canvas.transform);
+            page.fillImage = UI<Image>("LoadingBar", canvas.transform);
+            page.fillImage.type = Image.Type.Filled;
+            page.background.color = page.fillImage.color = new Color(1, 1, 1, 0);
+            Engine.SetField(page, "onLoadingPageFillAmountImageDone", _onLoadingPageDone);
+
+            var loadNextScene = new GameObject("LoadNextScene");
+            loadNextScene.AddComponent<LoadNextScene>();
+            loadNextScene.SetActive(false);
+            Listen<AAGameEventListener>(canvas.gameObject, _onLoadingPageDone, Calls(() => loadNextScene.SetActive(true)));
+        }
+
         static void BuildGame()
         {
             var camera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -96,25 +144,172 @@ namespace TalroDor
             page.rectTransform = (RectTransform) page.transform;
             page.cellsContainer = new GameObject("Cells");
 
+            var handler = new GameObject("GameManagerEventHandler").AddComponent<GameManagerEventHandler>();
+            handler.levelManager = _levelManager;
+            Engine.SetField(handler, "onGameManagerStarted", _onGameManagerStarted);
+            Engine.SetField(handler, "onMainSceneWillBeReload", _onMainSceneWillBeReload);
+            Engine.SetField(handler, "gameHasStartedEvent", _gameHasStartedEvent);
+            Engine.SetField(handler, "levelCompletedEvent", _levelCompletedEvent);
+            Engine.SetField(handler, "gameHasStarted", _gameIsStarted);
+            Listen<AAGameEventListenerBool>(handler.gameObject, _onUpdateBool, Calls<UnityEventBool, bool>(handler.ONUpdate));
+            Listen<AAGameEventListenerBool>(handler.gameObject, _onFixedUpdateBool, Calls<UnityEventBool, bool>(handler.ONFixedUpdate));
+            Listen<AAGameEventListenerBool>(handler.gameObject, _onGameWinLose, Calls<UnityEventBool, bool>(handler.OnGameWinLose));
+
+            var sauce = new GameObject("AASauce").AddComponent<AASauce>();
+            Engine.SetField(sauce, "_adsManager", sauce.gameObject.AddComponent<AdsManager>());
+
             var gameManager = new GameObject("GameManager").AddComponent<GameManager>();
             gameManager.LevelManager = _levelManager;
-            gameManager.colorManager = _colorManager;
             gameManager.currentPage = page;
+            Engine.SetField(gameManager, "_gameManagerEventHandler", handler);
 
             var board = new GameObject("Board").AddComponent<Board>();
-            board.levelText = Text(page, "LevelText");
-            board.selectionText = Text(page, "SelectionText");
+            board.levelText = Text(page.transform, "LevelText");
+            board.selectionText = Text(page.transform, "SelectionText");
             board.cellPrefab = _cellPrefab;
             board.width = 4;
             board.height = 4;
             board.spacing = 0.1f;
+
+            BuildMenus(handler);
         }
 
-        static TextMeshProUGUI Text(Page page, string name)
+        /// <summary>
+        /// The menu canvas: the in-game panel with its start button, the success and game-over
+        /// panels (hidden until the level ends) and the continue popup.
+        /// </summary>
+        static void BuildMenus(GameManagerEventHandler handler)
         {
-            var text = new GameObject(name, typeof(RectTransform)).AddComponent<TextMeshProUGUI>();
-            text.transform.SetParent(page.transform, false);
-            return text;
+            new GameObject("EventSystem").AddComponent<EventSystem>();
+            var canvas = UI<Canvas>("MenuManager", null);
+            canvas.gameObject.AddComponent<GraphicRaycaster>();
+            var menu = canvas.gameObject.AddComponent<MenuManager>();
+            menu.settings = _menuManagerSettings;
+            menu.canvas = canvas;
+            canvas.gameObject.AddComponent<StarsHandler>();
+            var panels = canvas.gameObject.AddComponent<PanelManager>();
+
+            var inGame = Panel<UIPanelInGame>("PanelInGame", canvas.transform);
+            menu.uiPanelInGame = inGame.gameObject;
+            Engine.SetField(inGame, "useButtonToStart", _useButtonToStart);
+            var progression = UI<UIProgression>("LevelProgression", inGame.transform);
+            Engine.SetField(progression, "textLevel", Text(progression.transform, "LevelNumber"));
+            Engine.SetField(inGame, "currentUiProgression", progression);
+            inGame.startButton = Button("StartButton", inGame.transform, handler.OnClickedStartButton);
+            inGame.startButton.gameObject.SetActive(false);
+            var bestScore = UI<UITextBestScore>("BestScore", inGame.transform);
+            Engine.SetField(bestScore, "container", bestScore.gameObject);
+            Engine.SetField(bestScore, "textBestScore", Text(bestScore.transform, "BestScoreText"));
+            Engine.SetField(bestScore, "displayTextScore", _displayTextScore);
+
+            var success = Panel<UIPanelSuccess>("PanelSuccess", canvas.transform);
+            menu.uiPanelSuccess = success;
+            success.uiBandeau = Banner("SuccessBanner", success.panelParent.transform, "Level complete!");
+            success.buttonNextLevel = Button("NextButton", success.panelParent.transform, handler.OnClickedNextLevelButtonSuccessUI)
+                .gameObject.AddComponent<UIButtonNextLevel>();
+            success._SkinProgressionView = UI<SkinProgressionView>("SkinProgression", success.panelParent.transform);
+            success.uiButtonReset = UI<UIButtonReset>("ResetButton", success.panelParent.transform);
+            success.uiButtonReset.gameObject.SetActive(false);
+
+            var gameOver = Panel<UIPanelGameOver>("PanelGameOver", canvas.transform);
+            menu.uiPanelGameOver = gameOver;
+            gameOver.uiBandeau = Banner("GameOverBanner", gameOver.panelParent.transform, "Level failed");
+            Engine.SetField(gameOver, "retryButton", Button("RetryButton", gameOver.panelParent.transform, handler.OnClickedRetryButtonGameOverUI));
+            gameOver.buttonNextLevel = Button("SkipButton", gameOver.panelParent.transform, handler.OnClickedSkipButtonGameOverUI)
+                .gameObject.AddComponent<UIButtonNextLevel>();
+            gameOver.tutoGameOver = UI<UITutoContainerGameOver>("TutoGameOver", gameOver.panelParent.transform);
+            gameOver.tutoGameOver.gameObject.SetActive(false);
+
+            var continueScreen = UI<ContinueScreen>("ContinueScreen", canvas.transform);
+            continueScreen.canvasGroup = continueScreen.gameObject.AddComponent<CanvasGroup>();
+            continueScreen.fillImageCountdown = UI<Image>("ContinueCountdown", continueScreen.transform);
+            continueScreen.fillImageCountdown.type = Image.Type.Filled;
+            Button("ReviveButton", continueScreen.transform, continueScreen.OnClickedRevive);
+            Button("ContinueSkipButton", continueScreen.transform, continueScreen.OnClickedSkip);
+            menu._continueScreen = gameOver.continueScreen = continueScreen;
+
+            Engine.SetField(menu, "canvasGroupsToHideAtAwake", new System.Collections.Generic.List<CanvasGroup>
+                { success.container.canvasGroup, gameOver.container.canvasGroup });
+            panels.uiSettings = new PanelManager.UISettings { inGame = inGame, gameOverWithVideo = gameOver, gameOverWithoutVideo = gameOver };
+
+            Listen<AAGameEventListener>(canvas.gameObject, _onGameManagerStarted, Calls(inGame.OnGameManagerStarted, bestScore.OnGameManagerStarted));
+            Listen<AAGameEventListenerBool>(canvas.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(inGame.OnGameHasStarted));
+            Listen<AAGameEventListenerIntBoolInt>(canvas.gameObject, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(
+                menu.OnLevelCompleted, success.OnLevelCompleted, gameOver.OnLevelCompleted, bestScore.OnLevelCompleted));
+        }
+
+        /// <summary>
+        /// A panel on its own container, with a parent object for its content.
+        /// </summary>
+        static T Panel<T>(string name, Transform parent) where T : UIPanelInterface
+        {
+            var panel = UI<T>(name, parent);
+            panel.container = panel.gameObject.AddComponent<UIPanelContainer>();
+            panel.container.canvasGroup = panel.gameObject.AddComponent<CanvasGroup>();
+            if (panel is UIPanelLevelEndInterface levelEnd)
+            {
+                levelEnd.panelParent = new GameObject(name + "Parent", typeof(RectTransform));
+                levelEnd.panelParent.transform.SetParent(panel.transform, false);
+            }
+            return panel;
+        }
+
+        static UIBandeauSuccessGameOver Banner(string name, Transform parent, string text)
+        {
+            var banner = UI<UIBandeauSuccessGameOver>(name, parent);
+            banner.text = Text(banner.transform, name + "Text");
+            banner.text.text = text;
+            return banner;
+        }
+
+        static Button Button(string name, Transform parent, UnityAction onClick)
+        {
+            var button = UI<Button>(name, parent);
+            button.onClick.AddListener(onClick);
+            return button;
+        }
+
+        static T UI<T>(string name, Transform parent) where T : Component
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent, false);
+            return go.AddComponent<T>();
+        }
+
+        static TextMeshProUGUI Text(Transform parent, string name) => UI<TextMeshProUGUI>(name, parent);
+
+        /// <summary>
+        /// A listener component answering the event with the given calls, as a scene wires it.
+        /// </summary>
+        static void Listen<L>(GameObject host, ScriptableObject gameEvent, UnityEventBase action) where L : IAAGameEventListener
+        {
+            var listener = host.AddComponent<L>();
+            Engine.SetField(listener, "gameEvent", gameEvent);
+            Engine.SetField(listener, "Action", action);
+        }
+
+        static UnityEvent Calls(params UnityAction[] calls)
+        {
+            var action = new UnityEvent();
+            foreach (var call in calls)
+                action.AddListener(call);
+            return action;
+        }
+
+        static E Calls<E, T>(params UnityAction<T>[] calls) where E : UnityEvent<T>, new()
+        {
+            var action = new E();
+            foreach (var call in calls)
+                action.AddListener(call);
+            return action;
+        }
+
+        static E Calls<E, T0, T1, T2>(params UnityAction<T0, T1, T2>[] calls) where E : UnityEvent<T0, T1, T2>, new()
+        {
+            var action = new E();
+            foreach (var call in calls)
+                action.AddListener(call);
+            return action;
         }
     }
 }

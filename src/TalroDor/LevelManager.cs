@@ -13,6 +13,11 @@ namespace TalroDor
     /// </summary>
     public class LevelManager : LevelDatasSOBase
     {
+        /// <summary>
+        /// The data assets of the levels, in level order.
+        /// </summary>
+        public List<LevelDatasSOBase> levelSettingsSO;
+
         public int CurrentLevel
         {
             get { return Internal.Settings.CurrentLevel.Get() + 1; }
@@ -21,6 +26,14 @@ namespace TalroDor
         public void SetLevel(int level)
         {
             Internal.Settings.CurrentLevel.instance.currentLevel = level - 1;
+        }
+
+        /// <summary>
+        /// The level is done: the next one becomes the level reached.
+        /// </summary>
+        public void OnLevelComplete()
+        {
+            SetLevel(CurrentLevel + 1);
         }
 
         public void Build(int width, int height)

@@ -21,17 +21,24 @@ namespace HedgehogTeam.EasyTouch
 
     public class EasyTouch : MonoBehaviour
     {
+        public delegate void TouchStartHandler(Gesture gesture);
         public delegate void TouchDownHandler(Gesture gesture);
         public delegate void TouchUpHandler(Gesture gesture);
 
+        /// <summary>Raised when a touch begins.</summary>
+        public static event TouchStartHandler On_TouchStart;
         /// <summary>Raised once when a finger touches the screen.</summary>
         public static event TouchDownHandler On_TouchDown;
         /// <summary>Raised when the finger leaves the screen.</summary>
         public static event TouchUpHandler On_TouchUp;
 
-        internal static void RaiseDown(Gesture g) => On_TouchDown?.Invoke(g);
+        internal static void RaiseDown(Gesture g)
+        {
+            On_TouchStart?.Invoke(g);
+            On_TouchDown?.Invoke(g);
+        }
         internal static void RaiseUp(Gesture g) => On_TouchUp?.Invoke(g);
-        internal static void Clear() { On_TouchDown = null; On_TouchUp = null; }
+        internal static void Clear() { On_TouchStart = null; On_TouchDown = null; On_TouchUp = null; }
 
         internal static GameObject Pick(Vector2 world)
         {

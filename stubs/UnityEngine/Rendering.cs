@@ -1,12 +1,14 @@
 // Stand-in for Unity's rendering components and assets: Camera, Renderer (MeshRenderer,
-// SpriteRenderer), MeshFilter, Material, Shader, Sprite, Texture. Nothing is drawn; the screen
-// print (Engine.Screen) reads their state.
+// SpriteRenderer), MeshFilter, Material, Shader, Sprite, Texture, and the AnisotropicFiltering
+// quality setting. Nothing is drawn; the screen print (Engine.Screen) reads their state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
+    public enum AnisotropicFiltering { Disable, Enable, ForceEnable }
+
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;

@@ -16,10 +16,14 @@ namespace Security.Tests
     {
         protected readonly string DataFolder = Path.Combine(Path.GetTempPath(), "security-tests-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>The loading page fills its bar, then the game scene is loaded.</summary>
+        protected const float LoadingSeconds = 3.2f;
+
         protected Game()
         {
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", DataFolder);
             Host.Program.Boot();
+            Engine.Run(LoadingSeconds);
         }
 
         public void Dispose()
@@ -34,11 +38,22 @@ namespace Security.Tests
         {
             Engine.Quit();
             Host.Program.Boot();
+            Engine.Run(LoadingSeconds);
         }
 
         protected static void Drag(int x0, int y0, int x1, int y1) => Host.Program.Execute($"drag {x0} {y0} {x1} {y1}");
 
         protected static string Text(string name) => GameObject.Find(name).GetComponent<TMPro.TMP_Text>().text;
+
+        /// <summary>Clicks as the host's click command does.</summary>
+        protected static void Click(string name)
+        {
+            Assert.True(Engine.Click(name), "nothing to click named " + name);
+            Engine.Run(0.1f);
+        }
+
+        protected static T Asset<T>(string name) where T : ScriptableObject =>
+            UnityEngine.Object.FindObjectsOfType<T>().Single(a => a.name == name);
 
         protected static Cell CellAt(int x, int y) =>
             UnityEngine.Object.FindObjectsOfType<Cell>().Single(c => c.transform.position == new Vector3(x, y, 0));

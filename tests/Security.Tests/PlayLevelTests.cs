@@ -26,6 +26,8 @@ namespace Security.Tests
                 }
             }
 
+            Assert.Contains("text SuccessBannerText: \"Level complete!\"", Engine.Screen());
+            Click("NextButton");
             Assert.Equal("Level 2", Text("LevelText"));
             Assert.Equal("0/8", Text("SelectionText"));
             Assert.Equal(16, UnityEngine.Object.FindObjectsOfType<TalroDor.FillShikaku.Cell>().Length);
@@ -80,11 +82,11 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void The_level_reached_is_kept_after_a_restart()
+        public void The_level_reached_is_kept_after_a_restart_even_from_the_success_panel()
         {
             GameManager.Instance.Win();
             Engine.Run(0.1f);
-            Assert.Equal("Level 2", Text("LevelText"));
+            Assert.Equal("Level 1", Text("LevelText"));
 
             Restart();
             Assert.Equal("Level 2", Text("LevelText"));

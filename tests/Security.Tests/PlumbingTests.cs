@@ -23,8 +23,6 @@ namespace Security.Tests
             return listener;
         }
 
-        static T Asset<T>(string name) => Object.FindObjectsOfType<ScriptableObject>().OfType<T>().Single(a => (a as Object).name == name);
-
         [Fact]
         public void An_event_reaches_its_enabled_listeners_in_the_order_they_registered()
         {

@@ -1,17 +1,18 @@
 using System.Collections.Generic;
+using TalroDor.Internal.Settings;
 using UnityEngine;
 
 namespace TalroDor.FillShikaku
 {
     [CreateAssetMenu(fileName = "_____________ColorManager", menuName = "AA/ColorManager")]
-    public class ColorManager : ScriptableObject
+    public class ColorManager : IColorManager
     {
         public ColorLevelDictionary colorLevelDictionary;
 
         /// <summary>
         /// Fetches color from dictionary of the current level. Returns the last used if level out of bounds
         /// </summary>
-        public Color GetColor(int currentLevel, string valueName)
+        public override Color GetColor(int currentLevel, string valueName)
         {
             var levelData = new KeyValuePair<int, LevelColors>();
 
@@ -26,24 +27,7 @@ namespace TalroDor.FillShikaku
 
             var newColors = levelData.Value;
 
-            switch (valueName)
-            {
-                case "box_selected":
-                    return newColors.boxSelected;
-                case "link_box":
-                    return newColors.linkBox;
-                case "number_box":
-                    return newColors.numberBox;
-                case "white":
-                    return newColors.white;
-                case "red":
-                    return newColors.red;
-                case "boxblock":
-                    return newColors.boxBlock;
-                // Unknown names give red instead of throwing.
-                default:
-                    return Color.red;
-            }
+            return newColors.GetColor(valueName);
         }
     }
 }

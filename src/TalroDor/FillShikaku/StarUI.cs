@@ -17,6 +17,13 @@ namespace TalroDor.FillShikaku
 
         public bool active;
 
+        /// <summary>
+        /// A new star starts inactive, so the first UpdateStar(true) lights it.
+        /// </summary>
+        public void Init()
+        {
+            active = false;
+        }
 
         public void UpdateText(int nbSteps)
         {

@@ -4,6 +4,8 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal;
+using TalroDor.Internal.Sound;
+using TalraTia.Tech;
 #if UNITY_EDITOR
 using UnityEditor;
 #endif
@@ -58,7 +60,7 @@ namespace TalroDor.FillShikaku
 
                 i = s + 1;
 
-                star.rectTransform.DOAnchorPosX(MathHelper.Remap((0 + s * 100f), 0, 250, startX, stopX), 0);
+                star.rectTransform.DOAnchorPosX(Arithmetic.Remap((0 + s * 100f), 0, 250, startX, stopX), 0);
 
                 star.star.transform.localScale = Vector3.one * 0.6f;
 
@@ -99,7 +101,7 @@ namespace TalroDor.FillShikaku
 
             nbActiveStars = i + 1;
 
-            AAHelperSounds.PlayOnce("PopStar");
+            SoundManager.PlayFX("PopStar");
         }
 
         public void OnLevelCompleted(int level, bool success, int score)
@@ -120,11 +122,11 @@ namespace TalroDor.FillShikaku
             }
 
             if (nbActiveStars == steps && steps > 0)
-                AAHelperSounds.PlayOnce("TripleStarSucces");
+                SoundManager.PlayFX("TripleStarSucces");
             else if (nbActiveStars != 0)
-                AAHelperSounds.PlayOnce("StarSucces");
+                SoundManager.PlayFX("StarSucces");
             else
-                AAHelperSounds.PlayOnce("Fail");
+                SoundManager.PlayFX("Fail");
         }
 
         public void ShowStarsUI(float fadeDuration = 0.25f)

@@ -2,16 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using TalroDor.Internal.Settings;
-using UnityEngine.Networking;
 using System.Net.NetworkInformation;
-using TalroDor.Internal.Managers;
-using TalroDor.Internal.SO.TaggedSO;
 using TalroDor.Internal.SOEvent;
-using TalroDor.Internal.Strats;
-using TalroDor.Internal.Strats.AAPublicInterfaces;
 using DG.Tweening;
-using UnityEngine.Scripting;
-using UnityEngine.Profiling;
 using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;
 
@@ -73,7 +66,7 @@ namespace TalroDor.Internal
             }
         }
 
-        public static string appName {get { return AASauceSettings.instance.appName; }}
+        public static string appName {get { return AASauceSettings.instance._name; }}
         public static bool isInit {get { return instance != null; }}
 
         #endregion
@@ -130,7 +123,7 @@ namespace TalroDor.Internal
             {
                 if (adsListenerInitDone == false)
                 {
-                    if (AABuildDefines.IsSplashScreenEnabled == false)
+                    if (_AASauceSettings.enableSplashScreen == false)
                     {
                         InitAdsListener();
                     }
@@ -138,9 +131,9 @@ namespace TalroDor.Internal
                 }
             }
 
-            if (FS_INTERSTITIAL_COUNT != null && GameDetails.IN_GAME_INTERSTITIAL_FREQUENCY > 1)
+            if (FS_INTERSTITIAL_COUNT != null && _AASauceSettings.numberOfGamePlayedToShowInterstitial > 1)
             {
-                FS_INTERSTITIAL_COUNT.value = (int)Random.Range(0f, GameDetails.IN_GAME_INTERSTITIAL_FREQUENCY);
+                FS_INTERSTITIAL_COUNT.value = (int)Random.Range(0f, _AASauceSettings.numberOfGamePlayedToShowInterstitial);
             }
         }
 
@@ -151,7 +144,7 @@ namespace TalroDor.Internal
 
         private void SceneManagerOnSceneLoaded2(Scene arg0)
         {
-            initMenuManager.Invoke(0, 10);
+            initMenuManager.Raise(0, 10);
         }
 
 
@@ -195,7 +188,7 @@ namespace TalroDor.Internal
         public static void ResetCanDisplayAdsCondition() {
             instance.numberOfPlayInThisSessionWithoutAds = 0;
             if (instance.FS_INTERSTITIAL_COUNT == null) return;
-            instance.FS_INTERSTITIAL_COUNT.value = (int)Random.Range(0f, GameDetails.IN_GAME_INTERSTITIAL_FREQUENCY);
+            instance.FS_INTERSTITIAL_COUNT.value = (int)Random.Range(0f, instance._AASauceSettings.numberOfGamePlayedToShowInterstitial);
         }
 
         
@@ -217,11 +210,6 @@ namespace TalroDor.Internal
             }
 
             ResetCanDisplayAdsCondition();
-
-            if (IsRewardedVideoAvailable())
-            {
-                return;
-            }
 
             var mediationManager = (MediationManager)instance._adsManager.mediationManager;
             if (mediationManager.currentAdProvider != AdProvider.AirBridge)

@@ -1,19 +1,12 @@
 using System;
 using DG.Tweening;
-using I2.Loc;
-using Lofelt.NiceVibrations;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using TalroDor.Internal.UI;
-using TriLibCore.Utils;
 using UnityEngine.Serialization;
-using UnityEngine.Video;
-using Sirenix.Serialization;
-using SaveLoad.Internal;
-using ZCode.Internal;
 
 namespace TalroDor.Internal
 {
@@ -29,21 +22,41 @@ namespace TalroDor.Internal
 
         public Image fillImageCountdown;
 
+        /// <summary>
+        /// Seconds the player has to choose before the popup counts as skipped.
+        /// </summary>
+        public float countdownDuration = 5f;
+
         public void DOAwake()
         {
+            Desactivate();
         }
 
         void OnDestroy()
         {
+            fillImageCountdown.DOKill();
         }
 
+        /// <summary>
+        /// Shows the popup; the countdown runs down to a skip unless the player revives first.
+        /// </summary>
         public void ShowPopupContinue(UnityAction<bool> onRewardedVideoSuccess)
         {
-            
+            onContinueScreenSuccess = onRewardedVideoSuccess;
+            canvasGroup.alpha = 1;
+            canvasGroup.interactable = true;
+            canvasGroup.blocksRaycasts = true;
+            fillImageCountdown.fillAmount = 1;
+            fillImageCountdown.DOFillAmount(0, countdownDuration).SetEase(Ease.Linear).OnComplete(OnClickedSkip);
         }
 
+        /// <summary>
+        /// A rewarded video revives the player.
+        /// </summary>
         public void OnClickedRevive()
         {
+            fillImageCountdown.DOKill();
+            AASauce.ShowRewardedVideo(RewardedVideoCallback, "continue");
         }
 
         public void OnClickedSkip()
@@ -56,9 +69,9 @@ namespace TalroDor.Internal
                 Time.timeScale = 1;
                 onContinueScreenSuccess?.Invoke(false);
                 Desactivate();
-                UIManager.Instance.winSkipped = true;
+                IMenuManager.winSkipped = true;
                 
-                UIManager.Instance.ShowLoseScreen();
+                IMenuManager.OnGameOver();
             }
             else
             {
@@ -66,21 +79,27 @@ namespace TalroDor.Internal
                 onContinueScreenSuccess?.Invoke(false);
                 Desactivate();
 
-                UIManager.Instance.ShowLoseScreen();
+                IMenuManager.OnGameOver();
             }
         }
 
         private void RewardedVideoCallback(bool sucess)
         {
-            
+            Desactivate();
+            onContinueScreenSuccess?.Invoke(sucess);
         }
         
         void Desactivate()
         {
+            fillImageCountdown.DOKill();
+            canvasGroup.alpha = 0;
+            canvasGroup.interactable = false;
+            canvasGroup.blocksRaycasts = false;
         }
 
         void OnDisable()
         {
+            fillImageCountdown.DOKill();
         }
     }
 }

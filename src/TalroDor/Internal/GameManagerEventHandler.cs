@@ -1,11 +1,9 @@
 using UnityEngine;
-using TalroDor.Advertisements;
 using TalroDor.Internal.Settings;
 using TalroDor.Internal.Settings.UI;
 using TMPro;
 using TalraTia.Tech.Items;
 using TalroDor.Internal.SOEvent;
-using TalraTia.Tech.Items.Controllers;
 
 namespace TalroDor.Internal
 {
@@ -19,7 +17,7 @@ namespace TalroDor.Internal
         [SerializeField] private protected AAGameEvent onGameManagerStarted;
         [SerializeField] private protected AAGameEvent onMainSceneWillBeReload;
         [SerializeField] private protected AAGameEventBool gameHasStartedEvent;
-        [SerializeField] private protected AAGameEventIntBoolInt levelCompletedEvent;//level index, levelCompleted, nextLevelIndex
+        [SerializeField] private protected AAGameEventIntBoolInt levelCompletedEvent;//level index, levelCompleted, score
         [SerializeField] private protected AAGameEventString gameOverWhyEvent;
         [SerializeField] private protected AAGameEventIntInt initMenuManager;
         [SerializeField] private protected AAGameEvent addFeverAmount;
@@ -46,6 +44,12 @@ namespace TalroDor.Internal
         public void DOAwake(IGameManager _iGameManager)
         {
             iGM = _iGameManager;
+            // The game manager raises its events and reads its started flag through these assets.
+            iGM.levelManager = levelManager;
+            iGM.SetGameHasStartedGB(gameHasStarted);
+            iGM.gameHasStartedEvent = gameHasStartedEvent;
+            iGM.levelCompletedEvent = levelCompletedEvent;
+            iGM.onMainSceneWillBeReload = onMainSceneWillBeReload;
             _currentLevel.OnProgressionCompleted.OnEvent += ProgressionCompleted;
 
             if (onGameManagerStarted)
@@ -88,7 +92,7 @@ namespace TalroDor.Internal
         //--------- UI
         public void OnClickedStartButton()
         {
-            iGM.StartGame();
+            iGM.OnClickedButtonStart();
         }
         /// <summary>
         /// Next level, retry and skip all call RestartGame, so any difference between them is up to
@@ -96,22 +100,22 @@ namespace TalroDor.Internal
         /// </summary>
         public void OnClickedNextLevelButtonSuccessUI()
         {
-            iGM.RestartGame();
+            iGM.ReloadLevel();
         }
         public void OnClickedRetryButtonGameOverUI()
         {
-            iGM.RestartGame();
+            iGM.ReloadLevel();
         }
         public void OnClickedSkipButtonGameOverUI()
         {
-            iGM.RestartGame();
+            iGM.ReloadLevel();
         }
 
 
         // Fever
         public void OnFeverStart()
         {
-            iGM.OnFeverStart();
+            iGM.OnFeverTriggered();
         }
 
         public void GameHasStarted(bool b)
@@ -125,17 +129,17 @@ namespace TalroDor.Internal
         public void ONUpdate(bool gameHasStarted)
         {
             if (gameHasStarted)
-                iGM.Tick();
+                iGM.ONUpdate(gameHasStarted);
         }
         public void ONFixedUpdate(bool gameHasStarted)
         {
             if (gameHasStarted)
-                iGM.FixedTick();
+                iGM.ONFixedUpdate(gameHasStarted);
         }
 
         public void OnGameWinLose(bool isWin)
         {
-            iGM.GameWinLose(isWin);
+            iGM.OnGameWinLose(isWin);
 
         }
         public void OnSkinUpdated(TalraTia.Tech.Items.Skin skin)

@@ -13,6 +13,24 @@ namespace TalroDor.Internal
 	{
 		[SerializeField]public bool useList;
 		[SerializeField]	public List<GlobalBool> list;
+
+		public static implicit operator bool(GlobalBool d) => d.value;
+
+		/// <summary>
+		/// Keys of bools kept in PlayerPrefs rather than in an asset.
+		/// </summary>
+		public const string TUTO = "TUTO";
+		public const string FILL_UI_TUTO = "FILL_UI_TUTO";
+
+		public static bool GetBoolValueForKey(string key)
+		{
+			return PlayerPrefs.GetInt(key, 0) == 1;
+		}
+
+		public static void SetBoolValueForKey(string key, bool value)
+		{
+			PlayerPrefs.SetInt(key, value ? 1 : 0);
+		}
 		
 		public bool UseList()
 		{

@@ -1,11 +1,13 @@
 using System;
 using System.Runtime.InteropServices;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Settings;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.TestApp;
+using TalroDor.Internal.UI;
 using TalraTia.Tech.Items;
 
 namespace TalroDor.Internal
@@ -24,7 +26,7 @@ namespace TalroDor.Internal
         {
             get
             {
-                return null;
+                return MenuManagerSettings.instance;
             }
         }
         [HideInInspector]
@@ -32,7 +34,7 @@ namespace TalroDor.Internal
         {
             get
             {
-                return null;
+                return IColorManager.instance;
             }
         }
         
@@ -43,7 +45,7 @@ namespace TalroDor.Internal
         {
             get
             {
-                return null;
+                return GlobalVariables.instance;
             }
         }
         /// <summary>
@@ -86,6 +88,7 @@ namespace TalroDor.Internal
         private GameManagerEventHandler _gameManagerEventHandler;
         public void SetGameHasStartedGB(GlobalBool gb)
         {
+            gameHasStartedGB = gb;
         }
         [SerializeField]
         private bool HideProperties;
@@ -121,20 +124,22 @@ namespace TalroDor.Internal
         public GameObject[] toDisableAtStart;
         
         /// <summary>
-        /// This runtime flag is not serialized and is stored separately from gameHasStartedGB.
+        /// Kept in gameHasStartedGB, the asset the frame ticks read.
         /// </summary>
-        public bool gameHasStarted { get; set; }
+        public bool gameHasStarted { get => gameHasStartedGB.value; set => gameHasStartedGB.Set(value); }
         /// <summary>
-        /// Returns false, since result is only set to its default.
+        /// Wakes the event handler, which raises onGameManagerStarted; true once it is done.
         /// </summary>
         public bool DOAwake()
         {
             bool result = default(bool);
-            
+            _gameManagerEventHandler.DOAwake(this);
+            result = true;
             return result;
         }
         public virtual void Start()
         {
+            DOAwake();
         }
         public void ForceShowButtonStart()
         {
@@ -150,6 +155,8 @@ namespace TalroDor.Internal
         }
         public virtual void OnClickedButtonStart()
         {
+            gameHasStarted = true;
+            gameHasStartedEvent.Raise(true);
         }
         internal Coroutine coroutineStartButton;
         [ContextMenu("ForceShowCrossPromo")]
@@ -214,8 +221,18 @@ namespace TalroDor.Internal
         private void ForceGameSuccess()
         {
         }
+        /// <summary>
+        /// The level is won once: the next level is kept, then the level end is raised.
+        /// </summary>
         public virtual void OnSuccess()
         {
+            if (isSuccess || isGameOver)
+                return;
+            isSuccess = true;
+            gameHasStarted = false;
+            int level = CurrentLevel.instance.currentLevel;
+            levelManager.OnLevelComplete();
+            levelCompletedEvent.Raise(level, true, Score.score);
         }
         /// <summary>
         /// Listed in the context menu, so a game over can be triggered in the editor.
@@ -230,24 +247,57 @@ namespace TalroDor.Internal
         /// </summary>
         public virtual void OnGameOver([Optional]string reasonOfGameOver)
         {
+            if (isSuccess || isGameOver)
+                return;
+            isGameOver = true;
+            gameHasStarted = false;
+            // The continue popup is offered once a level; after that a loss ends the level.
+            if (showingPopupContinue)
+            {
+                GameEndedLogic();
+                return;
+            }
+            showingPopupContinue = true;
+            IMenuManager.ShowPopupContinue(OnGameOver_PopupContinueCallback);
         }
         public virtual void OnGameOver_PopupContinueCallback(bool success)
         {
+            if (success)
+                OnGameOver_PopupContinue_SUCCESS_Callback();
+            else
+                OnGameOver_PopupContinue_FAIL_Callback();
         }
+        /// <summary>
+        /// Revived: the level goes on.
+        /// </summary>
         public virtual void OnGameOver_PopupContinue_SUCCESS_Callback()
         {
+            isGameOver = false;
+            gameHasStarted = true;
+            gameHasStartedEvent.Raise(true);
         }
         public virtual void OnGameOver_PopupContinue_FAIL_Callback()
         {
+            GameEndedLogic();
         }
         public virtual void DisableLevel()
         {
         }
+        /// <summary>
+        /// The level is lost for good: the level end is raised with the same level to play again.
+        /// </summary>
         public virtual void GameEndedLogic()
         {
+            int level = CurrentLevel.instance.currentLevel;
+            levelCompletedEvent.Raise(level, false, Score.score);
         }
+        /// <summary>
+        /// Loads the game scene again, which builds the level reached.
+        /// </summary>
         public virtual void ReloadLevel()
         {
+            onMainSceneWillBeReload.Raise();
+            _async = SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().buildIndex);
         }
         public virtual void ShowInterstitial()
         {
@@ -258,7 +308,7 @@ namespace TalroDor.Internal
         private protected AsyncOperation _async;
         public AsyncOperation getAsyncScene()
         {
-            return null;
+            return _async;
         }
         public virtual void OnUiProgessionCompletedEventCallback()
         {
@@ -280,12 +330,23 @@ namespace TalroDor.Internal
         }
         public virtual void OnGameWinLose(bool win)
         {
+            if (win)
+                OnSuccess();
+            else
+                OnGameOver();
         }
         public virtual void OnSkinUpdated(Skin skin)
         {
         }
         public virtual void SkipLevel()
         {
+        }
+        /// <summary>
+        /// Stops the game's ticks once the start banner has had its moment.
+        /// </summary>
+        public virtual void OnPauseWithDelay()
+        {
+            DOVirtual.DelayedCall(0.5f, () => gameHasStarted = false);
         }
         public virtual void OnShopOpened()
         {

@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using BeautifyEffect;
 using HedgehogTeam.EasyTouch;
-using TalroDor.Internal.Tools;
 using UnityEngine.Events;
 using TalroDor.Internal.UI;
 using TalroDor.Internal.SOEvent;

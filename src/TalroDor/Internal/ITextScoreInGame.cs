@@ -1,4 +1,5 @@
 using TMPro;
+using TalroDor.Internal.UI;
 using UnityEngine;
 
 namespace TalroDor.Internal
@@ -17,12 +18,21 @@ namespace TalroDor.Internal
 		}
 
 		/// <summary>
-		/// Returns null, so callers must not dereference the result.
+		/// A text of the menu manager's prefab, made under its canvas at the given screen position.
+		/// </summary>
+		public static ITextScoreInGame Spawn(string s, IMenuManager menuManager, Vector3 position)
+		{
+			return Instantiate(menuManager.settings.textScoreInGameUiPrefab, menuManager.canvas.transform).INIT(s, position);
+		}
+
+		/// <summary>
+		/// Shows the text at the position and returns this text.
 		/// </summary>
 		public ITextScoreInGame INIT(string s, Vector3 position)
 		{
-			return null;
-			
+			text.text = s;
+			transform.position = position;
+			return this;
 		}
 
 		private void DOEnable()

@@ -14,5 +14,7 @@ namespace TalroDor.Internal
 		public Vector2Int gridSize;
 
 		public int[] levelGrid;
+
+		public LevelProgression progression_strat;
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TalroDor.Internal.Tools;
 
 namespace TalroDor.Internal
 {

@@ -1,4 +1,3 @@
-using TalroDor.Internal.Tools;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

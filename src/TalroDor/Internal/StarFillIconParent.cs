@@ -19,5 +19,15 @@ namespace TalroDor.Internal
 		private bool alreadyAnim;
 
 		private bool isInit;
+
+		public void Show()
+		{
+			gameObject.SetActive(true);
+		}
+
+		public void Hide()
+		{
+			gameObject.SetActive(false);
+		}
 	}
 }

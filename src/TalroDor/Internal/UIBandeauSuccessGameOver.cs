@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
+using TalroDor.Internal.Settings.UI;
 
 
 
@@ -20,7 +21,7 @@ namespace TalroDor.Internal
         public RectTransform reflectImagesParent;
         public bool isBonusBandeauAtStart = false;
 
-        private string bandeauBonustext { get { return null; } }
+        private string bandeauBonustext { get { return MenuManagerSettings.instance.bandeauBonusText; } }
         private void OnEnable()
         {
             
@@ -33,7 +34,23 @@ namespace TalroDor.Internal
 
         private void Start()
         {
-            
+            if (isBonusBandeauAtStart)
+                SetText(bandeauBonustext);
+        }
+
+        public void SetText(string s)
+        {
+            text.text = s;
+        }
+
+        /// <summary>
+        /// The banner pops in over the game-over panel.
+        /// </summary>
+        public void OnLose()
+        {
+            gameObject.SetActive(true);
+            transform.localScale = Vector3.zero;
+            transform.DOScale(1, 0.3f).SetEase(Ease.OutBack);
         }
     }
 

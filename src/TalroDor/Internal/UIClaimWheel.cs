@@ -1,5 +1,7 @@
 using TMPro;
 using TalroDor.Internal.UI;
+using TalroDor.Internal.Settings;
+using TalroDor.Internal.Settings.UI;
 using ThisOtherThing.UI.Shapes;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -94,15 +96,15 @@ namespace TalroDor.Internal
         }
 
         /// <summary>
-        /// Resets the moving elements before the wheel shows, and hides the two end-of-level
-        /// buttons of the game manager.
+        /// Resets the moving elements before the wheel shows, and hides the no-thanks and claim
+        /// buttons of the reward panel.
         /// </summary>
         public void OnEnable()
         {
             StopAllButtons(true);
             MoveToDefaultValue();
-            _GameManager.instance.btnNoThanks.gameObject.SetActive(false);
-            _GameManager.instance.btnCollectNow.gameObject.SetActive(false);
+            rewardContainer.noThanksBtn.gameObject.SetActive(false);
+            rewardContainer.claimBtn.gameObject.SetActive(false);
         }
 
         /// <summary>
@@ -279,26 +281,24 @@ namespace TalroDor.Internal
             MoveToDefaultValue();
             refresh=true;
             BuildPie();
-            UIManagerT.Instance.UIClaimWheel.CreatePausedLevelsToggle();
             AnchPios();
 
-            _GameManager.instance.ChangeInterfaceState(InterfaceState.WON);
+            rewardContainer.container.SetActive(true);
 
             //Fireworks
-            FireWorksManager.SPAWN_ALL_FIRESWORKS();
-            var g = FireWorksManager.spawnParent.gameObject;
+            var confettis = FindObjectOfType<UIConfettis>();
+            confettis.Show();
+            var g = confettis.gameObject;
             g.SetActive(false);
             g.SetActive(true);
 
             // localEulerAngles.z is in [0, 360); z = 90 gives angle 3690, and 2610 is passed on.
-            int angle = (3600 + arrowTransform.localEulerAngles.z).RoundToInt();
+            int angle = Mathf.RoundToInt(3600 + arrowTransform.localEulerAngles.z);
 
             var coef = GetBonusCoef(angle - 1080);
             Debug.Log("End: " + angle + " Coef: " + coef);
 
-            // Integer division drops the remainder: 250 over a divisor of 4 gives 62. A divisor of
-            // 0 throws.
-            int nbCoins = DateButtonManager.currentReward / UpgradeButtonSO.coinsRewardDividor; //Base reward
+            int nbCoins = RewardManagerSettings.instance.coinsReward; //Base reward
             int coinEarnTotal = nbCoins; //Reward with claim bonus
 
             string claimText = "<size=20>COIN</size>";
@@ -309,11 +309,11 @@ namespace TalroDor.Internal
             {
                 coinEarnTotal *= coef;
                 claimText = "" + coef;
-                UIManagerT.Instance.UIClaimWheel.txtAnim.text = "COIN";
+                txtAnim.text = "COIN";
             }
             else
             {
-                UIManagerT.Instance.UIClaimWheel.txtAnim.text = "COINS";
+                txtAnim.text = "COINS";
             }
             
             var nbStep = 50;
@@ -327,15 +327,15 @@ namespace TalroDor.Internal
 
 
 
-            UIManagerT.Instance.UIClaimWheel.txtCollectedNumber.GetComponent<RectTransform>().DOPunchScale(shakePower, timingPower, 2);
+            txtCollectedNumber.GetComponent<RectTransform>().DOPunchScale(shakePower, timingPower, 2);
             
-            UIManagerT.Instance.UIClaimWheel.txtClaimCoef.text = claimText;
+            txtClaimCoef.text = claimText;
             // Kills the previous endless punch before starting a new one, so loops do not stack.
-            UIManagerT.Instance.UIClaimWheel.txtClaimCoef.rectTransform.DOKill();
-            UIManagerT.Instance.UIClaimWheel.txtClaimCoef.rectTransform.localScale = Vector3.one;
+            txtClaimCoef.rectTransform.DOKill();
+            txtClaimCoef.rectTransform.localScale = Vector3.one;
             // Loops until the last count-up step kills it and resets the scale.
-            UIManagerT.Instance.UIClaimWheel.txtClaimCoef.rectTransform.DOPunchScale(shakePower, timingPower, 2).SetLoops(-1, LoopType.Yoyo);
-            var nCoinsCurrent = GameStats.getCoins();
+            txtClaimCoef.rectTransform.DOPunchScale(shakePower, timingPower, 2).SetLoops(-1, LoopType.Yoyo);
+            var nCoinsCurrent = RewardManagerSettings.instance.currency.value;
             
             bool isCollectNowPressed = false;
 
@@ -347,66 +347,26 @@ namespace TalroDor.Internal
 
                 if (boosted)
                 {
-                    ApplovinMaxManager.Instance.ShowRewardedAd("boosted_wheel_claim");
+                    AASauce.ShowRewardedVideo(null, "boosted_wheel_claim");
                 }
                 else
                 {
                     nbCoins *= coef;
                 }
                 
-                UIManagerT.Instance.UIClaimWheel.HideBtnCoins();
+                HideBtnCoins();
                 
                 
                 var numberTime = 4f;
-                UIManagerT.Instance.UIClaimWheel.hidePanell.SetActive(true);
+                hidePanell.SetActive(true);
                 
-                var cg = UIManagerT.Instance.UIClaimWheel.GetComponent<CanvasGroup>();
+                var cg = GetComponent<CanvasGroup>();
                 // SetUpdate(true) runs the fade on unscaled time, so it plays even with
                 // Time.timeScale at 0.
                 DOVirtual.Float(0, 1, .5f, (v) => cg.alpha = v).SetUpdate(true);
                 
                 float dur = step*.2f;
                 
-                var currentLevelId = GameStats.getLastLevelUnlocked();
-                if(currentLevelId > 0)
-                {
-                    var lvlList = _GameManager.instance.levelList;
-                    // Levels before currentLevelId - 1 are forced to a full score; levelList must
-                    // hold that many.
-                    for (int i = 0; i < currentLevelId - 1; i++)
-                    {
-                        var lvlInterface = lvlList[i];
-                        lvlInterface.levelProgressUI.ForceScore(lvlInterface.totalNumberOfCouche, true);
-                    }
-                }
-
-                var current = currentLevelId - 1;
-                // Recolours the three levels after the current one over numberTime: the first
-                // fades from white, the rest from black. Only the one whose index equals the last
-                // unlocked level turns yellow.
-                for (int i = 0; i < 3; i++)
-                {
-                    var listToCheck = _GameManager.instance.MapManager.tabLvlInterfaces;
-                    var nextLvlId = current + 1; //current starts a 0
-                    var canPlay_NextLevel = nextLvlId < listToCheck.Count;
-                    
-                    if(canPlay_NextLevel)
-                    {
-                        var nextLevel = listToCheck[nextLvlId];
-                        var nextLevelImg = nextLevel.levelBG.GetComponent<Image>();
-
-                        var nextLocked = GameStats.getLastLevelUnlocked() == nextLvlId;
-                        var targetColor = nextLocked ? Color.yellow : Color.gray;
-                        
-                        nextLevelImg.color = Color.white;
-                        nextLevelImg.DOKill();
-                        var initialcol = i == 0 ? nextLevelImg.color : ColorApp.Black;
-                        DOVirtual.Color(initialcol, targetColor, numberTime, (v) => nextLevelImg.color = v).SetEase(Ease.Linear);
-                    }
-
-                    current++;
-                }
-
                 // Step i shows the start balance plus i + 1 after step × 0.01 × i seconds; with
                 // step 20 the updates come every 0.2 s, the last at 3.8 s.
                 for (int i = 0; i < step; i++)
@@ -415,7 +375,7 @@ namespace TalroDor.Internal
                     var tempNewText = (nCoinsCurrent+index+1).ToString();
                     if(index == step-1)
                     {
-                        var tf = UIManagerT.Instance.UIClaimWheel.txtClaimCoef.rectTransform;
+                        var tf = txtClaimCoef.rectTransform;
                         tf.DOKill();
                         tf.localScale = Vector3.one;
                         // Runs while the last call is being scheduled, not when its delayed update
@@ -425,15 +385,15 @@ namespace TalroDor.Internal
                     
                     DOVirtual.DelayedCall(step * .01f * index, () =>
                     {
-                        UIManagerT.Instance.UIClaimWheel.txtCollectedNumber.GetComponent<RectTransform>().DOKill();
-                        UIManagerT.Instance.UIClaimWheel.txtCollectedNumber.GetComponent<RectTransform>().localScale = Vector3.one;
-                        UIManagerT.Instance.UIClaimWheel.txtCollectedNumber.GetComponent<RectTransform>().DOPunchScale(shakePower, timingPower, 2);
-                        UIManagerT.Instance.UIClaimWheel.txtCollectedNumber.text = tempNewText;
+                        txtCollectedNumber.GetComponent<RectTransform>().DOKill();
+                        txtCollectedNumber.GetComponent<RectTransform>().localScale = Vector3.one;
+                        txtCollectedNumber.GetComponent<RectTransform>().DOPunchScale(shakePower, timingPower, 2);
+                        txtCollectedNumber.text = tempNewText;
                     });
                 }
 
                 // After numberTime the panel fades out over 0.5 s, then the wheel state is reset
-                // and the map shown.
+                // and the game goes on to the next level.
                 DOVirtual.DelayedCall(numberTime, () =>
                 {
                     DOVirtual.Float(1, 0, .5f, (v) => cg.alpha = v).OnComplete(() =>
@@ -442,65 +402,56 @@ namespace TalroDor.Internal
                         cg.enabled = false;
                         cg.enabled = true;
                         
-                        UIManagerT.Instance.UIClaimWheel.txtCollectedNumber.text = "0";
-                        UIManagerT.Instance.UIClaimWheel.txtClaimCoef.text = "x1";
+                        txtCollectedNumber.text = "0";
+                        txtClaimCoef.text = "x1";
 
                         // Deactivating then activating again runs OnDisable and OnEnable on
                         // hidePanell's components.
-                        UIManagerT.Instance.UIClaimWheel.hidePanell.SetActive(false);
-                        UIManagerT.Instance.UIClaimWheel.hidePanell.SetActive(true);
-                        _GameManager.instance.ChangeInterfaceState(InterfaceState.MAP);
+                        hidePanell.SetActive(false);
+                        hidePanell.SetActive(true);
+                        rewardContainer.OnClickedNextLevelEvent.Raise();
                         PlayerPrefs.SetInt(UIClaimWheel.NEXT_ROUND_KEY,1);
                         var dateAtCompute = System.DateTime.Now;
                         // ToString() uses the current culture's format, so a reader of this key
                         // must parse with the same culture.
                         PlayerPrefs.SetString(UIClaimWheel.DATE_WHEEL_CLAIMED_KEY, dateAtCompute.ToString());
                         PlayerPrefs.Save();
-                        UIManagerT.Instance.UI_WheelButton.CheckStatus();
                         
-                        var nLvl = GameStats.getLastLevelUnlocked();
+                        var nLvl = CurrentLevel.Get() + 1;
                         // Tracking events go out only for levels 1 to 7.
                         if(nLvl >= 1 && nLvl <= 7)
                         {
-                            TalroDor.DataLayer.DeviceTracking.Instance.SendMilestoneEvent("Wheel Completed Level " + nLvl);
-                            TalroDor.DataLayer.DeviceTracking.Instance.SendConversionEvent("Wheel Completed Level " + nLvl, this);
+                            AAAnalytics.TrackCustomEvent("Wheel Completed Level " + nLvl, null, "milestone");
+                            AAAnalytics.TrackCustomEvent("Wheel Completed Level " + nLvl, null, "conversion");
                         }
                         
-                        UIManagerT.Instance.UIClaimWheel.HideWheel();
+                        HideWheel();
 
                         DOVirtual.DelayedCall(.1f, () =>
                         {
-                            var check = _GameManager.instance.GetEndOfGame();
-                            if(check)
+                            // Any pending pop-up flag skips the interstitial this time.
+                            if(PopUpManagerY.POP_RATE_11)
                             {
-                                _GameManager.instance.BonusInterstitialOutsideLevel();
+                                return;
+                            }                 
+                            
+                            if(PopUpManagerY.POP_RATE_1234)
+                            {
+                                return;
+                            }
+                            
+                            if(PopUpManagerY.POP_NOTIF)
+                            {
+                                return;
+                            }                         
+
+                            if(CurrentLevel.Get() + 1 == 2)
+                            {              
+                                AASauce.ShowInterstitial(null, true, "bonus_in_out_lvl_2");
                             }
                             else
-                            {
-                                // Any pending pop-up flag skips the interstitial this time.
-                                if(PopUpManagerY.POP_RATE_11)
-                                {
-                                    return;
-                                }                 
-                                
-                                if(PopUpManagerY.POP_RATE_1234)
-                                {
-                                    return;
-                                }
-                                
-                                if(PopUpManagerY.POP_NOTIF)
-                                {
-                                    return;
-                                }                         
-
-                                if(GameStats.getLastLevelUnlocked() == 2)
-                                {              
-                                    ApplovinMaxManager.Instance.ShowInterstitial("bonus_in_out_lvl_2");
-                                }
-                                else
-                                {      
-                                    _GameManager.instance.BonusInterstitialOutsideLevel();
-                                }
+                            {      
+                                AASauce.ShowInterstitial(null, true, "bonus_outside_level");
                             }
                         });                        
                     });

@@ -15,7 +15,8 @@ namespace TalroDor.Internal
 
         public virtual void Show()
         {
-
+            canvasGroup.alpha = 1;
+            canvasGroup.blocksRaycasts = true;
         }
 
         public virtual void FadeIn()
@@ -29,7 +30,8 @@ namespace TalroDor.Internal
 
         public virtual void Hide()
         {
-
+            canvasGroup.alpha = 0;
+            canvasGroup.blocksRaycasts = false;
         }
 
         public virtual void FadeOut()

@@ -11,6 +11,11 @@ namespace TalroDor.Internal
         public CanvasGroup canvasGroup;
         public TextMeshProUGUI text;
 
+        /// <summary>
+        /// The logo's fill animations; the first one plays the tutorial.
+        /// </summary>
+        public GameObject[] fillUI;
+
         public void Hide()
         {
 

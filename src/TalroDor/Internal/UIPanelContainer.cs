@@ -1,3 +1,4 @@
+using TalroDor.Internal.UI;
 using UnityEngine;
 
 namespace TalroDor.Internal
@@ -13,7 +14,7 @@ namespace TalroDor.Internal
 
         public virtual void Show()
         {
-
+            Show(1, true, true);
         }
 
         /// <summary>
@@ -22,12 +23,22 @@ namespace TalroDor.Internal
         /// </summary>
         public virtual void Show(float alpha, bool interectable, bool blockraycast)
         {
-
+            canvasGroup.alpha = alpha;
+            canvasGroup.interactable = interectable;
+            canvasGroup.blocksRaycasts = blockraycast;
         }
 
         public virtual void Hide()
         {
+            Show(0, false, false);
+        }
 
+        /// <summary>
+        /// Shows a container that belongs to a panel, such as a popup over the success panel.
+        /// </summary>
+        public static void MonoShowSubPanel2(UIPanelInterface panel, UIPanelContainer subPanel)
+        {
+            subPanel.Show();
         }
 
         public CanvasGroup GetCanvasGroup()

@@ -1,8 +1,5 @@
 using UnityEngine;
 using TalroDor.Internal.Settings;
-using TalroDor.Internal.Sound;
-using TalroDor.Internal.AASystem;
-using TalroDor.Internal.PacingMode;
 
 namespace TalroDor.Internal.Localization
 {

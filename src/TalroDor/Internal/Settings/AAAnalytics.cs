@@ -1,12 +1,10 @@
 using System;
 using UnityEngine;
 using TalroDor.Internal.ABTests;
-using TalroDor.Internal.Utils;
-using TalroDor.Internal.Utilities;
 using CyveBex.Internal;
 using CyveBex.Internal.Analytics;
 using System.Collections.Generic;
-using TalroDor.Internal.Ads;
+using GameAnalyticsSDK;
 
 namespace TalroDor.Internal.Settings
 {
@@ -26,6 +24,19 @@ namespace TalroDor.Internal.Settings
 		public GlobalPlayerPrefsInt GAME_START;
 		public static AAAnalytics instance;
 		public static string UNIQUEID;
+
+		/// <summary>
+		/// The Resources path of the prefab AASauce loads this component from.
+		/// </summary>
+		public const string fileName = "AAAnalytics";
+
+		/// <summary>
+		/// The keys of the ad events' properties.
+		/// </summary>
+		public const string placementName = "placement";
+		public const string success = "success";
+
+		public bool enableAnalytics = true;
 
 
 		public int gameCount
@@ -56,6 +67,22 @@ namespace TalroDor.Internal.Settings
 
 		private void Awake()
 		{
+		}
+
+		/// <summary>
+		/// Starts the analytics session: this component becomes the shared instance and the
+		/// session is counted.
+		/// </summary>
+		public void Init()
+		{
+			instance = this;
+			AAPlayerPrefs.SESSION_ID++;
+			GameAnalytics.Initialize();
+		}
+
+		public void AppPause(bool pauseStatus)
+		{
+			TrackCustomEvent(pauseStatus ? "app_pause" : "app_resume");
 		}
 
 
@@ -107,6 +134,20 @@ namespace TalroDor.Internal.Settings
 		public static void TrackCustomEvent(string eventName, Dictionary<string, object> eventProperties = null,
 			string type = "custom")
 		{
+			GameAnalytics.NewDesignEvent(type + ":" + eventName, eventProperties);
+		}
+
+		/// <summary>
+		/// The placement and the result are in eventProperties.
+		/// </summary>
+		public static void FullScreenShown(Dictionary<string, object> eventProperties, bool isSuccess)
+		{
+			TrackCustomEvent("fs_shown", eventProperties, "ads");
+		}
+
+		public static void RewardedShown(Dictionary<string, object> eventProperties, bool isSuccess, string placement)
+		{
+			TrackCustomEvent("rv_shown", eventProperties, "ads");
 		}
 
 		#endregion

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using CyveBex.Internal;
 using CyveBex.Internal.Settings;
-using CyveBex.Internal.Utilities;
 
 namespace TalroDor.Internal.Settings
 {

@@ -53,8 +53,28 @@ namespace TalroDor.Internal.Settings
 			{
 				
 				m_currentLevel.value = value;
-				
+				OnLevelIndexUpdated.Invoke();
 			}
+		}
+
+		/// <summary>
+		/// Raised when the level index changes; a registered listener also runs at once.
+		/// </summary>
+		public readonly LevelEvent OnLevelIndexUpdated = new LevelEvent();
+
+		public readonly LevelEvent OnProgressionCompleted = new LevelEvent();
+
+		/// <summary>
+		/// The level numbers shown to the player count from 1, the stored index from 0.
+		/// </summary>
+		public string GetCurrentLevelString()
+		{
+			return (currentLevel + 1).ToString();
+		}
+
+		public string GetNextLevelString()
+		{
+			return (currentLevel + 2).ToString();
 		}
 	}
 }

@@ -24,6 +24,38 @@ namespace TalroDor.Internal.Settings
         public float stars2Value;
         public float stars3Value;
 
+        public bool isReverse;
+
+        /// <summary>
+        /// Word after the step count, e.g. "/8 missing".
+        /// </summary>
+        public string missing = "missing";
+
+        /// <summary>
+        /// Steps that fill one star.
+        /// </summary>
+        public int stepsForAStar = 3;
+
+        public int loop;
+
+        /// <summary>
+        /// The icon jumps to scaleMultiplier, then eases to punchScale over punchScaleDuration.
+        /// </summary>
+        public float scaleMultiplier = 1.2f;
+        public float punchScale = 1f;
+        public float punchScaleDuration = 0.3f;
+        public DG.Tweening.Ease punchScaleAnim = DG.Tweening.Ease.OutBack;
+
+        public TMPro.TMP_FontAsset progressionFont;
+        public Color backgroundColor = Color.white;
+        public Color outlineColor = Color.white;
+        public Color bonusOutlineColor = Color.white;
+
+        /// <summary>
+        /// Icon shown on the gauge in a bonus level.
+        /// </summary>
+        public Sprite bonusIcon;
+
         public override void INIT()
         {
         }

@@ -1,10 +1,7 @@
 using UnityEngine;
 using TalroDor.Internal.Settings;
 using UnityEngine.SceneManagement;
-using TalroDor.Internal.AASystem;
 using System.Threading.Tasks;
-using TalroDor.Internal.Statistics;
-using TalroDor.Internal.AmazingABTest;
 
 namespace TalroDor.Internal.Sound
 {

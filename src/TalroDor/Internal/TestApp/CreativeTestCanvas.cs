@@ -2,8 +2,6 @@ using TalroDor.Internal.Settings;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Experimental.Rendering;
-using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 namespace TalroDor.Internal.TestApp

@@ -1,4 +1,5 @@
 using System;
+using TalroDor.Internal.Localization;
 using TalroDor.Internal.Settings.UI;
 using DG.Tweening;
 using TMPro;
@@ -15,7 +16,7 @@ namespace TalroDor.Internal.UI
 	{
 		private void Start()
 		{
-			this.DOAnchorText(0);
+			this.DOAnchorLevelTexts(0);
 		}
 
 		/// <summary>
@@ -27,38 +28,38 @@ namespace TalroDor.Internal.UI
 			string anchoredPositionX;
 			if (currentLevel < 10)
 			{
-				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-35-H");
+				anchoredPositionX = AALocalizationManager.Translate("X-35-H");
 			}
 			else if (currentLevel < 0x64)
 			{
-				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-41-H");
+				anchoredPositionX = AALocalizationManager.Translate("X-41-H");
 			}
 			else if (currentLevel < 0x3E8)
 			{
-				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-47-H");
+				anchoredPositionX = AALocalizationManager.Translate("X-47-H");
 			}
 			else
 			{
-				anchoredPositionX = AALocalization.GetAnchoredPositionX("X-54-H");
+				anchoredPositionX = AALocalizationManager.Translate("X-54-H");
 			}
 			// The next-level label is measured on its own because it can have one more digit. For
 			// example, current level 99 uses "X-41-H", while next level 100 uses "X-47-H".
 			string anchoredPositionX2;
 			if (currentLevel + 1 < 10)
 			{
-				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-35-H");
+				anchoredPositionX2 = AALocalizationManager.Translate("X-35-H");
 			}
 			else if (currentLevel + 1 < 0x64)
 			{
-				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-41-H");
+				anchoredPositionX2 = AALocalizationManager.Translate("X-41-H");
 			}
 			else if (currentLevel + 1 < 0x3E8)
 			{
-				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-47-H");
+				anchoredPositionX2 = AALocalizationManager.Translate("X-47-H");
 			}
 			else
 			{
-				anchoredPositionX2 = AALocalization.GetAnchoredPositionX("X-54-H");
+				anchoredPositionX2 = AALocalizationManager.Translate("X-54-H");
 			}
 			AAExtensions.SetAnchoredPositionX(this.textCurrentLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX));
 			AAExtensions.SetAnchoredPositionX(this.textNextLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX2));
@@ -78,32 +79,32 @@ namespace TalroDor.Internal.UI
 		{
 			this.canvasGroup.blocksRaycasts = false;
 			this.canvasGroup.interactable = false;
-			this.imageFill.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fillImageSprite;
-			this.imageFillWhenSuccess.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fillImageSprite;
-			this.imageFillBackground.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fillImageSprite;
+			this.fillImage.sprite = MenuManagerSettings.instance.progressBarSettings.fillImageSprite;
+			this.imageFillWhenSuccess.sprite = MenuManagerSettings.instance.progressBarSettings.fillImageSprite;
+			this.imageFillBackground.sprite = MenuManagerSettings.instance.progressBarSettings.fillImageSprite;
 			// Forces a canvas rebuild right after the sprite swap, before the centered or
 			// uncentered styling is applied.
 			Canvas.ForceUpdateCanvases();
 			if (this.isCentered)
 			{
-				this.imageRoundBorder.enabled = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.displayRoundBorderWhenCentered;
-				this.imageRound.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorRoundWhenCentered;
-				this.imageRound.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundWhenCentered;
-				this.imageRoundBorder.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundWhenCentered;
-				bool displayTexts = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.displayTexts;
+				this.imageRoundBorder.enabled = MenuManagerSettings.instance.progressBarSettings.displayRoundBorderWhenCentered;
+				this.imageRound.color = MenuManagerSettings.instance.progressBarSettings.colorRoundWhenCentered;
+				this.imageRound.transform.localScale = Vector3.one * MenuManagerSettings.instance.progressBarSettings.scaleRoundWhenCentered;
+				this.imageRoundBorder.transform.localScale = Vector3.one * MenuManagerSettings.instance.progressBarSettings.scaleRoundWhenCentered;
+				bool displayTexts = MenuManagerSettings.instance.progressBarSettings.displayTexts;
 				this.textCurrentLevel.enabled = displayTexts;
 				this.textNextLevel.enabled = displayTexts;
-				this.fillBackground.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorFillBackground;
+				this.fillBackground.color = MenuManagerSettings.instance.progressBarSettings.colorFillBackground;
 			}
 			else
 			{
 				this.imageRoundBorder.enabled = false;
-				this.imageRound.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorRoundDefault;
-				this.imageRound.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundDefault;
-				this.imageRoundBorder.transform.localScale = Vector3.one * TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.scaleRoundDefault;
+				this.imageRound.color = MenuManagerSettings.instance.progressBarSettings.colorRoundDefault;
+				this.imageRound.transform.localScale = Vector3.one * MenuManagerSettings.instance.progressBarSettings.scaleRoundDefault;
+				this.imageRoundBorder.transform.localScale = Vector3.one * MenuManagerSettings.instance.progressBarSettings.scaleRoundDefault;
 				this.textCurrentLevel.enabled = false;
 				this.textNextLevel.enabled = false;
-				this.fillBackground.color = TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.colorFillBackgroundWhenFilled;
+				this.fillBackground.color = MenuManagerSettings.instance.progressBarSettings.colorFillBackgroundWhenFilled;
 			}
 			// This must come after fillBackground's colour is set above, because SetColorSuccess
 			// copies fillBackground's current colour into the background fills.
@@ -111,9 +112,9 @@ namespace TalroDor.Internal.UI
 			this.imageRoundLeftBorder.enabled = false;
 			this.imageRoundRightBorder.enabled = false;
 			this.imageFillBorder.enabled = false;
-			// imageFill needs its own Canvas component. Sorting order 1 draws it above canvases
+			// fillImage needs its own Canvas component. Sorting order 1 draws it above canvases
 			// left at the default order 0.
-			this.imageFill.GetComponent<Canvas>().sortingOrder = 1;
+			this.fillImage.GetComponent<Canvas>().sortingOrder = 1;
 		}
 
 		public override void ForceProgression(int currentProgressionInt)
@@ -123,9 +124,9 @@ namespace TalroDor.Internal.UI
 
 		public override void ForceProgression(float currentProgression)
 		{
-			this.Progression = currentProgression;
-			this._currentProgression = this.Progression;
-			this.Looping = (this.isCentered && 1 <= this.Progression);
+			this.currentProgression = currentProgression;
+			this._currentProgression = this.currentProgression;
+			this.Looping = (this.isCentered && 1 <= this.currentProgression);
 			this.tweenFillImage.Kill(true);
 			this.AnimFillImage();
 		}
@@ -137,21 +138,21 @@ namespace TalroDor.Internal.UI
 
 		public override void DecrementProgression(float amount)
 		{
-			this.Progression -= amount;
-			this.Looping = (this.isCentered && 1 <= this.Progression);
+			this.currentProgression -= amount;
+			this.Looping = (this.isCentered && 1 <= this.currentProgression);
 			this.tweenFillImage.Kill(true);
 			this.AnimFillImage();
 		}
 
 		public override void Increment()
 		{
-			this.Increment(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.increment);
+			this.Increment(MenuManagerSettings.instance.progressBarSettings.increment);
 		}
 
 		public override void Increment(float pourcentToAdd)
 		{
-			this.Progression += pourcentToAdd;
-			this.Looping = (this.isCentered && 1 <= this.Progression);
+			this.currentProgression += pourcentToAdd;
+			this.Looping = (this.isCentered && 1 <= this.currentProgression);
 			// Kill(true) completes the running tween first. That snaps the displayed value to the
 			// old tween's end, so the new tween starts from the previous target.
 			this.tweenFillImage.Kill(true);
@@ -166,10 +167,12 @@ namespace TalroDor.Internal.UI
 		private void AnimFillImage()
 		{
 			this.canvasGroup.alpha = 1f;
+			this.CheckIfCompleted();
 			this.tweenFillImage = DOTween.To(() => this._currentProgression, delegate(float x)
 			{
 				this._currentProgression = x;
-			}, this.Progression, this.Looping ? 1f : 0.45f).SetEase(this.Looping ? Ease.Linear : TalroDor.TalroDor.Settings.UI.MenuManager.debounceAnimCurve).SetDelay(this.Looping ? 0f : 0.05f);
+				this.fillImage.fillAmount = x;
+			}, this.currentProgression, this.Looping ? 1f : 0.45f).SetEase(this.Looping ? Ease.Linear : MenuManagerSettings.instance.debounceAnimCurve).SetDelay(this.Looping ? 0f : 0.05f);
 		}
 
 		/// <summary>
@@ -179,8 +182,8 @@ namespace TalroDor.Internal.UI
 		/// </summary>
 		private void CheckIfCompleted()
 		{
-			this.imageRoundLeftBorder.enabled = (this.progressBarSettings.displayRoundBorder && 1f <= this.Progression);
-			this.imageRoundRightBorder.enabled = (this.progressBarSettings.displayRoundBorder && this.Progression < 2f);
+			this.imageRoundLeftBorder.enabled = (this.progressBarSettings.displayRoundBorder && 1f <= this.currentProgression);
+			this.imageRoundRightBorder.enabled = (this.progressBarSettings.displayRoundBorder && this.currentProgression < 2f);
 			this.imageFillBorder.enabled = this.progressBarSettings.displayFillBorder;
 		}
 
@@ -202,11 +205,11 @@ namespace TalroDor.Internal.UI
 					{
 						// For example, an extra of 0.2 sets the progression to 1.2, which also
 						// turns Looping on for a centered bar.
-						this.ForceProgression(1f + TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenCenteredAndCompletedFillImageProgression);
+						this.ForceProgression(1f + MenuManagerSettings.instance.progressBarSettings.blinkWhenCenteredAndCompletedFillImageProgression);
 					}
 					else
 					{
-						this.Increment(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenCenteredAndCompletedFillImageProgression);
+						this.Increment(MenuManagerSettings.instance.progressBarSettings.blinkWhenCenteredAndCompletedFillImageProgression);
 					}
 				}
 				else
@@ -214,18 +217,18 @@ namespace TalroDor.Internal.UI
 					flag2 = this.progressBarSettings.blinkWhenUncenteredAndCompleted;
 					if (flag)
 					{
-						this.ForceProgression(1f + TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
+						this.ForceProgression(1f + MenuManagerSettings.instance.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
 					}
 					else
 					{
-						this.Increment(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
+						this.Increment(MenuManagerSettings.instance.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
 					}
 				}
 				if (flag2)
 				{
 					DOTween.Sequence().PrependInterval(0.7f).OnStart(delegate
 					{
-						TalroDor.TalroDor.State.PlayFirework(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fxFireWorkOnSuccessSetting, 0f);
+						TalroDorState.PlayFirework(MenuManagerSettings.instance.progressBarSettings.fxFireWorkOnSuccessSetting, 0f);
 					});
 				}
 			}
@@ -239,9 +242,9 @@ namespace TalroDor.Internal.UI
 				}
 				else
 				{
-					this.DecrementProgression(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.levelProgress);
+					this.DecrementProgression(MenuManagerSettings.instance.progressBarSettings.levelProgress);
 				}
-				TalroDor.TalroDor.State.PlayFeedBack(TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings.fxFireWorkOnFailSetting);
+				TalroDorState.PlayFeedBack(MenuManagerSettings.instance.progressBarSettings.fxFireWorkOnFailSetting);
 			}
 		}
 
@@ -252,9 +255,8 @@ namespace TalroDor.Internal.UI
 		public void SetColorSuccess()
 		{
 			UnityEngine.Color color = this.imageFillWhenSuccess.color;
-			UnityEngine.Color color2 = this.imageFill.color;
-			// imageFillsBackground must hold at least one element, and every element must be an
-			// Image, or the cast in the loops throws.
+			UnityEngine.Color color2 = this.fillImage.color;
+			// imageFillsBackground must hold at least one element.
 			UnityEngine.Color color3 = this.imageFillsBackground[0].color;
 			UnityEngine.Color color4 = this.fillBackground.color;
 			bool flag;
@@ -330,11 +332,46 @@ namespace TalroDor.Internal.UI
 		[SerializeField]
 		private GlobalBool forceFillImageProgressionToOneWhenSuccess;
 
+		/// <summary>
+		/// A centered bar sits in the middle of the screen with the level texts beside it; it
+		/// loops once its progression reaches 1.
+		/// </summary>
+		[SerializeField]
+		private bool isCentered;
+
+		private bool Looping;
+
+		/// <summary>
+		/// Levels the bar spans, from the settings.
+		/// </summary>
+		private int countBetweenLevel;
+
+		[SerializeField]
+		private Image imageFillWhenSuccess;
+
+		[SerializeField]
+		private Image imageFillBackground;
+
+		/// <summary>
+		/// The round cap and its border.
+		/// </summary>
+		[SerializeField]
+		private Image imageRound;
+
+		[SerializeField]
+		private Image imageRoundBorder;
+
+		[SerializeField]
+		private Image fillBackground;
+
+		[SerializeField]
+		private Image[] imageFillsBackground;
+
 		private MenuManagerSettings settings
 		{
 			get
 			{
-				return TalroDor.TalroDor.Settings.UI.MenuManager;
+				return MenuManagerSettings.instance;
 			}
 		}
 
@@ -342,7 +379,7 @@ namespace TalroDor.Internal.UI
 		{
 			get
 			{
-				return TalroDor.TalroDor.Settings.UI.MenuManager.progressBarSettings;
+				return MenuManagerSettings.instance.progressBarSettings;
 			}
 		}
 	}

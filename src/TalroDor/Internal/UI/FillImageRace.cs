@@ -1,6 +1,6 @@
 using UnityEngine.UI;
+using TalroDor.Internal.Settings;
 using TalroDor.Internal.Settings.UI;
-using TalroDor.Utils;
 using TMPro;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
@@ -15,7 +15,7 @@ namespace TalroDor.Internal.UI
     {
 	    private MenuManagerSettings settings => MenuManagerSettings.instance;
 
-	    private ProgressBarRaceSettings progressBarSettings => settings.progressBarRace;
+	    private ProgressBarRaceSettings progressBarSettings => settings.progressBarRaceSettings;
 
 		public Image fillImage;
 
@@ -112,12 +112,12 @@ namespace TalroDor.Internal.UI
 			// Going below 0 above level 1 steps back a level, lowers the score (floored at 0) and
 			// refills the bar. Example: 0.05 - 0.1 at level 3 gives level 2 at 1.0. At level 1 the
 			// value may stay negative.
-			if( _currentProgression < 0 && gameLayer.level > 1 )
+			if( _currentProgression < 0 && CurrentLevel.instance.currentLevel > 0 )
 			{
-				gameLayer.level--;
+				CurrentLevel.instance.currentLevel--;
 
-				gameLayer.score -= 1;
-				gameLayer.score = gameLayer.score<0? 0: gameLayer.score;
+				Score.value -= 1;
+				Score.value = Score.value<0? 0: Score.value;
 
 				_currentProgression = 1.0f;
 			}
@@ -167,10 +167,10 @@ namespace TalroDor.Internal.UI
 									// The left label is left alone when the flag is set, matching
 									// Init.
 									if( textCurrentLevel!=null && ( forceFillImageProgressionToOneWhenSuccess==null || forceFillImageProgressionToOneWhenSuccess.value == false ) )
-										textCurrentLevel.SetText( gameLayer.level+"" );
+										textCurrentLevel.SetText( CurrentLevel.instance.GetCurrentLevelString() );
 
 									if( textNextLevel != null )
-										textNextLevel.SetText( (gameLayer.level+1)+"" );
+										textNextLevel.SetText( CurrentLevel.instance.GetNextLevelString() );
 								} );
 		}
 

@@ -34,9 +34,28 @@ namespace TalroDor.Internal.UI
         public Image fillImage;
         [SerializeField] private StarFillIconParent[] starParents;
 
-        private Settings.UI.MenuManagerSettings settings => Settings.Settings.uiSettings.menusSettings;
+        private ProgressBarIconSettings settings => Settings.UI.MenuManagerSettings.instance.progressBarIconSettings;
 
         [SerializeField] private GlobalBool forceFillImageProgressionToOneWhenSuccess;
+
+        /// <summary>
+        /// The gauge's back and its shadow, full once completed.
+        /// </summary>
+        [SerializeField] private Image backgroundImage;
+        [SerializeField] private Image imageBackShadow;
+
+        /// <summary>
+        /// Copied from the settings at Init and Setup.
+        /// </summary>
+        private bool isReverse;
+        private int loopCount;
+
+        private bool isPulsed;
+
+        /// <summary>
+        /// Read when stars are added or removed at the level's end; nothing sets it, so it is 0.
+        /// </summary>
+        private int tempInt;
 
         private void Awake()
         {
@@ -158,7 +177,7 @@ namespace TalroDor.Internal.UI
             fillImage.DOFillAmount(1 - (float)currentStep / steps, 0.3f).OnComplete(CheckStars);
             isPulsed = true;
 
-            icon.sprite = settings.sprite;
+            icon.sprite = settings.spriteBarIcon;
 
 
             textProgression.font = settings.progressionFont;
@@ -221,7 +240,7 @@ namespace TalroDor.Internal.UI
             DOScale(iconParent);
             DOVirtual.DelayedCall(settings.punchScaleDuration + 0.1f, () => { DOScale(iconParentShadow); });
 
-            iconBonus.sprite = Settings.Settings.levelManagerSettings.levelManagerSettings.bonusIcon;
+            iconBonus.sprite = settings.bonusIcon;
 
             // Regular icon objects are hidden, the star parents are shown and the outline takes
             // the bonus colour.

@@ -1,5 +1,6 @@
 using TalroDor.Internal.Settings.UI;
 using DG.Tweening;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,33 +16,33 @@ namespace TalroDor.Internal.UI
 		{
 			get
 			{
-				return TalroDor.TalroDor.Settings.UI.MenuManager;
+				return MenuManagerSettings.instance;
 			}
 		}
 
 		private void Setup()
 		{
-			this.reflectGO.SetActive(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.displayReflect);
-			Sprite gridProgressionElementUnlockedReflectSprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementUnlockedReflectSprite;
-			Sprite gridProgressionElementLockedReflectSprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementLockedReflectSprite;
+			this.reflectGO.SetActive(MenuManagerSettings.instance.progressBarGridSettings.displayReflect);
+			Sprite gridProgressionElementUnlockedReflectSprite = MenuManagerSettings.instance.progressBarGridSettings.gridProgressionElementUnlockedReflectSprite;
+			Sprite gridProgressionElementLockedReflectSprite = MenuManagerSettings.instance.progressBarGridSettings.gridProgressionElementLockedReflectSprite;
 			// gridProgressionElementStars needs at least four entries: 0 is the unlocked fill, 1
 			// the unlocked border, 2 the star and 3 the locked fill.
-			this.imageBorderUNLOCKED.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[1];
-			this.imageFillUNLOCKED.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[0];
-			this.imageStar.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[2];
+			this.imageBorderUNLOCKED.sprite = MenuManagerSettings.instance.progressBarGridSettings.gridProgressionElementStars[1];
+			this.imageFillUNLOCKED.sprite = MenuManagerSettings.instance.progressBarGridSettings.gridProgressionElementStars[0];
+			this.imageStar.sprite = MenuManagerSettings.instance.progressBarGridSettings.gridProgressionElementStars[2];
 			// This depends on the hierarchy: the third child of unlockedGO and the second child of
 			// lockedGO must each carry an Image.
 			this.unlockedGO.transform.GetChild(2).GetComponent<Image>().sprite = gridProgressionElementUnlockedReflectSprite;
-			this.imageFillLOCKED.sprite = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.gridProgressionElementStars[3];
+			this.imageFillLOCKED.sprite = MenuManagerSettings.instance.progressBarGridSettings.gridProgressionElementStars[3];
 			this.lockedGO.transform.GetChild(1).GetComponent<Image>().sprite = gridProgressionElementLockedReflectSprite;
-			this.myCanvas.renderMode = TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.renderMode;
+			this.myCanvas.renderMode = MenuManagerSettings.instance.progressBarGridSettings.renderMode;
 			GridProgression gridProgression = base.transform.GetComponentInParent<GridProgression>();
 			Editor_Evt.RegisterEvent("ExplicitelyChanged", delegate(string c1, string c2)
 			{
 				Color color;
 				Color color2;
-				ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorLockedDefault, out color);
-				ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorLockedDefault, out color2);
+				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorLockedDefault, out color);
+				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorLockedDefault, out color2);
 				this.imageFillLOCKED.color = color2;
 				this.imageBorderUNLOCKED.color = color;
 			});
@@ -62,7 +63,7 @@ namespace TalroDor.Internal.UI
 			this.reflectGO.GetComponent<CanvasGroup>().alpha = 1f;
 			this.lockedGO.SetActive(false);
 			Color color;
-			ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorUnlockedActivated, out color);
+			ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorUnlockedActivated, out color);
 			this.imageBorderUNLOCKED.color = color;
 		}
 
@@ -75,7 +76,7 @@ namespace TalroDor.Internal.UI
 			this.reflectGO.GetComponent<CanvasGroup>().alpha = 0f;
 			this.lockedGO.SetActive(true);
 			Color color;
-			ColorUtility.TryParseHtmlString(TalroDor.TalroDor.Settings.UI.MenuManager.gridProgressionSettings.colorUnlockedDefault, out color);
+			ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorUnlockedDefault, out color);
 			this.imageBorderUNLOCKED.color = color;
 		}
 
@@ -121,6 +122,45 @@ namespace TalroDor.Internal.UI
 		public Image imageFillLOCKED;
 
 		public Canvas myCanvas;
+
+		/// <summary>
+		/// As a step of the grid (UIGridManager): its icon, plain and completed, its circle and
+		/// outline, and the colours of the bar's ends when it is reached.
+		/// </summary>
+		public Sprite icon;
+
+		public Sprite iconCompleted;
+
+		public Image imageIcon;
+
+		public Image imageOutline;
+
+		public Image imageBackground;
+
+		/// <summary>
+		/// The step shows its text instead of an icon.
+		/// </summary>
+		public bool useTextOnly;
+
+		public bool displayText;
+
+		public TextMeshProUGUI tileText;
+
+		public Color colorComplete = Color.white;
+
+		public Color colorUncomplete = Color.white;
+
+		public Color colorOutline = Color.white;
+
+		/// <summary>
+		/// The kind of step: a plain step, a boss step or a gift step.
+		/// </summary>
+		public System.Type type => GetType();
+
+		public void SetIcon(Sprite sprite)
+		{
+			this.imageIcon.sprite = sprite;
+		}
 
 		public enum STATE
 		{

@@ -1,13 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
-using TalroDor.CoreReferences;
-using TalroDor.Internal.IAPPack;
 using TalroDor.Internal.Settings;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
-using TalroDor.Internal.Utils;
 using DG.Tweening;
-using Sirenix.Utilities;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -38,6 +34,11 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public static int fakeCumulatedScore;
 
+        /// <summary>
+        /// Set when the player skips the continue popup and goes to the lose screen.
+        /// </summary>
+        public static bool winSkipped;
+
         public UnityEvent doOnStart;
         
         public OnScoreUpdated onScoreUpdated;
@@ -63,7 +64,7 @@ namespace TalroDor.Internal.UI
         {
             get
             {
-                return null;
+                return instance._continueScreen;
             }
         }
 
@@ -89,13 +90,13 @@ namespace TalroDor.Internal.UI
 
         public static void ShowPopupContinue(UnityAction<bool> onRewardedVideoSuccess)
         {
-        
+            continueScreen.ShowPopupContinue(onRewardedVideoSuccess);
         }
         
         public Canvas canvas;
         public static Canvas CANVAS
         {
-            get { return null;
+            get { return instance.canvas;
             }
         }
         
@@ -174,6 +175,11 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public virtual void OnLevelCompleted(int currentLevel, bool levelCompleted, int score)
         {
+            uiPanelInGame.SetActive(false);
+            if (levelCompleted)
+                _OnSuccess(currentLevel);
+            else
+                _OnGameOver(currentLevel);
         }
 
         #region Diamond
@@ -190,10 +196,23 @@ namespace TalroDor.Internal.UI
 
         private void Awake()
         {
+            instance = this;
+            DOAwake();
         }
 
+        /// <summary>
+        /// The level-end panels and the continue popup start hidden.
+        /// </summary>
         public virtual void DOAwake()
         {
+            foreach (var canvasGroup in canvasGroupsToHideAtAwake)
+            {
+                canvasGroup.alpha = 0;
+                canvasGroup.interactable = false;
+                canvasGroup.blocksRaycasts = false;
+            }
+            _continueScreen.DOAwake();
+            isAwake = true;
         }
 
         private void OnSceneLoaded(Scene arg0, LoadSceneMode mode)
@@ -325,16 +344,26 @@ namespace TalroDor.Internal.UI
         }
         public static void OnSuccess(int level)
         {
+            instance._OnSuccess(level);
         }
         public virtual void _OnSuccess(int level)
         { 
+            uiPanelSuccess.panelParent.SetActive(true);
+            uiPanelSuccess.container.Show();
         }
 
         public static void OnGameOver(int level = 1)
         {
+            instance._OnGameOver(level);
         }
+        /// <summary>
+        /// The game-over panel's parent is turned off when the in-game panel is first set up, so it
+        /// is turned on again here.
+        /// </summary>
         public virtual void _OnGameOver(int level = 1)
         {
+            uiPanelGameOver.panelParent.SetActive(true);
+            uiPanelGameOver.container.Show();
         }
 
         public static int GetFakeCumulatedScore()

@@ -23,8 +23,8 @@ namespace TalroDor.Internal.UI
         [SerializeField] private CanvasGroup canvasGroup;
         private int count;
 
-        private GlobalVector3 scale => Settings.Settings.uiSettings.menusSettings.scaleStars;
-        private StarPanelSettings starPanelSettings => Settings.Settings.uiSettings.menusSettings.starPanelSettings;
+        private GlobalVector3 scale => MenuManagerSettings.instance.scaleStars;
+        private StarPanelSettings starPanelSettings => MenuManagerSettings.instance.starPanelSettings;
 
         private void Awake()
         {
@@ -180,7 +180,7 @@ namespace TalroDor.Internal.UI
             starElements[count].ForceFullYellowValue(1f);
             starElements[count].AnimFullYellow();
 
-            starsEmptyEvent.Invoke(this, count);
+            starsEmptyEvent.Raise();
         }
 
         public void Add1Half()
@@ -193,10 +193,10 @@ namespace TalroDor.Internal.UI
             // Forcing 0 makes AnimFullYellow take its fill-to-1 branch.
             starElements[count].ForceFullYellowValue(0f);
             starElements[count].AnimFullYellow();
-            // Incrementing after the animation call means the event carries the new count.
+            // count moves on to the next star before the event is raised.
             count++;
 
-            starsFullEvent.Invoke(this, count);
+            starsFullEvent.Raise();
         }
     }
 }

@@ -6,15 +6,23 @@ using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal;
 using TalroDor.Internal.SOEvent;
+using TalroDor.Internal.Settings.UI;
 
 namespace TalroDor.Internal.UI
 {
     /// <summary>
-    /// End-of-level reward panel. Claim, rewarded-ad double and no-thanks each call Hide, which
+    /// End-of-level reward panel. Claim, rewarded-ad x5 and no-thanks each call Hide, which
     /// cancels any animation callbacks still pending.
     /// </summary>
     public class UICollectRewardContainer : UIPanelContainer
     {
+        private RewardManagerSettings settings => RewardManagerSettings.instance;
+
+        /// <summary>
+        /// The panel's content, which the success panel shows and hides.
+        /// </summary>
+        public GameObject container;
+
         public AAGameEvent OnClickedNextLevelEvent;
         public TextMeshProUGUI textTapToContinue;
         public List<GameObject> toDisableIfNoCoins;
@@ -46,8 +54,14 @@ namespace TalroDor.Internal.UI
         private List<Tween> tweenDelayedCalList = new List<Tween>();
 
         /// <summary>
-        /// Constant false, so Show always writes CurrentCoinsReward into the coin label, never
-        /// CurrentCoins.
+        /// Set by the first Hide of a level end; WhenSucees clears it for the next one.
+        /// </summary>
+        private bool hide;
+        private bool isNewMode;
+
+        /// <summary>
+        /// Constant false, so Show always writes the level's reward into the coin label, never the
+        /// balance.
         /// </summary>
         public bool useClaimWheelButton => false;
 
@@ -56,14 +70,14 @@ namespace TalroDor.Internal.UI
         }
         public void OnClickedClaimX5()
         {
-            Ads.ShowRV(OnRvSuccess);
+            AASauce.ShowRewardedVideo(OnRvSuccess);
         }
 
         private void OnRvSuccess(bool isSuccess)
         {
             // In the editor the result is forced to success, so the doubled payout runs without a
             // real ad result.
-            if (TalroDor.instance.debug.isInUnityEditor)
+            if (TalroDorSettings.instance.debug.isInUnityEditor)
                 isSuccess = true;
 
             if (isSuccess)
@@ -74,10 +88,8 @@ namespace TalroDor.Internal.UI
 
         public void OnClickedClaim()
         {
-            // Hide runs before the credit so that a pending DOAnimCoinsUI call is killed and does
-            // not also add coins.
             Hide();
-            currency.value += Instance.settings.levelSettings.CurrentCoins;
+            settings.currency.value += settings.coinsReward;
         }
         public void OnClickedNoThanks()
         {
@@ -87,8 +99,8 @@ namespace TalroDor.Internal.UI
         private void OnRvSuccessAnim()
         {
             Hide();
-            // Credits twice the reward, for example 50 becomes 100.
-            currency.value += Instance.settings.levelSettings.CurrentCoinsReward * 2;
+            // Credits five times the reward, for example 50 becomes 250.
+            settings.currency.value += settings.coinsReward * 5;
         }
 
         private IEnumerator COAnimtext()
@@ -108,10 +120,9 @@ namespace TalroDor.Internal.UI
 
         private void DOAnimCoinsUI()
         {
-            // The currency gets only the base reward. The label shows the base plus a tenth,
-            // rounded down, for example 57 + (int)5.7 = 62.
-            int num = AAUiInstance.Instance.settings.levelSettings.CurrentCoinsReward;
-            currency.value += Instance.settings.levelSettings.CurrentCoinsReward;
+            // The label shows the base reward plus a tenth, rounded down, for example
+            // 57 + (int)5.7 = 62.
+            int num = settings.coinsReward;
 
             float coins = num;
             float bonus = coins * 0.1f;
@@ -151,7 +162,7 @@ namespace TalroDor.Internal.UI
                 buttonNextgreen.SetActive(true);
 
             // In new mode the icon starts at zero scale. It scales in from 0.45 to 0.9 s, the rays
-            // fade in at 0.65 s over the icon's position, and coins are credited at 0.85 s.
+            // fade in at 0.65 s over the icon's position, and the coin label updates at 0.85 s.
             isNewMode = settings.isNewMode;
 
             if (settings.isNewMode)
@@ -161,14 +172,14 @@ namespace TalroDor.Internal.UI
 
             if (useClaimWheelButton)
             {
-                textCountCoins.text = Instance.settings.levelSettings.CurrentCoins.ToString();
+                textCountCoins.text = settings.currency.value.ToString();
             }
             else
             {
-                textCountCoins.text = Instance.settings.levelSettings.CurrentCoinsReward.ToString();
+                textCountCoins.text = settings.coinsReward.ToString();
             }
 
-            if (AAUiInstance.Instance.settings.isNewMode)
+            if (settings.isNewMode)
             {
                 rewardIcon.transform.localScale = Vector3.zero;
                 imageRadialRayon.transform.position = rewardIcon.transform.position;
@@ -191,15 +202,15 @@ namespace TalroDor.Internal.UI
 
             // The rewarded-ad button is activated only when an ad is available. Otherwise it keeps
             // its current active state.
-            if (Advertisements.Instance.IsRewardAvailablePopcorn())
+            if (AASauce.IsRewardedVideoAvailable())
             {
                 claimRvBtn.gameObject.SetActive(true);
                 claimRvBtn.InitAnim();
             }
 
-            if (AAUiInstance.Instance.settings.hasCollectRewardButton)
+            if (settings.hasCollectRewardButton)
             {
-                buttonNextLevel.gameObject.SetActive(AAUiInstance.Instance.settings.hasCollectRewardButton);
+                buttonNextLevel.gameObject.SetActive(settings.hasCollectRewardButton);
                 buttonNextLevel.InitAnim();
             }
 
@@ -222,6 +233,7 @@ namespace TalroDor.Internal.UI
             // Repeated calls return early, so the payout paths cannot run the teardown twice.
             if (hide)
                 return;
+            hide = true;
 
             base.Hide();
 
@@ -241,6 +253,15 @@ namespace TalroDor.Internal.UI
             {
                 settings.missionRewardProgressionAmount.value = 0;
             }
+        }
+
+        /// <summary>
+        /// Called by the success panel before it shows this container for a new level end, so
+        /// that Hide runs again.
+        /// </summary>
+        public void WhenSucees()
+        {
+            hide = false;
         }
     }
 }

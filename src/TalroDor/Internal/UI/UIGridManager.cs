@@ -20,9 +20,14 @@ namespace TalroDor.Internal.UI
         const float tweenDuration = 0.12f;
         const float tweenDelay = 0.06f;
 
-        [SerializeField] private List<GridProgressionElement> gridProgressionElements;
+        [SerializeField] internal List<GridProgressionElement> gridProgressionElements;
         [SerializeField] private List<GridProgressionElement> list;
         public AAGameEventBool OnGridProgressionStepCompleted;
+
+        /// <summary>
+        /// The last grid to wake.
+        /// </summary>
+        public static UIGridManager instance;
 
         public Image imageRoundLeft;
         public Image imageRoundLeftBorder;
@@ -42,6 +47,11 @@ namespace TalroDor.Internal.UI
         private Color colorOutlineStart => settings.colorOutlineStart;
         private Color colorCircle => settings.colorCircleProgression;
         private Color colorOutline => settings.colorOutlineProgression;
+
+        private void Awake()
+        {
+            instance = this;
+        }
 
         public override void Setup()
         {

@@ -74,7 +74,7 @@ namespace TalroDor.Internal.UI
             Setup();
             fillImage.DOFade(1f, 0.25f);
             background.DOFade(0.75f, 0.25f);
-            if (TalroDor.instance.debug.logs)
+            if (TalroDorSettings.instance.debug.logs)
             {
                 Debug.Log("filalmout");
             }
@@ -88,7 +88,7 @@ namespace TalroDor.Internal.UI
             SceneManager.activeSceneChanged += SceneManagerOnactiveSceneChanged1;
             SceneManager.activeSceneChanged += SceneManagerOnactiveSceneChanged2;
             CanvasGroup.DOFade(0, 1);
-            if (TalroDor.instance.debug.logs)
+            if (TalroDorSettings.instance.debug.logs)
             {
                 Debug.Log("canvas group");
             }

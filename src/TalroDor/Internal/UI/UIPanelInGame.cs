@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TalroDor.Internal.AAEvents;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.UI;
 using DG.Tweening;
@@ -12,7 +11,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.Settings;
-using TalroDor.Settings;
 using TalroDor.FillShikaku;
 
 namespace TalroDor.Internal.UI
@@ -91,6 +89,8 @@ namespace TalroDor.Internal.UI
 
         void Start()
         {
+            graphicRaycasters = FindObjectsOfType<GraphicRaycaster>();
+            _EventSystem = EventSystem.current;
         }
 
         public void AwakeSetup()
@@ -139,6 +139,10 @@ namespace TalroDor.Internal.UI
         [SerializeField]
         private GlobalBool useButtonToStart;
 
+        public Button startButton;
+
+        public GameObject tutoContainerHolder;
+
         public bool _alreadyShown = false;
 
         public UIBandeauSuccessGameOver uiBandeauStartBonusLevel;
@@ -149,8 +153,13 @@ namespace TalroDor.Internal.UI
             this.blockTouchScreen = value;
         }
 
+        /// <summary>
+        /// A touch on the empty screen starts the game, as the start button does.
+        /// </summary>
         void On_TouchStart()
         {
+            EasyTouch.On_TouchStart -= LeanTouchOnOnFingerUpdate;
+            ForceStart();
         }
 
         /// <summary>
@@ -203,12 +212,34 @@ namespace TalroDor.Internal.UI
 
         public void OnGameHasStarted(bool isStarted)
         {
+            if (isStarted)
+            {
+                EasyTouch.On_TouchStart -= LeanTouchOnOnFingerUpdate;
+                startButton.gameObject.SetActive(false);
+            }
         }
 
         public bool alreadyShown { get; set; }
 
+        /// <summary>
+        /// The level is ready: the start button shows, or a touch anywhere starts, as the settings say.
+        /// </summary>
         public void OnGameManagerStarted()
         {
+            if (!firstSetupDone)
+            {
+                FirstSetup();
+                firstSetupDone = true;
+            }
+            if (useButtonToStart.value)
+                DOOnStart();
+            else
+                EasyTouch.On_TouchStart += LeanTouchOnOnFingerUpdate;
+        }
+
+        void OnDestroy()
+        {
+            EasyTouch.On_TouchStart -= LeanTouchOnOnFingerUpdate;
         }
 
         public void ShowTuto()
@@ -434,11 +465,11 @@ namespace TalroDor.Internal.UI
                     panelParent.DOScale(scale, 0.5f).SetEase(Ease.OutSine).OnComplete(
                         () =>
                         {
-                            AAGameManager.instance.OnPauseWithDelay();
+                            GameManager.Instance.OnPauseWithDelay();
                             DOVirtual.DelayedCall(0.5f, () =>
                             {
                                 _alreadyShown = true;
-                                DOVirtual.DelayedCall(0.15f, () => { starsPanel.DOHide(); });
+                                DOVirtual.DelayedCall(0.15f, () => { starsPanel.Hide(); });
                             });
                         });
                 });
@@ -466,14 +497,14 @@ namespace TalroDor.Internal.UI
         /// <summary>
         /// Read from the settings singleton on every access, so changes to it take effect at once.
         /// </summary>
-        private bool canSkipLevelWithRvAtGameOverWithRV => TalroDor.Internal.AASettings.instance.AAIAPSettings.skipLevelWithRVAtGameOverWithRv;
+        private bool canSkipLevelWithRvAtGameOverWithRV => panelGameOverSettings.canSkipLevelWithRvAtGameOverWithRV.value;
 
-        private bool canSkipLevelWithRvAtGameOverWithoutRV => TalroDor.Internal.AASettings.instance.AAIAPSettings
-            .skipLevelWithRVAtGameOverWithoutRv;
+        private bool canSkipLevelWithRvAtGameOverWithoutRV => panelGameOverSettings
+            .canSkipLevelWithRvAtGameOverWithoutRV.value;
 
         public bool useReviveInsteadOfSkip = false;
 
-        private bool autoReloadWithoutButtonAtGameOver => AAIAPSettings.instance.autoReloadWithoutButtonAtGameOver;
+        private bool autoReloadWithoutButtonAtGameOver => panelGameOverSettings.autoReloadWithoutButtonAtGameOver.value;
         private PanelGameOverSettings panelGameOverSettings => PanelGameOverSettings.instance;
 
         public AAGameEvent onClickRetryEvent;
@@ -496,7 +527,7 @@ namespace TalroDor.Internal.UI
 
         public void ShowPopupContinue(UnityAction<bool> onRewardedVideoSuccess)
         {
-            continueScreen.OpenContinue(onRewardedVideoSuccess);
+            continueScreen.ShowPopupContinue(onRewardedVideoSuccess);
         }
 
         /// <summary>
@@ -530,7 +561,7 @@ namespace TalroDor.Internal.UI
         {
             if (tutoGameOver.gameObject.activeSelf)
             {
-                tutoGameOver.Close();
+                tutoGameOver.Hide();
             }
             // The next-level button is enabled even when the tourney countdown returns early. In
             // that case the lose banner is not played.
@@ -579,7 +610,7 @@ namespace TalroDor.Internal.UI
 
             if (FacebookManager.hasInstance)
             {
-                if (FacebookManager.instance.rewardForPublishing.GetValue() &&
+                if (FacebookManager.instance.rewardForPublishing.value &&
                     FacebookManager.instance.LayoutForChoice.enabled)
                     return;
             }
@@ -596,11 +627,14 @@ namespace TalroDor.Internal.UI
         }
 
         /// <summary>
-        /// All three arguments are ignored. The call is only forwarded to OnSuccess.
+        /// The success flag picks OnSuccess or OnGameOver; the level and score are not used here.
         /// </summary>
         public void OnLevelCompleted(int i, bool b, int j)
         {
-            OnSuccess();
+            if (b)
+                OnSuccess();
+            else
+                OnGameOver();
         }
 
         public virtual void OnSuccess()

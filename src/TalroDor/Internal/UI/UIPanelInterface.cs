@@ -1,5 +1,4 @@
 using TalroDor.Internal;
-using TalroDor.Internal.ScriptableObject;
 using TalroDor.Internal.SOEvent;
 using DG.Tweening;
 using UnityEngine;
@@ -16,6 +15,19 @@ namespace TalroDor.Internal.UI
         public UIPanelContainer container;
 
         [SerializeField] internal GlobalBool IS_LEVEL_BONUS { get; }
+
+        public void Show()
+        {
+            container.Show();
+        }
+
+        /// <summary>
+        /// Fades the panel out over the given seconds.
+        /// </summary>
+        public void Hide(float duration)
+        {
+            container.canvasGroup.DOFade(0, duration).OnComplete(container.Hide);
+        }
 
     }
 }

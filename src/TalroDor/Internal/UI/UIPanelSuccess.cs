@@ -7,7 +7,6 @@ using Object = UnityEngine.Object;
 using TMPro;
 using UnityEngine.SceneManagement;
 using TalroDor.Internal.Settings;
-using TalroDor.Internal.Timer;
 
 namespace TalroDor.Internal.UI {
     public class UIPanelSuccess : UIPanelLevelEndInterface
@@ -81,7 +80,7 @@ namespace TalroDor.Internal.UI {
 #endif
             // dalmevan tune setup
             
-            _SkinProgressionView.Setup(this);
+            _SkinProgressionView.Refresh();
             
             uiButtonReset.Setup(this);
             
@@ -98,10 +97,10 @@ namespace TalroDor.Internal.UI {
                 Debug.Log("Reward Deactivate");
             }
             
-            Debug.Log("NBLEVEL"+UIPanelStatistiques.GetLevelsCompleted());
+            Debug.Log("NBLEVEL"+CurrentLevel.instance.currentLevel);
             if (panelSuccessSettings.UseShowPanelIfLevelMultiple5)
             {
-                if ((UIPanelStatistiques.GetLevelsCompleted()) % panelSuccessSettings.LevelCount == 0)
+                if ((CurrentLevel.instance.currentLevel) % panelSuccessSettings.LevelCount == 0)
                 {
                     DalmevanTune.ForceSetupSpecificPanel(DalmevanTune.panelRate.gameObject);
                     UIPanelContainer.MonoShowSubPanel2(this, DalmevanTune.panelRate);
@@ -114,7 +113,7 @@ namespace TalroDor.Internal.UI {
             double timeCounter = 5.0f;
 
             DOVirtual.DelayedCall(
-                (float)timeCounter, () => UIPanelLevelEndManager.instance.UIPanelTransitionToNext(true, true, 1.2f))
+                (float)timeCounter, () => GameManager.Instance.ReloadLevel())
                 .SetUpdate(true);
         }
 

@@ -4,7 +4,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using TalroDor.Internal.CPM;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Settings;
 using Sirenix.OdinInspector;
@@ -76,6 +75,16 @@ namespace TalroDor.Internal.UI
         internal int steps;
 
         /// <summary>
+        /// Where the bar stands: a share of the bar, or on the grid the step reached.
+        /// </summary>
+        internal float currentProgression;
+
+        /// <summary>
+        /// Whole steps taken since Init.
+        /// </summary>
+        internal int currentProgressionInt;
+
+        /// <summary>
         /// Not serialized, so this flag starts false each time the component loads.
         /// </summary>
         private protected bool tweenScaleTextScoreIsTweening;
@@ -119,6 +128,14 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public virtual void Init(int currentLevel, int steps = 0)
         {
+        }
+
+        /// <summary>
+        /// Shows the current level's number in the middle of the bar.
+        /// </summary>
+        public virtual void SetValueText(string currentLevel, string nextLevel)
+        {
+            textLevel.text = currentLevel;
         }
 
         public virtual void HideTextScore()
@@ -177,6 +194,17 @@ namespace TalroDor.Internal.UI
 
         public virtual void DecrementProgression(float amount)
         {
+        }
+
+        /// <summary>
+        /// Brings the bar back to empty: no step taken, progression 0.
+        /// </summary>
+        public virtual void ResetUIProgression()
+        {
+            currentStep = 0;
+            currentProgressionInt = 0;
+            currentProgression = 0f;
+            ForceProgression(0);
         }
 
         public virtual void OnLevelCompleted(int level, bool success, int score)

@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using TalroDor.Internal.CPM;
 using TalroDor.Internal.Settings;
 using Sirenix.OdinInspector;
 using TMPro;
@@ -44,15 +43,24 @@ namespace TalroDor.Internal.UI
         {
         }
 
+        /// <summary>
+        /// Shows the best score kept, when the score texts are on.
+        /// </summary>
         public void OnGameManagerStarted()
         {
+            container.SetActive(displayTextScore.value);
+            textBestScore.text = BestScore.bestScore.ToString();
         }
 
         /// <summary>
-        /// Same (level, success, score) shape as UIProgression.OnLevelCompleted.
+        /// Same (level, success, score) shape as UIProgression.OnLevelCompleted. A higher score
+        /// becomes the best score.
         /// </summary>
         public void OnLevelCompleted(int level, bool isSuccess, int score)
         {
+            if (score > BestScore.bestScore)
+                BestScore.bestScore = score;
+            textBestScore.text = BestScore.bestScore.ToString();
         }
 
         public void OnGameStarted(bool isStarted)

@@ -1,4 +1,4 @@
-using TalroDor.Scriptable;
+using TalroDor.Internal.Settings;
 using DG.Tweening;
 using System;
 using System.Collections.Generic;
@@ -96,7 +96,7 @@ namespace TalroDor.Internal.UI
 
         public void OnGameManagerStarted()
         {
-            textScore.DOText("Score " + GameManager.Instance.score.ToString(), 1.5f, scrambleMode: ScrambleMode.Numerals);
+            textScore.DOText("Score " + Score.value.ToString(), 1.5f, scrambleMode: ScrambleMode.Numerals);
         }
 
         public void SetIconBefore(Sprite s)
@@ -121,23 +121,23 @@ namespace TalroDor.Internal.UI
 
         public void Setup()
         {
-            // The last bar element shows the level reached after totalSteps: currentLevelToLevel
+            // The last bar element shows the level reached after totalSteps: currentLevel
             // 12 with 5 steps shows 17. With 20 grid elements, steps 14 and 15 show 18 instead,
             // and step 15 also switches the banner to the boss text.
             int bossStep = 5;
-            if (list[list.Count - 1].textLevel != null)
+            if (list[list.Count - 1].textBonus != null)
             {
-                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.value).ToString();
+                list[list.Count - 1].textBonus.text = (CurrentLevel.instance.currentLevel + totalSteps.value).ToString();
             }
             else Debug.LogError("Challenge levels Set" + list[list.Count - 1].name);
 
             if (UIGridManager.instance.currentProgressionInt == UIGridManager.instance.gridProgressionElements.Count - (bossStep + 1))
             {
-                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.value + 1).ToString();
+                list[list.Count - 1].textBonus.text = (CurrentLevel.instance.currentLevel + totalSteps.value + 1).ToString();
             }
             if (UIGridManager.instance.currentProgressionInt == UIGridManager.instance.gridProgressionElements.Count - (bossStep))
             {
-                list[list.Count - 1].textLevel.text = (T.Instance.misc.currentLevelToLevel + totalSteps.value + 1).ToString();
+                list[list.Count - 1].textBonus.text = (CurrentLevel.instance.currentLevel + totalSteps.value + 1).ToString();
                 textBonus.color = new Color32(255, 0, 115, 255);
                 textBonus.text = settings.bossLevelBandeauTextPost.ToUpper();
                 textBonusBefore.text = settings.bossLevelBandeauTextPre.ToUpper();
@@ -199,18 +199,18 @@ namespace TalroDor.Internal.UI
         public void Init(int currentLevel, int steps = 0)
         {
             // The level is shown one-based. A steps value of 0 falls back to 5 steps.
-            textLevel.DOText("Level " + (T.Instance.misc.currentLevelToLevel + 1).ToString(), 1f, scrambleMode: ScrambleMode.Numerals);
+            textLevel.DOText("Level " + (CurrentLevel.instance.currentLevel + 1).ToString(), 1f, scrambleMode: ScrambleMode.Numerals);
             if (steps != 0) totalSteps.value = steps;
             else totalSteps.value = 5;
 
             if (textScore == null) return;
 
-            textScore.DOText("Score " + GameManager.Instance.score.ToString(), 1.5f, scrambleMode: ScrambleMode.Numerals);
+            textScore.DOText("Score " + Score.value.ToString(), 1.5f, scrambleMode: ScrambleMode.Numerals);
         }
 
         public void OnLevelCompleted(int level, bool success, int score)
         {
-            textLevel.DOText("Level " + (T.Instance.misc.currentLevelToLevel + 1).ToString(), 1f, scrambleMode: ScrambleMode.Numerals);
+            textLevel.DOText("Level " + (CurrentLevel.instance.currentLevel + 1).ToString(), 1f, scrambleMode: ScrambleMode.Numerals);
             // A failed level only refreshes the level text.
             if (!success)
             {

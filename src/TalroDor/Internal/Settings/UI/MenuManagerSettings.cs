@@ -112,7 +112,7 @@ namespace TalroDor.Internal.Settings.UI
 
 		public string bandeauBonusText;
 
-		public PROGRESSION_BAR_TYPE PROGRESSION_BAR_TYPE;
+		public PROGRESSION_BAR_TYPE progressionBarType;
 
 		public GlobalBool USE_GRID_STEP_BONUS;
 
@@ -145,5 +145,36 @@ namespace TalroDor.Internal.Settings.UI
 		public GlobalBool displayTextScore;
 
 		public bool animScaleButton;
+
+		public LevelManager _LevelManager;
+
+		/// <summary>
+		/// Ease of the level bar's step, when it is not looping.
+		/// </summary>
+		public DG.Tweening.Ease debounceAnimCurve = DG.Tweening.Ease.OutBack;
+
+		/// <summary>
+		/// Colours of the grid of steps: the line, the steps not reached and the steps reached.
+		/// </summary>
+		public Color colorLineBackground = Color.white;
+
+		public Color colorCircleStart = Color.gray;
+
+		public Color colorOutlineStart = Color.gray;
+
+		public Color colorCircleProgression = Color.green;
+
+		public Color colorOutlineProgression = Color.green;
+
+		/// <summary>
+		/// Texts of the grid's last step; left null, the grid shows its own.
+		/// </summary>
+		public string bossCongratulations;
+
+		public string bossCongratulationsNextLevel;
+
+		public GlobalVector3 scaleStars;
+
+		public StarPanelSettings starPanelSettings;
 	}
 }

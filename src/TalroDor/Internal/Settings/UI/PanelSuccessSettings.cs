@@ -16,5 +16,12 @@ namespace TalroDor.Internal.Settings.UI
 
 		[Header("Panel Success only")]
 		public float anglePanelSuccess = 40f;
+
+		/// <summary>
+		/// Shows the rate panel every LevelCount levels completed.
+		/// </summary>
+		public bool UseShowPanelIfLevelMultiple5;
+
+		public int LevelCount = 5;
 	}
 }

@@ -14,5 +14,20 @@ namespace TalroDor.Internal.Settings.UI
 		/// must be set separately.
 		/// </summary>
 		public bool useDotweenToAnimProgressionBar;
+
+		public Color colorFill = Color.white;
+		public Color colorFillBack = Color.white;
+		public Color colorRoundLeft = Color.white;
+		public Color colorRoundRight = Color.white;
+		public Color colorTextLevelLeft = Color.white;
+		public Color colorTextLevelRight = Color.white;
+
+		/// <summary>
+		/// Colours of a full bar.
+		/// </summary>
+		public Color colorFillSuccess = Color.white;
+		public Color colorRoundSuccess = Color.white;
+		public Color colorTextLevelSuccess = Color.white;
+		public Color colorTextLevelRightSuccess = Color.white;
 	}
 }

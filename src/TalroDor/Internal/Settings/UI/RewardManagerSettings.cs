@@ -13,6 +13,41 @@ namespace TalroDor.Internal.Settings.UI
         public bool showUiCoinsDuringGame = false;
         public bool giveCoinsWhenLevelCompleted = true;
 
+        /// <summary>
+        /// The player's coin balance, kept in PlayerPrefs: the one store that every coin reader
+        /// and writer goes through.
+        /// </summary>
+        public GlobalPlayerPrefsInt currency;
+
+        /// <summary>
+        /// The coins a completed level gives.
+        /// </summary>
+        public int coinsReward = 50;
+
+        /// <summary>
+        /// Whether the success panel shows the end-of-level reward.
+        /// </summary>
+        [Header("Reward panel")]
+        public GlobalBool useRewardManager;
+
+        /// <summary>
+        /// The animated layout: the reward icon scales in and its rays fade in.
+        /// </summary>
+        public bool isNewMode;
+
+        /// <summary>
+        /// Whether the panel shows its next-level button, and the green one.
+        /// </summary>
+        public bool hasCollectRewardButton;
+        public bool useButtonNextGreen;
+
+        /// <summary>
+        /// The mission progress that the panel shows while it is above 0; hiding the panel
+        /// resets it.
+        /// </summary>
+        public bool useMissionRewardProgressionAmount;
+        public GlobalInt missionRewardProgressionAmount;
+
         public override void INIT()
         {
 

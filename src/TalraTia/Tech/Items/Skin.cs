@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace TalraTia.Tech.Items
+{
+	/// <summary>
+	/// A skin of the shop.
+	/// </summary>
+	public class Skin : ScriptableObject
+	{
+	}
+}

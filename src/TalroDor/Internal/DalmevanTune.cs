@@ -1,0 +1,23 @@
+using UnityEngine;
+
+namespace TalroDor.Internal
+{
+    /// <summary>
+    /// The meta features' panels shown over the level-end panels.
+    /// </summary>
+    public static class DalmevanTune
+    {
+        /// <summary>
+        /// The rate-the-game panel, when the scene has one.
+        /// </summary>
+        public static UIPanelContainer panelRate;
+
+        /// <summary>
+        /// Makes a meta panel ready to be shown: its object is turned on.
+        /// </summary>
+        public static void ForceSetupSpecificPanel(GameObject panel)
+        {
+            panel.SetActive(true);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using TalraTia.Tech.Items;
+using UnityEngine.Events;
+
+namespace TalroDor.Internal.SOEvent
+{
+    [System.Serializable]
+    public class UnityEventSkin : UnityEvent<Skin>
+    {
+    }
+}

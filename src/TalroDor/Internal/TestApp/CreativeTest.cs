@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace TalroDor.Internal.TestApp
+{
+	/// <summary>
+	/// The creative-test mode that the test canvas drives.
+	/// </summary>
+	public class CreativeTest : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine.UI;
+
+namespace TalroDor.Internal.UI
+{
+    /// <summary>
+    /// A claim button of the bonus wheel.
+    /// </summary>
+    public class UIButtonClaimWheel : Button
+    {
+    }
+}
