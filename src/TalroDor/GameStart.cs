@@ -1,9 +1,12 @@
 using TalroDor.DalmevanTune;
 using TalroDor.FillShikaku;
+using I2.Loc;
 using TalroDor.Internal;
+using TalroDor.Internal.Localization;
 using TalroDor.Internal.Settings;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
+using TalroDor.Internal.Sound;
 using TalroDor.Internal.UI;
 using TMPro;
 using UnityEngine;
@@ -25,6 +28,8 @@ namespace TalroDor
         static GlobalBool _gameIsStarted, _useButtonToStart, _displayTextScore;
         static LevelManager _levelManager;
         static MenuManagerSettings _menuManagerSettings;
+        static SoundManagerDicoSoundSO _sounds;
+        static GlobalPlayerPrefsBool _vibrationEnabled;
         static GameObject _cellPrefab;
 
         public static void Run()
@@ -73,6 +78,12 @@ namespace TalroDor
             settings.colorManager = colorManager;
             settings.currentLevel = currentLevel;
             _cellPrefab = CellPrefab();
+            _sounds = ScriptableObject.CreateInstance<SoundManagerDicoSoundSO>();
+            _sounds.dicSound = new SoundFXDictionary { [SoundFX.SOUND_CLICK] = SoundPrefab(SoundFX.SOUND_CLICK, 0.2f) };
+            _vibrationEnabled = Asset<GlobalPlayerPrefsBool>("vibrationEnabled");
+            Engine.SetField(_vibrationEnabled, "defaultValue", true);
+            using (var terms = new System.IO.StreamReader(typeof(GameStart).Assembly.GetManifestResourceStream("I2Languages")))
+                Engine.AddResource("I2Languages", new TextAsset(terms.ReadToEnd()));
 
             Engine.AddScene("Loading", BuildLoading);
             Engine.AddScene("Game", BuildGame);
@@ -102,11 +113,25 @@ namespace TalroDor
         }
 
         /// <summary>
-        /// Scene 0: the loading page; when its bar is full, LoadNextScene is turned on and loads the
+        /// A pooled sound: its source plays a blank clip of that name and length.
+        /// </summary>
+        static AAAudioSource SoundPrefab(string name, float length)
+        {
+            var prefab = Engine.NewPrefab(name);
+            prefab.AddComponent<AudioSource>().clip = new AudioClip { name = name, length = length };
+            return prefab.AddComponent<AAAudioSource>();
+        }
+
+        /// <summary>
+        /// Scene 0: the sound manager, which stays for the whole run, and the loading page; when its bar is full, LoadNextScene is turned on and loads the
         /// game.
         /// </summary>
         static void BuildLoading()
         {
+            var sound = new GameObject("SoundManager").AddComponent<SoundManager>();
+            Engine.SetField(sound, "_soundManagerDicoSoundSO", _sounds);
+            Engine.SetField(new GameObject("OldDeviceDetection").AddComponent<OldDeviceDetection>(), "vibrationEnabled", _vibrationEnabled);
+
             var canvas = UI<Canvas>("LoadingPage", null);
             var page = canvas.gameObject.AddComponent<UILoadingPage>();
             page.CanvasGroup = canvas.gameObject.AddComponent<CanvasGroup>();
@@ -197,6 +222,11 @@ namespace TalroDor
             Engine.SetField(inGame, "currentUiProgression", progression);
             inGame.startButton = Button("StartButton", inGame.transform, handler.OnClickedStartButton);
             inGame.startButton.gameObject.SetActive(false);
+            var soundButton = UI<Button>("SoundButton", inGame.transform);
+            var soundToggle = soundButton.gameObject.AddComponent<UIButtonSound>();
+            soundToggle.imageNO = Text(soundButton.transform, "SoundOff").gameObject;
+            soundToggle.imageNO.GetComponent<TextMeshProUGUI>().text = "Sound off";
+            soundButton.onClick.AddListener(soundToggle.OnClicked);
             var bestScore = UI<UITextBestScore>("BestScore", inGame.transform);
             Engine.SetField(bestScore, "container", bestScore.gameObject);
             Engine.SetField(bestScore, "textBestScore", Text(bestScore.transform, "BestScoreText"));
@@ -204,7 +234,7 @@ namespace TalroDor
 
             var success = Panel<UIPanelSuccess>("PanelSuccess", canvas.transform);
             menu.uiPanelSuccess = success;
-            success.uiBandeau = Banner("SuccessBanner", success.panelParent.transform, "Level complete!");
+            success.uiBandeau = Banner("SuccessBanner", success.panelParent.transform, "LevelEnd/Success");
             success.buttonNextLevel = Button("NextButton", success.panelParent.transform, handler.OnClickedNextLevelButtonSuccessUI)
                 .gameObject.AddComponent<UIButtonNextLevel>();
             success._SkinProgressionView = UI<SkinProgressionView>("SkinProgression", success.panelParent.transform);
@@ -213,7 +243,7 @@ namespace TalroDor
 
             var gameOver = Panel<UIPanelGameOver>("PanelGameOver", canvas.transform);
             menu.uiPanelGameOver = gameOver;
-            gameOver.uiBandeau = Banner("GameOverBanner", gameOver.panelParent.transform, "Level failed");
+            gameOver.uiBandeau = Banner("GameOverBanner", gameOver.panelParent.transform, "LevelEnd/Failure");
             Engine.SetField(gameOver, "retryButton", Button("RetryButton", gameOver.panelParent.transform, handler.OnClickedRetryButtonGameOverUI));
             gameOver.buttonNextLevel = Button("SkipButton", gameOver.panelParent.transform, handler.OnClickedSkipButtonGameOverUI)
                 .gameObject.AddComponent<UIButtonNextLevel>();
@@ -254,11 +284,16 @@ namespace TalroDor
             return panel;
         }
 
-        static UIBandeauSuccessGameOver Banner(string name, Transform parent, string text)
+        /// <summary>
+        /// A banner whose text is localized from its term; the term shows until it is.
+        /// </summary>
+        static UIBandeauSuccessGameOver Banner(string name, Transform parent, string term)
         {
             var banner = UI<UIBandeauSuccessGameOver>(name, parent);
             banner.text = Text(banner.transform, name + "Text");
-            banner.text.text = text;
+            banner.text.text = term;
+            banner.text.gameObject.AddComponent<Localize>().Term = term;
+            banner.text.gameObject.AddComponent<AALocalize>().text = banner.text;
             return banner;
         }
 
@@ -266,6 +301,7 @@ namespace TalroDor
         {
             var button = UI<Button>(name, parent);
             button.onClick.AddListener(onClick);
+            button.gameObject.AddComponent<ButtonOnClickedSound>();
             return button;
         }
 

@@ -1,7 +1,7 @@
 // Not Unity's: the engine stand-in's UI input and renderer. Click and Type are the host's and the
 // tests' way to press buttons and fill input fields; Screen prints what the player would see: the
-// UI elements in hierarchy order, then the world's sprites as a grid by position. It knows no game
-// class.
+// UI elements in hierarchy order, the sounds playing, then the world's sprites as a grid by
+// position. It knows no game class.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -86,7 +86,7 @@ namespace UnityEngine
             ("orange", 'o', new Color(1, 0.5f, 0)), ("purple", 'p', new Color(0.5f, 0, 0.5f)),
         };
 
-        /// <summary>The screen print: UI lines, then the world grid and its colour legend.</summary>
+        /// <summary>The screen print: UI lines, the sounds playing, then the world grid and its colour legend.</summary>
         public static string Screen()
         {
             var lines = new List<string>();
@@ -95,6 +95,10 @@ namespace UnityEngine
                 foreach (var c in g.components.ToList())
                     if (Object.Alive(c) && c is Behaviour b && b.enabled && UiLine(g, c) is string line)
                         lines.Add(line);
+            foreach (var g in objects)
+                foreach (var source in g.GetComponents<AudioSource>())
+                    if (source.enabled)
+                        lines.AddRange(source.Playing().Select(clip => "sound: " + clip.name));
             lines.AddRange(WorldGrid(objects));
             return string.Join("\n", lines);
         }

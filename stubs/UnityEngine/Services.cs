@@ -1,7 +1,7 @@
 // Stand-in for Unity's runtime services: Time (a fixed 1/60 s step a frame, scaled by timeScale),
 // Application (persistentDataPath from the UNITY_PERSISTENT_DATA_PATH environment variable),
 // Debug (to standard error), PlayerPrefs (kept in one file in persistentDataPath), Resources (the
-// registry the start fills) and Screen.
+// registry the start fills), TextAsset and Screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -133,6 +133,13 @@ namespace UnityEngine
         public static void DeleteKey(string key) { values.Remove(key); Save(); }
         public static void DeleteAll() { values.Clear(); Save(); }
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(values));
+    }
+
+    /// <summary>A text file among the assets.</summary>
+    public class TextAsset : Object
+    {
+        public TextAsset(string text) => this.text = text;
+        public string text { get; }
     }
 
     public static class Resources

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Dalmevan.Haptic;
 using CyveBex.Internal;
+using TalroDor.Internal;
 
 namespace Dalmevan.Meta
 {
@@ -36,9 +37,9 @@ namespace Dalmevan.Meta
         private void Vibrate()
         {
             // Vibrates only while the player's haptic setting is on.
-            if (PlayerConfigSave.IsHapticEnabled)
+            if (HapticHelper.vibrationEnabled)
             {
-                Plugin.Handheld.VibrateEmphasis();
+                HapticHelper.HeavyImpact();
             }
         }
     }

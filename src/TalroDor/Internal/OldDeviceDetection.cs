@@ -12,5 +12,13 @@ namespace TalroDor.Internal
 
 		[SerializeField]
 		private GlobalPlayerPrefsBool vibrationEnabled;
+
+		/// <summary>
+		/// The saved vibration setting is the one haptics follow.
+		/// </summary>
+		private void Awake()
+		{
+			HapticHelper.vibrationEnabled = vibrationEnabled.value;
+		}
 	}
 }

@@ -1,3 +1,4 @@
+using I2.Loc;
 using UnityEngine;
 using TalroDor.Internal.Settings;
 
@@ -22,9 +23,14 @@ namespace TalroDor.Internal.Localization
              
         }
 
+        /// <summary>
+        /// The term's text in the current language, or null when it has none, so the caller's
+        /// fallback applies.
+        /// </summary>
         public static string Translate(string s)
         {
-            return  null ;
+            translation = LocalizationManager.GetTranslation(s);
+            return translation;
         }
     }
 }

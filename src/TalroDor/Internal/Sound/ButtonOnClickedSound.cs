@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal.Sound;
-using TalroDor.Internal.AmazingABTest;
 
 
 namespace TalroDor.Internal.Sound
@@ -11,15 +10,13 @@ namespace TalroDor.Internal.Sound
     {
         void Awake()
         {
-            // Replaces the whole onClick event, so listeners assigned in the inspector are dropped
-            // and only OnClicked stays.
-            var e = new Button.ButtonClickedEvent();
-            e.AddListener(OnClicked);
-            GetComponent<Button>().onClick = e;
+            // Adds to the onClick event, so the listeners assigned in the inspector still run.
+            GetComponent<Button>().onClick.AddListener(OnClicked);
         }
 
         void OnClicked()
         {
+            SoundManager.PlayFX(SoundFX.SOUND_CLICK);
         }
     }
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using TalroDor.Internal.Settings;
 using UnityEngine.SceneManagement;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace TalroDor.Internal.Sound
@@ -17,7 +18,11 @@ namespace TalroDor.Internal.Sound
             }
         }
 
+        /// <summary>
+        /// Sounds on or off, as the player's toggle left it; kept in PlayerPrefs.
+        /// </summary>
         public static bool isActivate = true;
+        const string IS_ACTIVATE_KEY = "SoundManager.isActivate";
 
         [SerializeField]
         private SoundManagerDicoSoundSO _soundManagerDicoSoundSO;
@@ -41,6 +46,8 @@ namespace TalroDor.Internal.Sound
             if (instance == null)
             {
                 instance = this;
+                isActivate = PlayerPrefs.GetInt(IS_ACTIVATE_KEY, 1) == 1;
+                _soundManagerDicoSoundSO.BuildDico();
             }
             else
             {
@@ -60,7 +67,7 @@ namespace TalroDor.Internal.Sound
 
         /// <summary>
         /// isInit turns true only after InitPool finishes, which yields once per dictionary entry,
-        /// so setup is spread over later resumptions rather than done within Start.
+        /// so setup is spread over the next frames rather than done within Start.
         /// </summary>
         async void Start()
         {
@@ -84,24 +91,29 @@ namespace TalroDor.Internal.Sound
 
             }
         }
+        /// <summary>
+        /// Each sound of the dictionary gets its own source under this manager, which the
+        /// dictionary then holds.
+        /// </summary>
         private async Task InitPool()
         {
-            foreach (var item in _soundManagerDicoSoundSO.dicSound)
+            foreach (var item in _soundManagerDicoSoundSO.dicSound.ToList())
             {
                 AAAudioSource s = item.Value;
+                dicSound[item.Key] = Instantiate(s, transform);
                 await Task.Yield();
             }
 
         }
 
         /// <summary>
-        /// Returns null when the name has no entry; otherwise returns the shared source from the
-        /// dictionary.
+        /// Returns null when the name has no entry or the sounds are off; otherwise returns the
+        /// shared source from the dictionary.
         /// </summary>
         public static AAAudioSource PlayFX(string fxName)
         {
             AAAudioSource s = instance.dicSound.GetElement(fxName);
-            if (s != null)
+            if (s != null && isActivate)
             {
                 s.Play(instance);
                 return s;
@@ -111,7 +123,7 @@ namespace TalroDor.Internal.Sound
         public static AAAudioSource PlayFX(string fxName, float pitch)
         {
             AAAudioSource s = instance.dicSound.GetElement(fxName);
-            if (s != null)
+            if (s != null && isActivate)
             {
                 s.Play(pitch, instance);
                 return s;
@@ -143,8 +155,15 @@ namespace TalroDor.Internal.Sound
         }
 
         #region STATIC
+        /// <summary>
+        /// The sound toggle: sounds go off or on, and stay so after a restart.
+        /// </summary>
         public static void OnClicked()
         {
+            isActivate = !isActivate;
+            PlayerPrefs.SetInt(IS_ACTIVATE_KEY, isActivate ? 1 : 0);
+            if (!isActivate)
+                DespawnAll();
         }
         #endregion
 

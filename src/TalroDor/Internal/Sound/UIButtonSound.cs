@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using TalroDor.Internal.Sound;
-using TalroDor.Internal.AmazingABTest;
 
 namespace TalroDor.Internal.Sound{
 public class UIButtonSound : MonoBehaviour
@@ -14,11 +13,18 @@ public class UIButtonSound : MonoBehaviour
             // runs again.
             UpdateImages();
         }
+        /// <summary>
+        /// The "no" image shows while the sounds are off.
+        /// </summary>
         void UpdateImages()
         {
+            imageNO.SetActive(!SoundManager.isActivate);
         }
         public void OnClicked()
         {
+            SoundManager.OnClicked();
+            UpdateImages();
+            SoundManager.PlayFX(SoundFX.SOUND_CLICK);
         }
     }
 }
