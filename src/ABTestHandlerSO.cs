@@ -1,7 +1,5 @@
 using System;
 using TalroDor.Internal;
-using TalroDor.Internal.Ad;
-using TalroDor.Internal.Editor;
 using TalroDor.Internal.Settings;
 using CysaZo;
 using UnityEngine;
@@ -30,6 +28,10 @@ public class ABTestHandlerSO : ABTestHandlerInterfaceSO
     public GlobalBool showTuto;
     public GlobalInt totalStepsToBonus;
     public GlobalPlayerPrefsInt colorManagerColorFrequencyChange;
+    /// <summary>
+    /// The daily challenge's variant, read by the daily challenge menu.
+    /// </summary>
+    public GlobalInt ABTestDaily;
     #endregion
 
     #region LIFE_CYCLE
@@ -52,13 +54,14 @@ public class ABTestHandlerSO : ABTestHandlerInterfaceSO
         totalStepsToBonus = new GlobalInt("UIStepsToUnlockRoomBonus", 4);
         colorManagerColorFrequencyChange =
             new GlobalPlayerPrefsInt("colourManagerColorFrequencyChangeIfNotTouched",
-                Settings.colourManagerColorFrequencyChange);
+                RemoteConfigDefaultValue.instance.colourManagerColorFrequencyChange);
+        ABTestDaily = new GlobalInt("ABTestDaily", RemoteConfigDefaultValue.instance.ABTestDaily);
     }
 
-    [HideInInspector] public bool SKIN_DEFAULT => _SKIN_DEFAULT.xxx(true);
-    public bool STARS => _STARS.xxx();
-    [HideInInspector] public bool NO_RV_MULT => _NO_RV_MULT.xxx();
-    [HideInInspector] public bool UI_STEP_TO_UNLOCK => _UI_STEP_TO_UNLOCK.xxx();
+    [HideInInspector] public bool SKIN_DEFAULT => _SKIN_DEFAULT.value;
+    public bool STARS => _STARS.value;
+    [HideInInspector] public bool NO_RV_MULT => _NO_RV_MULT.value;
+    [HideInInspector] public bool UI_STEP_TO_UNLOCK => _UI_STEP_TO_UNLOCK.value;
     #endregion
 
     #region TALRODOR
@@ -80,68 +83,67 @@ public class ABTestHandlerSO : ABTestHandlerInterfaceSO
         AAAbtestUpdateDalmeVanTuneRemoteSettings();
     }
 
+    /// <summary>
+    /// The A/B values are this asset's flags: each takes its remote value, or its default while
+    /// the remote settings have none.
+    /// </summary>
     public void AAAbtestUpdateDalmeVanTuneRemoteSettings()
     {
-        // This is null when the scene has no ABTestVariablesHandler, and then nothing is loaded.
-        DalmevanTuneAccess ab = (DalmevanTuneAccess)FindObjectOfType<ABTestVariablesHandler>()?.abTestModel;
-        if (ab != null)
-        {
-            var settings = DalmevanTuneManager.GetItemOrDefault<RemoteSettings>();
-            // An empty key set is skipped, so the model keeps its current values.
-            if (settings.Keys.Count > 0)
-            {
-                ab.LoadValuesFromRemoteSettings(settings);
-            }
-        }
+        var settings = DalmevanTuneManager.GetItemOrDefault<RemoteSettings>();
+        LoadValuesFromRemoteSettings(settings);
     }
 
+    /// <summary>
+    /// Back to the defaults: every global of this asset, and the flags as with no remote value.
+    /// </summary>
     public void ResetRemoteSettings()
     {
-        // Skin and tutorial defaults are restored even when no A/B model exists in the scene.
-        SkinHandler.LoadDefaults();
-        TutoManager.LoadDefaults();
-        
-        DalmevanTuneAccess ab = (DalmevanTuneAccess) FindObjectOfType<ABTestVariablesHandler>()?.abTestModel;
-        ab?.LoadValuesFromDisabled();
+        DOResetGlobalVariableABTest();
+        LoadValuesFromRemoteSettings(new RemoteSettings());
     }
 
     public override void DOUpdateCohort()
     {
         //Load remote settings
-        DalmevanTuneAccess ab = (DalmevanTuneAccess) FindObjectOfType<ABTestVariablesHandler>()?.abTestModel;
-        if (ab != null)
-        {
-            // The test case is requested only when a model was found.
-            Pipeline.Case abTestDalmeVanResponse = SessionDataProvider.instance.GetAAOptimizationTestCase();
-            ab.LoadValuesWithAAVariation(abTestDalmeVanResponse);
-            Debug.Log($"<color=green> ============= ON NUEVO TEST </color>");
-        }
+        UpdateDalmevanRemoteSettings();
     }
 
     public void RefreshAbtest()
     {
+        UpdateDalmevanRemoteSettings();
+    }
 
-        // The remote settings, variables and globals are all fixed before the PlayerPrefs reloads
-        // at the end.
-        foreach (var itemVORemoteSetting in
-        TalroDor.Internal.Settings.Settings.Instance.DalmevanRemoteSettingsObjectsToFix)
-        {
-            foreach (var item in itemVORemoteSetting.DalmevanRemoteSettings)
-            {
-                item.FixRemoteSetting();
-            }
-        }
-        foreach (var item in TalroDor.Internal.Settings.Settings.Instance.VariablesToFix)
-        {
-            item.FixVariableProperty();
-        }
+    /// <summary>
+    /// Sets each feature flag from the remote value under its name, or from its default in
+    /// RemoteConfigDefaultValue when the remote settings do not hold it.
+    /// </summary>
+    public void LoadValuesFromRemoteSettings(RemoteSettings settings)
+    {
+        var defaults = RemoteConfigDefaultValue.instance;
+        LoadValue(settings, _USE_QUEST, defaults.USE_QUEST);
+        LoadValue(settings, _SHOW_SHOP_PAGE_1, defaults.SHOW_SHOP_PAGE_1);
+        LoadValue(settings, _SHOW_SHOP_PAGE_2, defaults.SHOW_SHOP_PAGE_2);
+        LoadValue(settings, _SHOW_SHOP_PAGE_3, defaults.SHOW_SHOP_PAGE_3);
+        LoadValue(settings, _USE_SOUND, defaults.USE_SOUND);
+        LoadValue(settings, _USE_NEW_LEVELS, defaults.USE_NEW_LEVELS);
+        LoadValue(settings, _USE_SHOP, defaults.USE_SHOP);
+        LoadValue(settings, _USE_CHEST_ROOM, defaults.USE_CHEST_ROOM);
+        LoadValue(settings, _USE_DAILY_GIFT, defaults.USE_DAILY_GIFT);
+        LoadValue(settings, _USE_PROGRESSION_SKIN_END, defaults.USE_PROGRESSION_SKIN_END);
+        LoadValue(settings, _USE_WHEEL_OF_FORTUNE, defaults.USE_WHEEL_OF_FORTUNE);
+        LoadValue(settings, _USE_CLAIM_WHEEL_BUTTON_MINI_GAME, defaults.USE_CLAIM_WHEEL_BUTTON_MINI_GAME);
+        LoadValue(settings, ABTestDaily, defaults.ABTestDaily);
+    }
 
-        foreach (var item in TalroDor.Internal.Settings.Settings.Instance.GlobalsToFix )
-        {
-            item.FixGlobal();
-        }
-        TalroDorCore.Instance.LoadRemoteSettingsFromPlayerPrefs();
-        SmartyController.instance.LoadRemoteSettingsAndSaveLastActiveFromPlayerPrefs();
+    /// <summary>
+    /// The global takes the remote value under its name, else the default.
+    /// </summary>
+    static void LoadValue<T>(RemoteSettings settings, IGlobalValue<T> global, T defaultValue)
+    {
+        settings.TryGetValue(global.name, out ABTestRemoteSettingsValue remoteValue);
+        var value = remoteValue.GetValue(out bool found);
+        if (found) global.SetFromAAValue(value);
+        else global.Set(defaultValue);
     }
 
     /// <summary>
@@ -158,6 +160,7 @@ public class ABTestHandlerSO : ABTestHandlerInterfaceSO
         totalStepsToBonus.Reset();
         showTuto.Reset();
         colorManagerColorFrequencyChange.Reset();
+        ABTestDaily.Reset();
     }
 
     #endregion

@@ -1,10 +1,13 @@
+using CysaZo;
+
 public class DalmevanTuneManager
 {
     /// <summary>
-    /// Always returns a new default-constructed T, and nothing is looked up or cached.
+    /// The item of type T the remote settings server answers with, or a new default T when it has
+    /// none. Each call asks the server again; nothing is cached.
     /// </summary>
     public static T GetItemOrDefault<T>() where T : class, new()
     {
-        return new T();
+        return DalmevanTuneServer.GetItem<T>() ?? new T();
     }
 }

@@ -8,6 +8,7 @@ using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Sound;
 using TalroDor.Internal.UI;
+using TalraTia.Tool.QuaroVik;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
@@ -145,6 +146,34 @@ namespace TalroDor
             loadNextScene.AddComponent<LoadNextScene>();
             loadNextScene.SetActive(false);
             Listen<AAGameEventListener>(canvas.gameObject, _onLoadingPageDone, Calls(() => loadNextScene.SetActive(true)));
+            BuildAnalyticsAndABTests();
+            BuildAds();
+        }
+
+        /// <summary>
+        /// Analytics and A/B tests, at launch: the analytics settings AASauce loads from Resources,
+        /// the bootstrapper of the meta modules' analytics observers, and the A/B handler with its
+        /// asset, whose flags are named by their remote settings keys.
+        /// </summary>
+        static void BuildAnalyticsAndABTests()
+        {
+            var analytics = Engine.NewPrefab(AAAnalytics.fileName).AddComponent<AAAnalytics>();
+            analytics.GAME_COUNT = Asset<GlobalPlayerPrefsInt>("GAME_COUNT");
+            analytics.GAME_START = Asset<GlobalPlayerPrefsInt>("GAME_START");
+            Engine.AddResource(AAAnalytics.fileName, analytics.gameObject);
+
+            new GameObject("AnalyticsBootStrapper").AddComponent<AnalyticsBootStrapper>();
+
+            ScriptableObject.CreateInstance<RemoteConfigDefaultValue>();
+            var abTests = ScriptableObject.CreateInstance<ABTestHandlerSO>();
+            foreach (var flag in new[] { "_USE_QUEST", "_SHOW_SHOP_PAGE_1", "_SHOW_SHOP_PAGE_2", "_SHOW_SHOP_PAGE_3", "_USE_SOUND",
+                         "_USE_NEW_LEVELS", "_USE_SHOP", "_USE_CHEST_ROOM", "_USE_DAILY_GIFT", "_USE_PROGRESSION_SKIN_END",
+                         "_USE_WHEEL_OF_FORTUNE", "_USE_CLAIM_WHEEL_BUTTON_MINI_GAME" })
+                Engine.SetField(abTests, flag, Asset<GlobalBool>(flag.Substring(1)));
+            var handler = new GameObject("ABTestHandler").AddComponent<ABTestHandler>();
+            handler._ABTestHandlerSO = abTests;
+            handler._levelManager = _levelManager;
+            Engine.SetField(handler, "OnABTestInitialized", Asset<AAGameEvent>("OnABTestInitialized"));
         }
 
         static void BuildGame()
@@ -179,9 +208,6 @@ namespace TalroDor
             Listen<AAGameEventListenerBool>(handler.gameObject, _onUpdateBool, Calls<UnityEventBool, bool>(handler.ONUpdate));
             Listen<AAGameEventListenerBool>(handler.gameObject, _onFixedUpdateBool, Calls<UnityEventBool, bool>(handler.ONFixedUpdate));
             Listen<AAGameEventListenerBool>(handler.gameObject, _onGameWinLose, Calls<UnityEventBool, bool>(handler.OnGameWinLose));
-
-            var sauce = new GameObject("AASauce").AddComponent<AASauce>();
-            Engine.SetField(sauce, "_adsManager", sauce.gameObject.AddComponent<AdsManager>());
 
             var gameManager = new GameObject("GameManager").AddComponent<GameManager>();
             gameManager.LevelManager = _levelManager;
@@ -266,6 +292,55 @@ namespace TalroDor
             Listen<AAGameEventListenerBool>(canvas.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(inGame.OnGameHasStarted));
             Listen<AAGameEventListenerIntBoolInt>(canvas.gameObject, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(
                 menu.OnLevelCompleted, success.OnLevelCompleted, gameOver.OnLevelCompleted, bestScore.OnLevelCompleted));
+
+            BuildAdsButtons(inGame.transform);
+        }
+
+        /// <summary>
+        /// AASauce with its ads manager and Unity Ads, which keeps the object for the whole run; the
+        /// Unity Ads ids file, the analytics settings AASauce loads (they count the sessions), the
+        /// interstitial counter, and the level ends that count towards the next interstitial.
+        /// </summary>
+        static void BuildAds()
+        {
+            Engine.AddResource(AABuildDefines._3PLSettingFile, new TextAsset(
+                "fullscreenIdAndroid:Interstitial_Android\nrewardedIdAndroid:Rewarded_Android\nbannerIdAndroid:Banner_Android\n"));
+
+            var ads = new GameObject("AASauce");
+            ads.SetActive(false);
+            ads.AddComponent<AAUnityAds>();
+            var sauce = ads.AddComponent<AASauce>();
+            Engine.SetField(sauce, "_adsManager", ads.AddComponent<AdsManager>());
+            Engine.SetField(sauce, "FS_INTERSTITIAL_COUNT", Asset<GlobalInt>("FS_INTERSTITIAL_COUNT"));
+            Listen<AAGameEventListenerIntBoolInt>(ads, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(sauce.OnLevelCompleted));
+            ads.SetActive(true);
+        }
+
+        /// <summary>
+        /// The no-ads button (its click raises onClickedNoAdsButton, which buys "no ads"), the
+        /// restore button, and the GDPR button with its handler, which asks for consent at the
+        /// first game.
+        /// </summary>
+        static void BuildAdsButtons(Transform parent)
+        {
+            var onClickedNoAdsButton = Asset<AAGameEvent>("onClickedNoAdsButton");
+            var noAds = new GameObject("NoAdsButton", typeof(RectTransform));
+            noAds.SetActive(false);
+            noAds.transform.SetParent(parent, false);
+            var buttonNoAds = noAds.AddComponent<ButtonNoAds>();
+            Engine.SetField(buttonNoAds, "button", noAds.AddComponent<Button>());
+            Engine.SetField(buttonNoAds, "onClickedNoAdsButton", onClickedNoAdsButton);
+            noAds.AddComponent<ButtonOnClickedSound>();
+            Listen<AAGameEventListener>(noAds, onClickedNoAdsButton, Calls(noAds.AddComponent<NoAdsButtonMainView>().PurchaseNoAds));
+            noAds.SetActive(true);
+            Button("RestoreNoAdsButton", parent, buttonNoAds.OnClickedRestoreNoAdsButton);
+
+            var gdpr = new GameObject("GDPRHandler").AddComponent<GDPRHandler>();
+            var buttonGDPR = UI<ButtonGDPR>("GDPRButton", parent);
+            buttonGDPR.gameObject.AddComponent<Button>().onClick.AddListener(buttonGDPR.OnClicked);
+            buttonGDPR.gameObject.AddComponent<ButtonOnClickedSound>();
+            gdpr.buttonGDPR = buttonGDPR.gameObject;
+            Listen<AAGameEventListener>(gdpr.gameObject, _onGameManagerStarted, Calls(gdpr.OnGameManagerHasStarted));
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using TalroDor.Internal;
 using UnityEngine;
 
@@ -17,6 +18,43 @@ namespace TalroDor
         /// The data assets of the levels, in level order.
         /// </summary>
         public List<LevelDatasSOBase> levelSettingsSO;
+
+        /// <summary>
+        /// The level manager that was initialised last, for those that hold no reference to it.
+        /// </summary>
+        public static LevelManager instance;
+
+        /// <summary>
+        /// Called by the A/B handler at launch: this becomes the level manager of instance.
+        /// </summary>
+        public void Init()
+        {
+            instance = this;
+        }
+
+        /// The PlayerPrefs key of the daily level chosen, and the name of the daily scene.
+        /// </summary>
+        public const string DailyChallengeId = "DailyChallenge";
+
+        /// <summary>
+        /// The date of the daily challenge of the day, today: the days after it are locked.
+        /// </summary>
+        public static DateTime DailyChallengeDate()
+        {
+            return DateTime.Now;
+        }
+
+        /// <summary>
+        /// The first day of the daily levels' cycle: the day it was first asked for, kept in PlayerPrefs.
+        /// </summary>
+        public static DateTime GetParaStartDate()
+        {
+            if (!PlayerPrefs.HasKey(ParaStartDateId))
+                PlayerPrefs.SetString(ParaStartDateId, DateTime.Now.ToString("yyyy-MM-dd"));
+            return DateTime.ParseExact(PlayerPrefs.GetString(ParaStartDateId), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        const string ParaStartDateId = "DailyChallengeParaStartDate";
 
         public int CurrentLevel
         {

@@ -93,6 +93,9 @@ namespace DG.Tweening
 
         public static Tweener Color(Color from, Color to, float duration, TweenCallback<Color> onVirtualUpdate) =>
             DOTween.Create(() => from, v => onVirtualUpdate(v), to, duration);
+        /// <summary>The eased value between from and to at lifetimePercentage (0..1) of the way.</summary>
+        public static float EasedValue(float from, float to, float lifetimePercentage, Ease easeType) =>
+            from + (to - from) * Easing.Evaluate(easeType, lifetimePercentage);
     }
 
     public enum Ease

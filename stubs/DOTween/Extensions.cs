@@ -46,6 +46,7 @@ namespace DG.Tweening
         public static T Play<T>(this T t) where T : Tween { if (t != null && t.active) t.playing = true; return t; }
         public static bool IsActive(this Tween t) => t != null && t.active;
         public static bool IsComplete(this Tween t) => t != null && t.active && t.complete;
+        public static bool IsPlaying(this Tween t) => t != null && t.active && t.playing && !t.complete;
 
         public static float ElapsedPercentage(this Tween t, bool includeLoops = true)
         {
@@ -70,8 +71,8 @@ namespace DG.Tweening
         public static TweenerCore<float> DOMoveX(this Transform target, float endValue, float duration) =>
             DOTween.Create(() => target.position.x, x => { var p = target.position; p.x = x; target.position = p; }, endValue, duration, target);
 
-        public static TweenerCore<Vector3> DOLocalMove(this Transform target, Vector3 endValue, float duration) =>
-            DOTween.Create(() => target.localPosition, v => target.localPosition = v, endValue, duration, target);
+        public static TweenerCore<Vector3> DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
+            DOTween.Create(() => target.localPosition, v => target.localPosition = Snap(v, snapping), endValue, duration, target);
 
         public static TweenerCore<float> DOLocalMoveX(this Transform target, float endValue, float duration) =>
             DOTween.Create(() => target.localPosition.x, x => { var p = target.localPosition; p.x = x; target.localPosition = p; }, endValue, duration, target);

@@ -1,6 +1,17 @@
-// Stand-in for Unity's Animator: the component that plays an animation controller. Nothing is
-// animated here; the code turns its object on and off.
+// Stand-in for Unity's Animator (the component that plays an animation controller, at a speed
+// multiplier) and the legacy Animation component with its AnimationClip. Nothing is animated
+// here; the code turns their objects on and off and sets what they would play.
 namespace UnityEngine
 {
-    public class Animator : Behaviour { }
+    public class Animator : Behaviour
+    {
+        public float speed = 1f;
+    }
+
+    public class AnimationClip : Object { }
+
+    public class Animation : Behaviour
+    {
+        public AnimationClip clip;
+    }
 }

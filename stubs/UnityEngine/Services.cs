@@ -1,12 +1,15 @@
 // Stand-in for Unity's runtime services: Time (a fixed 1/60 s step a frame, scaled by timeScale),
 // Application (persistentDataPath from the UNITY_PERSISTENT_DATA_PATH environment variable),
 // Debug (to standard error), PlayerPrefs (kept in one file in persistentDataPath), Resources (the
-// registry the start fills), TextAsset and Screen.
+// registry the start fills), TextAsset, Screen and JsonUtility (public fields only, no
+// dictionaries, as Unity's serializer reads them).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 
 namespace UnityEngine
 {
@@ -133,6 +136,30 @@ namespace UnityEngine
         public static void DeleteKey(string key) { values.Remove(key); Save(); }
         public static void DeleteAll() { values.Clear(); Save(); }
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(values));
+    }
+
+    public static class JsonUtility
+    {
+        static readonly JsonSerializerOptions Options = new JsonSerializerOptions
+        {
+            IncludeFields = true,
+            TypeInfoResolver = new DefaultJsonTypeInfoResolver
+            {
+                Modifiers =
+                {
+                    info =>
+                    {
+                        if (info.Kind != JsonTypeInfoKind.Object) return;
+                        for (int i = info.Properties.Count - 1; i >= 0; i--)
+                            if (!(info.Properties[i].AttributeProvider is FieldInfo) ||
+                                typeof(System.Collections.IDictionary).IsAssignableFrom(info.Properties[i].PropertyType))
+                                info.Properties.RemoveAt(i);
+                    },
+                },
+            },
+        };
+
+        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, Options);
     }
 
     /// <summary>A text file among the assets.</summary>

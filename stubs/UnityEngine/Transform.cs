@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Transform and RectTransform: the hierarchy (parent, children, sibling
 // order) and local/world position, rotation and scale. A RectTransform keeps its anchored
-// position in the local position and its size in sizeDelta.
+// position in the local position and its size in sizeDelta. RectTransformUtility maps world
+// points to the screen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -164,5 +165,12 @@ namespace UnityEngine
         }
 
         public enum Axis { Horizontal, Vertical }
+    }
+
+    public static class RectTransformUtility
+    {
+        /// <summary>The screen point of a world point: through the camera, or as it is with no camera (an overlay canvas).</summary>
+        public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) =>
+            cam == null ? (Vector2) worldPoint : (Vector2) cam.WorldToScreenPoint(worldPoint);
     }
 }

@@ -162,7 +162,7 @@ namespace Dalmevan.Meta
             ShowAsync(previousScore, newScore, onComplete);
         }
 
-        public void Show(int previousScore, int newScore, string playerName, Sprite playerFlag = null, [Optional] Action onComplete)
+        public void Show(int previousScore, int newScore, string playerName, Sprite playerFlag = null, Action onComplete = null)
         {
             _leaderboardEnded = onComplete;
             
@@ -233,10 +233,9 @@ namespace Dalmevan.Meta
             // Counts Ticks Animation
             await Task.Yield();
 
-            var token = _vibrationCancelSource.Token;
-            // The token only prevents the start if it is already cancelled. Once running, the
-            // vibration call is not interrupted.
-            var startVibrationTask = Task.Run(() => _haptic.VibrateOnAnimationStart(), token);
+            // The start vibration runs here on the frame loop, unless the screen was disabled.
+            if (!_vibrationCancelSource.IsCancellationRequested)
+                _haptic.VibrateOnAnimationStart();
             
             var currentRank = GetNextRank(previousScore, newScore);
             var nextRank = GetNextRank(previousScore, newScore);
@@ -264,10 +263,6 @@ namespace Dalmevan.Meta
             }
             await _layout.DisplayPointsAsync(newScore, skipPoints ? currentRank : nextRank);
 
-            // The haptic start must finish before the screen begins hiding.
-            var task = Task.WhenAll(startVibrationTask);
-            await task;
-            
             // Hide Canvas
             _layout.Hide();
 
@@ -275,7 +270,7 @@ namespace Dalmevan.Meta
             if (_config.NeedInteractionCanvasEnd)
                 SetInteractionCanvasActive(false, _config.InteractionCanvasEndDelay);
 
-            task = Task.WhenAll(_layout.EndTransitionAsync());
+            var task = Task.WhenAll(_layout.EndTransitionAsync());
             await task;
 
             task = Task.WhenAll(Task.Delay(TimeSpan.FromSeconds(_config.DelayBeforeInvokingPostFeedback)));
@@ -322,7 +317,7 @@ namespace Dalmevan.Meta
         
         private void LeaderboardShowFeedback()
         {
-            _audio?.Play(_config.LeaderboardShowSFX);
+            _audio?.Play(_config.rollSFX);
         }
         
         private void LeaderboardHideFeedback()
@@ -333,7 +328,7 @@ namespace Dalmevan.Meta
 
         private void PlayerRankFeedback()
         {
-            _audio?.PlayOneShot(_config.PlayerRankedSFX);
+            _audio?.PlayOneShot(_config.endSFXOneShot);
         }
 
         private void PlayerRankProgressionFeedback(int rank)

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using TalroDor.Internal.Settings;
+
 namespace Dalmevan.Meta
 {
     /// <summary>
@@ -16,9 +19,18 @@ namespace Dalmevan.Meta
         {
             SendEvent("leaderboard_hide");
         }
+
+        /// <summary>
+        /// Sent before each rank step of the climb, with how long the step lasts in seconds.
+        /// </summary>
+        public void OnBeforeRankAnimationSetup(float duration)
+        {
+            AAAnalytics.TrackCustomEvent("leaderboard_rank_animation", new Dictionary<string, object> { { "duration", duration } });
+        }
         
         private void SendEvent(string eventName)
         {
+            AAAnalytics.TrackCustomEvent(eventName);
         }
     }
 }

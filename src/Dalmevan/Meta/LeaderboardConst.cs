@@ -10,6 +10,7 @@ namespace Dalmevan.Meta
 		public const int lastRank = 10000;
 
 		public const string playerRankLeaderboardKey = "LeaderboardPlayerRank";
+		public const string oldPlayerRankLeaderboardKey = "LeaderboardOldPlayerRank";
 		public const string playerNameLeaderboardKey = "LeaderboardPlayerName";
 		public const string defaultPlayerName = "Player";
 	}

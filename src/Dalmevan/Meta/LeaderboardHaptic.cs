@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dalmevan.Haptic;
 using CyveBex.Internal;
 using TalroDor.Internal;
 

@@ -2,7 +2,12 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using DG.Tweening;
+using TalroDor.Internal;
+using TalroDor.Internal.Sound;
+using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Dalmevan.Meta
 {
@@ -20,6 +25,41 @@ namespace Dalmevan.Meta
 		[SerializeField] public LeaderboardRankData _leaderboardRankData;
 
 		[SerializeField] private LeaderboardAnimationData _leaderboardAnimationData;
+		public LeaderboardAnimationData AnimationData => _leaderboardAnimationData;
+
+		[Header("Screen")]
+		[SerializeField] private Image _darkeningImage;
+		[SerializeField] private Image _backgroundImage;
+		[SerializeField] private Image _playerImage;
+		[SerializeField] private Image _playerFrameImage;
+		[SerializeField] private Image _playerFlagImage;
+		[SerializeField] private TMP_Text _playerNameText;
+		[SerializeField] private Image[] _playerNameTextSprites;
+		[SerializeField] private TMP_Text _tickerText;
+		[SerializeField] private Image _ribbonBackgroundImage;
+		[SerializeField] private Image _shineImage;
+		[SerializeField] private Image _movingBehindImage;
+		[SerializeField] private Animation _movingBehindAnimation;
+		[SerializeField] private Image _explosionImage;
+		[SerializeField] private Animator _explosionAnimator;
+
+		[Header("Leaderboard Entry")]
+		[SerializeField] private Image _entryImage;
+		[SerializeField] private Image _entryBackgroundImage;
+		[SerializeField] private TMP_Text _entryText;
+		[SerializeField] private TMP_Text _entryRankText;
+		[SerializeField] private TMP_Text _entryScoreText;
+		[SerializeField] private TMP_Text _entryAdditionalScoreText;
+		[SerializeField] private Image _soundToggleImage;
+		[SerializeField] private Image _hapticToggleImage;
+
+		// Timings, in seconds, set by Leaderboard from its config
+		private float _inTweenTime;
+		private float _stayTime;
+		private float _outTweenTime;
+		private float _entryDuration;
+		private float _entryTweenIntermediateTime;
+		private float _entryTweenRewardTime;
 
 		private LeaderboardAnalytics _analytics;
 		private CancellationTokenSource _animationCancelSource;
@@ -28,6 +68,7 @@ namespace Dalmevan.Meta
 
 		private LeaderboardLayoutAnimation _layoutAnimation;
 		private LeaderboardLayoutUI _layoutUI;
+		public LeaderboardLayoutUI LayoutUI => _layoutUI;
 		private LeaderboardPlayerInfo _playerInfo;
 		private LeaderboardRankLogic _rankLogic;
 
@@ -36,16 +77,14 @@ namespace Dalmevan.Meta
 
 		private void Awake()
 		{
-			// Views
-			_layoutAnimation = new LeaderboardLayoutAnimation(this);
+			// Views: the animation reads the layout UI, so the UI comes first.
 			_layoutUI = new LeaderboardLayoutUI(this);
+			_layoutAnimation = new LeaderboardLayoutAnimation(this);
 
 			// Controllers
 			_playerInfo = new LeaderboardPlayerInfo();
-			// Rows are sorted by ascending score, so analytics gets the lowest-scoring row first.
-			var orderedRows = _layoutUI.GetRows().OrderBy(r => r.Data.Score).ToList();
-			_analytics = new LeaderboardAnalytics(LeaderboardData, _playerInfo, orderedRows);
-			_rankLogic = new LeaderboardRankLogic(_leaderboardRankData);
+			_analytics = new LeaderboardAnalytics();
+			_rankLogic = _layoutUI.RankLogic;
 		}
 
 		private void OnDestroy()
@@ -65,7 +104,7 @@ namespace Dalmevan.Meta
 
 		public int GetPlayerRank()
 		{
-			return _playerInfo.Rank;
+			return _rankLogic.GetPlayerRank();
 		}
 
 		/// <summary>
@@ -124,10 +163,11 @@ namespace Dalmevan.Meta
 				}
 
 				var (animationDuration, showDuration, rankTarget) = _rankLogic.MakeNextProgression();
-				var soundType = _goingForward ? SoundType.RankUp : SoundType.RankDown;
+				var soundType = _goingForward ? SoundFX.SOUND_UPGRADE : SoundFX.SOUND_LOSER;
 				// The sound lasts the whole step plus 0.1 s. For example, 0.5 s of animation and
 				// 1.0 s of display give 1.6 s.
-				SoundManager.Instance.Play(soundType, (float) (animationDuration + showDuration + 0.1f));
+				SoundManager.PlayFX(soundType);
+				AATools.DelayAction((float) (animationDuration + showDuration + 0.1f), () => SoundManager.StopFX(soundType));
 				_analytics.OnBeforeRankAnimationSetup(animationDuration + showDuration);
 				IsAnimating = true;
 				await _layoutAnimation.Animate(rankTarget, animationDuration, showDuration);
@@ -138,6 +178,157 @@ namespace Dalmevan.Meta
 			// This 2 s hold also runs after a cancelled loop, and Hide does not shorten it.
 			await Task.Delay(TimeSpan.FromSeconds(2f));
 		}
+
+		/// <summary>
+		/// Shows the leaderboard at its default view, scaling in over the in-tween time.
+		/// </summary>
+		public void Show()
+		{
+			gameObject.SetActive(true);
+			_layoutAnimation.SetupDefaultView();
+			transform.localScale = Vector3.zero;
+			transform.DOScale(1f, _inTweenTime);
+		}
+
+		/// <summary>
+		/// One entry of the climb: the player's slot moves one rank toward the new rank over the
+		/// entry duration, then stays for the gap between entries.
+		/// </summary>
+		public async Task StartTransitionAsync()
+		{
+			int rank = _rankLogic.NextRank();
+			IsAnimating = true;
+			await _layoutAnimation.Animate(rank, _entryDuration, _entryTweenIntermediateTime);
+			IsAnimating = false;
+			OnRankProgressionProcessed(rank);
+		}
+
+		/// <summary>
+		/// Shows the rank and the points added, counts the score up to the new score over the reward
+		/// tween time, then keeps them on screen for the stay time.
+		/// </summary>
+		public async Task DisplayPointsAsync(int score, int rank)
+		{
+			LeaderboardPlayerInfo playerInfo = _leaderboardData.PlayerInfo;
+			_entryRankText.text = rank.ToString();
+			_entryAdditionalScoreText.text = "+" + (score - playerInfo.Score);
+			DOTween.To(value => _entryScoreText.text = Mathf.RoundToInt(value).ToString(), playerInfo.Score, score, _entryTweenRewardTime);
+			playerInfo.Score = score;
+			await WaitAsync(_entryTweenRewardTime + _stayTime);
+		}
+
+		/// <summary>
+		/// Waits out the leaderboard's out transition.
+		/// </summary>
+		public async Task EndTransitionAsync()
+		{
+			await WaitAsync(_outTweenTime);
+		}
+
+		/// <summary>
+		/// Plays the next entry of the climb, unless one is playing.
+		/// </summary>
+		public void Next()
+		{
+			if (!IsAnimating)
+				_ = StartTransitionAsync();
+		}
+
+		/// <summary>
+		/// Stops the climb once the step that is playing ends, leaving the leaderboard shown.
+		/// </summary>
+		public void Stop()
+		{
+			_animationCancelSource?.Cancel();
+		}
+
+		/// <summary>
+		/// Plays the climb again: the player's slot jumps back to the previous rank and climbs to the
+		/// rank.
+		/// </summary>
+		public void Restart(int previousRank, int rank)
+		{
+			_rankLogic.Initialize(previousRank, rank);
+			_layoutAnimation.Jump(previousRank);
+			_ = ShowAsync();
+		}
+
+		/// <summary>
+		/// Waits for that many seconds of game time, frame by frame.
+		/// </summary>
+		private static async Task WaitAsync(float seconds)
+		{
+			float end = Time.time + seconds;
+			while (Time.time < end)
+				await Task.Yield();
+		}
+
+		// Config, set by Leaderboard --------------------
+
+		public void SetLeaderboardInTweenTime(float time) => _inTweenTime = time;
+		public void SetLeaderboardStayTime(float time) => _stayTime = time;
+		public void SetLeaderboardOutTweenTime(float time) => _outTweenTime = time;
+		public void SetLeaderboardEntryDuration(float duration) => _entryDuration = duration;
+		public void SetLeaderboardEntryTweenIntermediateTime(float time) => _entryTweenIntermediateTime = time;
+		public void SetLeaderboardEntryTweenRewardTime(float time) => _entryTweenRewardTime = time;
+
+		public void SetLeaderboardEntryColor(Color color) => _entryImage.color = color;
+		public void SetLeaderboardEntryBackgroundColor(Color color) => _entryBackgroundImage.color = color;
+		public void SetLeaderboardEntryTextColor(Color color) => _entryText.color = color;
+		public void SetLeaderboardEntryRankTextColor(Color color) => _entryRankText.color = color;
+		public void SetLeaderboardEntryScoreTextColor(Color color) => _entryScoreText.color = color;
+		public void SetLeaderboardEntryAddiotionalScoreTextColor(Color color) => _entryAdditionalScoreText.color = color;
+
+		/// <summary>
+		/// The toggles show the selected image while their setting (sound, vibration) is on, the
+		/// unselected one while it is off.
+		/// </summary>
+		public void SetLeaderboardEntrySoundToggleColor(Color color) => _soundToggleImage.color = color;
+		public void SetLeaderboardEntrySoundToggleSelectedImage(Sprite sprite)
+		{
+			if (SoundManager.isActivate)
+				_soundToggleImage.sprite = sprite;
+		}
+		public void SetLeaderboardEntrySoundToggleUnselectedImage(Sprite sprite)
+		{
+			if (!SoundManager.isActivate)
+				_soundToggleImage.sprite = sprite;
+		}
+		public void SetLeaderboardEntryHapticToggleColor(Color color) => _hapticToggleImage.color = color;
+		public void SetLeaderboardEntryHapticToggleSelectedImage(Sprite sprite)
+		{
+			if (HapticHelper.vibrationEnabled)
+				_hapticToggleImage.sprite = sprite;
+		}
+		public void SetLeaderboardEntryHapticToggleUnselectedImage(Sprite sprite)
+		{
+			if (!HapticHelper.vibrationEnabled)
+				_hapticToggleImage.sprite = sprite;
+		}
+
+		public void SetDarkeningCanvasColor(Color color) => _darkeningImage.color = color;
+		public void SetPlayerSprite(Sprite sprite) => _playerImage.sprite = sprite;
+		public void SetPlayerSpriteScale(float scale) => _playerImage.transform.localScale = Vector3.one * scale;
+		public void SetPlayerFrameColor(Color color) => _playerFrameImage.color = color;
+		public void SetPlayerFlagSprite(Sprite sprite) => _playerFlagImage.sprite = sprite;
+		public void SetPlayerFlagSpriteScale(float scale) => _playerFlagImage.transform.localScale = Vector3.one * scale;
+		public void SetPlayerFlagColor(Color color) => _playerFlagImage.color = color;
+		public void SetPlayerName(string playerName) => _playerNameText.text = playerName;
+		public void SetPlayerNameTextColor(Color color) => _playerNameText.color = color;
+		public void SetPlayerNameTextSpritesColor(Color color)
+		{
+			foreach (Image sprite in _playerNameTextSprites)
+				sprite.color = color;
+		}
+		public void SetBackgroundImageColor(Color color) => _backgroundImage.color = color;
+		public void SetTickerTextColor(Color color) => _tickerText.color = color;
+		public void SetRibbonBackgroundColor(Color color) => _ribbonBackgroundImage.color = color;
+		public void SetShineColor(Color color) => _shineImage.color = color;
+		public void SetMovingBehindImageSprite(Sprite sprite) => _movingBehindImage.sprite = sprite;
+		public void SetMovingBehindImageColor(Color color) => _movingBehindImage.color = color;
+		public void SetMovingBehindImageAnimClip(AnimationClip clip) => _movingBehindAnimation.clip = clip;
+		public void SetExplosionSprite(Sprite sprite) => _explosionImage.sprite = sprite;
+		public void SetExplosionAnimSpeedMultiplier(float multiplier) => _explosionAnimator.speed = multiplier;
 
 		/// <summary>
 		/// Stop and hide the leaderboard.

@@ -3,7 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Dalmevan.Utils;
-using Dalmevan.Utils.Ease;
+using DG.Tweening;
 
 namespace Dalmevan.Meta
 {
@@ -14,11 +14,54 @@ namespace Dalmevan.Meta
         private const int _firstPlaceDuration = 1500;
         private const int _delayBetweenAnimPhase = 300;
         private const float _rankStepPower = 1.3f;
-        private const Ease _easeType = Ease.EaseOutQuad;
+        private const Ease _easeType = Ease.OutQuad;
         private readonly LeaderboardLayoutUI _layoutUI;
         private readonly LeaderboardAnimationData _leaderboardAnimationData;
         private readonly float _margin;
         private readonly LeaderboardPlayerSlot _playerSlot;
+
+        /// <summary>
+        /// Needs the layout's UI made first: it animates that UI's player slot.
+        /// </summary>
+        public LeaderboardLayoutAnimation(LeaderboardLayout layout)
+        {
+            _layoutUI = layout.LayoutUI;
+            _leaderboardAnimationData = layout.AnimationData;
+            _margin = layout.LeaderboardData.spacing;
+            _playerSlot = _layoutUI.PlayerSlot;
+        }
+
+        /// <summary>
+        /// The view before any climb: the slots laid out and the player's slot at its normal size.
+        /// </summary>
+        public void SetupDefaultView()
+        {
+            _layoutUI.UpdateSlots();
+            _playerSlot.transform.localScale = Vector3.one;
+        }
+
+        /// <summary>
+        /// Puts the player's slot at the rank's place at once, with no animation.
+        /// </summary>
+        public void Jump(int rank)
+        {
+            _playerSlot.RectTransform.anchoredPosition = _layoutUI.GetSlotAnchoredPositionAtTime(1 - (rank - 1) / (float) (_layoutUI.Slots.Count - 1), _playerSlot);
+            _playerSlot.Rank = rank;
+        }
+
+        /// <summary>
+        /// Slides the player's slot to the rank's place over animationDuration, then keeps it there
+        /// for showDuration (both in seconds).
+        /// </summary>
+        public async Task Animate(int rank, float animationDuration, float showDuration)
+        {
+            float moveTimer = (rank - 1) / (float) (_layoutUI.Slots.Count - 1);
+            await MoveAnchoredPositionAsync(_playerSlot, _layoutUI.GetSlotAnchoredPositionAtTime(1 - moveTimer, _playerSlot), animationDuration * 1000);
+            _playerSlot.Rank = rank;
+            float end = _layoutUI.Time + showDuration * 1000;
+            while (_layoutUI.Time < end)
+                await Task.Yield();
+        }
 
         public async Task LaunchAnimationAsync(CancellationToken cancelToken = default)
         {
@@ -47,15 +90,15 @@ namespace Dalmevan.Meta
         
         private async Task AnimationAsync(CancellationToken cancelToken = default)
         {
-            LeaderboardRankLogic rankLogic =  new LeaderboardRankLogic(this._leaderboardAnimationData);
+            LeaderboardRankLogic rankLogic =  _layoutUI.RankLogic;
             int rankToReach = rankLogic.NextRank();
             // _margin cancels, leaving (rank-1)/(BoardSize-1); rank 5 on an 11-slot board gives
             // 0.4, so the slide takes 600. BoardSize must be at least 2.
-            float moveTimer = _margin * (rankToReach - 1) / ((rankLogic.BoardSize - 1) * _margin);
+            float moveTimer = _margin * (rankToReach - 1) / ((_layoutUI.Slots.Count - 1) * _margin);
 
             await Task.Delay(_delayBetweenAnimPhase, cancelToken);
             // Initially score increase is set to > 0 to avoid <stay in slot> anim at idle time 
-            float initialScoreGain = _leaderboardAnimationData.PlayerData.ScoreIncrease;
+            int initialScoreGain = _leaderboardAnimationData.PlayerData.ScoreIncrease;
             _leaderboardAnimationData.PlayerData.ScoreIncrease = 100000;
             await MoveAnchoredPositionAsync(_playerSlot, this._layoutUI.GetSlotAnchoredPositionAtTime(1 - moveTimer, this._playerSlot), _firstPlaceDuration * moveTimer, cancelToken);
             await Task.Delay(_delayBetweenAnimPhase, cancelToken);
@@ -68,7 +111,7 @@ namespace Dalmevan.Meta
             Vector2 initialPosition = this._playerSlot.RectTransform.anchoredPosition;
             do
             {
-                float timer = EaseUtils.EaseCalculation(EaseFucntion.Get(_easeType), _layoutUI.Time, startTime, duration);
+                float timer = DOVirtual.EasedValue(0, 1, (_layoutUI.Time - startTime) / duration, _easeType);
                 slot.RectTransform.anchoredPosition = Vector2.Lerp(initialPosition, finalAnchoredPosition, timer);
                 await Task.Yield();
             } while (_layoutUI.Time < startTime + duration);
@@ -83,7 +126,7 @@ namespace Dalmevan.Meta
             Vector3 initialScale = _playerSlot.transform.localScale;
             do
             {
-                float timer = EaseUtils.EaseCalculation(EaseFucntion.Get(_easeType), _layoutUI.Time, startTime, duration );
+                float timer = DOVirtual.EasedValue(0, 1, (_layoutUI.Time - startTime) / duration, _easeType);
                 _playerSlot.transform.localScale = Vector3.Lerp(initialScale, finalScale, timer);
                 await Task.Yield();
             } while (_layoutUI.Time < startTime + duration);
@@ -94,11 +137,11 @@ namespace Dalmevan.Meta
         private async Task ProcessSlotsAndScoreIncreaseAsync(CancellationToken cancelToken = default)
         {
             
-            LeaderboardRankLogic rankLogic = new LeaderboardRankLogic(this._leaderboardAnimationData);
+            LeaderboardRankLogic rankLogic = _layoutUI.RankLogic;
             
             float durationToScoreIncrease = LeaderboardConfig.Instance.IncreaseScoreTexPosModifier;
             float playerSlotCounterStartTime = _layoutUI.Time;
-            float moveTimer = _margin * (rankLogic.Rank - 1) / ((rankLogic.BoardSize - 1) * _margin);
+            float moveTimer = _margin * (rankLogic.PlayerRank - 1) / ((_layoutUI.Slots.Count - 1) * _margin);
 
             float stepTimer = 0;
             double durationStepMultiplier = 0;
@@ -106,37 +149,37 @@ namespace Dalmevan.Meta
             {
                 // Subtracting moveTimer measures progress from where the slide left the player, so
                 // the rank count resumes there rather than restarting from the bottom.
-                stepTimer = EaseUtils.EaseCalculation(EaseFucntion.Get(_easeType), _layoutUI.Time, playerSlotCounterStartTime, _firstPlaceDuration) - moveTimer;
+                stepTimer = DOVirtual.EasedValue(0, 1, (_layoutUI.Time - playerSlotCounterStartTime) / _firstPlaceDuration, _easeType) - moveTimer;
                 if ((double)stepTimer >= this._margin * durationStepMultiplier)
                 {
                     // Observers get the rank being left, before NextRank advances it.
-                    rankProgressionProcessed?.Invoke(rankLogic.Rank);
+                    rankProgressionProcessed?.Invoke(rankLogic.PlayerRank);
                     rankLogic.NextRank();
                     // Each rank passed lengthens the score count by a share shrinking as
                     // 1/1.3^rank: rank 2 adds about 0.59 of SlotDurationToScoreIncrease, rank 10
                     // about 0.073.
-                    durationToScoreIncrease += LeaderboardConfig.Instance.SlotDurationToScoreIncrease * (1 / Mathf.Pow(1.3f, rankLogic.Rank));
+                    durationToScoreIncrease += LeaderboardConfig.Instance.SlotDurationToScoreIncrease * (1 / Mathf.Pow(1.3f, rankLogic.PlayerRank));
                     rankUpdated?.Invoke();
                     // Each step raises the threshold by 1/(rank*1.3), so gaps widen near the top:
                     // rank 10 adds about 0.077, rank 2 about 0.385.
-                    durationStepMultiplier += 1 / (rankLogic.Rank * 1.3f);
+                    durationStepMultiplier += 1 / (rankLogic.PlayerRank * 1.3f);
                 }
                 await Task.Yield();
-            } while (stepTimer + moveTimer < 1.0f && rankLogic.Rank > 1);
+            } while (stepTimer + moveTimer < 1.0f && rankLogic.PlayerRank > 1);
 
             rankUpdated?.Invoke();
-            _layoutUI.UpdateLayout();
+            _layoutUI.UpdateSlots();
             _layoutUI.ActivatePlayerSlot(_playerSlot);
 
             float playerSlotDeltaY = _playerSlot.RectTransform.anchoredPosition.y;
 
-            if (rankLogic.Rank > 1)
+            if (rankLogic.PlayerRank > 1)
             {
-                Tween.Tween moveDownTween = null;
+                Tween moveDownTween = null;
 
-                float initialScoreGain = _leaderboardAnimationData.PlayerData.ScoreIncrease;
+                int initialScoreGain = _leaderboardAnimationData.PlayerData.ScoreIncrease;
                 _leaderboardAnimationData.PlayerData.ScoreIncrease = 100000;
-                moveDownTween = Tween.Tween.DoValue(0, 1, 200,
+                moveDownTween = DOVirtual.Float(0, 1, 0.2f,
                     val =>
                     {
                         // The 75 offset is multiplied by the layout's x scale so the drop looks
@@ -145,7 +188,7 @@ namespace Dalmevan.Meta
                     });
 
                 moveDownTween.Play();
-                while (moveDownTween.IsPlaying)
+                while (moveDownTween.IsPlaying())
                     await Task.Yield();
 
                 _leaderboardAnimationData.PlayerData.ScoreIncrease = initialScoreGain;
@@ -154,7 +197,7 @@ namespace Dalmevan.Meta
             
             // The score counts up only with a positive gain and when the player is not in last
             // place.
-            if (_leaderboardAnimationData.PlayerData.ScoreIncrease > 0 && rankLogic.Rank < rankLogic.BoardSize)
+            if (_leaderboardAnimationData.PlayerData.ScoreIncrease > 0 && rankLogic.PlayerRank < _layoutUI.Slots.Count)
             {
                 _playerSlot.UpdateScore(_leaderboardAnimationData.PlayerData.ScoreIncrease);
             }

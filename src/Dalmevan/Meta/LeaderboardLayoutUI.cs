@@ -30,6 +30,23 @@ namespace Dalmevan.Meta
         /// Get-only, so the same rank logic instance serves every refresh of this layout.
         /// </summary>
         public LeaderboardRankLogic RankLogic { get; }
+        public Transform transform => _leaderboard.transform;
+        /// <summary>
+        /// Game time in milliseconds, the unit of the layout animation's durations.
+        /// </summary>
+        public float Time => UnityEngine.Time.time * 1000f;
+        public float DeltaTime => UnityEngine.Time.deltaTime * 1000f;
+
+        public LeaderboardLayoutUI(LeaderboardLayout leaderboard)
+        {
+            _leaderboard = leaderboard;
+            _leaderboardData = leaderboard.LeaderboardData;
+            _slotParent = leaderboard.SlotParent;
+            _slotPrefab = _leaderboardData.slotPrefab;
+            _slots = new List<LeaderboardPlayerSlot>();
+            RankLogic = new LeaderboardRankLogic(leaderboard._leaderboardRankData);
+            CreateSlots();
+        }
         
         public void Fill(LeaderboardPlayerInfo playerInfo)
         {
@@ -41,6 +58,25 @@ namespace Dalmevan.Meta
 
         private void ReturnPlayerSlotToOriginalTransform()
         {
+        }
+
+        /// <summary>
+        /// Where the slot stands on the board at a time of the climb: 1 is the top slot, 0 the
+        /// bottom one, the slots being spaced by their height and the spacing.
+        /// </summary>
+        public Vector2 GetSlotAnchoredPositionAtTime(float time, LeaderboardPlayerSlot slot)
+        {
+            float y = -(1 - time) * (_slots.Count - 1) * (slot.Height + _leaderboardData.spacing);
+            return new Vector2(slot.RectTransform.anchoredPosition.x, y);
+        }
+
+        /// <summary>
+        /// The slot becomes the player's slot, shown on the board.
+        /// </summary>
+        public void ActivatePlayerSlot(LeaderboardPlayerSlot slot)
+        {
+            PlayerSlot = slot;
+            slot.gameObject.SetActive(true);
         }
 
         public void FocusOnSlotIndex(int index)
@@ -88,7 +124,7 @@ namespace Dalmevan.Meta
         {
         }
 
-        private void UpdateSlots()
+        public void UpdateSlots()
         {
         }
 

@@ -75,6 +75,31 @@ namespace Dalmevan.Meta
         {   
         }
 
+        /// <summary>
+        /// Redraws the slot from the slot info it was initialized with.
+        /// </summary>
+        public void Refresh()
+        {
+            Refresh(_slotInfo);
+        }
+
+        /// <summary>
+        /// Redraws the slot, then adds the animation data's score increase to its score.
+        /// </summary>
+        public void RefreshWithAnimation(LeaderboardAnimationData animationData)
+        {
+            Refresh();
+            UpdateScore(animationData.PlayerData.ScoreIncrease);
+        }
+
+        /// <summary>
+        /// The scroller's refresh of its active views redraws the slot.
+        /// </summary>
+        public override void RefreshCellView()
+        {
+            Refresh();
+        }
+
         public void Refresh(int rank, LeaderboardBackgroundColors backgroundColors, Sprite medal)
         {
         }

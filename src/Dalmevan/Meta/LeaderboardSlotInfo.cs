@@ -12,5 +12,12 @@ namespace Dalmevan.Meta
 		public int score;
 		public bool showScore;
 		public Sprite medal;
+		public bool isPlayer;
+
+		public LeaderboardSlotInfo(LeaderboardPlayerInfo playerInfo, int rank)
+		{
+			this.playerInfo = playerInfo;
+			this.rank = rank;
+		}
 	}
 }

@@ -51,7 +51,7 @@ namespace TalroDor.DalmevanTune
 
         public void OnRvClicked()
         {
-            AAAdsManager.Instance.TryToShowRewardedVideoByLocation(Location.Onboarding, OnRvShown);
+            AASauce.ShowRewardedVideo(OnRvShown, "Onboarding");
         }
 
         private void OnRvShown(bool success)
@@ -95,7 +95,7 @@ namespace TalroDor.DalmevanTune
                 // All must hold: level reached, video not yet taken, rewarded video supported, and
                 // the configured interstitial count met. A missing global hides the dock instead
                 // of throwing.
-                if (CurrentLevel.currentLevel >= MinlevelToShow && StartRVTaken != null && StartRVTaken.value == false && Ads.AAAdsManager.Instance.SupportsRewardedVideo() && FS_INTERSTITIAL_SHOWN_COUNT != null && FS_INTERSTITIAL_SHOWN_COUNT.value >= AAConfig.Instance.config.Get<int>(TalroDor.Ads.AdsConfigKeys.INTERSTITIALS_DISTINCT_BEFORE_START_RV))
+                if (CurrentLevel.currentLevel >= MinlevelToShow && StartRVTaken != null && StartRVTaken.value == false && AASauce.IsRewardedVideoAvailable() && FS_INTERSTITIAL_SHOWN_COUNT != null && FS_INTERSTITIAL_SHOWN_COUNT.value >= AAConfig.Instance.config.Get<int>(TalroDor.Ads.AdsConfigKeys.INTERSTITIALS_DISTINCT_BEFORE_START_RV))
                     RVDock.SetActive(true);
                 else
                     Hide();

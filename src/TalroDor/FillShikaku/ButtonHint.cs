@@ -1,6 +1,7 @@
 using TalroDor.Ads;
 using TalroDor.Ads.Placements;
 using TalroDor.Internal;
+using TalroDor.Internal.Settings;
 using TalroDor.Internal.UI;
 using TMPro;
 using UnityEngine;
@@ -53,15 +54,15 @@ namespace TalroDor.FillShikaku
 
             // Used only for the banner text: the network when rewarded content is loaded,
             // otherwise "No Ads".
-            var reward = AARewardedPlacement.HasContent ? $"Rewarded w/ {AARewardedPlacement.Network}" : "No Ads";
+            var reward = AASauce.IsRewardedVideoAvailable() ? $"Rewarded w/ {AdProvider.UnityAds}" : "No Ads";
 
 
             // The reported value is the count after spending.
-            AA_Analytics.SendAACostumEvent("Use_Powerup",
-                                           "_source", "Ingame",
-                                           "_parameter_1", "Hint",
-                                           "_value", HintAmount.ToString()
-                                          );
+            AAAnalytics.TrackCustomEvent("Use_Powerup", new System.Collections.Generic.Dictionary<string, object>
+                                         { { "_source", "Ingame" },
+                                           { "_parameter_1", "Hint" },
+                                           { "_value", HintAmount.ToString() }
+                                         });
 
 
             UITextBigEvent.instance.Show($"+1 Hint" + System.Environment.NewLine + $"({reward})", Color.white);

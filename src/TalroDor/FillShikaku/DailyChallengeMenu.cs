@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using _FillShikaku.Scripts;
-using TalroDor.Common;
-using TalroDor.MyNewGame;
-using TalroDor.MyNewGame.Ads;
 using DateTimeExtension;
+using TalroDor.Internal;
+using TalroDor.Internal.Settings;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -25,7 +23,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
   /// </summary>
   public void OnClickedTab()
   {
-    if (!AdsManager.instance.EnableDailyChallenges)
+    if (!enableDailyChallenges.value)
     {
       Application.OpenURL("https://redirect.example/daily/redirect.link");
     }
@@ -48,7 +46,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
     var levelsButtons = new List<DailyChallengeLevelButton>(monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>());
     levelsButtons.ForEach((g) => { DestroyImmediate(g.gameObject); });
 
-    _levelItems = new List<LevelItemButton>();
+    _levelItems = new List<DailyChallengeLevelButton>();
     _spaceItems = new List<GameObject>();
     // Six filler cells precede the level grid and are not kept in _spaceItems.
     int dayOfWeekItemCount = 6;
@@ -59,24 +57,24 @@ public partial class DailyChallengeMenu : MonoBehaviour
     }
 
     var lvl = 0;
-    // The 5x7 grid puts filler in columns 5 and 6. Every row keeps five levels because lvl stays
-    // at most 24 in row 4. That makes 25 buttons, days 0 to 24.
+    // The 5x7 grid holds a button for each of the 31 days a month can have, days 0 to 30, then
+    // filler.
     for (int row = 0; row < 5; row++)
     {
       for (int i = 0; i < 7; i++)
       {
         GameObject go;
-        if ((i != 5) && (i != 6) && (row != 4 || lvl <= 30))
+        if (lvl <= 30)
         {
           go = Instantiate(levelItemPrefab.gameObject, Vector3.zero, Quaternion.identity);
-          LevelItemButton levelItemButton = go.GetComponent<LevelItemButton>();
+          DailyChallengeLevelButton levelItemButton = go.GetComponent<DailyChallengeLevelButton>();
           _levelItems.Add(levelItemButton);
           levelItemButton.lockedObject.SetActive(true);
           levelItemButton.completedObject.SetActive(false);
           levelItemButton.incompletedObject.SetActive(false);
-          levelItemButton.textDayOfMonth.text = "" + row + '-' + i;
+          levelItemButton.textDayOfMonth.text = "" + (lvl + 1);
           // Copy lvl into a per-iteration local so each listener keeps its own day. Capturing lvl
-          // itself would make every button pass the final value, 25.
+          // itself would make every button pass the final value, 31.
           int day = lvl;
           levelItemButton.onClickAction.AddListener(() => { OnLevelButtonClicked(day); });
 
@@ -105,9 +103,9 @@ public partial class DailyChallengeMenu : MonoBehaviour
   {
     PlayerPrefs.SetInt(LevelManager.DailyChallengeId, day);
     SceneManager.LoadScene(LevelManager.DailyChallengeId);
-    AnalyticDataCollectHelper.LevelPlay("All", "DailyChallengesLevels", day, "NA");
-    AnalyticDataCollectHelper.SessionStart("DailyChallengeCanvas");
-    AdsManager.instance.onMenuOpened -= OnDailyLevelCompleted;
+    AAAnalytics.TrackCustomEvent("LevelPlay", new Dictionary<string, object> { { "world", "All" }, { "levelType", "DailyChallengesLevels" }, { "level", day }, { "difficulty", "NA" } });
+    AAAnalytics.TrackCustomEvent("SessionStart", new Dictionary<string, object> { { "screen", "DailyChallengeCanvas" } });
+    onMenuOpened -= OnDailyLevelCompleted;
   }
 
   /// <summary>
@@ -115,7 +113,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
   /// </summary>
   public void OnPlayButtonClicked()
   {
-    switch (AdsManager.ABTestDaily)
+    switch (ABTestHandlerSO.instance.ABTestDaily.value)
     {
       case 0:
       {
@@ -142,8 +140,8 @@ public partial class DailyChallengeMenu : MonoBehaviour
         else
         {
           ShowMonth(
-              (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
-              (int)_selectedMonth + 1 % 12);
+              (int)_selectedYear + (int)_selectedMonth / 12,
+              (int)_selectedMonth % 12 + 1);
           Debug.Log("Button play no available levels");
         }
 
@@ -177,10 +175,10 @@ public partial class DailyChallengeMenu : MonoBehaviour
               var daysForwardFromPara = DateTime.Now.GetDate() - LevelManager.GetParaStartDate();
 
               int calculateLevelAda =
-                  daysForwardParaStart.Days % DailyChallengeTabV3Controller.totalDailyLevelsAB;
+                  daysForwardParaStart.Days % totalDailyLevelsAB.value;
 
               int calculateLevelFromPara =
-                  daysForwardFromPara.Days % DailyChallengeTabV3Controller.totalDailyLevelsAB;
+                  daysForwardFromPara.Days % totalDailyLevelsAB.value;
 
               OnLevelButtonClicked(
                   Mathf.Max(calculateLevelAda, calculateLevelFromPara));
@@ -215,9 +213,9 @@ public partial class DailyChallengeMenu : MonoBehaviour
               else
               {
                 ShowMonth(
-                    (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
-                    (int)_selectedMonth + 1 % 12);
-                OnPlayButtonClicked();
+                    (int)_selectedYear + (int)_selectedMonth / 12,
+                    (int)_selectedMonth % 12 + 1);
+                OnLevelButtonClicked(date.AddDays(1).Day - 1);
               }
             }
 
@@ -234,7 +232,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
     }
   }
 
-  private static string GetPlayerPrefIdDailyLevelCompleted(DateTime date)
+  internal static string GetPlayerPrefIdDailyLevelCompleted(DateTime date)
   {
     return DateTimeExtension.DateTimeExtension.DateTimeToUnixTimestamp(date)
         .ToString();
@@ -260,7 +258,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
 
     if (levelItemClicked != null)
     {
-      switch (AdsManager.ABTestDaily)
+      switch (ABTestHandlerSO.instance.ABTestDaily.value)
       {
         case 0:
         {
@@ -302,7 +300,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
 
               data.DateStarted.TryGetValue(date.ToString("yyyy-MM-dd"), out var value);
 
-              if (value.Played == false)
+              if (valueDateNow.Played && value.Played == false)
               {
                 levelItemClicked.OnDailyLevelCompleted();
                 SaveFirstLaunchDate();
@@ -311,8 +309,8 @@ public partial class DailyChallengeMenu : MonoBehaviour
 
 
               ShowMonth(
-                  (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
-                  (int)_selectedMonth + 1 % 12);
+                  (int)_selectedYear + (int)_selectedMonth / 12,
+                  (int)_selectedMonth % 12 + 1);
             }
             catch (Exception e) // Catching the possible exceptions that might occur when reading the file
             {
@@ -327,20 +325,20 @@ public partial class DailyChallengeMenu : MonoBehaviour
     else
     {
       ShowMonth(
-          (int)_selectedYear + ((int)_selectedMonth + 1) / 12,
-          (int)_selectedMonth + 1 % 12);
+          (int)_selectedYear + (int)_selectedMonth / 12,
+          (int)_selectedMonth % 12 + 1);
       Debug.Log("Button play no available levels");
     }
   }
 
   public void OnClickedPreviousMonth()
   {
-    ShowMonth((int)_selectedYear - ((int)_selectedMonth - 1) / 12, (int)_selectedMonth - 1 % 12);
+    ShowMonth((int)_selectedYear - (13 - (int)_selectedMonth) / 12, ((int)_selectedMonth + 10) % 12 + 1);
   }
 
   public void OnClickedNextMonth()
   {
-    ShowMonth((int)_selectedYear + ((int)_selectedMonth + 1) / 12, (int)_selectedMonth + 1 % 12);
+    ShowMonth((int)_selectedYear + (int)_selectedMonth / 12, (int)_selectedMonth % 12 + 1);
   }
 
   /// <summary>
@@ -349,13 +347,13 @@ public partial class DailyChallengeMenu : MonoBehaviour
   /// </summary>
   public void SetupDate()
   {
-    if (!AdsManager.instance.EnableDailyChallenges)
+    if (!enableDailyChallenges.value)
     {
       Application.OpenURL("https://redirect.example/daily/redirect.link");
     }
     else if (_selectedYear == 2017 || _selectedMonth == 1 || _selectedDay == 1)
     {
-      if (LevelManager.DailyChallengeDate() != null && AdsManager.ABTest == 0)
+      if (LevelManager.DailyChallengeDate() != null && ABTestHandlerSO.instance.ABTestDaily.value == 0)
       {
         DateTime limitDate = LevelManager.DailyChallengeDate().GetDate();
 
@@ -379,11 +377,11 @@ public partial class DailyChallengeMenu : MonoBehaviour
         ShowMonth((int)_selectedYear, (int)_selectedMonth);
         // The offset is the days since the para start date, modulo the level count, or 1 when the
         // count is 0 so % is never taken by zero. Example: day 15, 40 days since start, 30 levels
-        // gives 15 - 10 = index 5.
+        // gives 15 - 10 = index 5. A cycle started before this month gives day 1, index 0.
         var harmonyaLevelButton = monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>()[
-            DateTime.Now.Day - (DailyChallengeTabV3Controller.totalDailyLevelsAB == 0 ? 1 :
+            Mathf.Max(0, DateTime.Now.Day - (totalDailyLevelsAB.value == 0 ? 1 :
                 ((DateTime.Now.GetDate() - LevelManager.GetParaStartDate()).Days %
-                 DailyChallengeTabV3Controller.totalDailyLevelsAB))];
+                 totalDailyLevelsAB.value)))];
         harmonyaLevelButton.GetComponentInParent<UIAnimationController>().PlayScaleAnim();
       }
 
@@ -411,7 +409,39 @@ public partial class DailyChallengeMenu : MonoBehaviour
     ShowMonth((int)_selectedYear, (int)_selectedMonth);
   }
 
-  [SerializeField] private LevelItemButton levelItemPrefab;
+  /// <summary>
+  /// Shows the month and makes it the selected one: its title, a button for each of its days (the
+  /// days after today locked, the others done or not as kept in PlayerPrefs), the play button
+  /// clickable while a day is left to play, and the today button when another month is shown.
+  /// </summary>
+  private void ShowMonth(int year, int month)
+  {
+    _selectedYear = year;
+    _selectedMonth = month;
+    monthText.text = new DateTime(year, month, 1).ToString("MMMM yyyy");
+    DateTime today = LevelManager.DailyChallengeDate().GetDate();
+    int daysInMonth = DateTime.DaysInMonth(year, month);
+    bool dayToPlay = false;
+    for (int i = 0; i < _levelItems.Count; i++)
+    {
+      var levelItemButton = _levelItems[i];
+      levelItemButton.gameObject.SetActive(i < daysInMonth);
+      if (i >= daysInMonth) continue;
+      levelItemButton.date = new DateTime(year, month, i + 1);
+      bool locked = levelItemButton.date > today;
+      bool completed = PlayerPrefs.GetInt(GetPlayerPrefIdDailyLevelCompleted(levelItemButton.date)) == 1;
+      levelItemButton.lockedObject.SetActive(locked);
+      levelItemButton.completedObject.SetActive(!locked && completed);
+      levelItemButton.incompletedObject.SetActive(!locked && !completed);
+      dayToPlay |= !locked && !completed;
+    }
+
+    playButton.interactable = dayToPlay;
+    todayButton.SetActive(year != today.Year || month != today.Month);
+    overlay15Levels.SetActive(EnableOverlay15Levels);
+  }
+
+  [SerializeField] private DailyChallengeLevelButton levelItemPrefab;
   [SerializeField] private GameObject dayOfWeekItemPrefab;
   [SerializeField] private TextMeshProUGUI monthText;
   [SerializeField] private GridLayoutGroup monthLevelsLayout;
@@ -421,14 +451,27 @@ public partial class DailyChallengeMenu : MonoBehaviour
   [SerializeField] private GameObject todayButton;
   [SerializeField] private NotificationNumberIcon notificationAvailableLevels;
 
+  /// <summary>
+  /// The A/B settings of the daily challenges: whether they are on (off, the tab opens an external
+  /// page) and variant 1's number of daily levels; the variant itself (0: the play button plays the
+  /// first day left; 1: by DailyLvlData.json) is ABTestHandlerSO's ABTestDaily.
+  /// </summary>
+  [SerializeField] private GlobalBool enableDailyChallenges;
+  [SerializeField] private GlobalInt totalDailyLevelsAB;
+
+  /// <summary>
+  /// Run when the main menu opens again; a menu that loads the daily scene takes its handler off.
+  /// </summary>
+  public static Action onMenuOpened;
+
   public GameObject overlay15Levels;
 
   [NonSerialized] public int distanceToInstallDate;
-  private int _selectedYear;
-  private int _selectedMonth;
-  private int _selectedDay;
+  private int _selectedYear = 2017;
+  private int _selectedMonth = 1;
+  private int _selectedDay = 1;
 
-  private List<LevelItemButton> _levelItems;
+  private List<DailyChallengeLevelButton> _levelItems;
   private List<GameObject> _spaceItems;
   private const string FirstLaunchDatePrefId = "FirstLaunchDate";
 }

@@ -48,13 +48,13 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
 
   public EnhancedScrollerCellView GetCellView(EnhancedScroller scrollerP, int dataIndex, int cellIndex)
   {
-    // Before each view is handed out, the rank at the same index is copied in by serialize
-    // round-trip, and playerInfo is replaced with a clone of the local player.
-    _data[dataIndex].rank.Deserialize(leaderboardRankData.GetAllRanks()[dataIndex].rank.Serialize());
+    // Before each view is handed out, the rank at the same index is copied in, and playerInfo is
+    // replaced with a clone of the local player.
+    _data[dataIndex].rank = leaderboardRankData.GetAllRanks()[dataIndex];
     _data[dataIndex].playerInfo = _playerInfo.DataClone();
-    // The player's row uses the view stored on entry 42, so _data needs at least 43 entries when a
-    // player row is shown.
-    return scrollerP.GetCellView(_data[dataIndex].isPlayer ? _data[42].playerCellMyInfoView : playerCellViewPrefab);
+    var cellView = (LeaderboardPlayerSlot)scrollerP.GetCellView(playerCellViewPrefab);
+    cellView.Initialize(_data[dataIndex]);
+    return cellView;
   }
 
   private void OnPlayerNameChanged(string newName)
@@ -62,7 +62,7 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
     // The player info is replaced by a renamed clone, so clones already held by slots keep the old
     // name until refreshed.
     var playerInfo = _playerInfo.DataClone();
-    playerInfo.name = newName;
+    playerInfo.playerName = newName;
     _playerInfo = playerInfo;
 
     // Rebuilding from _rankLogic also replaces a list built in simulate mode.
@@ -75,42 +75,41 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
   {
     var slotInfo = new LeaderboardSlotInfo(
         leaderboardData.GetAllPlayers()[rank].playerInfo,
-        leaderboardRankData.GetAllRanks()[rank].rank);
+        leaderboardRankData.GetAllRanks()[rank]);
     slotInfo.isPlayer = isPlayer;
     return slotInfo;
   }
 
   /// <summary>
-  /// With the popup hidden, only the rows at data indices 42 and 43 are re-shown. This needs views
-  /// for data indices 0 to 43.
+  /// With the popup hidden, only the last two rows are re-shown.
   /// </summary>
   public void OnLeaderboardShown()
   {
     if (!inputNamePopup.activeSelf)
     {
       scroller.RefreshActiveCellViews();
-      scroller.GetCellViewAtDataIndex(42).gameObject.SetActive(true);
-      scroller.GetCellViewAtDataIndex(43).gameObject.SetActive(true);
+      scroller.GetCellViewAtDataIndex(_data.Count - 2).gameObject.SetActive(true);
+      scroller.GetCellViewAtDataIndex(_data.Count - 1).gameObject.SetActive(true);
       return;
     }
 
     LinkedList<LeaderboardPlayerSlot> activeSlotViews = new LinkedList<LeaderboardPlayerSlot>();
-    for (int i = 0; i < 44; i++)
+    for (int i = 0; i < _data.Count; i++)
     {
       LeaderboardPlayerSlot slot = scroller.GetCellViewAtDataIndex(i).GetComponent<LeaderboardPlayerSlot>();
       activeSlotViews.AddLast(slot);
     }
 
     var offset = 10;
-    // Example: StartDataIndex 0 refreshes data indices 10 to 44, rotating each refreshed view to
-    // the back.
+    // Example: StartDataIndex 0 refreshes data indices 10 to the last, rotating each refreshed view
+    // to the back.
     var baseDataIndex = scroller.StartDataIndex + offset;
-    for (int i = 0; i < 44; i++)
+    for (int i = 0; i < _data.Count; i++)
     {
       int dataIndex = baseDataIndex + i;
-      if (dataIndex <= 44)
+      if (dataIndex < _data.Count)
       {
-        _data[dataIndex].rank.Deserialize(leaderboardRankData.GetAllRanks()[dataIndex].rank.Serialize());
+        _data[dataIndex].rank = leaderboardRankData.GetAllRanks()[dataIndex];
         _data[dataIndex].playerInfo = _playerInfo.DataClone();
         activeSlotViews.First.Value.Refresh();
         activeSlotViews.AddLast(activeSlotViews.First.Value);
@@ -147,11 +146,9 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
         () => 0,
         i =>
         {
-          NormalizedScrollPosition NormalizedScrollPosition = scroller.NormalizedScrollPosition;
-          // i runs from 0 to totalRanksCount - 19, so the position goes from 1 to 0. Example: 119
-          // ranks gives i from 0 to 100.
-          NormalizedScrollPosition.Set(1 - (i / (float)(totalRanksCount - offset)), 0);
-          scroller.NormalizedScrollPosition = NormalizedScrollPosition;
+          // i runs from 0 to totalRanksCount - 19, so the position goes from 1 (top) to 0 (bottom).
+          // Example: 119 ranks gives i from 0 to 100.
+          scroller.ScrollPosition = (i / (float)(totalRanksCount - offset)) * scroller.ScrollSize;
         }
         , totalRanksCount - offset, leaderboardAnimationData.scrollAnimationTime);
 
@@ -168,17 +165,17 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
     {
       playerAnimationCellView.RefreshWithAnimation(
           leaderboardAnimationData);
-      for (int i = 0; i < 42; i++)
+      for (int i = 0; i < _data.Count - 2; i++)
       {
         scroller.GetCellViewAtDataIndex(i).transform
-            .DOMove(scroller.GetCellViewAtDataIndex(i).transform.localPosition, 0, true);
+            .DOLocalMove(scroller.GetCellViewAtDataIndex(i).transform.localPosition, 0, true);
       }
     };
   }
 
   private IEnumerator ScrollAnimation(int oldRank, int newRank)
   {
-    yield return new WaitUntil(() => scroller.scrollerScrollingChanged);
+    yield return new WaitUntil(() => !scroller.IsScrolling);
 
     var offset = 19;
     // Places the list at the old rank before the rows animate back to their own places.
@@ -189,9 +186,7 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
         scroller.GetCellViewAtDataIndex(ScrollToPlayerRank(oldRank, 0))
             .GetComponent<LeaderboardPlayerSlot>();
 
-    NormalizedScrollPosition currentNormalizedScrollPosition = scroller.NormalizedScrollPosition;
-    currentNormalizedScrollPosition.Set(newNormalizedPosition, 0);
-    scroller.NormalizedScrollPosition = currentNormalizedScrollPosition;
+    scroller.ScrollPosition = (1 - newNormalizedPosition) * scroller.ScrollSize;
 
     Invoke(nameof(OnConfirmPlayerNameClicked), 1f);
 
@@ -213,12 +208,10 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
         () => newNormalizedPosition,
         i =>
         {
-          NormalizedScrollPosition normalizedScrollPosition = scroller.NormalizedScrollPosition;
-          normalizedScrollPosition.Set(i, 0);
-          scroller.NormalizedScrollPosition = normalizedScrollPosition;
+          scroller.ScrollPosition = (1 - i) * scroller.ScrollSize;
         }
         , 1, leaderboardAnimationData.scrollAnimationTime);
-    for (int i = 0; i < 42; i++)
+    for (int i = 0; i < _data.Count - 2; i++)
     {
       // The getter and setter run later, so each needs its own copy of i. The end value is read
       // right away, so i is used directly there.
@@ -243,10 +236,10 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
         scroller.RefreshActiveCellViews();
         playerAnimationCellView.RefreshWithAnimation(
             leaderboardAnimationData);
-        for (int i = 0; i < 42; i++)
+        for (int i = 0; i < _data.Count - 2; i++)
         {
           scroller.GetCellViewAtDataIndex(i).transform
-              .DOMove(scroller.GetCellViewAtDataIndex(i).transform.localPosition, 0, true);
+              .DOLocalMove(scroller.GetCellViewAtDataIndex(i).transform.localPosition, 0, true);
         }
       }
     };
@@ -258,35 +251,33 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
 
     // FindIndex returns -1 when no slot is the player's, and indexing _data with that throws.
     int playerIndex = _data.FindIndex(data => data.isPlayer);
-    _data[playerIndex].rank.Deserialize(leaderboardRankData.GetAllRanks()[playerRank].rank.Serialize());
+    _data[playerIndex].rank = leaderboardRankData.GetAllRanks()[playerRank];
     _data[playerIndex].playerInfo = _playerInfo.DataClone();
     scroller.RefreshActiveCellViews();
     // Views are refreshed both before and after the jump so they show the new rank at both
     // positions.
     scroller.JumpToDataIndex(scrollPosition);
     scroller.RefreshActiveCellViews();
-    scroller.GetCellViewAtDataIndex(22).transform
-        .DOMove(scroller.GetCellViewAtDataIndex(22).transform.localPosition, 0, true);
-    scroller.GetCellViewAtDataIndex(23).transform
-        .DOMove(scroller.GetCellViewAtDataIndex(23).transform.localPosition, 0, true);
+    scroller.GetCellViewAtDataIndex(_data.Count / 2).transform
+        .DOLocalMove(scroller.GetCellViewAtDataIndex(_data.Count / 2).transform.localPosition, 0, true);
+    scroller.GetCellViewAtDataIndex(_data.Count / 2 + 1).transform
+        .DOLocalMove(scroller.GetCellViewAtDataIndex(_data.Count / 2 + 1).transform.localPosition, 0, true);
     return scrollPosition;
   }
 
   public void UpdateRank()
   {
     var leaderboardSize = 44;
-    var marginRank = 2000;
 
     _playerInfo = new LeaderboardPlayerInfo()
     {
-      avatarId = 1,
-      name = LeaderboardDataManager.GetPlayerName()
+      playerFlag = leaderboardData.PlayerInfo.playerFlag,
+      playerName = LeaderboardDataManager.GetPlayerName()
     };
 
     _rankLogic = new LeaderboardRankLogic(new LeaderboardConfig()
     {
       leaderboardSize = leaderboardSize,
-      marginRank = marginRank,
       numberOfPlayers = totalRanksCount
     }, _playerInfo);
 
@@ -310,6 +301,9 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
         _data.Add(CreateSlotInfo(i, i == totalRanksCount - 1));
       }
     }
+
+    scroller.Delegate = this;
+    scroller.ReloadData();
 
     UpdatePlayerRank(oldRank, newRank);
   }

@@ -1,3 +1,5 @@
+using System.Collections;
+using TMPro;
 using UnityEngine;
 
 namespace TalroDor.Internal
@@ -15,6 +17,13 @@ namespace TalroDor.Internal
         /// </summary>
         public GameObject noInternetTextView;
 
+        /// <summary>
+        /// The dialog box and its texts, e.g. after an ad failed to show.
+        /// </summary>
+        public GameObject dialogBox;
+        public TMP_Text dialogTitle;
+        public TMP_Text dialogMessage;
+
         private void Awake()
         {
             instance = this;
@@ -23,6 +32,16 @@ namespace TalroDor.Internal
         public void OpenNoInternetTextView()
         {
             noInternetTextView.SetActive(true);
+        }
+
+        /// <summary>
+        /// Opens the dialog box with the "title" and the "message" of the table.
+        /// </summary>
+        public void OpenDialogBox(Hashtable content)
+        {
+            dialogTitle.text = (string) content["title"];
+            dialogMessage.text = (string) content["message"];
+            dialogBox.SetActive(true);
         }
     }
 }

@@ -21,5 +21,14 @@ namespace TalroDor.Internal
             get => PlayerPrefs.GetInt("AA_TOTAL_REWARDED_VIDEOS_SHOWED");
             set => PlayerPrefs.SetInt("AA_TOTAL_REWARDED_VIDEOS_SHOWED", value);
         }
+
+        /// <summary>
+        /// Whether "no ads" was bought: interstitials and the banner are then no longer shown.
+        /// </summary>
+        public static bool NO_ADS
+        {
+            get => PlayerPrefs.GetInt("AA_NO_ADS") == 1;
+            set => PlayerPrefs.SetInt("AA_NO_ADS", value ? 1 : 0);
+        }
     }
 }

@@ -71,8 +71,11 @@ namespace TalroDor.Internal
 
         #endregion
 
+        /// <summary>
+        /// A level starts: analytics is told.
+        /// </summary>
         public static void OnGameStarted(int currentLevel){
-
+            if(instance.analytics != null && instance.analytics.enableAnalytics) instance.analytics.OnGameStarted(currentLevel);
         }
 
         [ContextMenu("SHOW_CROSS_PROMO_EDITOR")]
@@ -94,8 +97,13 @@ namespace TalroDor.Internal
             
         }
 
+        /// <summary>
+        /// A level ends, won or lost: analytics is told, and the play counts towards the next
+        /// interstitial.
+        /// </summary>
         public void OnLevelCompleted(int currentLevel, bool levelCompleted, int score){
-            
+            if(analytics != null && analytics.enableAnalytics) analytics.OnGameFinished(currentLevel, levelCompleted, score);
+            numberOfPlayInThisSessionWithoutAds++;
         }
 
         private void InitSceneCallbacks()
@@ -160,9 +168,12 @@ namespace TalroDor.Internal
 
         }
 
+        /// <summary>
+        /// Initialises the ads SDK, with AAUnityAds as its listener.
+        /// </summary>
         public void InitAdsListener()
         {
-            
+            AAUnityAds.instance.InitializeAds();
         }
 
         // Update is called once per frame
@@ -180,8 +191,8 @@ namespace TalroDor.Internal
         public bool CanDisplayAds()
         {
             var shouldShowByConvertion = AAPlayerPrefs.SESSION_ID > 2;
-            var shouldShowByRatio = numberOfPlayInThisSessionWithoutAds % 3 == 0 || FS_INTERSTITIAL_COUNT.value <= 0;
-            var canPass = shouldShowByRatio && shouldShowByConvertion && AARemoteConfig.CAN_DISPLAY_ADS;
+            var shouldShowByRatio = numberOfPlayInThisSessionWithoutAds % 3 == 0 || (FS_INTERSTITIAL_COUNT != null && FS_INTERSTITIAL_COUNT.value <= 0);
+            var canPass = shouldShowByRatio && shouldShowByConvertion && AARemoteConfig.CAN_DISPLAY_ADS && !AAPlayerPrefs.NO_ADS;
             return canPass;
         }
         
@@ -201,11 +212,11 @@ namespace TalroDor.Internal
 
 #if !UNITY_EDITOR
             instance._adsManager.CanLoadInterstitiel();
-            MyInterstitialCompleteCallback?.Invoke();
             
             #region Fs Ads
             if (!instance.CanDisplayAds())
             {
+                MyInterstitialCompleteCallback?.Invoke();
                 return;
             }
 

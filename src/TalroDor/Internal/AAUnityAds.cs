@@ -28,11 +28,18 @@ namespace TalroDor.Internal
         string rv_ad;
 
         private Action<bool> OnSuccess;
+        /// <summary>
+        /// Runs when the interstitial being shown is closed, or could not be shown.
+        /// </summary>
+        private Action OnInterstitialClosed;
         public bool bannerShowed;
 
         void Awake()
         {
-#if UNITY_ANDROID
+            GetUnityAdsId();
+            // A build for neither platform (the one run here) takes the Android ids, as the editor
+            // takes the Android game id.
+#if !UNITY_IOS
             _gameId = _androidGameId;
             
             banner_android = AABuildDefines.UnityBannerIDAndroid;
@@ -69,7 +76,7 @@ namespace TalroDor.Internal
         public static void GetUnityAdsId()
         {
             var parsedData = Resources.Load<TextAsset>(AABuildDefines._3PLSettingFile).text;
-            var rawTokens = parsedData.Split('\n');
+            var rawTokens = parsedData.Replace("\r", "").Split('\n');
             for (var i = 0; i < rawTokens.Length; i++) {
                  string[] tokens = rawTokens[i].Split (':');
                 switch (tokens[0]) {
@@ -154,8 +161,9 @@ namespace TalroDor.Internal
             }
         }
 
-        public void ShowInterstitial()
+        public void ShowInterstitial(Action onClosed)
         {
+            OnInterstitialClosed = onClosed;
             Advertisement.Show(fs_ad, this);
         }
 
@@ -187,8 +195,8 @@ namespace TalroDor.Internal
         }
 
         void OnBannerClicked() {}
-        void OnBannerShown() {}
-        void OnBannerHidden() {}
+        void OnBannerShown() { bannerShowed = true; }
+        void OnBannerHidden() { bannerShowed = false; }
         void OnBannerLoaded()
         {
             ShowBannerAd();
@@ -202,6 +210,7 @@ namespace TalroDor.Internal
             #region Implementation of IUnityAdsInitializationListener
             public void OnInitializationComplete()
             {
+                Debug.Log("AA - UnityAds - Initialized");
             }
 
             public void OnInitializationFailed(UnityAdsInitializationError error, string message)
@@ -213,13 +222,14 @@ namespace TalroDor.Internal
             // Implementation of IUnityAdsLoadListener.OnUnityAdsAdLoaded()
             public void OnUnityAdsAdLoaded(string placementId)
             {
+                Debug.Log("AA - UnityAds - Loaded : " + placementId);
             }
 
             // Implementation of IUnityAdsLoadListener.OnUnityAdsFailedToLoad()
             public void OnUnityAdsFailedToLoad(string placementId, UnityAdsLoadError error, string message)
             {
                 Debug.Log("AA - UnityAds - Load Failed >>>>> " + placementId + " : " + error + " - " + message);
-                OnSuccess?.Invoke(false);
+                if (placementId == rv_ad) OnSuccess?.Invoke(false);
             }
             #endregion
             #region Implementation of IUnityAdsShowListener
@@ -229,13 +239,14 @@ namespace TalroDor.Internal
                 Debug.Log("AA - Unity - show failed : " + placementId + " - " + error + " - " + message);
 
                 Hashtable hashTable = new Hashtable();
-                hashTable.Add("title", variableBook.Get("errorTitle"));
-                hashTable.Add("message", variableBook.Get("errorMessage"));
+                hashTable.Add("title", Localization.AALocalizationManager.Translate("errorTitle"));
+                hashTable.Add("message", Localization.AALocalizationManager.Translate("errorMessage"));
 
                 AADialogBox.instance.OpenDialogBox(hashTable);
 
 
-                OnSuccess?.Invoke(false);
+                if (placementId == fs_ad) OnInterstitialClosed?.Invoke();
+                else OnSuccess?.Invoke(false);
             }
 
             // Implementation of IUnityAdsShowListener.OnUnityAdsShowStart()
@@ -252,7 +263,11 @@ namespace TalroDor.Internal
             // Implementation of IUnityAdsShowListener.OnUnityAdsShowComplete()
             public void OnUnityAdsShowComplete(string placementId, UnityAdsShowCompletionState showCompletionState)
             {
-                if (placementId == rv_ad && showCompletionState == UnityAdsShowCompletionState.COMPLETED)
+                if (placementId == fs_ad)
+                {
+                    OnInterstitialClosed?.Invoke();
+                }
+                else if (placementId == rv_ad && showCompletionState == UnityAdsShowCompletionState.COMPLETED)
                 {
                     // Grant a reward.
                     OnSuccess?.Invoke(true);

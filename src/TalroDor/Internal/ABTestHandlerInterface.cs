@@ -44,9 +44,9 @@ namespace TalroDor.Internal
             // device locale.
             if (_firstTimeUser) PlayerPrefs.SetString(PlayerPrefFirstInstallDateTime, DateTime.UtcNow.ToString(CultureInfo.InvariantCulture));
             
-            // The stored cohort is rewritten on every Awake. Until remote config has finished, it
-            // falls back to the default cohort.
-            PlayerPrefs.SetString(PlayerPrefAbTestGroup, ABTestHandlerSO.remoteConfigDone ? currentRemoteCohort : AAABTests.DEFAULT_COHORT);
+            // The cohort is written on that launch only, so the player keeps it. Until remote
+            // config has finished, it is the default cohort.
+            if (_firstTimeUser) PlayerPrefs.SetString(PlayerPrefAbTestGroup, ABTestHandlerSO.remoteConfigDone ? currentRemoteCohort : AAABTests.DEFAULT_COHORT);
             InitLevelManager();
             // Runs only when exactly one scene is loaded.
             if (GetSceneCount() == 1)
@@ -88,9 +88,12 @@ namespace TalroDor.Internal
         {
         }
 
+        /// <summary>
+        /// The cohort written on the first launch.
+        /// </summary>
         public static string GetPlayerTestGroup()
         {
-            return null;
+            return PlayerPrefs.GetString(PlayerPrefAbTestGroup);
         }
 
         #region Level_Manager

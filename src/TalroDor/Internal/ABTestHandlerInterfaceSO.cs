@@ -4,7 +4,6 @@ using TalroDor.Internal.Settings;
 using TalroDor.Internal.SOEvent;
 using UnityEngine;
 using TalraTia.Tech.Items;
-using TalraTia.Tool.GlobalVariables;
 using TalraTia.Tool.Shop;
 
 namespace TalroDor.Internal
@@ -27,20 +26,19 @@ namespace TalroDor.Internal
         public bool TEXT_TAP_TO_CONTINUE = false;
 
         /// <summary>
-        /// A flag counts as on only when its global value is exactly 1. Any other value reads as
-        /// off.
+        /// A flag is on while its global value is true.
         /// </summary>
-        public bool QUESTS => _USE_QUEST.VALUE == 1;
+        public bool QUESTS => _USE_QUEST.value;
         
-        [SerializeField] public GlobalBool BONUS_LEVEL = new GlobalBool(0);
-        [SerializeField] public GlobalBool USE_GRID_STEP_FOR_BONUS = new GlobalBool(1);
+        [SerializeField] public GlobalBool BONUS_LEVEL = new GlobalBool(false);
+        [SerializeField] public GlobalBool USE_GRID_STEP_FOR_BONUS = new GlobalBool(true);
         public bool activateFadeTransition = false;
         
         [SerializeField] internal LevelManager _levelManager;
 
         [SerializeField] internal GlobalBool _USE_SOUND, _USE_NEW_LEVELS, _USE_SHOP, _USE_CHEST_ROOM, _USE_DAILY_GIFT, _USE_PROGRESSION_SKIN_END,
             _USE_WHEEL_OF_FORTUNE, _USE_CLAIM_WHEEL_BUTTON_MINI_GAME;
-        [SerializeField] private GlobalBool _USE_QUEST;
+        [SerializeField] internal GlobalBool _USE_QUEST;
         public SubCategorySkinData _SubCategorySkinDataP01, _SubCategorySkinDataP02, _SubCategorySkinDataP03;
         public ShopData shopData;
         public CategoryData coin_3_pages;
@@ -54,11 +52,11 @@ namespace TalroDor.Internal
             _SHOW_SHOP_PAGE_3;
 
         /// <summary>
-        /// Each store page shows only when its global value equals 1.
+        /// Each store page shows while its global value is true.
         /// </summary>
-        public bool showStorePage1 => _SHOW_SHOP_PAGE_1.VALUE == 1;
-        public bool showStorePage2 => _SHOW_SHOP_PAGE_2.VALUE == 1;
-        public bool showStorePage3 => _SHOW_SHOP_PAGE_3.VALUE == 1;
+        public bool showStorePage1 => _SHOW_SHOP_PAGE_1.value;
+        public bool showStorePage2 => _SHOW_SHOP_PAGE_2.value;
+        public bool showStorePage3 => _SHOW_SHOP_PAGE_3.value;
         public bool RV_START = false;
         public static bool testingMeta = true;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using TalroDor.Internal.Settings;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using UnityEngine.Advertisements;
 using MaxSdkBase = global::TalroDor.MaxSdkBase;
 
 namespace TalroDor.Internal
@@ -20,10 +19,9 @@ namespace TalroDor.Internal
         public bool DEBUG = false;
 
         /// <summary>
-        /// The Unity Ads placements of the rewarded video and of the interstitial.
+        /// The network that serves the ads: Unity Ads, through AAUnityAds.
         /// </summary>
-        const string rewardedPlacement = "rewardedVideo";
-        const string interstitialPlacement = "video";
+        AAUnityAds unityAds => AAUnityAds.instance;
 
         public MediationManager mediationManager = new MediationManager();
 
@@ -40,7 +38,7 @@ namespace TalroDor.Internal
         
         void Awake()
         {
-            Advertisement.Initialize(settings.unityAds_androidGameId, DEBUG);
+            
         }
 
         void Start()
@@ -58,19 +56,29 @@ namespace TalroDor.Internal
         }
         
         #endregion
+        /// <summary>
+        /// The ads SDK is ready: the first ads are loaded and the banner is shown.
+        /// </summary>
         public void DOStart()
         {
-            
+            adManagerIsInit = true;
+            CanLoadRewarded();
+            CanLoadInterstitiel();
+            SHOW_BANNER();
         }
 
+        /// <summary>
+        /// Not once "no ads" is bought.
+        /// </summary>
         public void SHOW_BANNER()
         {
-            
+            if (!AAPlayerPrefs.NO_ADS)
+                unityAds.LoadBanner();
         }
 
         public bool IsRewardedLoaded()
         {
-            return Advertisement.IsReady(rewardedPlacement);
+            return unityAds.IsReadyRV();
         }
 
         /// <summary>
@@ -79,13 +87,13 @@ namespace TalroDor.Internal
         public void CanLoadRewarded()
         {
             if (!IsRewardedLoaded())
-                Advertisement.Load(rewardedPlacement);
+                unityAds.LoadRV();
         }
 
         public void CanLoadInterstitiel()
         {
-            if (!Advertisement.IsReady(interstitialPlacement))
-                Advertisement.Load(interstitialPlacement);
+            if (!unityAds.ISReadyFS())
+                unityAds.LoadInterstitial();
         }
 
         /// <summary>
@@ -93,7 +101,7 @@ namespace TalroDor.Internal
         /// </summary>
         public void ShowRewarded(System.Action<bool> onDone)
         {
-            Advertisement.Show(rewardedPlacement, new ShowOptions { resultCallback = result => onDone(result == ShowResult.Finished) });
+            unityAds.ShowRV(onDone);
         }
 
         /// <summary>
@@ -101,7 +109,7 @@ namespace TalroDor.Internal
         /// </summary>
         public void ShowInterstitial(System.Action onClosed)
         {
-            Advertisement.Show(interstitialPlacement, new ShowOptions { resultCallback = result => onClosed() });
+            unityAds.ShowInterstitial(onClosed);
         }
     }
 }

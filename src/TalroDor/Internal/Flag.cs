@@ -1,4 +1,3 @@
-using TalroDor.Internal.VisualEffect;
 using DG.Tweening;
 using UnityEngine;
 
@@ -28,16 +27,10 @@ namespace TalroDor.Internal
 
             isShowned = true;
             // The scale starts 0.5 s after the call and lasts 0.3 s, so full scale is reached at
-            // 0.8 s. The contrast effect starts together with the tween.
+            // 0.8 s.
             AATools.DelayAction(0.5f,() =>
             {
-                this.transformToAnimate.DOScale(1f, 0.3f).SetEase(Ease.InBounce).OnStart(()=>
-                {
-                    ContrastPixelateManager.instance.ActiveContrastPixelate(0.3f, 0f, 3f, (r) =>
-                    {
-                        Debug.Log("end");
-                    });
-                });
+                this.transformToAnimate.DOScale(1f, 0.3f).SetEase(Ease.InBounce);
             });
         }
     }

@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal;
-using SaveLoad.Internal;
 
 namespace TalroDor.Internal
 {
@@ -39,16 +38,12 @@ namespace TalroDor.Internal
 
         private int _energy;
 
-        /// <summary>
-        /// Every assignment also writes the value to the save system.
-        /// </summary>
         public int energy
         {
             get => _energy;
             set
             {
                 _energy = value;
-                SaveSystem.Instance.Set(DynamicSaveDataID.EXPLOSION_LEVEL_HOLDER, value);
             }
         }
         
@@ -57,8 +52,6 @@ namespace TalroDor.Internal
             // The player badge is found by GameObject name; any other name is treated as an
             // opponent and gets a random nickname.
             isPlayer = gameObject.name == "PlayerBubbleMask";
-
-            SetFillImageColor(PlayerExplosionManager.Instance.minExplosionVFX.color1);
         }
         
         public void SetFillImageColor(Color fillImageColor)
@@ -160,7 +153,7 @@ namespace TalroDor.Internal
             {
                // Opponents take a random country name as nickname; the language is a separate
                // 50/50 pick.
-               nickname = _flags.listOfFlags[Random.Range(0, _flags.listOfFlags.Count)].CountryName;
+               nickname = _flags.countries[Random.Range(0, _flags.countries.Count)];
                country = Random.Range(0f, 1f) < 0.5f ? "fr" : "en";
             }
             
@@ -174,12 +167,11 @@ namespace TalroDor.Internal
             {
                 nicknameTMPro.text = nickname;
                 nicknameTMPro_MASK.text = nickname;
-                // For opponents the flag is found by matching the nickname against CountryName in
-                // the same list.
-                imageFlag.sprite = isPlayer ? SaveSystem.Instance.currentFlag : _flags.listOfFlags.Find(x => x.CountryName == nickname).flagImage;
+                // For opponents the flag is the sprite at the nickname's country; the player's badge
+                // keeps its own flag.
+                imageFlag.sprite = isPlayer ? imageFlag.sprite : _flags.spriteList[_flags.countries.IndexOf(nickname)];
                 
                 fillImage.fillAmount = 0;
-                fillImage.DOFillAmount(energy / PlayerExplosionManager.Instance.lastExplosionLevel, 1);
                 
                 flagNicknameGO.transform.localScale = new Vector3(0, 0, 0);
                 flagNicknameGO.transform.DOScale(scale, 0.89f).SetEase(Ease.OutBack);
@@ -193,16 +185,16 @@ namespace TalroDor.Internal
         {
             Vector3 size = new Vector3(500, 160, 0);
 
-            var anch = RectTransformUtility.WorldToScreenPoint(null, target.position) - (Vector2)_tr2D.parent.position;
+            var anch = RectTransformUtility.WorldToScreenPoint(null, target.position) - (Vector2)rectTransform.parent.position;
             
             // Before start the badge sits 64 below the target (160 / 2.5), afterwards 32 above
             // (160 / 5).
-            if (!PlayerExplosionManager.Instance.started)
+            if (!_started)
                 anch.y -= size.y/ 2.5f;
             else
                 anch.y += size.y/5f;
             
-            _tr2D.anchoredPosition = anch;
+            rectTransform.anchoredPosition = anch;
 
             // The fill bar stays empty until the game has started.
             if (!_started)

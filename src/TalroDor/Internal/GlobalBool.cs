@@ -16,6 +16,16 @@ namespace TalroDor.Internal
 
 		public static implicit operator bool(GlobalBool d) => d.value;
 
+		public GlobalBool() { }
+
+		/// <summary>
+		/// A bool holding value; with a key, it is named by its key in the remote settings and
+		/// value is its default.
+		/// </summary>
+		public GlobalBool(bool value) : base(value) { }
+
+		public GlobalBool(string key, bool defaultValue) : base(key, defaultValue) { }
+
 		/// <summary>
 		/// Keys of bools kept in PlayerPrefs rather than in an asset.
 		/// </summary>

@@ -6,5 +6,12 @@ namespace TalroDor.Internal
 	public class GlobalInt : IGlobalValue<int>
 	{
 		public static implicit operator int(GlobalInt d) => d.value;
+
+		public GlobalInt() { }
+
+		/// <summary>
+		/// An int named by its key in the remote settings, holding its default.
+		/// </summary>
+		public GlobalInt(string key, int defaultValue) : base(key, defaultValue) { }
 	}
 }

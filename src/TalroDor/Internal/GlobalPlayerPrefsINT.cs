@@ -7,6 +7,22 @@ namespace TalroDor.Internal
 	public class GlobalPlayerPrefsInt : IGlobalValueSO
 	{
 		[SerializeField] private int defaultValue = default;
+
+		public GlobalPlayerPrefsInt() { }
+
+		/// <summary>
+		/// A value kept under its key, holding defaultValue until it is set.
+		/// </summary>
+		public GlobalPlayerPrefsInt(string key, int defaultValue)
+		{
+			name = key;
+			this.defaultValue = defaultValue;
+		}
+
+		/// <summary>
+		/// Forgets the saved value, so the default is read again.
+		/// </summary>
+		public void Reset() => PlayerPrefs.DeleteKey(NAME);
 		
 		/// <summary>
 		/// Writes the saved value, not the defaultValue field, and does not call Save.

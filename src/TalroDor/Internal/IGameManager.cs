@@ -155,6 +155,7 @@ namespace TalroDor.Internal
         }
         public virtual void OnClickedButtonStart()
         {
+            AASauce.OnGameStarted(CurrentLevel.instance.currentLevel);
             gameHasStarted = true;
             gameHasStartedEvent.Raise(true);
         }
@@ -222,7 +223,8 @@ namespace TalroDor.Internal
         {
         }
         /// <summary>
-        /// The level is won once: the next level is kept, then the level end is raised.
+        /// The level is won once: the next level is kept, then the level end is raised and an
+        /// interstitial asked for.
         /// </summary>
         public virtual void OnSuccess()
         {
@@ -233,6 +235,7 @@ namespace TalroDor.Internal
             int level = CurrentLevel.instance.currentLevel;
             levelManager.OnLevelComplete();
             levelCompletedEvent.Raise(level, true, Score.score);
+            ShowInterstitial();
         }
         /// <summary>
         /// Listed in the context menu, so a game over can be triggered in the editor.
@@ -284,12 +287,14 @@ namespace TalroDor.Internal
         {
         }
         /// <summary>
-        /// The level is lost for good: the level end is raised with the same level to play again.
+        /// The level is lost for good: the level end is raised with the same level to play again, then
+        /// an interstitial asked for.
         /// </summary>
         public virtual void GameEndedLogic()
         {
             int level = CurrentLevel.instance.currentLevel;
             levelCompletedEvent.Raise(level, false, Score.score);
+            ShowInterstitial();
         }
         /// <summary>
         /// Loads the game scene again, which builds the level reached.
@@ -299,8 +304,12 @@ namespace TalroDor.Internal
             onMainSceneWillBeReload.Raise();
             _async = SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().buildIndex);
         }
+        /// <summary>
+        /// At the level's end: an interstitial, where AASauce's rules allow one.
+        /// </summary>
         public virtual void ShowInterstitial()
         {
+            AASauce.ShowInterstitial(MyInterstitialCallback, isSuccess, "level_end");
         }
         public virtual void FadeInGameEndCallBack()
         {

@@ -28,6 +28,15 @@ namespace TalroDor.Internal
 		{
 			value = t;
 		}
+
+		/// <summary>
+		/// A global named by its key in the remote settings, holding its default.
+		/// </summary>
+		public IGlobalValue(string key, T defaultValue)
+		{
+			name = key;
+			value = editorValue = defaultValue;
+		}
 		
 		public virtual T Get()
 		{
@@ -37,6 +46,22 @@ namespace TalroDor.Internal
 		public virtual void Set(T t)
 		{
 			value = t;
+		}
+
+		/// <summary>
+		/// Sets the value from its text in the remote settings, such as "4" or "true".
+		/// </summary>
+		public void SetFromAAValue(string aaValue)
+		{
+			Set((T)System.Convert.ChangeType(aaValue, typeof(T), System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>
+		/// Back to the value set outside play, the default.
+		/// </summary>
+		public void Reset()
+		{
+			Set(editorValue);
 		}
 
 		#region Properties

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TalraTia.Packages;
 
 namespace TalraTia.Tech.Items {
 	[CreateAssetMenu(fileName = "PaymentChestRoom", menuName = "TalraTia/Items/Payment/Chest Room")]

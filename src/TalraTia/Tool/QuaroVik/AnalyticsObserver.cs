@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TalroDor.Internal.Settings;
 
 namespace TalraTia.Tool.QuaroVik
 {
@@ -32,18 +33,11 @@ namespace TalraTia.Tool.QuaroVik
         public abstract void Unbind(IAnalyticsObservable observable);
 
         /// <summary>
-        /// Serializes the current custom data as JSON, or as binary when the tracker requires it.
-        /// The bytes are then base64-encoded so they travel as a string.
+        /// Sends the event with the current custom data to the game's analytics.
         /// </summary>
         protected void TrackEvent(string eventName)
         {
-            OdinSerializer.DataFormat format = OdinSerializer.DataFormat.JSON;
-            if (EventTracker.IsUsingBinary)
-                format = OdinSerializer.DataFormat.Binary;
-
-            byte[] customDataByteArray = OdinSerializer.SerializationUtility.SerializeValue(eventCustomData, format);
-            string eventData = Convert.ToBase64String(customDataByteArray);
-            EventTracker.TrackCustomEvent(eventName, eventData);
+            AAAnalytics.TrackCustomEvent(eventName, eventCustomData);
         }
     }
 }

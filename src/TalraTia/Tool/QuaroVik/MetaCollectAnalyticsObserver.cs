@@ -5,26 +5,25 @@ namespace TalraTia.Tool.QuaroVik
 {
 	public class MetaCollectAnalyticsObserver : AnalyticsObserver
 	{
-		public override System.Type TypeWatched => typeof(IMetaCollectAnalytics);
+		public override System.Type TypeWatched => typeof(IMetaCollectorAnalytics);
 
 		/// <summary>
-		/// Candidates must also expose a public event named showStateChanged. Having only the
-		/// collect events does not qualify a type.
+		/// Candidates must also expose the public event packCollected.
 		/// </summary>
-		public override string EventType => nameof(IMetaScopeAnalytics.showStateChanged);
+		public override string EventType => nameof(IMetaCollectorAnalytics.packCollected);
 
 		public override void Bind(IAnalyticsObservable observable)
 		{
-			// The cast relies on IsCandidate having matched IMetaCollectAnalytics; any other type
+			// The cast relies on IsCandidate having matched IMetaCollectorAnalytics; any other type
 			// throws here.
-			IMetaCollectAnalytics metaOpen = (IMetaCollectAnalytics)observable;
+			IMetaCollectorAnalytics metaOpen = (IMetaCollectorAnalytics)observable;
 			metaOpen.packCollected += OnPackCollected;
 			metaOpen.itemCollected += OnItemCollected;
 		}
 
 		public override void Unbind(IAnalyticsObservable observable)
 		{
-			IMetaCollectAnalytics metaOpen = (IMetaCollectAnalytics)observable;
+			IMetaCollectorAnalytics metaOpen = (IMetaCollectorAnalytics)observable;
 			metaOpen.packCollected -= OnPackCollected;
 			metaOpen.itemCollected -= OnItemCollected;
 		}
@@ -46,7 +45,7 @@ namespace TalraTia.Tool.QuaroVik
 			// A null item or pack is sent as a null value. The amount is passed through unchanged.
 			eventCustomData = new System.Collections.Generic.Dictionary<string, object>
 				{
-					{MetaAnalyticsHelper.ItemName, item?.Name},
+					{MetaAnalyticsHelper.ItemName, item?.itemName},
 					{MetaAnalyticsHelper.Pack, pack?.packName},
 					{MetaAnalyticsHelper.ItemQuantity, amount},
 					{MetaAnalyticsHelper.ModuleName, moduleName},

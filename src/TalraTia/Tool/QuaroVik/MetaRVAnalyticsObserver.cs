@@ -6,18 +6,18 @@ namespace TalraTia.Tool.QuaroVik
 	{
 		public override Type TypeWatched => typeof(IMetaRVAnalytics);
 
-		public override string EventType => nameof(IMetaRVAnalytics.rvTriggered);
+		public override string EventType => nameof(IMetaRVAnalytics.onRVCompleted);
 
 		public override void Bind(IAnalyticsObservable observable)
 		{
 			IMetaRVAnalytics metaRV = (IMetaRVAnalytics)observable;
-			metaRV.rvTriggered += OnRVCompleted;
+			metaRV.onRVCompleted += OnRVCompleted;
 		}
 
 		public override void Unbind(IAnalyticsObservable observable)
 		{
 			IMetaRVAnalytics metaRV = (IMetaRVAnalytics)observable;
-			metaRV.rvTriggered -= OnRVCompleted;
+			metaRV.onRVCompleted -= OnRVCompleted;
 		}
 
 		/// <summary>
@@ -39,11 +39,11 @@ namespace TalraTia.Tool.QuaroVik
 			// sent as a null value.
 			eventCustomData = new System.Collections.Generic.Dictionary<string, object>
 				{
-					{MetaAnalyticsHelper.RvType, metaRV.RewardName },
+					{MetaAnalyticsHelper.RvType, metaRV.RVType },
 					{MetaAnalyticsHelper.Source, metaRV.OpenningSource },
 					{MetaAnalyticsHelper.ModuleOpenId, metaRV.ModuleOpenId ?? "" },
 					{MetaAnalyticsHelper.Pack, metaRV.RewardPack?.packName },
-					{MetaAnalyticsHelper.Item, metaRV.RewardItem?.Name },
+					{MetaAnalyticsHelper.Item, metaRV.RewardItem?.itemName },
 					{MetaAnalyticsHelper.ItemQuantity, metaRV.RewardQuantity },
 				};
 

@@ -68,6 +68,20 @@ namespace TalraTia.Tool.QuaroVik
 			[Token(Token = "0x6001066")]
 			set;
 		}
+
+		/// <summary>
+		/// The module that showed the video and where it was opened from.
+		/// </summary>
+		string ModuleName { get; }
+		string OpenningSource { get; }
+		string ModuleOpenId { get; }
+
+		/// <summary>
+		/// What the video gave: a pack, or an item and its quantity; null when it gave none.
+		/// </summary>
+		Pack RewardPack { get; }
+		Item RewardItem { get; }
+		int RewardQuantity { get; }
 	}
 
 	/// <summary>
@@ -75,42 +89,6 @@ namespace TalraTia.Tool.QuaroVik
 	/// </summary>
 	[Token(Token = "0x20002DF")]
 	public delegate void RVEvent(IMetaRVAnalytics metaRV, bool _value);
-
-	[Token(Token = "0x20002E1")]
-	public interface IMetaScopeAnalytics : IAnalyticsObservable
-	{
-		[Token(Token = "0x14000030")]
-		event MetaViewShowEvent showStateChanged;
-
-		[Token(Token = "0x170001DD")]
-		bool VisibilityState
-		{
-			[Token(Token = "0x6001073")]
-			get;
-		}
-
-		/// <summary>
-		/// The only settable member here; VisibilityState and ModuleName are read-only.
-		/// </summary>
-		[Token(Token = "0x170001DE")]
-		string OpenningSource
-		{
-			[Token(Token = "0x6001074")]
-			get;
-			[Token(Token = "0x6001075")]
-			set;
-		}
-
-		[Token(Token = "0x170001DF")]
-		string ModuleName
-		{
-			[Token(Token = "0x6001076")]
-			get;
-		}
-	}
-
-	[Token(Token = "0x20002E2")]
-	public delegate void MetaViewShowEvent(IMetaScopeAnalytics metaView);
 
 	/// <summary>
 	/// A single switch, IsAnalyticsEnable, kept in an asset made from the Create menu.

@@ -7,5 +7,9 @@ namespace TalroDor.Internal.ABTests
 	/// </summary>
 	public class AAABTests : ScriptableObject
 	{
+		/// <summary>
+		/// The cohort of a player whom no A/B test has put in another.
+		/// </summary>
+		public const string DEFAULT_COHORT = "default";
 	}
 }

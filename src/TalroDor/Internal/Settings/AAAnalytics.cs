@@ -39,10 +39,13 @@ namespace TalroDor.Internal.Settings
 		public bool enableAnalytics = true;
 
 
+		/// <summary>
+		/// The games finished on this device, kept in GAME_COUNT.
+		/// </summary>
 		public int gameCount
 		{
-			get { return 0; }
-			set {}
+			get { return GAME_COUNT.value; }
+			set { GAME_COUNT.value = value; }
 		}
 
 		#endregion
@@ -63,7 +66,7 @@ namespace TalroDor.Internal.Settings
 
 		#endregion
 
-		private int gameStart => 0;
+		private int gameStart => GAME_START.value;
 
 		private void Awake()
 		{
@@ -71,10 +74,12 @@ namespace TalroDor.Internal.Settings
 
 		/// <summary>
 		/// Starts the analytics session: this component becomes the shared instance and the
-		/// session is counted.
+		/// session is counted. AASauce calls it at every load of the game scene; the session
+		/// starts at the first.
 		/// </summary>
 		public void Init()
 		{
+			if (instance == this) return;
 			instance = this;
 			AAPlayerPrefs.SESSION_ID++;
 			GameAnalytics.Initialize();
@@ -113,8 +118,15 @@ namespace TalroDor.Internal.Settings
 
         #region Game events
 
+        /// <summary>
+        /// A level starts: the games started are counted and the level's progression starts.
+        /// currentLevel is the level's index, from 0, as in the level end; the progression is
+        /// named by the level's number.
+        /// </summary>
         public void OnGameStarted(int currentLevel)
         {
+            GAME_START.value = gameStart + 1;
+            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Start, "level_" + (currentLevel + 1));
         }
 
         /// <summary>
@@ -122,6 +134,10 @@ namespace TalroDor.Internal.Settings
         /// </summary>
         public void OnGameFinished(int currentLevel, bool levelComplete, int score, Dictionary<string, object> eventProperties = null)
         {
+            gameCount++;
+            OnGamePlayed?.Invoke(gameCount, levelComplete);
+            GameAnalytics.NewProgressionEvent(levelComplete ? GAProgressionStatus.Complete : GAProgressionStatus.Fail,
+                "level_" + (currentLevel + 1), score, eventProperties);
         }
 
 		#endregion

@@ -3,7 +3,7 @@ namespace TalroDor.Internal.UI
     using UnityEngine;
 
     /// <summary>
-    /// A top-left grid element whose click and lifecycle handlers do nothing.
+    /// A top-left grid element that opens the GDPR consent screen.
     /// </summary>
     public class ButtonGDPR : GridTopLeftElement
     {
@@ -17,6 +17,7 @@ namespace TalroDor.Internal.UI
 
         public void OnClicked()
         {
+            FindObjectOfType<GDPRHandler>().ShowConsentForm();
         }
     }
 }

@@ -1,9 +1,8 @@
-using TalroDor.Internal.IAPPack;
 using TalroDor.Internal.Settings;
-using TalroDor.Internal.Utils;
 using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 
@@ -31,8 +30,12 @@ namespace TalroDor.Internal.UI
         {
         }
 
+        /// <summary>
+        /// The store's product id of "no ads".
+        /// </summary>
         void Start()
         {
+            _noAdsBundleId = Application.identifier + ".noads";
         }
 
         /// <summary>
@@ -42,6 +45,8 @@ namespace TalroDor.Internal.UI
         [ContextMenu("PurchaseNoAds")]
         public void PurchaseNoAds()
         {
+            Debug.Log(TAG + " - purchase : " + _noAdsBundleId);
+            UnityPurchasing.Purchase(_noAdsBundleId);
         }
     }
 }

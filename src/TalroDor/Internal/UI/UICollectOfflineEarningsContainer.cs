@@ -168,7 +168,7 @@ namespace TalroDor.Internal.UI
         public void OnClickedClaimX5()
         {
             // Coins are paid only when the ad reports success.
-            RewardedAdsManager.Display(OnRvSuccess);
+            AASauce.ShowRewardedVideo(OnRvSuccess);
         }
 
         void OnRvSuccess(bool isSuccess)

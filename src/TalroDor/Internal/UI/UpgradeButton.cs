@@ -248,7 +248,7 @@ namespace TalroDor.Internal.UI
             // isRewarded is never cleared. That path skips the coin check below.
             if(RvAvailable && _level == 1 & isRewarded == false ) // PLAY RV 
             {
-                AdsManager.Get.ShowRV(ShowRewardedVideoCallback, "upgrade_first");
+                AASauce.ShowRewardedVideo(ShowRewardedVideoCallback, "upgrade_first");
                 return;
             }
 

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace TalraTia.Tool.Shop
+{
+    /// <summary>
+    /// A sub-category of the shop that holds skins.
+    /// </summary>
+    public class SubCategorySkinData : ScriptableObject
+    {
+    }
+}
