@@ -11,7 +11,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME | type NAME TEXT | quit";
+        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | quit";
 
         public static void Main(string[] args)
         {
@@ -64,8 +64,8 @@ namespace Host
                         Engine.Frame();
                         Engine.TouchUp(F(3), F(4));
                         break;
-                    case "click" when words.Length == 2:
-                        if (!Engine.Click(words[1]))
+                    case "click" when words.Length == 2 || words.Length == 3:
+                        if (!Engine.Click(words[1], words.Length == 3 ? int.Parse(words[2]) : 1))
                             Console.WriteLine("nothing to click named " + words[1]);
                         break;
                     case "type" when words.Length >= 3:

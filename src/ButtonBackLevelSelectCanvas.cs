@@ -2,13 +2,15 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using TalroDor.Internal;
-using TalroDor.FullPlayScreen;
+using TalroDor.FillShikaku;
 
 public class ButtonBackLevelSelectCanvas : MonoBehaviour
 {
     public void OnClicked()
     {
-        // Called from a button's click to switch to the level selection canvas.
-        CanvasManager.Instance.SeekCanvas(CanvasList.LEVELSELECT_CANVAS, true);
+        // Called from a button's click to switch to the menu's level selection page.
+        MainMenu.instance.Show();
+        var tabs = FindObjectOfType<MultiTabCanvas>();
+        tabs.SelectIndex(tabs.IndexOf(FindObjectOfType<LevelSelect>().GetComponent<Page>()));
     }
 }

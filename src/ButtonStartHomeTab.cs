@@ -1,9 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal.Settings;
-using TalroDor.Internal.CanvasMenu;
 using TMPro;
 using DG.Tweening;
+using TalroDor;
 using TalroDor.FillShikaku;
 
 public class ButtonStartHomeTab : MonoBehaviour
@@ -12,12 +12,20 @@ public class ButtonStartHomeTab : MonoBehaviour
 
 	public void Start ()
 	{
+		Refresh();
 	}
 
+    /// <summary>
+    /// Shows the level the button plays.
+    /// </summary>
     public void Refresh()
-    {}
+    {
+        textLevel.text = "Level " + CurrentLevel.instance.GetCurrentLevelString();
+    }
 
 	public void OnClicked ()
 	{
+		MainMenu.instance.Hide();
+		GameManager.Instance.OnLevelStart();
 	}
 }

@@ -34,6 +34,16 @@ namespace TalroDor
         }
 
         /// <summary>
+        /// Plays the level reached, from the menu: the game scene loads again, now with the menu
+        /// closed.
+        /// </summary>
+        public void OnLevelStart()
+        {
+            globalVariables.freshStart = false;
+            ReloadLevel();
+        }
+
+        /// <summary>
         /// The board is solved: the level is won.
         /// </summary>
         public void Win()

@@ -1,3 +1,4 @@
+using TalroDor.Common;
 using TalroDor.DalmevanTune;
 using TalroDor.FillShikaku;
 using I2.Loc;
@@ -71,6 +72,10 @@ namespace TalroDor
             _menuManagerSettings = ScriptableObject.CreateInstance<MenuManagerSettings>();
             ScriptableObject.CreateInstance<RewardManagerSettings>().useRewardManager = Asset<GlobalBool>("useRewardManager");
             ScriptableObject.CreateInstance<PanelSuccessSettings>();
+            var globalVariables = ScriptableObject.CreateInstance<GlobalVariables>();
+            globalVariables.freshStart = true;
+            globalVariables.levelShowHomeButton = 1;
+            globalVariables.levelStartDailyChallenge = 1;
             ScriptableObject.CreateInstance<AASauceSettings>();
             ScriptableObject.CreateInstance<Score>();
             ScriptableObject.CreateInstance<BestScore>();
@@ -223,6 +228,7 @@ namespace TalroDor
             board.spacing = 0.1f;
 
             BuildMenus(handler);
+            BuildMainMenu();
         }
 
         /// <summary>
@@ -253,6 +259,7 @@ namespace TalroDor
             soundToggle.imageNO = Text(soundButton.transform, "SoundOff").gameObject;
             soundToggle.imageNO.GetComponent<TextMeshProUGUI>().text = "Sound off";
             soundButton.onClick.AddListener(soundToggle.OnClicked);
+            BuildHomeButtons(inGame.transform, handler);
             var bestScore = UI<UITextBestScore>("BestScore", inGame.transform);
             Engine.SetField(bestScore, "container", bestScore.gameObject);
             Engine.SetField(bestScore, "textBestScore", Text(bestScore.transform, "BestScoreText"));
@@ -344,6 +351,112 @@ namespace TalroDor
         }
 
         /// <summary>
+        /// The home button of a level, with the replay and hint buttons and the tutorial hand.
+        /// </summary>
+        static void BuildHomeButtons(Transform parent, GameManagerEventHandler handler)
+        {
+            var home = UI<ButtonHomeTopLeft>("HomeButtons", parent);
+            Engine.SetField(home, "container", Button("HomeButton", home.transform, home.OnClickedHomeButton).gameObject);
+            home.hand = Text(home.transform, "HomeHand").gameObject;
+            home.hand.GetComponent<TextMeshProUGUI>().text = "Tap here to go home";
+            home.hideEverything = UI<Image>("HomeHideEverything", home.transform).gameObject;
+            home.buttonReplay = Button("ReplayButton", home.transform, handler.OnClickedRetryButtonGameOverUI).gameObject;
+            home.buttonHint = UI<CanvasGroup>("HintButton", home.transform);
+            Listen<AAGameEventListener>(home.gameObject, _onGameManagerStarted, Calls(home.OnGameManagerStarted));
+            Listen<AAGameEventListenerBool>(home.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(home.OnGameStarted));
+        }
+
+        /// <summary>
+        /// The main menu over the game: tabs for its pages (home, daily challenges, leaderboard)
+        /// and the level select page, and the big text shown over everything.
+        /// </summary>
+        static void BuildMainMenu()
+        {
+            var menu = UI<MainMenu>("MainMenu", null);
+            menu.gameObject.AddComponent<Canvas>();
+            var tabs = menu.gameObject.AddComponent<MultiTabCanvas>();
+            Engine.SetField(menu, "multiTabCanvas", tabs);
+            var scroll = UI<RestrictedSnappedScrollRect>("PagesViewport", menu.transform);
+            scroll.gameObject.AddComponent<RectMask2D>();
+            scroll.content = UI<RectTransform>("Pages", scroll.transform);
+            Engine.SetField(tabs, "pagesContainer", scroll.content);
+            Engine.SetField(tabs, "scrollRect", scroll);
+            Engine.SetField(tabs, "defaultPage", 1);
+
+            var home = MenuPage("HomePage", scroll.content);
+            var play = Button("PlayButton", home.transform, null);
+            var startHomeTab = play.gameObject.AddComponent<ButtonStartHomeTab>();
+            play.onClick.AddListener(startHomeTab.OnClicked);
+            startHomeTab.textLevel = Text(play.transform, "PlayLevel");
+            var toLevels = Button("LevelsButton", home.transform, null);
+            toLevels.onClick.AddListener(toLevels.gameObject.AddComponent<ButtonBackLevelSelectCanvas>().OnClicked);
+
+            var daily = MenuPage("DailyChallengesTab", scroll.content);
+            menu.dailyChallengeMenu = UI<DailyChallengeMenu>("DailyChallengeMenu", daily.transform);
+            menu.dailyChallengeMenu.gameObject.SetActive(false);
+            var leaderboard = MenuPage("LeaderboardPage", scroll.content);
+            menu.leaderboardScrollerController = UI<LeaderboardScrollerController>("Leaderboard", leaderboard.transform);
+            menu.leaderboardScrollerController.gameObject.SetActive(false);
+
+            var levels = MenuPage("LevelSelectPage", scroll.content);
+            var levelSelect = levels.gameObject.AddComponent<LevelSelect>();
+            levelSelect.buttonsContainer = levels.transform;
+            levelSelect.levelsCount = 10;
+            var levelButton = Engine.NewPrefab("LevelButton");
+            levelButton.AddComponent<RectTransform>();
+            var levelBTN = levelButton.AddComponent<LevelBTN>();
+            levelButton.AddComponent<Button>().onClick.AddListener(levelBTN.LoadLevel);
+            levelButton.AddComponent<ButtonOnClickedSound>();
+            var levelText = Engine.NewPrefab("LevelButtonText");
+            levelText.transform.SetParent(levelButton.transform);
+            levelBTN.btnText = levelText.AddComponent<TextMeshProUGUI>();
+            levelSelect.levelButton = levelButton;
+            tabs.pages = new[] { home, daily, leaderboard, levels };
+            // Side by side, as the container's layout group places them.
+            for (int i = 0; i < tabs.pages.Length; i++)
+                tabs.pages[i].rectTransform.anchoredPosition = new Vector2(i * scroll.content.rect.width, 0);
+
+            var group = menu.gameObject.AddComponent<ToggleGroup>();
+            var tabCanvasGroups = new System.Collections.Generic.List<CanvasGroup>();
+            Toggle dailyTab = null;
+            foreach (var (tabName, index) in new[] { ("HomeTab", 0), ("DailyTab", 1), ("LeaderboardTab", 2) })
+            {
+                var tab = UI<Toggle>(tabName, menu.transform);
+                tab.group = group;
+                tab.onValueChanged.AddListener(isOn => { if (isOn) tabs.SelectIndex(index); });
+                tabs.pages[index].onPageSelected.AddListener(() => tab.SetIsOnWithoutNotify(true));
+                if (index == 1) dailyTab = tab;
+                else tabCanvasGroups.Add(tab.gameObject.AddComponent<CanvasGroup>());
+            }
+            var rankUp = Text(menu.transform, "RankUpNotification");
+            rankUp.text = "Rank up!";
+            rankUp.gameObject.SetActive(false);
+            Engine.SetField(menu, "leaderboardRankUpNotification", rankUp.gameObject);
+
+            var dailyHand = menu.gameObject.AddComponent<HandDailyChallengeMainMenu>();
+            dailyHand.handContainer = Text(dailyTab.transform, "DailyHand").gameObject;
+            dailyHand.handContainer.GetComponent<TextMeshProUGUI>().text = "Try the daily challenge";
+            dailyHand.imageHideEverything = UI<Image>("DailyHideEverything", menu.transform).gameObject;
+            dailyHand.canvasGroupOtherTabs = tabCanvasGroups;
+            dailyTab.onValueChanged.AddListener(isOn => dailyHand.OnClickedDailyChallengeButtonTab());
+
+            var bigText = UI<UITextBigEvent>("BigText", null);
+            bigText.gameObject.AddComponent<Canvas>();
+            bigText.container = bigText.gameObject.AddComponent<UIPanelContainer>();
+            bigText.container.canvasGroup = bigText.gameObject.AddComponent<CanvasGroup>();
+            bigText.container.canvasGroup.alpha = 0;
+            bigText.text = Text(bigText.transform, "BigTextText");
+        }
+
+        static Page MenuPage(string name, Transform parent)
+        {
+            var page = UI<Page>(name, parent);
+            page.rectTransform = (RectTransform) page.transform;
+            page.onPageSelected = new UnityEvent();
+            return page;
+        }
+
+        /// <summary>
         /// A panel on its own container, with a parent object for its content.
         /// </summary>
         static T Panel<T>(string name, Transform parent) where T : UIPanelInterface
@@ -375,7 +488,8 @@ namespace TalroDor
         static Button Button(string name, Transform parent, UnityAction onClick)
         {
             var button = UI<Button>(name, parent);
-            button.onClick.AddListener(onClick);
+            if (onClick != null)
+                button.onClick.AddListener(onClick);
             button.gameObject.AddComponent<ButtonOnClickedSound>();
             return button;
         }

@@ -26,8 +26,6 @@ namespace DG.Tweening
         public static TweenerCore<Vector2> To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration) => Create(getter, setter, endValue, duration);
         public static TweenerCore<Vector3> To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration) => Create(getter, setter, endValue, duration);
         public static TweenerCore<float> To(DOSetter<float> setter, float startValue, float endValue, float duration) => Create(() => startValue, setter, endValue, duration);
-        /// <summary>Not in DOTween (it has only the float form); MultiTabCanvas.cs calls it with Vector2.</summary>
-        public static TweenerCore<Vector2> To(DOSetter<Vector2> setter, Vector2 startValue, Vector2 endValue, float duration) => Create(() => startValue, setter, endValue, duration);
 
         public static Sequence Sequence()
         {

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.UI's layout and canvas helpers: GridLayoutGroup (plain data, nothing
-// is laid out), CanvasScaler and GraphicRaycaster (a disabled one stops Engine.Click on its canvas).
+// is laid out), CanvasScaler, RectMask2D (clips what lies outside its rect) and GraphicRaycaster
+// (a disabled one stops Engine.Click on its canvas).
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
@@ -14,6 +15,10 @@ namespace UnityEngine.UI
 
     [RequireComponent(typeof(Canvas))]
     public class CanvasScaler : UIBehaviour { }
+
+    /// <summary>Clips its children to its rect: the screen print and Engine.Click leave out what lies outside.</summary>
+    [RequireComponent(typeof(RectTransform))]
+    public class RectMask2D : UIBehaviour { }
 
     [RequireComponent(typeof(Canvas))]
     public class GraphicRaycaster : UIBehaviour

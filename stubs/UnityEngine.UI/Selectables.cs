@@ -43,6 +43,7 @@ namespace UnityEngine.UI
         }
 
         public bool isOn { get => _isOn; set => Set(value, true); }
+        public void SetIsOnWithoutNotify(bool value) => Set(value, false);
 
         internal void Set(bool value, bool notify)
         {
@@ -118,6 +119,14 @@ namespace UnityEngine.UI
         }
         public float horizontalNormalizedPosition { get => _position.x; set => normalizedPosition = new Vector2(value, _position.y); }
         public float verticalNormalizedPosition { get => _position.y; set => normalizedPosition = new Vector2(_position.x, value); }
+        public bool horizontal = true;
+
+        /// <summary>Sets one axis (0 = x) of the position as the content was placed there, with no change event.</summary>
+        protected virtual void SetNormalizedPosition(float value, int axis)
+        {
+            if (axis == 0) _position.x = Mathf.Clamp01(value);
+            else _position.y = Mathf.Clamp01(value);
+        }
     }
 
     public class InputField : Selectable

@@ -15,11 +15,11 @@ namespace UnityEngine
 {
     public static partial class Engine
     {
-        /// <summary>Pointer down, up and click on the first active object so named that has a clickable pointer-click handler.</summary>
-        public static bool Click(string name)
+        /// <summary>Pointer down, up and click on the nth (from 1) active object so named that has a clickable pointer-click handler.</summary>
+        public static bool Click(string name, int nth = 1)
         {
-            var g = HierarchyOrder().FirstOrDefault(o => o.name == name && o.activeInHierarchy && Reachable(o)
-                && o.components.Any(c => c is IPointerClickHandler && Clickable(c)));
+            var g = HierarchyOrder().Where(o => o.name == name && o.activeInHierarchy && Reachable(o)
+                && o.components.Any(c => c is IPointerClickHandler && Clickable(c))).Skip(nth - 1).FirstOrDefault();
             if (g == null) return false;
             var e = new PointerEventData(EventSystem.current);
             Deliver<IPointerDownHandler>(g, h => h.OnPointerDown(e));
@@ -56,11 +56,27 @@ namespace UnityEngine
         /// <summary>Pointer events reach the object: no disabled Canvas or raycaster, no group that lets rays through.</summary>
         static bool Reachable(GameObject g)
         {
-            if (CanvasGroup.Above(g).Any(cg => !cg.blocksRaycasts)) return false;
+            if (CanvasGroup.Above(g).Any(cg => !cg.blocksRaycasts) || Clipped(g)) return false;
             var canvas = g.GetComponentInParent<Canvas>();
             if (canvas == null) return true;
             if (UnderDisabledCanvas(g)) return false;
             return !(canvas.GetComponent<GraphicRaycaster>() is GraphicRaycaster r && !r.enabled);
+        }
+
+        /// <summary>The object's position lies outside the rect of an enabled RectMask2D above it.</summary>
+        static bool Clipped(GameObject g)
+        {
+            var p = g.transform.position;
+            for (var t = g.transform.parent; t != null; t = t.parent)
+                if (t.GetComponent<RectMask2D>() is RectMask2D mask && mask.enabled && t is RectTransform rt)
+                {
+                    var r = rt.rect;
+                    var o = rt.position;
+                    const float e = 0.01f;
+                    if (p.x < o.x + r.xMin - e || p.x > o.x + r.xMax + e || p.y < o.y + r.yMin - e || p.y > o.y + r.yMax + e)
+                        return true;
+                }
+            return false;
         }
 
         static bool UnderDisabledCanvas(GameObject g)
@@ -109,7 +125,7 @@ namespace UnityEngine
         static string UiLine(GameObject g, Component c)
         {
             float alpha = CanvasGroup.Above(g).Aggregate(1f, (a, cg) => a * cg.alpha);
-            if (UnderDisabledCanvas(g)) return null;
+            if (UnderDisabledCanvas(g) || Clipped(g)) return null;
             if (alpha <= 0 || c is Graphic gr && gr.color.a <= 0) return null;
             switch (c)
             {

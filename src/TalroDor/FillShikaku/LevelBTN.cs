@@ -21,6 +21,7 @@ namespace TalroDor.FillShikaku
         public void Init(int levelNumber)
         {
             level = levelNumber;
+            btnText.text = levelNumber.ToString();
         }
 
         public void LoadLevel()

@@ -12,9 +12,13 @@ namespace TalroDor.FillShikaku
         public ScrollRect scroller;
         public Transform buttonsContainer;
         public int levelsCount;
-        // Start is called before the first frame update
+        /// <summary>
+        /// One button a level, numbered from 1.
+        /// </summary>
         void Start()
         {
+            for (int level = 1; level <= levelsCount; level++)
+                Instantiate(levelButton, buttonsContainer).GetComponent<LevelBTN>().Init(level);
         }
     }
 }

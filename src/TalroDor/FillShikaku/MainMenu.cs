@@ -1,4 +1,5 @@
 using TalroDor.Common;
+using Dalmevan.Meta;
 using UnityEngine;
 
 namespace TalroDor.FillShikaku
@@ -21,14 +22,22 @@ public class MainMenu : MonoBehaviour
     get { return gameObject.activeSelf; }
   }
 
+  /// <summary>
+  /// The game opens on the menu; once a level is played, the game scene loads with the menu closed.
+  /// </summary>
   private void Awake()
   {
     instance = this;
+    if (GlobalVariables.instance.freshStart)
+      Show();
+    else
+      Hide();
   }
 
   public void Show()
   {
     gameObject.SetActive(true);
+    UpdateNotifications();
 
     if (leaderboardScrollerController.gameObject.activeSelf)
     {
@@ -36,8 +45,13 @@ public class MainMenu : MonoBehaviour
     }
   }
 
+  /// <summary>
+  /// The rank-up notification shows while the player's rank is better than at the last visit.
+  /// </summary>
   public void UpdateNotifications()
   {
+    int rank = LeaderboardDataManager.GetPlayerRank(), oldRank = LeaderboardDataManager.GetOldPlayerRank();
+    leaderboardRankUpNotification.SetActive(rank != -1 && oldRank != -1 && rank < oldRank);
   }
 
   public void Hide()

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using TalroDor.Common;
-using TalroDor.MyNewGame.Ads;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
@@ -18,7 +17,7 @@ public class MultiTabCanvas : MonoBehaviour
 
   [SerializeField] private int defaultPage;
 
-  [SerializeField] public TabPage[] pages;
+  [SerializeField] public Page[] pages;
   private DG.Tweening.Tween _scrollTween;
   private float _pagesWidth;
 
@@ -52,10 +51,10 @@ public class MultiTabCanvas : MonoBehaviour
               ? Mathf.RoundToInt(normalizedPosition.x * MaxIndex()) + 1
               : MaxIndex()));
       // Maps the scroll position to a 1-based page. Example: with 3 pages, x = 0.5 gives round(1)
-      // + 1 = 2, which selects pages[1].
+      // + 1 = 2, which selects pages[1]; a single page is page 1.
       var newIndex = MaxIndex() != 0
           ? Mathf.RoundToInt(normalizedPosition.x * MaxIndex()) + 1
-          : MaxIndex();
+          : 1;
       var action = pages[newIndex - 1].onPageSelected;
       if (action != null)
       {
@@ -97,21 +96,7 @@ public class MultiTabCanvas : MonoBehaviour
     Debug.Log("SelectIndex_" + index);
 
     index = Mathf.Clamp(index, 0, MaxIndex());
-
-    // From the far left, index 0 becomes the last page. The container does not move and
-    // onPageSelected is not invoked.
-    if (scrollRect.normalizedPosition.x == 0 && index == 0)
-    {
-      _currentIndex = pages.Length - 1;
-      index = pages.Length - 1;
-      _currentIndex = index;
-      UpdatePagesSize();
-      return;
-    }
-    else
-    {
-      _currentIndex = index;
-    }
+    _currentIndex = index;
 
 
     var newPos = new Vector2(-index * _pagesWidth, 0);
@@ -125,7 +110,7 @@ public class MultiTabCanvas : MonoBehaviour
         _scrollTween.Kill();
       }
 
-      _scrollTween = DOTween.To(v => pagesContainer.anchoredPosition = v, pagesContainer.anchoredPosition,
+      _scrollTween = DOTween.To(() => pagesContainer.anchoredPosition, v => pagesContainer.anchoredPosition = v,
           newPos, 0.3f);
 
 
@@ -139,9 +124,12 @@ public class MultiTabCanvas : MonoBehaviour
 
       if (pages[_currentIndex].name == "DailyChallengesTab")
       {
-        // Another subscription is added each time this tab is reached by tween, and each -=
-        // removes only one.
-        _scrollTween.onComplete += () => { AdsManager.instance.onMenuOpened += MainMenu.instance.dailyChallengeMenu.OnDailyLevelCompleted; };
+        // Taken off first, so reaching this tab again leaves one subscription.
+        _scrollTween.onComplete += () =>
+        {
+          DailyChallengeMenu.onMenuOpened -= MainMenu.instance.dailyChallengeMenu.OnDailyLevelCompleted;
+          DailyChallengeMenu.onMenuOpened += MainMenu.instance.dailyChallengeMenu.OnDailyLevelCompleted;
+        };
       }
     }
     else
