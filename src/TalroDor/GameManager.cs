@@ -1,3 +1,5 @@
+using System.Linq;
+using HedgehogTeam.EasyTouch;
 using TalroDor.FillShikaku;
 using TalroDor.Internal;
 using UnityEngine;
@@ -41,6 +43,42 @@ namespace TalroDor
         {
             globalVariables.freshStart = false;
             ReloadLevel();
+        }
+
+        /// <summary>
+        /// A hint: the board is solved, and one rectangle of the solution that the board doesn't
+        /// hold yet is made as a drag from its number to its far corner makes it. A board the
+        /// solver can't finish gives nothing.
+        /// </summary>
+        public void CalculateHints()
+        {
+            var board = FindObjectOfType<Board>();
+            var cells = FindObjectsOfType<Cell>().ToDictionary(c => new Vector2Int((int) c.transform.position.x, (int) c.transform.position.y));
+            var solver = LevelManager.ToSolverBoard();
+            if (SolverBoard.Solve(solver) == null)
+                return;
+
+            for (int y = 0; y < board.height; y++)
+                for (int x = 0; x < board.width; x++)
+                {
+                    var square = solver.grid[y][x];
+                    if (!square.IsGiven())
+                        continue;
+                    var rect = square.Final;
+                    var given = cells[rect.Given];
+                    if (given.ZoneCells.Count() == rect.Width() * rect.Height() && given.ZoneCells.All(c => In(c, rect)))
+                        continue;
+                    var corner = new Vector2Int(rect.Given.x == rect.A.x ? rect.B.x : rect.A.x, rect.Given.y == rect.A.y ? rect.B.y : rect.A.y);
+                    board.OnFingerDown(new Gesture { pickedObject = given.gameObject });
+                    board.OnFingerUp(new Gesture { pickedObject = cells[corner].gameObject });
+                    return;
+                }
+        }
+
+        static bool In(Cell cell, SolverRect rect)
+        {
+            var p = cell.transform.position;
+            return p.x >= rect.A.x && p.x <= rect.B.x && p.y >= rect.A.y && p.y <= rect.B.y;
         }
 
         /// <summary>

@@ -361,7 +361,13 @@ namespace TalroDor
             home.hand.GetComponent<TextMeshProUGUI>().text = "Tap here to go home";
             home.hideEverything = UI<Image>("HomeHideEverything", home.transform).gameObject;
             home.buttonReplay = Button("ReplayButton", home.transform, handler.OnClickedRetryButtonGameOverUI).gameObject;
-            home.buttonHint = UI<CanvasGroup>("HintButton", home.transform);
+            var hint = UI<ButtonHint>("Hint", home.transform);
+            var hintButton = Button("HintButton", hint.transform, hint.OnClickedHintButton);
+            Engine.SetField(hint, "container", hintButton.gameObject);
+            Engine.SetField(hint, "hintAmountText", Text(hintButton.transform, "HintAmount"));
+            home.buttonHint = hintButton.gameObject.AddComponent<CanvasGroup>();
+            Listen<AAGameEventListener>(hint.gameObject, _onGameManagerStarted, Calls(hint.OnGameManagerStarted));
+            Listen<AAGameEventListenerBool>(hint.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(hint.OnGameStarted));
             Listen<AAGameEventListener>(home.gameObject, _onGameManagerStarted, Calls(home.OnGameManagerStarted));
             Listen<AAGameEventListenerBool>(home.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(home.OnGameStarted));
         }

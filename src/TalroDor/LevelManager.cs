@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using TalroDor.FillShikaku;
 using TalroDor.Internal;
 using UnityEngine;
 
@@ -10,7 +11,8 @@ namespace TalroDor
     /// Keeps the level reached in the CurrentLevel store, which counts from 0 while level numbers
     /// start at 1, and builds each level's grid into the level data: the grid is split
     /// into (width * height) / 2 rectangles, and each rectangle shows its area in one of its corner
-    /// cells; the other cells hold 0. The same level always gives the same grid.
+    /// cells; the other cells hold 0. A split the hint solver can't finish is drawn again, and the
+    /// same level always gives the same grid.
     /// </summary>
     public class LevelManager : LevelDatasSOBase
     {
@@ -77,6 +79,29 @@ namespace TalroDor
         public void Build(int width, int height)
         {
             var random = new System.Random(CurrentLevel);
+            // A level is a board the hint solver finishes: a split it can't finish is drawn again.
+            do
+                Split(width, height, random);
+            while (SolverBoard.Solve(ToSolverBoard()) == null);
+        }
+
+        /// <summary>
+        /// The level's numbers as the solver reads them, by rows.
+        /// </summary>
+        public SolverBoard ToSolverBoard()
+        {
+            var board = new SolverBoard { grid = new Square[gridSize.y][] };
+            for (int y = 0; y < gridSize.y; y++)
+            {
+                board.grid[y] = new Square[gridSize.x];
+                for (int x = 0; x < gridSize.x; x++)
+                    board.grid[y][x] = GetValue(x, y) > 0 ? Square.NewGiven(GetValue(x, y)) : Square.NewBlank();
+            }
+            return board;
+        }
+
+        void Split(int width, int height, System.Random random)
+        {
             var zones = new List<RectInt> { new RectInt(0, 0, width, height) };
             // Each cut splits one rectangle in two, larger rectangles first, until the count is met.
             while (zones.Count < width * height / 2)

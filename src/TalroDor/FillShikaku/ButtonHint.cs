@@ -1,5 +1,3 @@
-using TalroDor.Ads;
-using TalroDor.Ads.Placements;
 using TalroDor.Internal;
 using TalroDor.Internal.Settings;
 using TalroDor.Internal.UI;
@@ -28,7 +26,7 @@ namespace TalroDor.FillShikaku
             set
             {
                 _hintAmount = value;
-                CyveBexInternal.PlayerPrefs.SetInt(PlayerPrefHintAmount, _hintAmount);
+                PlayerPrefs.SetInt(PlayerPrefHintAmount, _hintAmount);
             }
         }
 
@@ -39,12 +37,12 @@ namespace TalroDor.FillShikaku
             instance = this;
 
             // Restores the saved count; assigning through the property writes it back at once.
-            HintAmount = CyveBex.GetPlayerPrefsManager().GetInt(PlayerPrefHintAmount);
+            HintAmount = PlayerPrefs.GetInt(PlayerPrefHintAmount);
         }
 
         public void OnClickedHintButton()
         {
-            Debug.LogError(HintAmount);
+            Debug.Log(HintAmount);
 
             // Decrements before the check, so spending the last hint hides the button.
             if (--HintAmount == 0)
@@ -72,8 +70,13 @@ namespace TalroDor.FillShikaku
             hintAmountText.text = HintAmount.ToString();
         }
 
+        /// <summary>
+        /// The count is shown; the button waits for the game to start.
+        /// </summary>
         public void OnGameManagerStarted()
         {
+            hintAmountText.text = HintAmount.ToString();
+            Hide();
         }
 
         public void OnGameStarted(bool isStarted)

@@ -223,6 +223,7 @@ namespace TalroDor.FillShikaku
             void Do(SolverRect r) {
                 this.IterIn(r.A, r.B, (sq, xy) => {
                     sq.Final = r;
+                    sq.HasFinal = true;
                     count++;
                     return true;
                 });
@@ -378,6 +379,8 @@ namespace TalroDor.FillShikaku
 
         public SolverRect Final; // rectangle this square belongs to
 
+        public bool HasFinal; // set once Final is written
+
         public List<SolverRect> Possible; // possible candidates
 
         public static Square NewBlank() => new Square() {Possible = new List<SolverRect>()};
@@ -398,9 +401,9 @@ namespace TalroDor.FillShikaku
         }
 
         /// <summary>
-        /// A Final with both corners at the origin, which is the struct default, is read as unset.
+        /// Unset until a rectangle is finalized on this square, the one at the origin included.
         /// </summary>
-        public bool IsNotFinal() => Final.A == new Vector2Int(0, 0) && Final.B == new Vector2Int(0, 0);
+        public bool IsNotFinal() => !HasFinal;
 
         public bool IsFinal() => !this.IsNotFinal();
 

@@ -1,0 +1,61 @@
+using System.Threading.Tasks;
+using TalroDor.FillShikaku;
+using UnityEngine;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class HintTests : Game
+    {
+        static void PlayWithHints(int hints)
+        {
+            PlayerPrefs.SetInt("HintAmount", hints);
+            Restart();
+            Click("PlayButton");
+            Click("StartButton");
+        }
+
+        [Fact]
+        public void A_hint_makes_one_zone_of_the_solution_and_the_count_left_is_kept()
+        {
+            PlayWithHints(2);
+            Click("HintButton");
+            Assert.Equal("1/8", Text("SelectionText"));
+            Assert.Equal("1", Text("HintAmount"));
+            Assert.Contains("+1 Hint", Engine.Screen());
+
+            Restart();
+            Assert.Equal(1, ButtonHint.instance.HintAmount);
+        }
+
+        [Fact]
+        public void Hints_alone_finish_the_board_one_new_zone_each_even_with_the_clue_1_at_the_origin()
+        {
+            Assert.Equal(1, Grid()[0, 0]);
+            PlayWithHints(8);
+            for (int i = 1; i <= 8; i++)
+            {
+                Click("HintButton");
+                if (i < 8)
+                    Assert.Equal($"{i}/8", Text("SelectionText"));
+            }
+            Assert.Contains("Level complete!", Engine.Screen());
+        }
+
+        [Fact]
+        public void The_solver_returns_null_for_a_board_forced_placements_cannot_finish()
+        {
+            var ambiguous = new SolverBoard { grid = new[]
+            {
+                new[] { Square.NewGiven(2), Square.NewBlank() },
+                new[] { Square.NewBlank(), Square.NewGiven(2) },
+            } };
+            Assert.Null(SolverBoard.Solve(ambiguous));
+
+            var oneAtOrigin = new SolverBoard { grid = new[] { new[] { Square.NewGiven(1), Square.NewGiven(1) } } };
+            var solve = Task.Run(() => SolverBoard.Solve(oneAtOrigin));
+            Assert.True(solve.Wait(5000), "the solver never returned");
+            Assert.NotNull(solve.Result);
+        }
+    }
+}
