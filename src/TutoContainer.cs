@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Shows.Scripts;
+using TalroDor;
 
 public class TutoContainer : MonoBehaviour
 {
@@ -24,8 +24,9 @@ public class TutoContainer : MonoBehaviour
             currentimage.gameObject.SetActive(true);
         }
 
-        // Game time is paused during the tutorial; the realtime waits keep this coroutine running.
-        TGlobalTime.paused = true;
+        // Game time (the game's ticks, which run while the game has started) is paused during the
+        // tutorial; tweens and waits go on.
+        GameManager.Instance.gameHasStarted = false;
 
         foreach (Image currentimage in images)
         {
@@ -35,9 +36,9 @@ public class TutoContainer : MonoBehaviour
         }
 
         // Waits for mouse button 0 only after every image has been shown.
-        yield return new WaitUntil(() => TInput.GetMouse(0));
+        yield return new WaitUntil(() => Input.GetMouseButton(0));
 
-        TGlobalTime.paused = false;
+        GameManager.Instance.gameHasStarted = true;
 
         OnDestroy();
     }
@@ -47,8 +48,12 @@ public class TutoContainer : MonoBehaviour
         
     }
 
+    /// <summary>
+    /// Hides the images; the tutorial calls it once the player has touched.
+    /// </summary>
     private void OnDestroy()
     {
-        
+        foreach (Image currentimage in images)
+            currentimage.gameObject.SetActive(false);
     }
 }

@@ -301,6 +301,82 @@ namespace TalroDor
                 menu.OnLevelCompleted, success.OnLevelCompleted, gameOver.OnLevelCompleted, bestScore.OnLevelCompleted));
 
             BuildAdsButtons(inGame.transform);
+            BuildTutorials(inGame, gameOver);
+        }
+
+        /// <summary>
+        /// The tutorials of a level played (the menu's fresh start has none): the hand's canvas, and
+        /// the logo's fill-UI tutorial with its texts, which the in-game panel shows once when the
+        /// level is ready, after the first tutorial is done (GlobalBool.TUTO). The first tutorial is
+        /// level 1's for a first-time player: the steps on the cells they show, the pictures shown
+        /// when the start button is pressed, and the tip on the game-over panel.
+        /// </summary>
+        static void BuildTutorials(UIPanelInGame inGame, UIPanelGameOver gameOver)
+        {
+            if (GlobalVariables.instance.freshStart)
+                return;
+            var canvas = inGame.transform.parent.gameObject;
+            var hand = UI<CanvasHandTuto>("CanvasHandTuto", null);
+            hand.gameObject.AddComponent<Canvas>();
+            hand.fingerTuto = Text(hand.transform, "HandTuto").gameObject;
+            hand.fingerTuto.GetComponent<TextMeshProUGUI>().text = "(hand)";
+            hand.fingerTuto.SetActive(false);
+
+            var logo = UI<UILogo>("Logo", inGame.transform);
+            logo.fillUI = new[] { UI<RectTransform>("FillUI", logo.transform).gameObject };
+            Engine.SetField(inGame, "logo", logo);
+            var tuto = UI<UITutoContainer>("TutoContainer", logo.fillUI[0].transform);
+            tuto.gameObject.AddComponent<Animator>();
+            tuto.gameObject.SetActive(false);
+            Engine.SetField(tuto, "canvasGroup", tuto.GetComponent<CanvasGroup>());
+            Engine.SetField(tuto, "text", Text(tuto.transform, "TutoText"));
+            var texts = Asset<GlobalListString>("tutoTexts");
+            texts.value = new System.Collections.Generic.List<string>
+                { "Every cell belongs to one rectangle", "A rectangle that doesn't fit turns red: drag it again" };
+            Engine.SetField(tuto, "tutoTexts", texts);
+            inGame.tutoContainerHolder = tuto.gameObject;
+            Listen<AAGameEventListener>(canvas, _onGameManagerStarted, Calls(inGame.ShowTuto));
+            Listen<AAGameEventListenerBool>(canvas, _gameHasStartedEvent, Calls<UnityEventBool, bool>(tuto.GameHasStarted));
+            Listen<AAGameEventListenerIntBoolInt>(canvas, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(tuto.OnLevelCompleted));
+
+            var tip = gameOver.tutoGameOver;
+            Engine.SetField(tip, "canvasGroup", tip.GetComponent<CanvasGroup>());
+            Engine.SetField(tip, "text", Text(tip.transform, "TutoGameOverText"));
+            tip.SetText("Tap Retry to play the level again");
+            if (CurrentLevel.instance.currentLevel != 0 || GlobalBool.GetBoolValueForKey(GlobalBool.TUTO))
+                return;
+            Listen<AAGameEventListenerIntBoolInt>(canvas, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(tip.OnLevelCompleted));
+
+            var steps = UI<Tuto>("Tuto", inGame.transform);
+            var stepTexts = new[]
+            {
+                (2, 3, "Tap the 1: its rectangle is one cell"),
+                (1, 3, "Drag from the 2 over two cells"),
+                (1, 1, "Drag from the 4 to make a square of four cells"),
+            };
+            steps.steps = new GameObject[stepTexts.Length];
+            for (int i = 0; i < stepTexts.Length; i++)
+            {
+                var (x, y, text) = stepTexts[i];
+                var step = Text(steps.transform, "TutoStep" + (i + 1));
+                step.text = text;
+                step.transform.position = new Vector3(x, y, 0);
+                step.gameObject.SetActive(false);
+                steps.steps[i] = step.gameObject;
+            }
+
+            var pictures = UI<TutoContainer>("TutoPictures", null);
+            pictures.gameObject.AddComponent<Canvas>();
+            pictures.images = new System.Collections.Generic.List<Image>();
+            foreach (var text in new[] { "Each number is the size of its rectangle", "Drag from a number to draw its rectangle", "Fill the whole grid to win. Tap to play" })
+            {
+                var image = UI<Image>("TutoPicture" + (pictures.images.Count + 1), pictures.transform);
+                image.gameObject.AddComponent<CanvasGroup>();
+                Text(image.transform, image.name + "Text").text = text;
+                image.gameObject.SetActive(false);
+                pictures.images.Add(image);
+            }
+            inGame.startButton.onClick.AddListener(pictures.ShowTuto);
         }
 
         /// <summary>

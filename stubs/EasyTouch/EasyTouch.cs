@@ -1,6 +1,7 @@
 // Stand-in for EasyTouch (HedgehogTeam.EasyTouch): its static touch events and the Gesture they
 // carry. A touch comes from Engine.TouchDown/TouchMove/TouchUp at a world point; pickedObject is
-// the object whose enabled collider (2D first, then 3D) holds that point.
+// the object whose enabled collider (2D first, then 3D) holds that point. The finger held down is
+// also Input's mouse button 0 (UnityEngine/Input.cs).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -17,6 +18,8 @@ namespace HedgehogTeam.EasyTouch
         public bool isOverGui;
         public Camera pickedCamera;
         public GameObject pickedObject;
+        /// <summary>The UI element under the finger; a touch here is at a world point, so none.</summary>
+        public GameObject pickedUIElement;
     }
 
     public class EasyTouch : MonoBehaviour
@@ -79,12 +82,21 @@ namespace UnityEngine
         public static void TouchDown(float x, float y)
         {
             touchStart = new Vector2(x, y);
+            Input.touchHeld = true;
             EasyTouch.RaiseDown(MakeGesture(x, y));
         }
 
         /// <summary>The finger leaves the screen at world point (x, y).</summary>
-        public static void TouchUp(float x, float y) => EasyTouch.RaiseUp(MakeGesture(x, y));
+        public static void TouchUp(float x, float y)
+        {
+            Input.touchHeld = false;
+            EasyTouch.RaiseUp(MakeGesture(x, y));
+        }
 
-        static partial void ResetInput() => EasyTouch.Clear();
+        static partial void ResetInput()
+        {
+            Input.touchHeld = false;
+            EasyTouch.Clear();
+        }
     }
 }

@@ -172,6 +172,10 @@ namespace TalroDor.FillShikaku
                 return;
             _currentCell = pickedObject.GetComponent<Cell>();
             Selecting(_currentCell);
+            // The tutorial's step shows a zone to make: a correct zone made by this drag brings the
+            // next step.
+            if (Tuto.Instance != null && _firstCell != null && _firstCell.IsCorrect())
+                Tuto.Instance.NextStep();
 
             // After release, each cell outside a locked zone tints its zone's link backgrounds
             // red.

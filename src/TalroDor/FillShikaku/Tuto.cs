@@ -3,12 +3,13 @@ using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.Advertisements;
 using DG.Tweening.Core;
+using TalroDor.Internal;
 
 namespace TalroDor.FillShikaku
 {
     /// <summary>
     /// Shows tutorial step objects one at a time. Instance is set in Awake, so the last one
-    /// awakened wins.
+    /// awakened wins. Each step sits on the board cell it shows, where the tutorial hand points.
     /// </summary>
     public class Tuto : MonoBehaviour
     {
@@ -21,12 +22,17 @@ namespace TalroDor.FillShikaku
             Instance = this;
         }
 
+        /// <summary>
+        /// Shows the first step.
+        /// </summary>
         private void Start() {
+            steps[_currentStep].SetActive(true);
+            CanvasHandTuto.ShowAtPosition(steps[_currentStep].transform.position);
         }
 
         /// <summary>
         /// Hides the current step and shows the next one. After the last step everything is hidden,
-        /// and further calls do nothing.
+        /// the tutorial is kept as done (GlobalBool.TUTO), and further calls do nothing.
         /// </summary>
         public void NextStep() {
             if (_currentStep < steps.Length)
@@ -37,6 +43,12 @@ namespace TalroDor.FillShikaku
                 if(_currentStep < steps.Length)
                 {
                     steps[_currentStep].SetActive(true);
+                    CanvasHandTuto.ShowAtPosition(steps[_currentStep].transform.position);
+                }
+                else
+                {
+                    CanvasHandTuto.HIDE();
+                    GlobalBool.SetBoolValueForKey(GlobalBool.TUTO, true);
                 }
             }
         }

@@ -33,6 +33,7 @@ namespace TalroDor.Internal
         float scale = 100f;
         private void Awake()
         {
+            instance = this;
         }
         public void SetText(string s)
         {
@@ -40,72 +41,106 @@ namespace TalroDor.Internal
             text.text = s;
         }
 
+        /// <summary>
+        /// Fades the tip out, before a touch.
+        /// </summary>
         public void ForceHideTuto()
         {
-
+            Hide();
         }
 
         public void ForceHideTutoNoFade()
         {
-
+            StopAllCoroutines();
+            DisableTouch();
+            canvasGroup.DOKill();
+            HideCallback();
         }
 
         public void OnClickedStart()
         {
-
+            ForceHideTuto();
         }
+
+        /// <summary>
+        /// The game goes on (a revive): the tip goes.
+        /// </summary>
         public void GameHasStarted(bool isStarted)
         {
-
+            if (isStarted)
+                ForceHideTuto();
         }
         private void EnableTouch()
         {
-
+            if (touchEnabled)
+                return;
+            touchEnabled = true;
+            EasyTouch.On_TouchDown += On_TouchDown;
         }
         private void DisableTouch()
         {
-
+            touchEnabled = false;
+            EasyTouch.On_TouchDown -= On_TouchDown;
         }
 
         private void OnDisable()
         {
-
+            DisableTouch();
         }
 
+        /// <summary>
+        /// Shows the tip after waitTime seconds.
+        /// </summary>
         public void Show(float waitTime)
         {
-
+            gameObject.SetActive(true);
+            canvasGroup.DOKill();
+            StartCoroutine(COShow(waitTime));
         }
 
         public override void Show()
         {
-
+            Show(2f);
         }
 
+        /// <summary>
+        /// The tip fades in; once it is in, a touch hides it.
+        /// </summary>
         private System.Collections.IEnumerator COShow(float waitTime = 2f)
         {
-            return null;
-
+            canBeDisabled = false;
+            canvasGroup.alpha = 0;
+            yield return new WaitForSeconds(waitTime);
+            canvasGroup.blocksRaycasts = true;
+            canvasGroup.DOFade(1, 0.3f).OnComplete(() => canBeDisabled = true);
+            EnableTouch();
         }
 
         private void On_TouchDown(Gesture leanFinger)
         {
-
+            if (canBeDisabled)
+                Hide();
         }
 
         public override void Hide()
         {
-
+            DisableTouch();
+            canvasGroup.blocksRaycasts = false;
+            canvasGroup.DOFade(0, 0.3f).OnComplete(HideCallback);
         }
 
         void HideCallback()
         {
-
+            gameObject.SetActive(false);
         }
 
+        /// <summary>
+        /// A lost level shows the tip on the game-over panel.
+        /// </summary>
         public void OnLevelCompleted(int level, bool isSuccess, int score)
         {
-
+            if (!isSuccess)
+                Show();
         }
     }
 

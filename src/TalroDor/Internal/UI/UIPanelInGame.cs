@@ -251,6 +251,7 @@ namespace TalroDor.Internal.UI
             {
                 GlobalBool.SetBoolValueForKey(GlobalBool.FILL_UI_TUTO, true);
                 ((UIPanelInGame)(PanelManager.instance.uiSettings.inGame)).logo.fillUI[0].GetComponentInChildren<Animator>(true).gameObject.SetActive(true);
+                tutoContainer.Show();
             }
         }
 
