@@ -37,11 +37,12 @@ namespace TalroDor
 
         /// <summary>
         /// Plays the level reached, from the menu: the game scene loads again, now with the menu
-        /// closed.
+        /// closed, and no longer for a daily date.
         /// </summary>
         public void OnLevelStart()
         {
             globalVariables.freshStart = false;
+            PlayerPrefs.DeleteKey(LevelManager.DailyChallengeDayId);
             ReloadLevel();
         }
 

@@ -1,5 +1,6 @@
 using TalroDor.Common;
 using TalroDor.DalmevanTune;
+using TalroDor.DalmevanTune.DailyChallenge;
 using TalroDor.FillShikaku;
 using I2.Loc;
 using TalroDor.Internal;
@@ -20,7 +21,7 @@ namespace TalroDor
 {
     /// <summary>
     /// The start: what Unity's scenes and assets would hold. It creates the assets, registers the
-    /// builders of the build scenes (0: loading, 1: game) and loads scene 0.
+    /// builders of the build scenes (0: loading, 1: game, 2: the daily challenge) and loads scene 0.
     /// </summary>
     public static class GameStart
     {
@@ -33,6 +34,8 @@ namespace TalroDor
         static SoundManagerDicoSoundSO _sounds;
         static GlobalPlayerPrefsBool _vibrationEnabled;
         static GameObject _cellPrefab;
+        static GlobalBool _enableDailyChallenges;
+        static GlobalInt _totalDailyLevelsAB;
 
         public static void Run()
         {
@@ -91,8 +94,14 @@ namespace TalroDor
             using (var terms = new System.IO.StreamReader(typeof(GameStart).Assembly.GetManifestResourceStream("I2Languages")))
                 Engine.AddResource("I2Languages", new TextAsset(terms.ReadToEnd()));
 
+            _enableDailyChallenges = Asset<GlobalBool>("enableDailyChallenges");
+            _enableDailyChallenges.value = true;
+            _totalDailyLevelsAB = Asset<GlobalInt>("totalDailyLevelsAB");
+            _totalDailyLevelsAB.value = 30;
+
             Engine.AddScene("Loading", BuildLoading);
             Engine.AddScene("Game", BuildGame);
+            Engine.AddScene(LevelManager.DailyChallengeId, BuildDailyChallenge);
             Engine.Boot();
         }
 
@@ -398,8 +407,7 @@ namespace TalroDor
             toLevels.onClick.AddListener(toLevels.gameObject.AddComponent<ButtonBackLevelSelectCanvas>().OnClicked);
 
             var daily = MenuPage("DailyChallengesTab", scroll.content);
-            menu.dailyChallengeMenu = UI<DailyChallengeMenu>("DailyChallengeMenu", daily.transform);
-            menu.dailyChallengeMenu.gameObject.SetActive(false);
+            menu.dailyChallengeMenu = BuildDailyChallengeMenu(daily, menu.transform);
             var leaderboard = MenuPage("LeaderboardPage", scroll.content);
             menu.leaderboardScrollerController = UI<LeaderboardScrollerController>("Leaderboard", leaderboard.transform);
             menu.leaderboardScrollerController.gameObject.SetActive(false);
@@ -445,6 +453,7 @@ namespace TalroDor
             dailyHand.imageHideEverything = UI<Image>("DailyHideEverything", menu.transform).gameObject;
             dailyHand.canvasGroupOtherTabs = tabCanvasGroups;
             dailyTab.onValueChanged.AddListener(isOn => dailyHand.OnClickedDailyChallengeButtonTab());
+            dailyTab.onValueChanged.AddListener(isOn => { if (isOn) menu.dailyChallengeMenu.OnClickedTab(); });
 
             var bigText = UI<UITextBigEvent>("BigText", null);
             bigText.gameObject.AddComponent<Canvas>();
@@ -452,6 +461,71 @@ namespace TalroDor
             bigText.container.canvasGroup = bigText.gameObject.AddComponent<CanvasGroup>();
             bigText.container.canvasGroup.alpha = 0;
             bigText.text = Text(bigText.transform, "BigTextText");
+        }
+
+        /// <summary>
+        /// The daily page's calendar: the month's title, the previous and next month and today
+        /// buttons, the grid that the menu fills with a button a day from its prefabs (the day's
+        /// number and whether it is locked, done or to play), the play button, and the badge on the
+        /// menu counting this month's days left to play. Selecting the page sets the calendar up.
+        /// </summary>
+        static DailyChallengeMenu BuildDailyChallengeMenu(Page page, Transform menu)
+        {
+            var daily = UI<DailyChallengeMenu>("DailyChallengeMenu", page.transform);
+            page.onPageSelected.AddListener(daily.SetupDate);
+            Engine.SetField(daily, "enableDailyChallenges", _enableDailyChallenges);
+            Engine.SetField(daily, "totalDailyLevelsAB", _totalDailyLevelsAB);
+            Engine.SetField(daily, "prevMonthButton", Button("PrevMonthButton", daily.transform, daily.OnClickedPreviousMonth).gameObject);
+            Engine.SetField(daily, "monthText", Text(daily.transform, "MonthText"));
+            Button("NextMonthButton", daily.transform, daily.OnClickedNextMonth);
+            Engine.SetField(daily, "todayButton", Button("TodayButton", daily.transform, daily.OnTodayButtonClicked).gameObject);
+            Engine.SetField(daily, "monthLevelsLayout", UI<GridLayoutGroup>("MonthDays", daily.transform));
+            var play = Button("DailyPlayButton", daily.transform, daily.OnPlayButtonClicked);
+            Engine.SetField(daily, "playButton", play);
+            var playText = Text(play.transform, "DailyPlayText");
+            playText.text = "Play";
+            Engine.SetField(daily, "playButtonText", playText);
+            daily.overlay15Levels = UI<RectTransform>("Overlay15Levels", daily.transform).gameObject;
+            var badge = Text(menu, "DailyNotification");
+            var notification = badge.gameObject.AddComponent<NotificationNumberIcon>();
+            Engine.SetField(notification, "textNumber", badge);
+            Engine.SetField(daily, "notificationAvailableLevels", notification);
+
+            var filler = Engine.NewPrefab("DayFiller");
+            filler.AddComponent<RectTransform>();
+            Engine.SetField(daily, "dayOfWeekItemPrefab", filler);
+            var day = Engine.NewPrefab("DayButton");
+            day.AddComponent<RectTransform>();
+            day.AddComponent<UIAnimationController>();
+            var dayButton = day.AddComponent<DailyChallengeLevelButton>();
+            day.AddComponent<Button>().onClick.AddListener(dayButton.OnButtonClicked);
+            day.AddComponent<ButtonOnClickedSound>();
+            TextMeshProUGUI DayText(string name, string text)
+            {
+                var child = Engine.NewPrefab(name);
+                child.transform.SetParent(day.transform);
+                var label = child.AddComponent<TextMeshProUGUI>();
+                label.text = text;
+                return label;
+            }
+            dayButton.textDayOfMonth = DayText("DayNumber", "");
+            dayButton.lockedObject = DayText("DayLocked", "locked").gameObject;
+            dayButton.completedObject = DayText("DayDone", "done").gameObject;
+            dayButton.incompletedObject = DayText("DayToPlay", "to play").gameObject;
+            Engine.SetField(daily, "levelItemPrefab", dayButton);
+            return daily;
+        }
+
+        /// <summary>
+        /// The daily scene: the game scene, whose level is drawn from the date chosen on the
+        /// calendar, and the daily challenge manager, which a won level reaches.
+        /// </summary>
+        static void BuildDailyChallenge()
+        {
+            BuildGame();
+            var manager = new GameObject("DailyChallengeManager").AddComponent<DailyChallengeManager>();
+            Listen<AAGameEventListenerIntBoolInt>(manager.gameObject, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(
+                (level, success, score) => { if (success) manager.OnDrawInSameLevelDone(); }));
         }
 
         static Page MenuPage(string name, Transform parent)

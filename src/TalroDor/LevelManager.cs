@@ -4,6 +4,7 @@ using System.Globalization;
 using TalroDor.FillShikaku;
 using TalroDor.Internal;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace TalroDor
 {
@@ -34,9 +35,24 @@ namespace TalroDor
             instance = this;
         }
 
+        /// <summary>
         /// The PlayerPrefs key of the daily level chosen, and the name of the daily scene.
         /// </summary>
         public const string DailyChallengeId = "DailyChallenge";
+
+        /// <summary>
+        /// The PlayerPrefs key of the date of the daily level chosen, as its day number: the daily
+        /// level is drawn from it, and its day is the one marked done when the level is won.
+        /// </summary>
+        public const string DailyChallengeDayId = "DailyChallengeDay";
+
+        /// <summary>
+        /// A daily level is played: the daily scene is loaded for a chosen date.
+        /// </summary>
+        public static bool IsDailyChallenge()
+        {
+            return SceneManager.GetActiveScene().name == DailyChallengeId && PlayerPrefs.HasKey(DailyChallengeDayId);
+        }
 
         /// <summary>
         /// The date of the daily challenge of the day, today: the days after it are locked.
@@ -69,16 +85,18 @@ namespace TalroDor
         }
 
         /// <summary>
-        /// The level is done: the next one becomes the level reached.
+        /// The level is done: the next one becomes the level reached. A daily level leaves it as it is.
         /// </summary>
         public void OnLevelComplete()
         {
-            SetLevel(CurrentLevel + 1);
+            if (!IsDailyChallenge())
+                SetLevel(CurrentLevel + 1);
         }
 
         public void Build(int width, int height)
         {
-            var random = new System.Random(CurrentLevel);
+            // A daily level is drawn from its date, so a date always gives the same level.
+            var random = new System.Random(IsDailyChallenge() ? PlayerPrefs.GetInt(DailyChallengeDayId) : CurrentLevel);
             // A level is a board the hint solver finishes: a split it can't finish is drawn again.
             do
                 Split(width, height, random);

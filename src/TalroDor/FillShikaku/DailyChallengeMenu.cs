@@ -97,11 +97,14 @@ public partial class DailyChallengeMenu : MonoBehaviour
 
   /// <summary>
   /// The same LevelManager.DailyChallengeId value is both the PlayerPrefs key and the scene name.
+  /// The day's date in the month shown is kept too, and the daily scene opens with the menu closed.
   /// LoadScene finishes on the next frame, so the lines after it still run here.
   /// </summary>
   private void OnLevelButtonClicked(int day)
   {
     PlayerPrefs.SetInt(LevelManager.DailyChallengeId, day);
+    PlayerPrefs.SetInt(LevelManager.DailyChallengeDayId, Convert.ToInt32(new DateTime(_selectedYear, _selectedMonth, day + 1).ToDayNumber()));
+    GlobalVariables.instance.freshStart = false;
     SceneManager.LoadScene(LevelManager.DailyChallengeId);
     AAAnalytics.TrackCustomEvent("LevelPlay", new Dictionary<string, object> { { "world", "All" }, { "levelType", "DailyChallengesLevels" }, { "level", day }, { "difficulty", "NA" } });
     AAAnalytics.TrackCustomEvent("SessionStart", new Dictionary<string, object> { { "screen", "DailyChallengeCanvas" } });
@@ -238,15 +241,20 @@ public partial class DailyChallengeMenu : MonoBehaviour
         .ToString();
   }
 
+  /// <summary>
+  /// The day played (kept by OnLevelButtonClicked) is shown in its month and marked done, unless it
+  /// is done already.
+  /// </summary>
   public void OnDailyLevelCompleted()
   {
+    DateTime dayPlayed = DateTime.MinValue.AddDays(PlayerPrefs.GetInt(LevelManager.DailyChallengeDayId));
+    ShowMonth(dayPlayed.Year, dayPlayed.Month);
 
     DailyChallengeLevelButton levelItemClicked = null;
 
     foreach (var controller in monthLevelsLayout.GetComponentsInChildren<UIAnimationController>())
     {
-      if (controller.GetComponentInChildren<DailyChallengeLevelButton>().lockedObject.activeSelf ==
-          false &&
+      if (controller.GetComponentInChildren<DailyChallengeLevelButton>().date == dayPlayed &&
           controller.GetComponentInChildren<DailyChallengeLevelButton>().completedObject.activeSelf ==
           false)
       {

@@ -60,11 +60,14 @@ public class MainMenu : MonoBehaviour
   }
 
   /// <summary>
-  /// Index 1 is the daily tab by order in pages. With no tween, onMenuOpened gets no handler.
+  /// Index 1 is the daily tab by order in pages. Selected with no tween, the daily menu's handler is
+  /// put on onMenuOpened here, as the tween's end does.
   /// </summary>
   public static void OpenDailyChallenges()
   {
     instance.multiTabCanvas.SelectIndex(1, false);
+    DailyChallengeMenu.onMenuOpened -= instance.dailyChallengeMenu.OnDailyLevelCompleted;
+    DailyChallengeMenu.onMenuOpened += instance.dailyChallengeMenu.OnDailyLevelCompleted;
   }
 }
 }
