@@ -11,7 +11,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | quit";
+        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | where NAME | quit";
 
         public static void Main(string[] args)
         {
@@ -62,11 +62,17 @@ namespace Host
                     case "drag" when words.Length == 5:
                         Engine.TouchDown(F(1), F(2));
                         Engine.Frame();
+                        Engine.TouchMove(F(3), F(4));
                         Engine.TouchUp(F(3), F(4));
                         break;
                     case "click" when words.Length == 2 || words.Length == 3:
                         if (!Engine.Click(words[1], words.Length == 3 ? int.Parse(words[2]) : 1))
                             Console.WriteLine("nothing to click named " + words[1]);
+                        break;
+                    case "where" when words.Length == 2:
+                        var found = GameObject.Find(words[1]);
+                        Console.WriteLine(found == null ? "no active object named " + words[1]
+                            : $"{found.name} at {found.transform.localPosition} turned {found.transform.localEulerAngles}");
                         break;
                     case "type" when words.Length >= 3:
                         if (!Engine.Type(words[1], string.Join(" ", words, 2, words.Length - 2)))

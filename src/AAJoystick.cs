@@ -10,5 +10,14 @@ public class AAJoystick : AAJoystickInterface
 {
 	public override void Awake()
 	{
+		base.Awake();
+	}
+
+	/// <summary>
+	/// The sizes and the screen scale, for the camera that looks at the plane z = 0.
+	/// </summary>
+	void Start()
+	{
+		Init(-Camera.main.transform.position.z);
 	}
 }

@@ -7,7 +7,9 @@ public class ETCArea : MonoBehaviour{
     public bool show = false;
     
 
+    // The area's image is seen only when show is set
     public void Awake(){
+        GetComponent<UnityEngine.UI.Image>().enabled = show;
     }
 
 

@@ -12,4 +12,14 @@ public class FpsSettings
     public float fixedDeltaTime;
     public float maximumDeltaTime;
 
+    /// <summary>
+    /// The game runs at these.
+    /// </summary>
+    public void Apply()
+    {
+        Application.targetFrameRate = targetFrameRate;
+        Time.fixedDeltaTime = fixedDeltaTime;
+        Time.maximumDeltaTime = maximumDeltaTime;
+    }
+
 }

@@ -3,15 +3,20 @@ using UnityEngine;
 public class LookAtCamera : MonoBehaviour
 {
     /// <summary>
-    /// Start and Update are empty, so the camera is never cached and nothing turns.
+    /// The camera it faces, cached at Start.
     /// </summary>
     private Camera _mainCamera;
 
     void Start()
     {
+        _mainCamera = Camera.main;
     }
 
+    /// <summary>
+    /// Turned as the camera is, so it faces it.
+    /// </summary>
     void Update()
     {
+        transform.rotation = _mainCamera.transform.rotation;
     }
 }

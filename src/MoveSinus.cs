@@ -12,7 +12,12 @@ public class MoveSinus : MonoBehaviour
 	/// </summary>
 	private float progress;
 
+	/// <summary>
+	/// The target goes up and down between -1 and 1, speed radians a second.
+	/// </summary>
 	private void Update()
 	{
+		progress += speed * Time.deltaTime;
+		target.localPosition = new Vector3(target.localPosition.x, Mathf.Sin(progress), target.localPosition.z);
 	}
 }

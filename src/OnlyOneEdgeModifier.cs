@@ -76,7 +76,7 @@ public class OnlyOneEdgeModifier : ProceduralImageModifier {
 			radii2.x = radii2.z = radiusRaw.y;
 			break;
 				}
-		radii2.Scale (radiusAdjust);
+		radii2.Scale (new Vector4 (radiusAdjust.x, radiusAdjust.y, radiusAdjust.x, radiusAdjust.y));
 
 		// Negative radii are clamped to zero.
 		return Vector4.Max (Vector4.zero, radii2);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Awake, OnEnable and Update are empty, so the particle system is not stepped.
+/// Steps the particle system by real time, so it plays on while the game is paused.
 /// </summary>
 public class SimulateDeltaTime : MonoBehaviour
 {
@@ -10,13 +10,17 @@ public class SimulateDeltaTime : MonoBehaviour
 
     private void Awake()
     {
+        ps = GetComponent<ParticleSystem>();
     }
 
     private void OnEnable()
     {
+        lastTime = Time.realtimeSinceStartup;
     }
 
     void Update()
     {
+        ps.Simulate(Time.realtimeSinceStartup - lastTime, true, false);
+        lastTime = Time.realtimeSinceStartup;
     }
 }

@@ -38,8 +38,8 @@ public class UniformModifier : ProceduralImageModifier {
 		radii2.x = radii2.y = radii2.z = radii2.w = radiusRaw.x;
 
 		float min = Mathf.Min (imageRect.width, imageRect.height);
-		// Each corner is the radius times the shorter side, kept between 0 and 1 by radii1.
-		return Vector4.Max (Vector4.zero, Vector4.Min (radii1, radii2 * min));
+		// Each corner is the radius, kept between 0 and 1 by radii1, times the shorter side.
+		return Vector4.Max (Vector4.zero, Vector4.Min (radii1, radii2) * min);
 	}
 		
 }

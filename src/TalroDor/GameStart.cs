@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using TalroDor.Common;
 using TalroDor.DalmevanTune;
 using TalroDor.FillShikaku;
@@ -15,6 +16,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using UnityEngine.UI.ProceduralImage;
 
 namespace TalroDor
 {
@@ -88,6 +90,7 @@ namespace TalroDor
             _sounds.dicSound = new SoundFXDictionary { [SoundFX.SOUND_CLICK] = SoundPrefab(SoundFX.SOUND_CLICK, 0.2f) };
             _vibrationEnabled = Asset<GlobalPlayerPrefsBool>("vibrationEnabled");
             Engine.SetField(_vibrationEnabled, "defaultValue", true);
+            BuildLevelLists();
             using (var terms = new System.IO.StreamReader(typeof(GameStart).Assembly.GetManifestResourceStream("I2Languages")))
                 Engine.AddResource("I2Languages", new TextAsset(terms.ReadToEnd()));
 
@@ -136,7 +139,9 @@ namespace TalroDor
         {
             var sound = new GameObject("SoundManager").AddComponent<SoundManager>();
             Engine.SetField(sound, "_soundManagerDicoSoundSO", _sounds);
-            Engine.SetField(new GameObject("OldDeviceDetection").AddComponent<OldDeviceDetection>(), "vibrationEnabled", _vibrationEnabled);
+            var oldDevice = new GameObject("OldDeviceDetection").AddComponent<OldDeviceDetection>();
+            Engine.SetField(oldDevice, "vibrationEnabled", _vibrationEnabled);
+            Engine.SetField(oldDevice, "isOldDevice", Asset<GlobalBool>("isOldDevice"));
 
             var canvas = UI<Canvas>("LoadingPage", null);
             var page = canvas.gameObject.AddComponent<UILoadingPage>();
@@ -229,6 +234,103 @@ namespace TalroDor
 
             BuildMenus(handler);
             BuildMainMenu();
+            BuildHelpers();
+        }
+
+        /// <summary>
+        /// The level list settings: one list of ten levels, each a level container in Resources
+        /// whose prefab holds the game's level data, the level manager.
+        /// </summary>
+        static void BuildLevelLists()
+        {
+            var level = Engine.NewPrefab("Level").AddComponent<LevelInterface>();
+            level.levelDatas = _levelManager;
+            var list = new LevelList { _name = "Levels", _tutoLevelsPath = new List<string>(), _levelsPath = new List<string>(), _bonusLevelsPath = new List<string>() };
+            for (int i = 1; i <= 10; i++)
+            {
+                var container = ScriptableObject.CreateInstance<UILevelDataSO>();
+                container.levelNum = i;
+                container.levelPrefab = level;
+                list._levelsPath.Add("Levels/" + i);
+                Engine.AddResource("Levels/" + i, container);
+            }
+            Engine.NewAsset<LevelManagerInterface>(levels =>
+            {
+                Engine.SetField(levels, "_levelLists", new List<LevelList> { list });
+                Engine.SetField(levels, "TUTO_LEVEL", Asset<GlobalBool>("TUTO_LEVEL"));
+                Engine.SetField(levels, "BONUS_LEVEL", Asset<GlobalBool>("BONUS_LEVEL"));
+            });
+        }
+
+        /// <summary>
+        /// The input helpers over the game: the joystick in its area, whose thumb follows a drag,
+        /// and the swipe control, whose object a swipe moves while a level is played; the spinner
+        /// that turns while a level is played. On the success panel: the cover that a tap anywhere
+        /// clicks the next button through, and the photo of the board, shown on its own canvas in a
+        /// rounded frame.
+        /// </summary>
+        static void BuildHelpers()
+        {
+            var joystickCanvas = UI<Canvas>("JoystickCanvas", null);
+            var area = Stretched<Image>("JoystickArea", joystickCanvas.transform);
+            area.gameObject.AddComponent<ETCArea>();
+            var joystick = UI<AAJoystick>("Joystick", area.transform);
+            var settings = ScriptableObject.CreateInstance<AAJoystickSettings>();
+            settings.deadRadius = 0.2f;
+            settings.swipeLerp = settings.swipeCoef = 1;
+            Engine.SetField(joystick, "settings", settings);
+            joystick.canvasGroup = joystick.gameObject.AddComponent<CanvasGroup>();
+            joystick.thumbTransform = UI<RectTransform>("JoystickThumb", joystick.transform);
+            Engine.SetField(joystick, "thumbRect", joystick.thumbTransform);
+            joystick.onMoveStart = new OnMoveStartHandler();
+            joystick.onMoveEnd = new OnMoveEndHandler();
+            joystick.onShortTap = new OnShortTapHandler();
+
+            var swipe = new GameObject("SwipeControl").AddComponent<SwipeControlSystem>();
+            swipe.onMoveStart = new OnMoveStartHandler();
+            swipe.onMoveEnd = new OnMoveEndHandler();
+            Listen<AAGameEventListenerBool>(swipe.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(swipe.OnGameHasStarted));
+            var direct = swipe.gameObject.AddComponent<ETCSetDirectActionTransform>();
+            direct.axisName1 = "Horizontal";
+            direct.axisName2 = "Vertical";
+            var spinner = UI<ConstantRotation>("Spinner", Object.FindObjectOfType<UIPanelInGame>().transform);
+            Listen<AAGameEventListenerBool>(spinner.gameObject, _onFixedUpdateBool, Calls<UnityEventBool, bool>(spinner.ONFixedUpdate));
+
+            var success = Object.FindObjectOfType<UIPanelSuccess>();
+            var tap = Stretched<Image>("TapAnywhere", success.panelParent.transform);
+            tap.color = Color.clear;
+            Engine.SetField(tap.gameObject.AddComponent<TapAnywhereToTriggerClickButton>(), "button", success.buttonNextLevel.GetComponent<Button>());
+
+            var takePhoto = UI<CanvasTakePhoto>("TakePhoto", success.panelParent.transform);
+            takePhoto.gameObject.AddComponent<ProceduralImage>();
+            takePhoto.gameObject.AddComponent<OnlyOneEdgeModifier>().Radius = 20;
+            takePhoto.image = UI<Image>("PhotoPreview", takePhoto.transform);
+            takePhoto.imageRaw = UI<RawImage>("LiveView", takePhoto.transform);
+            takePhoto.sliderScale = UI<Slider>("PhotoScale", takePhoto.transform);
+            takePhoto.sliderScale.value = 0.5f;
+            Button("PhotoButton", takePhoto.transform, () => takePhoto.OnClickedSavePic());
+            Button("CameraButton", takePhoto.transform, takePhoto.OnClickedTurnOnCam);
+            var player = new GameObject("PhotoPlayer").AddComponent<CanvasPhotoPlayer>();
+            var photoCanvas = UI<Canvas>("PhotoCanvas", player.transform);
+            photoCanvas.gameObject.SetActive(false);
+            var frame = UI<ProceduralImage>("PhotoFrame", photoCanvas.transform);
+            frame.gameObject.AddComponent<UniformModifier>().Radius = 0.1f;
+            Engine.SetField(player, "canvas", photoCanvas.gameObject);
+            Engine.SetField(player, "imagePhoto", UI<RawImage>("Photo", frame.transform));
+            Engine.SetField(player, "_renderersToHide", new List<Renderer>());
+            Button("ClosePhotoButton", photoCanvas.transform, player.HidePhoto);
+        }
+
+        /// <summary>
+        /// A UI element stretched over all of its parent.
+        /// </summary>
+        static T Stretched<T>(string name, Transform parent) where T : Component
+        {
+            var element = UI<T>(name, parent);
+            var rect = (RectTransform) element.transform;
+            rect.anchorMin = Vector2.zero;
+            rect.anchorMax = Vector2.one;
+            return element;
         }
 
         /// <summary>

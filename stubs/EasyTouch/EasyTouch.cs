@@ -1,6 +1,7 @@
 // Stand-in for EasyTouch (HedgehogTeam.EasyTouch): its static touch events and the Gesture they
 // carry. A touch comes from Engine.TouchDown/TouchMove/TouchUp at a world point; pickedObject is
-// the object whose enabled collider (2D first, then 3D) holds that point.
+// the object whose enabled collider (2D first, then 3D) holds that point. A move is a swipe; a
+// touch lifted without moving is a simple tap. There are no two-finger or UI-element touches.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -14,6 +15,9 @@ namespace HedgehogTeam.EasyTouch
         public int fingerIndex;
         public Vector2 position;
         public Vector2 startPosition;
+        /// <summary>The move since the last event, and since the touch began, in screen pixels.</summary>
+        public Vector2 deltaPosition;
+        public Vector2 swipeVector;
         public bool isOverGui;
         public Camera pickedCamera;
         public GameObject pickedObject;
@@ -24,6 +28,13 @@ namespace HedgehogTeam.EasyTouch
         public delegate void TouchStartHandler(Gesture gesture);
         public delegate void TouchDownHandler(Gesture gesture);
         public delegate void TouchUpHandler(Gesture gesture);
+        public delegate void SimpleTapHandler(Gesture gesture);
+        public delegate void SwipeHandler(Gesture gesture);
+        public delegate void DragEndHandler(Gesture gesture);
+        public delegate void TouchDown2FingersHandler(Gesture gesture);
+        public delegate void Drag2FingersHandler(Gesture gesture);
+        public delegate void OverUIElementHandler(Gesture gesture);
+        public delegate void UIElementTouchUpHandler(Gesture gesture);
 
         /// <summary>Raised when a touch begins.</summary>
         public static event TouchStartHandler On_TouchStart;
@@ -31,14 +42,32 @@ namespace HedgehogTeam.EasyTouch
         public static event TouchDownHandler On_TouchDown;
         /// <summary>Raised when the finger leaves the screen.</summary>
         public static event TouchUpHandler On_TouchUp;
+        /// <summary>Raised when the finger is lifted without having moved.</summary>
+        public static event SimpleTapHandler On_SimpleTap;
+        /// <summary>Raised as the finger moves.</summary>
+        public static event SwipeHandler On_Swipe;
+        public static event DragEndHandler On_DragEnd;
+        public static event TouchDown2FingersHandler On_TouchDown2Fingers;
+        public static event Drag2FingersHandler On_Drag2Fingers;
+        public static event OverUIElementHandler On_OverUIElement;
+        public static event UIElementTouchUpHandler On_UIElementTouchUp;
 
         internal static void RaiseDown(Gesture g)
         {
             On_TouchStart?.Invoke(g);
             On_TouchDown?.Invoke(g);
         }
-        internal static void RaiseUp(Gesture g) => On_TouchUp?.Invoke(g);
-        internal static void Clear() { On_TouchStart = null; On_TouchDown = null; On_TouchUp = null; }
+        internal static void RaiseMove(Gesture g) => On_Swipe?.Invoke(g);
+        internal static void RaiseUp(Gesture g, bool moved)
+        {
+            On_TouchUp?.Invoke(g);
+            if (!moved) On_SimpleTap?.Invoke(g);
+        }
+        internal static void Clear()
+        {
+            On_TouchStart = null; On_TouchDown = null; On_TouchUp = null; On_SimpleTap = null; On_Swipe = null; On_DragEnd = null;
+            On_TouchDown2Fingers = null; On_Drag2Fingers = null; On_OverUIElement = null; On_UIElementTouchUp = null;
+        }
 
         internal static GameObject Pick(Vector2 world)
         {
@@ -60,30 +89,46 @@ namespace UnityEngine
 
     public static partial class Engine
     {
-        static Vector2 touchStart;
+        static Vector2 touchStart, touchLast;
+        static bool touchMoved;
 
+        static Vector2 ScreenPoint(Vector2 world) => Camera.main is Camera cam ? (Vector2) cam.WorldToScreenPoint(world) : world;
+
+        /// <summary>A touch at world point (x, y), its positions in screen pixels; the mouse follows it.</summary>
         static Gesture MakeGesture(float x, float y)
         {
             var world = new Vector2(x, y);
-            var cam = Camera.main;
-            return new Gesture
+            var position = ScreenPoint(world);
+            var g = new Gesture
             {
-                position = cam != null ? (Vector2) cam.WorldToScreenPoint(world) : world,
+                position = position,
                 startPosition = touchStart,
-                pickedCamera = cam,
+                deltaPosition = position - touchLast,
+                swipeVector = position - touchStart,
+                pickedCamera = Camera.main,
                 pickedObject = EasyTouch.Pick(world),
             };
+            Input.mousePosition = touchLast = position;
+            return g;
         }
 
         /// <summary>A finger touches the screen at world point (x, y).</summary>
         public static void TouchDown(float x, float y)
         {
-            touchStart = new Vector2(x, y);
+            touchMoved = false;
+            touchStart = touchLast = ScreenPoint(new Vector2(x, y));
             EasyTouch.RaiseDown(MakeGesture(x, y));
         }
 
+        /// <summary>The finger moves to world point (x, y): a swipe.</summary>
+        public static void TouchMove(float x, float y)
+        {
+            touchMoved = true;
+            EasyTouch.RaiseMove(MakeGesture(x, y));
+        }
+
         /// <summary>The finger leaves the screen at world point (x, y).</summary>
-        public static void TouchUp(float x, float y) => EasyTouch.RaiseUp(MakeGesture(x, y));
+        public static void TouchUp(float x, float y) => EasyTouch.RaiseUp(MakeGesture(x, y), touchMoved);
 
         static partial void ResetInput() => EasyTouch.Clear();
     }

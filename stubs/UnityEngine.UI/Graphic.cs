@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.UI's graphics: Graphic, MaskableGraphic, Image, RawImage and Text.
-// They hold their state (colour, sprite, fill, text) for the code and the screen print.
+// They hold their state (colour, sprite, texture, fill, text) for the code and the screen print.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -28,7 +28,11 @@ namespace UnityEngine.UI
         public void SetNativeSize() { }
     }
 
-    public class RawImage : MaskableGraphic { }
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture;
+        public Material material;
+    }
 
     public class Text : MaskableGraphic
     {

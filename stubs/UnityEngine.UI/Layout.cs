@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.UI's layout and canvas helpers: GridLayoutGroup (plain data, nothing
 // is laid out), CanvasScaler, RectMask2D (clips what lies outside its rect) and GraphicRaycaster
-// (a disabled one stops Engine.Click on its canvas).
+// (a disabled one stops Engine.Click on its canvas; a touch hits only its full-screen graphics).
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
@@ -23,7 +23,15 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(Canvas))]
     public class GraphicRaycaster : UIBehaviour
     {
-        /// <summary>Touches are world touches (Engine's tap), so a screen point never hits the UI.</summary>
-        public void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
+        /// <summary>
+        /// Touches are world touches (Engine's tap), so a screen point hits only the active graphics
+        /// of this canvas that stretch over all of it.
+        /// </summary>
+        public void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
+        {
+            foreach (var g in GetComponentsInChildren<Graphic>())
+                if (isActiveAndEnabled && g.isActiveAndEnabled && g.rectTransform.anchorMin == Vector2.zero && g.rectTransform.anchorMax == Vector2.one)
+                    resultAppendList.Add(new RaycastResult());
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Not Unity's: the engine stand-in's UI input and renderer. Click and Type are the host's and the
 // tests' way to press buttons and fill input fields; Screen prints what the player would see: the
-// UI elements in hierarchy order, the sounds playing, then the world's sprites as a grid by
-// position. It knows no game class.
+// UI elements in hierarchy order (a raw image with its picture), the sounds playing, then the
+// world's sprites as a grid by position. It knows no game class.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -119,6 +119,9 @@ namespace UnityEngine
             return string.Join("\n", lines);
         }
 
+        /// <summary>What a camera sees: the world grid.</summary>
+        internal static string Render() => string.Join("\n", WorldGrid(HierarchyOrder().Where(g => g.activeInHierarchy).ToList()));
+
         static string F(float v) => v.ToString("0.00", CultureInfo.InvariantCulture);
         static string Quote(string s) => "\"" + (s ?? "").Replace("\n", "\\n") + "\"";
 
@@ -137,6 +140,9 @@ namespace UnityEngine
                 case Toggle tg: return $"toggle {g.name} {(tg.isOn ? "on" : "off")}";
                 case Slider sl: return $"slider {g.name} {F(sl.value)}";
                 case InputField f: return $"input {g.name}: {Quote(f.text)}";
+                case RawImage r when r.texture != null:
+                    return $"image {g.name} {r.texture.width}x{r.texture.height}"
+                        + (r.texture.picture is string p ? string.Concat(p.Split('\n').Select(l => "\n  " + l)) : "");
                 case TMP_InputField f: return $"input {g.name}: {Quote(f.text)}";
                 default: return null;
             }

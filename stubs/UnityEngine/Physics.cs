@@ -1,6 +1,6 @@
 // Stand-in for Unity's colliders: 3D (BoxCollider, SphereCollider, MeshCollider) and 2D
 // (BoxCollider2D, CircleCollider2D). Their bounds follow the object's position and scale; the
-// touch stand-in picks objects by them.
+// touch stand-in picks objects by them. A Rigidbody holds its mass; nothing is simulated.
 using UnityEngine;
 
 namespace UnityEngine
@@ -25,6 +25,11 @@ namespace UnityEngine
     }
 
     public class MeshCollider : Collider { }
+
+    public class Rigidbody : Component
+    {
+        public float mass = 1f;
+    }
 
     public class Collider2D : Behaviour
     {

@@ -1,6 +1,8 @@
 // Stand-in for Unity's rendering components and assets: Camera, Renderer (MeshRenderer,
-// SpriteRenderer), MeshFilter, Material, Shader, Sprite, Texture, and the AnisotropicFiltering
-// quality setting. Nothing is drawn; the screen print (Engine.Screen) reads their state.
+// SpriteRenderer), MeshFilter, Material, Shader, Sprite, Texture, RenderTexture, and the quality and
+// render settings. Nothing is drawn; the screen print (Engine.Screen) reads their state. A
+// picture (what a camera sees, in a render texture or read into a texture) is the screen print's
+// world grid.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +17,7 @@ namespace UnityEngine
         public bool orthographic = true;
         public float fieldOfView = 60f;
         public Color backgroundColor = Color.black;
+        public RenderTexture targetTexture;
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera") && c.enabled);
         public float aspect => (float) Screen.width / Screen.height;
 
@@ -24,6 +27,9 @@ namespace UnityEngine
             float unit = Screen.height / (2 * orthographicSize);
             return new Vector3(Screen.width / 2f + local.x * unit, Screen.height / 2f + local.y * unit, local.z);
         }
+
+        /// <summary>Renders now; a render texture shows what its camera sees whenever it is read.</summary>
+        public void Render() { }
 
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
@@ -55,14 +61,41 @@ namespace UnityEngine
         public bool HasColor(string property) => colors.ContainsKey(property);
     }
 
+    /// <summary>Per-renderer material values; nothing here reads them.</summary>
+    public class MaterialPropertyBlock { }
+
     public class Texture : Object
     {
         public int width, height;
+        internal virtual string picture => null;
     }
 
     public class Texture2D : Texture
     {
+        string pixels;
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        internal override string picture => pixels;
+
+        /// <summary>Reads the picture of the active render texture, or of the screen when none is.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) => pixels = RenderTexture.active != null ? RenderTexture.active.picture : Engine.Render();
+        public void Apply() { }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public static RenderTexture active;
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+        internal override string picture => Engine.Render();
+    }
+
+    public static class RenderSettings
+    {
+        public static bool fog;
+    }
+
+    public static class QualitySettings
+    {
+        public static int masterTextureLimit;
     }
 
     /// <summary>An image asset; here a blank placeholder known by its name.</summary>

@@ -22,6 +22,7 @@ namespace UnityEngine
         public static float realtimeSinceStartup => unscaledTime;
         public static float timeSinceLevelLoad => time;
         public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
+        public static float maximumDeltaTime { get; set; } = 1f / 3;
         public static float fixedTime => time;
         public static float smoothDeltaTime => deltaTime;
         public static int frameCount { get; private set; }

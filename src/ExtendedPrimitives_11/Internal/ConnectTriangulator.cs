@@ -84,17 +84,22 @@ namespace ExtendedPrimitives_11.Internal
 
             // Token: 0x17000307 RID: 775
             // (get) Token: 0x06001934 RID: 6452 RVA: 0x00D04850
+            /// <summary>
+            /// Every index of the ring has been passed: i counts the steps, ni is the index reached.
+            /// </summary>
             public bool Completed
             {
                 get
                 {
-                    return default(bool);
+                    return i >= Length;
                 }
             }
 
             // Token: 0x06001935 RID: 6453 RVA: 0x00D04888
             public void MoveNext()
             {
+                i++;
+                ni = (ni + Dir + Length) % Length;
             }
 
             // Token: 0x04001464 RID: 5220

@@ -16,35 +16,42 @@ namespace ExtendedPrimitives_11.Internal
         private bool Value;
         public ExpBool(bool val) 
 		{
+			prevValue = Value = val;
 		}
+		/// <summary>
+		/// isChanged then tells whether this set changed the value.
+		/// </summary>
 		public void Set(bool val)
 		{
+			prevValue = Value;
+			Value = val;
 		}
 		public bool isChanged
 		{
 			get
 			{
-				return default(bool);
+				return prevValue != Value;
 			}
 			set
 			{
+				prevValue = Value ^ value;
 			}
 		}
 
 		public static implicit operator bool(ExpBool i)
 		{
-			return default(bool);
+			return i.Value;
 		}
 		/// <summary>
 		/// A plain bool can be assigned directly through this conversion.
 		/// </summary>
 		public static implicit operator ExpBool(bool i)
 		{
-			return default(ExpBool);
+			return new ExpBool(i);
 		}
 		public override string ToString()
 		{
-			return null;
+			return Value.ToString();
 		}
 	}
 }

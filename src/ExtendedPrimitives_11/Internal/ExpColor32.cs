@@ -20,35 +20,44 @@ namespace ExtendedPrimitives_11.Internal
         ExpInt a;
         public ExpColor32(Color32 val) 
 		{
+			r = val.r;
+			g = val.g;
+			b = val.b;
+			a = val.a;
 		}
 		/// <summary>
 		/// Also accepts a float Color, not just a Color32.
 		/// </summary>
-		public ExpColor32(Color cval) 
+		public ExpColor32(Color cval) : this((Color32) cval)
 		{
 		}
 		public bool isChanged
 		{
 			get
 			{
-				return default(bool);
+				return r.isChanged || g.isChanged || b.isChanged || a.isChanged;
 			}
 			set
 			{
+				r.isChanged = g.isChanged = b.isChanged = a.isChanged = value;
 			}
 		}
 
 		public void Set(Color32 val)
 		{
+			r.Set(val.r);
+			g.Set(val.g);
+			b.Set(val.b);
+			a.Set(val.a);
 		}
 		public static implicit operator Color(ExpColor32 i)
 		{
-			return default(Color);
+			return new Color32(i.r, i.g, i.b, i.a);
 		}
 
 		public static implicit operator ExpColor32(Color i)
         {
-			return default(ExpColor32);
+			return new ExpColor32(i);
 		}
 	}
 }

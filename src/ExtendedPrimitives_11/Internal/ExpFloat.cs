@@ -14,6 +14,7 @@ namespace ExtendedPrimitives_11.Internal
         float Value;
         public ExpFloat(float val) 
 		{
+			prevValue = Value = val;
 		}
 		/// <summary>
 		/// Unlike ExpBool and ExpInt, isChanged has no setter here.
@@ -22,20 +23,25 @@ namespace ExtendedPrimitives_11.Internal
 		{
 			get
 			{
-				return default(bool);
+				return prevValue != Value;
 			}
 		}
 
+		/// <summary>
+		/// isChanged then tells whether this set changed the value.
+		/// </summary>
 		public void Set(float val)
 		{
+			prevValue = Value;
+			Value = val;
 		}
 		public static implicit operator float(ExpFloat i)
 		{
-			return default(float);
+			return i.Value;
 		}
 		public static implicit operator ExpFloat(float i)
 		{
-			return default(ExpFloat);
+			return new ExpFloat(i);
 		}
 	}
 }

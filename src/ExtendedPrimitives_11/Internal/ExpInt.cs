@@ -16,39 +16,46 @@ namespace ExtendedPrimitives_11.Internal
         private int Value;
         public ExpInt(int val) 
 		{
+			prevValue = Value = val;
 		}
+		/// <summary>
+		/// isChanged then tells whether this set changed the value.
+		/// </summary>
 		public void Set(int val)
 		{
+			prevValue = Value;
+			Value = val;
 		}
 		public bool isChanged
 		{
 			get
 			{
-				return default(bool);
+				return prevValue != Value;
 			}
 			set
 			{
+				prevValue = value ? ~Value : Value;
 			}
 		}
 
 		public static implicit operator int(ExpInt i)
 		{
-			return default(int);
+			return i.Value;
 		}
 		/// <summary>
 		/// A byte holds only 0 to 255. ExpColor32 stores its channels as ExpInt.
 		/// </summary>
 		public static implicit operator byte(ExpInt i)
 		{
-			return default(byte);
+			return (byte) i.Value;
 		}
 		public static implicit operator ExpInt(int i)
 		{
-			return default(ExpInt);
+			return new ExpInt(i);
 		}
 		public override string ToString()
 		{
-			return null;
+			return Value.ToString();
 		}
 	}
 }

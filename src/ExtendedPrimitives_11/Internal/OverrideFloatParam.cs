@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 namespace ExtendedPrimitives_11.Internal
 {
@@ -9,16 +10,18 @@ namespace ExtendedPrimitives_11.Internal
         public float Value;
         public OverrideFloatParam(float f) 
 		{
+			Value = f;
 		}
 		public void ClampZero()
 		{
+			Value = Mathf.Max(0, Value);
 		}
 		/// <summary>
 		/// Converts implicitly, so it can stand wherever a float is expected.
 		/// </summary>
 		public static implicit operator float(OverrideFloatParam f)
 		{
-			return default(float);
+			return f.Value;
 		}
 	}
 }

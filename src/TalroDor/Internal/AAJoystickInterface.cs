@@ -70,6 +70,8 @@ namespace TalroDor.Internal
         {
             cam = Camera.main;
             rectTransform = (RectTransform) transform;
+            // One screen pixel in world units, at the joystick's distance from the camera.
+            screenToWorldCoef = cam.ScreenToWorldPoint(new Vector3(1, 0, zDistance)).x - cam.ScreenToWorldPoint(new Vector3(0, 0, zDistance)).x;
 
             zDist = zDistance;
             ScreenInch();
@@ -160,7 +162,7 @@ namespace TalroDor.Internal
             var pos = (RectTransform) transform;
             // Shifts the joystick by the finger's travel since touch start, then recentres the
             // thumb.
-            var vec = screenToWorldCoef * (leanFinger.startTouchPosition - leanFinger.position);
+            var vec = screenToWorldCoef * (leanFinger.startPosition - leanFinger.position);
             pos.anchoredPosition -= new Vector2(vec.x, vec.y);
             thumbRect.anchoredPosition = Vector2.zero;
         }
@@ -175,15 +177,18 @@ namespace TalroDor.Internal
 
         public virtual void EasyTouchOnOnSwipe(Gesture leanFinger)
         {
-            var delta = new Vector2(leanFinger.swipe.x * settings.swipeCoef * Time.deltaTime,
-                leanFinger.swipe.y * settings.swipeCoef * Time.deltaTime);
+            var delta = new Vector2(leanFinger.swipeVector.x * settings.swipeCoef * Time.deltaTime,
+                leanFinger.swipeVector.y * settings.swipeCoef * Time.deltaTime);
 
             // This fires on every swipe event, so listeners must accept repeated calls.
             onMoveStart.Invoke();
-            dist = 0;
+            // The finger's travel since the touch start, in world units; inside the dead zone the
+            // thumb is held at the centre.
+            dist = screenToWorldCoef * leanFinger.swipeVector.magnitude;
+            if (dist < deadSize) dist = 0;
             if (dist > settings.joystickRadius)
             {
-                var vec = leanFinger.swipe - thumbRect.anchoredPosition.normalized;
+                var vec = leanFinger.swipeVector - thumbRect.anchoredPosition.normalized;
                 vec = vec * dist / settings.joystickRadius;
                 var posi = thumbRect.anchoredPosition + vec;
                 thumbRect.anchoredPosition = Vector3.ClampMagnitude(posi, dist);
@@ -192,7 +197,7 @@ namespace TalroDor.Internal
             else
             {
                 thumbRect.anchoredPosition = Vector2.Lerp(thumbRect.anchoredPosition,
-                    Vector3.ClampMagnitude(thumbRect.anchoredPosition + leanFinger.swipe * settings.swipeCoef / 10,
+                    Vector3.ClampMagnitude(thumbRect.anchoredPosition + leanFinger.swipeVector * settings.swipeCoef / 10,
                         dist), settings.swipeLerp * Time.deltaTime);
             }
         }

@@ -1,6 +1,5 @@
 using TalroDor.Plugins;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal;
-using TalroDor.Internal.Geo;
 
 namespace TalroDor.Internal
 {
@@ -20,14 +19,20 @@ namespace TalroDor.Internal
         [SerializeField]
         private List<Renderer> _renderersToHide;
 
+        /// <summary>
+        /// The photo shows on its canvas in place of the scene's renderers.
+        /// </summary>
         public void ChangePhotoAndHide3dRenderer(Texture texturePhoto)
         {
-             
+            imagePhoto.texture = texturePhoto;
+            canvas.SetActive(true);
+            _renderersToHide.ForEach(r => r.enabled = false);
         }
 
         public void HidePhoto()
         {
-             
+            canvas.SetActive(false);
+            _renderersToHide.ForEach(r => r.enabled = true);
         }
     }
 }

@@ -9,5 +9,14 @@ namespace TalroDor.Internal
 		/// </summary>
 		[SerializeField]
 		private GlobalBool condition;
+
+		/// <summary>
+		/// The object turns itself off whenever it is enabled while the condition holds.
+		/// </summary>
+		void OnEnable()
+		{
+			if (condition.value)
+				gameObject.SetActive(false);
+		}
 	}
 }

@@ -10,7 +10,8 @@ namespace TalroDor.Internal
 
         static MaterialPropertyBlockUtils()
         {
-            
+            pixelPropBlock = new MaterialPropertyBlock();
+            Init = true;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using TalroDor.Internal.Settings;
 
 namespace TalroDor.Internal
 {
@@ -14,11 +15,12 @@ namespace TalroDor.Internal
 		private GlobalPlayerPrefsBool vibrationEnabled;
 
 		/// <summary>
-		/// The saved vibration setting is the one haptics follow.
+		/// The saved vibration setting is the one haptics follow; the frame rate is the device's.
 		/// </summary>
 		private void Awake()
 		{
 			HapticHelper.vibrationEnabled = vibrationEnabled.value;
+			AASauceSettings.instance.SetFpsSettigns(isOldDevice.value);
 		}
 	}
 }

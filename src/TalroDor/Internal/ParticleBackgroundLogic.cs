@@ -20,9 +20,15 @@ namespace TalroDor.Internal
         public float emissionRate_default;
         public float emissionRate_speed;
 
+        /// <summary>
+        /// The background particles start at their default speed and emission.
+        /// </summary>
         private void Awake()
         {
-           
+            instance = this;
+            particle = GetComponent<ParticleSystem>();
+            particle.playbackSpeed = playbackSpeed = playbackSpeed_default;
+            particle.emissionRate = emissionRate = emissionRate_default;
         }
     }
 }

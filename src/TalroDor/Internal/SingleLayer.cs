@@ -10,18 +10,19 @@ namespace TalroDor.Internal
         int layerIndex;
 
         /// <summary>
-        /// Always returns 0, the Default layer, whatever layerIndex holds.
+        /// The layer's index.
         /// </summary>
         public int value
         {
             get
             {
-                return 0;
+                return layerIndex;
             }
         }
 
         public void Set(int layerIndexP)
         {
+            layerIndex = layerIndexP;
         }
     }
 }

@@ -207,11 +207,19 @@ namespace TalroDor.Internal.Settings
         public string appId => null;
 
 		public bool enableDepthBuffer => false;
+        /// <summary>
+        /// When the settings are overridden, the 30 fps ones on an old device, else the 60 fps ones;
+        /// and the texture quality.
+        /// </summary>
         public void SetFpsSettigns(bool isOldDevce = false)
         {
+            if (overrideFpsSettings)
+                (isOldDevce ? _30fps : _60fps).Apply();
+            QualitySettings.masterTextureLimit = (int) masterTextureLimit;
         }
         public void Force60FPS()
         {
+            _60fps.Apply();
         }
 
         public string requestUrl => null;

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AA_LevelEditor;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using ContextMenu = UnityEngine.ContextMenu;
-using DynamicAds.Implementation;
 
 namespace TalroDor.Internal.Settings
 {
@@ -70,8 +68,12 @@ namespace TalroDor.Internal.Settings
             }
         }
 
+        /// <summary>
+        /// Builds the lists of the current level list.
+        /// </summary>
         public virtual void DOInit()
         {
+            INIT_LEVEL_MANAGER(_levelLists.IndexOf(currentLevelList));
         }
 
         [ContextMenu("INIT_LEVEL_MANAGER")]
@@ -81,7 +83,7 @@ namespace TalroDor.Internal.Settings
             IColorManager.instance.OnBeginLevelColorList(levelListIndex);
 #endif
 
-            var levelList = _levelLists[levelListIndex];
+            var levelList = _levelLists.ElementAtOrDefault(levelListIndex);
 
             if (levelList == null)
                 levelList = dailyChallengeLevelList;
@@ -108,22 +110,26 @@ namespace TalroDor.Internal.Settings
 
         public virtual void PrepareListLevels(LevelList _LevelListSO)
         {
-            var loadedLevels = new List<LE_LevelContainer_SO>();
+            var loadedLevels = new List<UILevelDataSO>();
             List<String> _temp;
             List<string> levelNames;
+            _tutoLevelsPath = new List<string>(_LevelListSO._tutoLevelsPath);
+            _levelsPath = new List<string>(_LevelListSO._levelsPath);
+            _bonusLevelsPath = new List<string>(_LevelListSO._bonusLevelsPath);
            
             if (TUTO_LEVEL.value)
             {
-                if (ABTest.Is("inverse_tuto_order"))
+                if (ABTestHandlerInterface.GetPlayerTestGroup() == "inverse_tuto_order")
                 {
-                    _levelsPath = _tutoLevelsPath;
+                    _levelsPath.InsertRange(0, _tutoLevelsPath);
                 }
+                else
                 _levelsPath.AddRange(_tutoLevelsPath);
             }
 
             foreach (var path in _levelsPath)
             {               
-                var level = Resources.Load<LE_LevelContainer_SO>(path);                
+                var level = Resources.Load<UILevelDataSO>(path);                
 
                 if (System.Object.ReferenceEquals(level, null))
                 {
@@ -137,7 +143,7 @@ namespace TalroDor.Internal.Settings
             _temp = _levelsPath;
 
             levelNames = new List<string>();
-            if (TUTO_LEVEL.value == false && (ScoreHandler.currentLevel == 2 && ScoreHandler.isDailyChallenge) == false)
+            if (TUTO_LEVEL.value == false && (CurrentLevel.Get() == 2 && SceneManager.GetActiveScene().name == LevelManager.DailyChallengeId) == false)
             {
                 foreach (var item in _temp)
                 {
@@ -148,7 +154,7 @@ namespace TalroDor.Internal.Settings
 
                 for (int j = 0; j < num_of_loop; j++)
                 {
-                    if (ScoreHandler.isBonus)
+                    if (BONUS_LEVEL.value)
                     {
                         _bonusLevelsPath.Clear();
                     }
@@ -187,13 +193,20 @@ namespace TalroDor.Internal.Settings
 
         static Color GetButtonColor()
         {
-            return IColorManager.instance.levelColors[int.Parse(APrefs.Get(AAPrefKeys.ForceColor, "0"))]
+            return IColorManager.instance.levelColors[IColorManager.instance.forceColor]
                 .GetColor("mat_UiButtonPrimary");
         }
 
+        /// <summary>
+        /// The level at that index of the named list (the daily challenge list when no list has that
+        /// name), made from its prefab and initialised.
+        /// </summary>
         public virtual LevelInterface GetLevel(int currentLevel, string levelListName)
         {
-            return null;
+            INIT_LEVEL_MANAGER(_levelLists.FindIndex(list => list._name == levelListName));
+            lastLevelPlayed = Instantiate(Resources.Load<UILevelDataSO>(GetLevel(currentLevel)).levelPrefab);
+            lastLevelPlayed.Init();
+            return lastLevelPlayed;
         }
 
         public virtual void ValidateLevels()

@@ -350,6 +350,7 @@ namespace TalroDor.Internal.UI
         { 
             uiPanelSuccess.panelParent.SetActive(true);
             uiPanelSuccess.container.Show();
+            TapAnywhereToTriggerClickButton.canClick = true;
         }
 
         public static void OnGameOver(int level = 1)

@@ -5,11 +5,26 @@ namespace TalroDor.Internal.UI
     public class SavePositionAwakeAndResetOnEnable : MonoBehaviour
     {
         private bool isInit;
+        private Vector3 position;
+
+        void Awake()
+        {
+            INIT();
+        }
+
         /// <summary>
-        /// INIT has an empty body, so calling it changes nothing.
+        /// Keeps the position the object has the first time.
         /// </summary>
         public void INIT()
         {
+            if (isInit) return;
+            position = transform.localPosition;
+            isInit = true;
+        }
+
+        void OnEnable()
+        {
+            transform.localPosition = position;
         }
     }
 }
