@@ -1,7 +1,16 @@
-// Stand-in for Unity's Input: mouse button 0 is down while a touch is held, from Engine.TouchDown
-// to Engine.TouchUp (EasyTouch/EasyTouch.cs), as Unity reports a touch as the left mouse button.
+// Stand-in for UnityEngine.Input: the pointer is the mouse, which follows the host's touches
+// (Engine.TouchDown/TouchMove/TouchUp, EasyTouch/EasyTouch.cs); mouse button 0 is down while a
+// touch is held, as Unity reports a touch as the left mouse button. No finger touches are reported.
 namespace UnityEngine
 {
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch
+    {
+        public Vector2 position;
+        public TouchPhase phase;
+    }
+
     public static class Input
     {
         /// <summary>A finger is on the screen.</summary>
@@ -9,5 +18,10 @@ namespace UnityEngine
 
         /// <summary>Whether the mouse button (0: the left one, or a touch) is held down.</summary>
         public static bool GetMouseButton(int button) => button == 0 && touchHeld;
+
+        /// <summary>The screen point of the last touch.</summary>
+        public static Vector3 mousePosition { get; internal set; }
+        public static int touchCount => 0;
+        public static Touch[] touches => new Touch[0];
     }
 }
