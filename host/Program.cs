@@ -11,7 +11,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | quit";
+        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | where NAME | quit";
 
         public static void Main(string[] args)
         {
@@ -72,6 +72,11 @@ namespace Host
                         if (!Engine.Type(words[1], string.Join(" ", words, 2, words.Length - 2)))
                             Console.WriteLine("no input field named " + words[1]);
                         break;
+                    case "where" when words.Length == 2:
+                        var found = GameObject.Find(words[1]);
+                        Console.WriteLine(found == null ? "nothing named " + words[1]
+                            : string.Format(CultureInfo.InvariantCulture, "{0} at {1:0.00} {2:0.00}", words[1], found.transform.position.x, found.transform.position.y));
+                        return true;
                     default:
                         return false;
                 }

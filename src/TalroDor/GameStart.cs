@@ -9,6 +9,7 @@ using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Sound;
 using TalroDor.Internal.UI;
+using TalroDor.UI;
 using TalraTia.Tool.QuaroVik;
 using TMPro;
 using UnityEngine;
@@ -84,6 +85,7 @@ namespace TalroDor
             settings.colorManager = colorManager;
             settings.currentLevel = currentLevel;
             _cellPrefab = CellPrefab();
+            RaceAndFeverAssets();
             _sounds = ScriptableObject.CreateInstance<SoundManagerDicoSoundSO>();
             _sounds.dicSound = new SoundFXDictionary { [SoundFX.SOUND_CLICK] = SoundPrefab(SoundFX.SOUND_CLICK, 0.2f) };
             _vibrationEnabled = Asset<GlobalPlayerPrefsBool>("vibrationEnabled");
@@ -301,6 +303,128 @@ namespace TalroDor
                 menu.OnLevelCompleted, success.OnLevelCompleted, gameOver.OnLevelCompleted, bestScore.OnLevelCompleted));
 
             BuildAdsButtons(inGame.transform);
+            BuildRaceAndFever(inGame.transform, handler);
+        }
+
+        static AAGameEventFloat _forceProgressionFloat, _incrementProgressionFloat;
+        static AAGameEvent _addFeverAmount, _onFeverDone, _onFeverTriggered;
+        static GlobalInt _totalOpponentRacerCount;
+        static GlobalFloat _progressionPourcentPlayer;
+        static GlobalListFloat _progressionPourcentChallengers;
+        static GlobalBool _useFever;
+
+        /// <summary>
+        /// The race's and the fever's assets, which last the whole run: the fever settings keep
+        /// the fever's amount from one level to the next, and the fever is on: each level adds to
+        /// it when it starts and when it is won.
+        /// </summary>
+        static void RaceAndFeverAssets()
+        {
+            _menuManagerSettings.progressBarRaceSettings = ScriptableObject.CreateInstance<ProgressBarRaceSettings>();
+            var fever = ScriptableObject.CreateInstance<FeverSettings>();
+            fever.incrementalValue = 25;
+            fever.acceptableValueToTriggerFever = 100;
+            fever.maxAmount = 150;
+            fever.fadeSpeed = 3;
+            fever.feverBarBlinkSpeed = 5;
+            fever.fillColor = Color.yellow;
+            fever.fillImageAmountThresholds = new[] { Threshold(50, Color.yellow), Threshold(100, new Color(1, 0.5f, 0)), Threshold(150, Color.red) };
+            fever.frameImageAmountThresholds = new[] { Threshold(100, Color.white), Threshold(150, Color.red) };
+            _forceProgressionFloat = Asset<AAGameEventFloat>("forceProgressionFloat");
+            _incrementProgressionFloat = Asset<AAGameEventFloat>("incrementProgressionFloat");
+            _addFeverAmount = Asset<AAGameEvent>("addFeverAmount");
+            _onFeverDone = Asset<AAGameEvent>("onFeverDone");
+            _onFeverTriggered = Asset<AAGameEvent>("onFeverTriggered");
+            _totalOpponentRacerCount = Asset<GlobalInt>("totalOpponentRacerCount");
+            _totalOpponentRacerCount.value = 1;
+            _progressionPourcentPlayer = Asset<GlobalFloat>("progressionPourcentPlayer");
+            _progressionPourcentChallengers = Asset<GlobalListFloat>("progressionPourcentChallengers");
+            _useFever = Asset<GlobalBool>("useFever");
+            _useFever.value = true;
+        }
+
+        static FeverSettings.AmountThreshold Threshold(float amount, Color color) => new FeverSettings.AmountThreshold { amount = amount, color = color };
+
+        /// <summary>
+        /// On the in-game panel: the race, whose player mark follows the share of the level made
+        /// (the handler's progression events, which the board's correct zones raise) and whose
+        /// rival runs with the frames, from RaceStart to RaceFinish 100 further; and the fever
+        /// meter with its gauge and button: a win adds to it (addFeverAmount), the button raises
+        /// onFeverTriggered, which reaches the game manager, and the end comes back as onFeverDone.
+        /// </summary>
+        static void BuildRaceAndFever(Transform parent, GameManagerEventHandler handler)
+        {
+            Engine.SetField(handler, "forceProgressionFloat", _forceProgressionFloat);
+            Engine.SetField(handler, "incrementProgressionFloat", _incrementProgressionFloat);
+            Engine.SetField(handler, "addFeverAmount", _addFeverAmount);
+            Engine.SetField(handler, "onFeverDone", _onFeverDone);
+            Listen<AAGameEventListener>(handler.gameObject, _onFeverTriggered, Calls(handler.OnFeverStart));
+
+            var raceObject = new GameObject("Race", typeof(RectTransform));
+            raceObject.SetActive(false);
+            raceObject.transform.SetParent(parent, false);
+            var race = raceObject.AddComponent<UIRaceProgressionManager>();
+            Engine.SetField(race, "totalOpponentRacerCount", _totalOpponentRacerCount);
+            Engine.SetField(race, "_progressionPlayer", RaceMark("PlayerMark", raceObject.transform, "You"));
+            Engine.SetField(race, "_progressionChallengers", new System.Collections.Generic.List<UIRaceProgression> { RaceMark("RivalMark", raceObject.transform, "Rival") });
+            Engine.SetField(race, "_progressionPourcentPlayer", _progressionPourcentPlayer);
+            Engine.SetField(race, "_progressionPourcentChallengers", _progressionPourcentChallengers);
+            Engine.SetField(race, "refPos0", UI<RectTransform>("RaceStart", raceObject.transform).transform);
+            var finish = UI<RectTransform>("RaceFinish", raceObject.transform);
+            finish.anchoredPosition = new Vector2(100, 0);
+            Engine.SetField(race, "refPos1", finish.transform);
+            Listen<AAGameEventListenerFloat>(raceObject, _forceProgressionFloat, Calls<UnityEventFloat, float>(race.ForceProgression));
+            Listen<AAGameEventListenerFloat>(raceObject, _incrementProgressionFloat, Calls<UnityEventFloat, float>(race.IncrementProgression));
+            Listen<AAGameEventListenerBool>(raceObject, _onUpdateBool, Calls<UnityEventBool, bool>(race.OnUpdate));
+            raceObject.SetActive(true);
+
+            var feverObject = new GameObject("Fever", typeof(RectTransform));
+            feverObject.SetActive(false);
+            feverObject.transform.SetParent(parent, false);
+            var fever = feverObject.AddComponent<UIPanelFever>();
+            fever.imageBack = UI<Image>("FeverBack", feverObject.transform);
+            fever.imageFill = UI<Image>("FeverFill", feverObject.transform);
+            fever.imageFill.type = Image.Type.Filled;
+            fever.imageFill.fillAmount = 0;
+            fever.imageBorder = UI<Image>("FeverBorder", feverObject.transform);
+            fever.text = Text(feverObject.transform, "FeverText");
+            fever.onFeverTriggered = _onFeverTriggered;
+            fever.useFever = _useFever;
+            var gauge = UI<FillImageFever>("FeverGauge", feverObject.transform);
+            gauge.fillImage = gauge.gameObject.AddComponent<Image>();
+            gauge.fillImage.type = Image.Type.Filled;
+
+            var button = UI<Image>("FeverButton", feverObject.transform);
+            fever.buttonFever = button.gameObject.AddComponent<ButtonFever>();
+            var group = button.gameObject.AddComponent<CanvasGroup>();
+            group.alpha = 0;
+            Engine.SetField(fever.buttonFever, "feverButtonCanvasGroup", group);
+            Engine.SetField(fever.buttonFever, "triggerButtons", new[] { button.gameObject.AddComponent<Button>() });
+            button.gameObject.AddComponent<ButtonOnClickedSound>();
+            Engine.SetField(fever.buttonFever, "imageParent", button.transform);
+            Engine.SetField(fever.buttonFever, "imageBack", button);
+            Engine.SetField(button.gameObject.AddComponent<ImageBlink>(), "image", button);
+            Engine.SetField(fever.buttonFever, "imageBorder", UI<Image>("FeverButtonBorder", button.transform));
+            Engine.SetField(fever.buttonFever, "imageRayon", UI<Image>("FeverButtonRays", button.transform));
+            Engine.SetField(fever.buttonFever, "rayonFadeBack", UI<RectTransform>("FeverButtonRaysBack", button.transform).transform);
+
+            Listen<AAGameEventListenerBool>(feverObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(fever.OnGameStarted));
+            Listen<AAGameEventListener>(feverObject, _onUpdate, Calls(fever.OnUpdate));
+            Listen<AAGameEventListener>(feverObject, _addFeverAmount, Calls(fever.Add1Fever));
+            Listen<AAGameEventListener>(feverObject, _onFeverDone, Calls(fever.OnFeverDone));
+            feverObject.SetActive(true);
+        }
+
+        /// <summary>
+        /// A racer's mark with its name.
+        /// </summary>
+        static UIRaceProgression RaceMark(string name, Transform parent, string racer)
+        {
+            var mark = UI<UIRaceProgression>(name, parent);
+            mark.image = mark.gameObject.AddComponent<Image>();
+            mark.text = Text(mark.transform, name + "Name");
+            mark.text.text = racer;
+            return mark;
         }
 
         /// <summary>

@@ -128,6 +128,7 @@ namespace TalroDor.FillShikaku
                 }
             }
             selectionText.text = counterCorrectZoneSize + "/" + ((width * height) / 2).ToString();
+            GameManager.Instance.ForceProgression((float) counterCorrectZoneSize / ((width * height) / 2));
 
             // A win needs exactly half the cell count in correct zones and every cell locked in a
             // zone, e.g. on 4x4 that is 8 correct zones covering all 16 cells.

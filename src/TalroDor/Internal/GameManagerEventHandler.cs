@@ -50,6 +50,9 @@ namespace TalroDor.Internal
             iGM.gameHasStartedEvent = gameHasStartedEvent;
             iGM.levelCompletedEvent = levelCompletedEvent;
             iGM.onMainSceneWillBeReload = onMainSceneWillBeReload;
+            iGM.forceProgressionFloat = forceProgressionFloat;
+            iGM.addFeverAmount = addFeverAmount;
+            iGM.onFeverDone = onFeverDone;
             _currentLevel.OnProgressionCompleted.OnEvent += ProgressionCompleted;
 
             if (onGameManagerStarted)

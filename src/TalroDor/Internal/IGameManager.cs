@@ -197,6 +197,7 @@ namespace TalroDor.Internal
         }
         public virtual void ForceProgression(float currentProgression)
         {
+            forceProgressionFloat.Raise(currentProgression);
         }
         /// <summary>
         /// ForceProgression(3) picks this int overload, while ForceProgression(3f) picks the float
@@ -207,12 +208,14 @@ namespace TalroDor.Internal
         }
         public virtual void AddFeverAmount()
         {
+            addFeverAmount.Raise();
         }
         public virtual void AddPoint(int point)
         {
         }
         public virtual void OnFeverDone()
         {
+            onFeverDone.Raise();
         }
         /// <summary>
         /// Listed in the component's context menu, so success can be triggered in the editor
@@ -223,8 +226,8 @@ namespace TalroDor.Internal
         {
         }
         /// <summary>
-        /// The level is won once: the next level is kept, then the level end is raised and an
-        /// interstitial asked for.
+        /// The level is won once: the next level is kept, the fever gets its share, then the level
+        /// end is raised and an interstitial asked for.
         /// </summary>
         public virtual void OnSuccess()
         {
@@ -234,6 +237,7 @@ namespace TalroDor.Internal
             gameHasStarted = false;
             int level = CurrentLevel.instance.currentLevel;
             levelManager.OnLevelComplete();
+            AddFeverAmount();
             levelCompletedEvent.Raise(level, true, Score.score);
             ShowInterstitial();
         }

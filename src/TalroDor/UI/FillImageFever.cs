@@ -29,8 +29,14 @@ namespace TalroDor.UI
 
         public bool enableHora, enableFlamme, isFever, isInFeverAndNotLast;
 
+        /// <summary>
+        /// Adds to the gauge's own progress and shows it.
+        /// </summary>
         public void AddProgress(float f)
         {
+            progress += f;
+
+            DOUpdate(isFever);
         }
         
         /// <summary>
@@ -45,27 +51,18 @@ namespace TalroDor.UI
             fillImage.fillAmount = 0;
         }
 
-        void Start()
-        {
-            // Needs GameManager.Instance and both stamps to exist by Start.
-            enableFlamme = GameManager.Instance.allStamps[Stamp.TypeStamp.Flamme].GetComponent<Stamp>().activate;
-            enableHora = GameManager.Instance.allStamps[Stamp.TypeStamp.Hora].GetComponent<Stamp>().activate;
-        }
-
         public void DOUpdate(bool isJumping)
         {
             float t = fillImage.fillAmount;
-            fillImage.fillAmount = progress;
 
             min = isJumping ? 0.3f : 0.6f;
 
-            // Maps the fill into [min, 1]. For example, with min 0.6, a fill of 0.5 gives 0.8. The
-            // image shows the previous progress.
-            progress = fillImage.fillAmount * (1 - min) + min;
+            // Maps the progress into [min, 1]. For example, with min 0.6, a progress of 0.5 gives 0.8.
+            fillImage.fillAmount = progress * (1 - min) + min;
 
-            // An empty fill while jumping resets progress to 0 instead of min.
-            if (progress == min && isJumping)
-                progress = 0;
+            // An empty progress while jumping shows 0 instead of min.
+            if (fillImage.fillAmount == min && isJumping)
+                fillImage.fillAmount = 0;
 
             // Animates only when the visible fill changed: a shake below full, a punch at full.
             if (t != fillImage.fillAmount)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal.Settings.UI;
-using TalroDor.Utils;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
 

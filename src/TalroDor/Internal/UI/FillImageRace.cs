@@ -92,9 +92,8 @@ namespace TalroDor.Internal.UI
 
 		public override void ForceProgression( int currentProgressionInt )
 		{
-			// A whole number's remainder by 1 is always 0, so this overload always forces
-			// progression to 0.
-			ForceProgression( ( (float)currentProgressionInt )%1f );//get current progression and clamp it to 0f, 1f
+			// The integer counts tenths, as in DecrementProgression, so 3 forces 0.3.
+			ForceProgression( UnityEngine.Mathf.Clamp01( currentProgressionInt/10f ) );//get current progression and clamp it to 0f, 1f
 		}
 
 		public override void ForceProgression( float currentProgression )
@@ -109,16 +108,10 @@ namespace TalroDor.Internal.UI
 		{
 			_currentProgression -= amount;
 
-			// Going below 0 above level 1 steps back a level, lowers the score (floored at 0) and
-			// refills the bar. Example: 0.05 - 0.1 at level 3 gives level 2 at 1.0. At level 1 the
-			// value may stay negative.
+			// Going below 0 above level 1 refills the bar, as the level before. The level reached
+			// and the score are the player's and stay. At level 1 the value may stay negative.
 			if( _currentProgression < 0 && CurrentLevel.instance.currentLevel > 0 )
 			{
-				CurrentLevel.instance.currentLevel--;
-
-				Score.value -= 1;
-				Score.value = Score.value<0? 0: Score.value;
-
 				_currentProgression = 1.0f;
 			}
 

@@ -1,9 +1,10 @@
+using System.Collections;
 using UnityEngine;
 using TMPro;
 using DG.Tweening;
 using TalroDor.Internal.Settings.UI;
-using TalroDor.Utils;
 using TalroDor.Internal.SOEvent;
+using TalroDor.UI;
 using UnityEngine.SceneManagement;
 
 
@@ -28,7 +29,7 @@ namespace TalroDor.Internal.UI
 
 		MenuManagerSettings settings=>MenuManagerSettings.instance;
 
-		FeverSettings feverSettings => settings.feverSettings;
+		FeverSettings feverSettings => FeverSettings.instance;
 
 		public UnityEngine.UI.Image imageFill;
 
@@ -90,7 +91,9 @@ namespace TalroDor.Internal.UI
 
 			currentTimeStamp = Time.timeSinceLevelLoad;
 
-            currentDecrementSpeed = feverSettings.decrementSpeed;
+			isEnabled = true;
+
+            currentDecrementSpeed = feverSettings.decrementalSpeed;
 
 			//Init imagefill
 			imageFill.color = feverSettings.fillColor;
@@ -121,7 +124,7 @@ namespace TalroDor.Internal.UI
 				STATE = FEVER_STATE.EMPTY;
 				isInFever = false;
 
-				GamePadNotification.instance.MessageToPlayer("T_FEVER_VALUES:: LEVEL COMPLETED ");
+				Debug.Log("T_FEVER_VALUES:: LEVEL COMPLETED ");
 			}
 		}
 
@@ -153,14 +156,14 @@ namespace TalroDor.Internal.UI
 				imageBorder.fillAmount = 1f;
 
 
-			currentAmount = 0;
+			// The amount kept from the levels before.
+			currentAmount = feverSettings.currentValue;
 			isInFever = false;
 
 			//Trigger Fever (Feature Gong it add 100% to trigger the fever
 			if( useFever != null && useFever.value ==true )
 			{
-				// The state is chosen while the amount is still 0, before Add1Fever adds the
-				// increment, so a positive minimum leaves it FILLING.
+				// The state is chosen from the amount kept, before Add1Fever adds the increment.
 				FeverTriggeredLogic();
 
 				Add1Fever();				
@@ -169,10 +172,13 @@ namespace TalroDor.Internal.UI
 
 		public void Add1Fever()
 		{
-			// Does nothing unless isEnabled has been set, and Awake clears it.
+			// Does nothing until Init has set the meter up; Awake clears isEnabled.
 			if( !this.isEnabled )  return;
 
-			currentAmount += feverSettings.feverIncrementAmountPerLevelFinish;
+			currentAmount += feverSettings.incrementalValue;
+
+			// Kept for the next levels, which load the scene again.
+			feverSettings.currentValue = currentAmount;
 
 			currentTimeStamp = Time.timeSinceLevelLoad;
 
@@ -186,7 +192,7 @@ namespace TalroDor.Internal.UI
 		void FeverTriggeredLogic()
 		{
 			// Below the minimum the meter stays FILLING and no listener is added to the button.
-			if( currentAmount < feverSettings.minAmountToTriggerFever )//Fever not allowed to trigger yet
+			if( currentAmount < feverSettings.acceptableValueToTriggerFever )//Fever not allowed to trigger yet
 			{
 				STATE = FEVER_STATE.FILLING;//if not fillen yet 
 
@@ -224,12 +230,23 @@ namespace TalroDor.Internal.UI
 			buttonFever.Desactivate();
 			imageFill.fillAmount = 0;
 
-			currentAmount = 0;
+			currentAmount = feverSettings.currentValue = 0;
 
 			// The amount is zeroed first, so with a positive minimum this returns the meter to
 			// FILLING.
 			FeverTriggeredLogic();
 			isInFever = false;
+		}
+
+		/// <summary>
+		/// After the settings' fade time the fever is over: the amount drains to empty, then the
+		/// game manager ends the fever, which reaches OnFeverDone.
+		/// </summary>
+		IEnumerator FeverOver()
+		{
+			yield return DOTween.To( ()=>currentAmount, x=>currentAmount = x, 0f, feverSettings.fadeSpeed ).SetId( imageFill ).WaitForCompletion();
+
+			GameManager.Instance.OnFeverDone();
 		}
 
 		void ResetFrameStamp()
@@ -243,7 +260,7 @@ namespace TalroDor.Internal.UI
 			//decrement Fever
 			if( ( Time.timeSinceLevelLoad - currentTimeStamp ) > 1f && STATE==FEVER_STATE.FILLING )
 			{
-				currentAmount -= feverSettings.decrementSpeed;
+				currentAmount -= feverSettings.decrementalSpeed;
 				currentAmount = Mathf.Max( currentAmount, 0 );
 			}
 
@@ -253,16 +270,19 @@ namespace TalroDor.Internal.UI
 			frameStamp++;
 			
 			//interpolate fever value
-			currentAmount = currentAmount<0.1f? 0 :Mathf.Lerp( currentAmount, Mathf.Clamp( ( ( feverSettings.maxAmount - currentAmount )*feverSettings.interpolationValue), 0f, feverSettings.maxAmount ), 0.2f);
+			currentAmount = currentAmount<0.1f? 0 :Mathf.Lerp( currentAmount, Mathf.Clamp( currentAmount, 0f, feverSettings.maxAmount ), 0.2f);
 
 			// Fill is relative to the trigger minimum, e.g. 38 / 50 = 0.76. READY_TO_TRIGGER
 			// overrides it to a full bar.
-			imageFill.fillAmount =  currentAmount / ( feverSettings.minAmountToTriggerFever );
+			imageFill.fillAmount =  currentAmount / ( feverSettings.acceptableValueToTriggerFever );
 
 			if( STATE == FEVER_STATE.READY_TO_TRIGGER )
 			{
 				imageFill.fillAmount = 1f;			
 			}
+
+			// The gauge shows the same fill.
+			FillImageFever.instance.AddProgress( imageFill.fillAmount - FillImageFever.instance.progress );
 
 			// Alpha grows or shrinks by its own size times a sine, then is folded into 0.4..1.
 			currentAlpha += Mathf.Sin( ((Time.realtimeSinceStartup + 0.5f)*feverSettings.feverBarBlinkSpeed)% 360 ) * currentAlpha;
@@ -309,7 +329,7 @@ namespace TalroDor.Internal.UI
 
 			// Sends a debug message every 60 calls that pass the EMPTY/FOUND check.
 			if( frameStamp % 60 == 0 )
-				GamePadNotification.instance.MessageToPlayer("T_FEVER_VALUES JSON:: "+ @"{ ""currentAmount"":"+currentAmount+@",""feverSetting>minAmountToTriggerFever:"+feverSettings.minAmountToTriggerFever+@",""imageFill>fillAmount:"+imageFill.fillAmount+"}");
+				Debug.Log("T_FEVER_VALUES JSON:: "+ @"{ ""currentAmount"":"+currentAmount+@",""feverSetting>minAmountToTriggerFever:"+feverSettings.acceptableValueToTriggerFever+@",""imageFill>fillAmount:"+imageFill.fillAmount+"}");
 	    }
     }
 

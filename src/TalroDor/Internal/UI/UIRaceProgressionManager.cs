@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using TalroDor.Internal.CPM;
 using TalroDor.Internal.Settings.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using TalroDor.Internal.CPM;
 using TalroDor.Internal.Settings;
 using Sirenix.OdinInspector;
 using TMPro;
@@ -43,28 +41,68 @@ namespace TalroDor.Internal.UI
         [SerializeField]
         private Transform refPos1;
 
+        private ProgressBarRaceSettings settings => MenuManagerSettings.instance.progressBarRaceSettings;
+
         /// <summary>
         /// Unity calls Awake before the first OnEnable; OnEnable and OnDisable then run on every
         /// activation change, hence the first-enable flag.
         /// </summary>
         private void Awake()
         {
+            Init();
         }
 
+        /// <summary>
+        /// A new level: every racer is back at the start.
+        /// </summary>
         private void Init()
         {
+            _progressionPourcentPlayer.value = 0f;
+            _progressionPourcentChallengers.value = new List<float>();
+            InitRacer();
         }
 
         private void OnEnable()
         {
+            isFirstEnabled = true;
+            SetUIPosition();
         }
 
         private void OnDisable()
         {
         }
 
+        /// <summary>
+        /// The player's mark takes the settings' left colours and the challengers' the right ones;
+        /// the first totalOpponentRacerCount challengers race and the others are hidden.
+        /// </summary>
         private void InitRacer()
         {
+            _progressionPlayer.Setup(settings.colorRoundLeft, settings.colorTextLevelLeft);
+            for (int i = 0; i < _progressionChallengers.Count; i++)
+            {
+                _progressionChallengers[i].Setup(settings.colorRoundRight, settings.colorTextLevelRight);
+                _progressionChallengers[i].gameObject.SetActive(i < totalOpponentRacerCount.value);
+                _progressionPourcentChallengers.value.Add(0f);
+            }
+        }
+
+        /// <summary>
+        /// The level goes: the player's mark moves on by the share of the level made.
+        /// </summary>
+        public void IncrementProgression(float pourcentToAdd)
+        {
+            ForceProgression(_progressionPourcentPlayer.value + pourcentToAdd);
+        }
+
+        /// <summary>
+        /// The player's mark goes to the share of the level made, from the start (0) to the
+        /// finish (1).
+        /// </summary>
+        public void ForceProgression(float currentProgression)
+        {
+            _progressionPourcentPlayer.value = Mathf.Clamp01(currentProgression);
+            SetUIPosition();
         }
 
         /// <summary>
@@ -75,14 +113,29 @@ namespace TalroDor.Internal.UI
         }
 
         /// <summary>
-        /// NOT USED, just for old render fix
+        /// Each frame of a started game the challengers run on, each crossing the race in the
+        /// settings' time, and the marks are placed.
         /// </summary>
         public void OnUpdate(bool gameHasStarted)
         {
+            if (!gameHasStarted)
+                return;
+            for (int i = 0; i < _progressionPourcentChallengers.value.Count; i++)
+                _progressionPourcentChallengers.value[i] = Mathf.Clamp01(_progressionPourcentChallengers.value[i] + Time.deltaTime / settings.challengerLevelDuration);
+            SetUIPosition();
         }
 
+        /// <summary>
+        /// Each mark stands between refPos0 and refPos1 at its racer's share; nothing is placed
+        /// before the first enable.
+        /// </summary>
         private void SetUIPosition()
         {
+            if (!isFirstEnabled)
+                return;
+            _progressionPlayer.transform.position = Vector3.Lerp(refPos0.position, refPos1.position, _progressionPourcentPlayer.value);
+            for (int i = 0; i < _progressionChallengers.Count; i++)
+                _progressionChallengers[i].transform.position = Vector3.Lerp(refPos0.position, refPos1.position, _progressionPourcentChallengers.value[i]);
         }
     }
 }

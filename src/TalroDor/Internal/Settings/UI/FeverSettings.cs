@@ -39,5 +39,36 @@ namespace TalroDor.Internal.Settings.UI
 		public float giveALittleBitFeverAt0;
 
 		public float currentValue;
+
+		/// <summary>
+		/// Colour of the meter's fill when it is set up.
+		/// </summary>
+		public Color fillColor = Color.white;
+
+		/// <summary>
+		/// The meter never holds more than this; an amount above eases back down to it.
+		/// </summary>
+		public float maxAmount;
+
+		/// <summary>
+		/// Speed of the sine that makes the meter's text blink.
+		/// </summary>
+		public float feverBarBlinkSpeed;
+
+		/// <summary>
+		/// Colours of the meter's fill and frame by amount, in rising order: the first whose amount
+		/// is above the meter's gives the colour.
+		/// </summary>
+		public AmountThreshold[] fillImageAmountThresholds = new AmountThreshold[0];
+
+		public AmountThreshold[] frameImageAmountThresholds = new AmountThreshold[0];
+
+		[System.Serializable]
+		public class AmountThreshold
+		{
+			public float amount;
+
+			public Color color = Color.white;
+		}
 	}
 }

@@ -29,5 +29,11 @@ namespace TalroDor.Internal.Settings.UI
 		public Color colorRoundSuccess = Color.white;
 		public Color colorTextLevelSuccess = Color.white;
 		public Color colorTextLevelRightSuccess = Color.white;
+
+		/// <summary>
+		/// Seconds a challenger of the race takes from the start to the finish while a level is
+		/// played.
+		/// </summary>
+		public float challengerLevelDuration = 30f;
 	}
 }
