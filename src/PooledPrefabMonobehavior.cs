@@ -6,4 +6,13 @@ using UnityEngine;
 /// </summary>
 public class PooledPrefabMonobehavior : PrefabMonoBehavior
 {
+	/// <summary>
+	/// A copy of this prefab at the position, handed out.
+	/// </summary>
+	public PooledPrefabMonobehavior Spawn(Vector3 position)
+	{
+		var spawned = Instantiate(this, position, Quaternion.identity);
+		spawned.OnSpawned();
+		return spawned;
+	}
 }

@@ -229,6 +229,125 @@ namespace TalroDor
 
             BuildMenus(handler);
             BuildMainMenu();
+            BuildCoinsAndUpgrades();
+        }
+
+        /// <summary>
+        /// The coins and what spends them: the balance (the currency asset, made at the first game
+        /// scene of a run, with the upgrade settings), the counter over the menus and the level
+        /// with the cheat button that gives 1000 coins, the reward manager that flies coins to
+        /// the counter, and the upgrade panel of the in-game panel, offered until the level starts.
+        /// </summary>
+        static void BuildCoinsAndUpgrades()
+        {
+            var rewardSettings = RewardManagerSettings.instance;
+            if (rewardSettings.currency == null)
+            {
+                rewardSettings.currency = Asset<TalraTia.Tech.Items.Currency>("AADalmevanCoin");
+                var upgradeSettings = ScriptableObject.CreateInstance<UpgradeManagerSettings>();
+                upgradeSettings.useUpgradeButtons = Asset<GlobalBool>("useUpgradeButtons");
+                upgradeSettings.useUpgradeButtons.value = true;
+                upgradeSettings.UpgradeButton1 = UpgradeSettings("1", 10, 2, 1.5f, rewardSettings.currency);
+                upgradeSettings.UpgradeButton2 = UpgradeSettings("2", 100, 1, 1.5f, rewardSettings.currency);
+                upgradeSettings.UpgradeButton3 = UpgradeSettings("3", 50, 2, 1f, rewardSettings.currency);
+            }
+            var onUpdateCoinTotal = Asset<AAGameEvent>("onUpdateCoinTotal");
+
+            var counter = UI<CoinUiParent>("CoinCounter", null);
+            counter.canvas = counter.gameObject.AddComponent<Canvas>();
+            counter.canvasGroup = counter.gameObject.AddComponent<CanvasGroup>();
+            counter.textCoin = Text(counter.transform, "CoinTotal");
+            Engine.SetField(counter, "onUpdateCoinTotal", onUpdateCoinTotal);
+            Listen<AAGameEventListener>(counter.gameObject, onUpdateCoinTotal, Calls(counter.ShowCoinTotal));
+            var give = UI<ButtonGive1000Coins>("Give1000CoinsButton", counter.transform);
+            give.gameObject.AddComponent<Button>().onClick.AddListener(give.OnClickedButtonGive1000Coins);
+
+            var coinUI = Engine.NewPrefab("CoinUI");
+            var coin = coinUI.AddComponent<CoinUI>();
+            coin.rect = coinUI.AddComponent<RectTransform>();
+            var coinImage = Engine.NewPrefab("CoinUIImage");
+            coinImage.transform.SetParent(coinUI.transform);
+            coinImage.AddComponent<Image>();
+            coin.coinRenderer = coinImage.transform;
+            var rewardManager = UI<RewardManager>("RewardManager", counter.transform);
+            Engine.SetField(rewardManager, "coinUiParent", counter);
+            Engine.SetField(rewardManager, "coinUIPrefab", coin);
+            Engine.SetField(rewardManager, "coinDestination", counter.textCoin.transform);
+            Listen<AAGameEventListener>(rewardManager.gameObject, _onMainSceneWillBeReload, Calls(rewardManager.OnMainSceneWillBeReloaded));
+
+            var inGame = Object.FindObjectOfType<UIPanelInGame>().transform;
+            var panel = UI<UpgradeManager>("UpgradePanel", inGame);
+            panel.canvasGroup = panel.gameObject.AddComponent<CanvasGroup>();
+            panel.canvasGroup.alpha = 0;
+            var buttons = new System.Collections.Generic.List<UpgradeButton>();
+            var upgrades = UpgradeManagerSettings.instance;
+            foreach (var settings in new[] { upgrades.UpgradeButton1, upgrades.UpgradeButton2, upgrades.UpgradeButton3 })
+            {
+                var go = new GameObject("UpgradeButton" + settings.NAME.value, typeof(RectTransform));
+                go.SetActive(false);
+                go.transform.SetParent(panel.transform, false);
+                go.AddComponent<CanvasGroup>();
+                var upgrade = go.AddComponent<UpgradeButton>();
+                go.AddComponent<Button>().onClick.AddListener(upgrade.OnClicked);
+                go.AddComponent<ButtonOnClickedSound>();
+                Engine.SetField(upgrade, "_upgradeButtonSO", settings);
+                Engine.SetField(upgrade, "textLevel", Text(go.transform, "UpgradeLevel" + settings.NAME.value));
+                Engine.SetField(upgrade, "textPrice", Text(go.transform, "UpgradePrice" + settings.NAME.value));
+                Engine.SetField(upgrade, "stringLevel", "Level ");
+                var video = Text(go.transform, "UpgradeVideo" + settings.NAME.value);
+                video.text = "Free with a video";
+                Engine.SetField(upgrade, "rvText", video.gameObject);
+                Engine.SetField(upgrade, "imagesToGreyScaleIfSoon", new System.Collections.Generic.List<Image>());
+                Engine.SetField(upgrade, "OnUpdateCoinEvent", onUpdateCoinTotal);
+                Listen<AAGameEventListener>(go, onUpdateCoinTotal, Calls(upgrade.OnUpdateCoinsEvent));
+                buttons.Add(upgrade);
+            }
+            // The hand of the first upgrade.
+            var first = buttons[0];
+            var tuto = first.gameObject.AddComponent<ButtonUpgradeTuto>();
+            var hand = UI<Animator>("UpgradeHand", panel.transform);
+            hand.gameObject.SetActive(false);
+            Text(hand.transform, "UpgradeHandText").text = "Tap to upgrade";
+            var handTuto = hand.gameObject.AddComponent<UpgradeHandTuto>();
+            Engine.SetField(handTuto, "isShowingUpgradeHandTuto", Asset<GlobalBool>("isShowingUpgradeHandTuto"));
+            Engine.SetField(handTuto, "myUpgradeButton", first);
+            tuto.animator = hand;
+            var onShowHand = Asset<AAGameEvent>("onShowHandTutoUpgrade");
+            var onHideHand = Asset<AAGameEvent>("onHideHandTutoUpgrade");
+            Engine.SetField(first, "buttonUpgradeTuto", tuto);
+            Engine.SetField(first, "onShowHandTutoUpgrade", onShowHand);
+            Engine.SetField(first, "onHideHandTutoUpgrade", onHideHand);
+            Listen<AAGameEventListener>(first.gameObject, onShowHand, Calls(tuto.SHOW));
+            Listen<AAGameEventListener>(first.gameObject, onHideHand, Calls(() => tuto.SetActiveOnlyMyUpgradeButtonUpgradeHandTuto(false, first.name)));
+            foreach (var button in buttons)
+                button.gameObject.SetActive(true);
+
+            Engine.SetField(panel, "gameHasStarted", _gameIsStarted);
+            Engine.SetField(panel, "buttons", buttons);
+            Listen<AAGameEventListener>(panel.gameObject, _onGameManagerStarted, Calls(panel.OnGameManagerStarted));
+            Listen<AAGameEventListenerBool>(panel.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(panel.OnGameStarted));
+        }
+
+        /// <summary>
+        /// An upgrade named NAME, from level 1 to 10, that gives 5% a level; level 1 costs price0,
+        /// each further level priceBase * priceMult times more, paid in the currency.
+        /// </summary>
+        static UpgradeButtonSO UpgradeSettings(string name, int price0, int priceBase, float priceMult, TalraTia.Tech.Items.Currency coin)
+        {
+            var upgrade = ScriptableObject.CreateInstance<UpgradeButtonSO>();
+            upgrade.NAME = (GlobalString) name;
+            upgrade.level = Asset<GlobalPlayerPrefsInt>("UpgradeLevel" + name);
+            Engine.SetField(upgrade.level, "max", 10);
+            upgrade.VALUE_TO_USE = Asset<GlobalFloat>("UpgradeValue" + name);
+            upgrade.VALUE_TO_USE.value = 0.05f;
+            upgrade.price0 = Asset<GlobalInt>("UpgradePrice0" + name);
+            upgrade.price0.value = price0;
+            upgrade.priceBase = Asset<GlobalInt>("UpgradePriceBase" + name);
+            upgrade.priceBase.value = priceBase;
+            upgrade.priceMult = Asset<GlobalFloat>("UpgradePriceMult" + name);
+            upgrade.priceMult.value = priceMult;
+            upgrade.coin = coin;
+            return upgrade;
         }
 
         /// <summary>

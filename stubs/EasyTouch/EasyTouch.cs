@@ -1,6 +1,7 @@
 // Stand-in for EasyTouch (HedgehogTeam.EasyTouch): its static touch events and the Gesture they
 // carry. A touch comes from Engine.TouchDown/TouchMove/TouchUp at a world point; pickedObject is
-// the object whose enabled collider (2D first, then 3D) holds that point.
+// the object whose enabled collider (2D first, then 3D) holds that point. The scene's EasyTouch
+// object is EasyTouch.instance.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -21,6 +22,13 @@ namespace HedgehogTeam.EasyTouch
 
     public class EasyTouch : MonoBehaviour
     {
+        /// <summary>The EasyTouch object of the scene, once it is awake.</summary>
+        public static EasyTouch instance;
+        /// <summary>Whether two quick taps count as a double tap.</summary>
+        public bool enableDoubleTap;
+
+        void Awake() => instance = this;
+
         public delegate void TouchStartHandler(Gesture gesture);
         public delegate void TouchDownHandler(Gesture gesture);
         public delegate void TouchUpHandler(Gesture gesture);

@@ -318,6 +318,11 @@ namespace UnityEngine
         {
             get { var a = Range(0, 2 * Mathf.PI); var r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); }
         }
+        /// <summary>A point on the sphere of radius 1, evenly spread.</summary>
+        public static Vector3 onUnitSphere
+        {
+            get { var z = Range(-1f, 1f); var a = Range(0, 2 * Mathf.PI); var r = Mathf.Sqrt(1 - z * z); return new Vector3(Mathf.Cos(a) * r, Mathf.Sin(a) * r, z); }
+        }
     }
 }
 

@@ -1,10 +1,18 @@
 // Stand-in for Unity's colliders: 3D (BoxCollider, SphereCollider, MeshCollider) and 2D
 // (BoxCollider2D, CircleCollider2D). Their bounds follow the object's position and scale; the
-// touch stand-in picks objects by them.
+// touch stand-in picks objects by them. LayerMask knows Unity's built-in layers only.
 using UnityEngine;
 
 namespace UnityEngine
 {
+    public struct LayerMask
+    {
+        static readonly string[] builtIn = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
+
+        /// <summary>The index of the named layer, or -1 when there is none of that name.</summary>
+        public static int NameToLayer(string layerName) => System.Array.IndexOf(builtIn, layerName);
+    }
+
     public class Collider : Component
     {
         public bool enabled = true;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using TalroDor.Internal.Loader;
-using TalroDor.Internal.RuntimeContainer;
 using TalroDor.Internal.SOEvent;
 
 namespace TalroDor.Internal
@@ -18,6 +16,16 @@ namespace TalroDor.Internal
         public void SHOW()
         {
             animator.gameObject.SetActive(true);
+        }
+
+        /// <summary>
+        /// Shows or hides the hand, only when the upgrade button named is the one this tutorial
+        /// sits on.
+        /// </summary>
+        public void SetActiveOnlyMyUpgradeButtonUpgradeHandTuto(bool isActive, string upgradeButtonName)
+        {
+            if (upgradeButtonName == name)
+                animator.gameObject.SetActive(isActive);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace TalroDor.Internal
     {
         private bool isCollected;
         public GameObject particlesGO;
-        public AAGameEvent onCollectCoinEvent;
+        public AAGameEventString onCollectCoinEvent;
         [HideInInspector] private Tweener tween;
 
         private Sequence sequence;
@@ -42,7 +42,7 @@ namespace TalroDor.Internal
         public override void OnCollect(int index = 0, Action callback = null)
         {
             // The payload is "index:value", e.g. index 2 and value 5 send "2:5".
-            onCollectCoinEvent.Invoke(index + ":" + value);
+            onCollectCoinEvent.Raise(index + ":" + value);
             collectParticle.Spawn(locator.position);
         }
 
@@ -60,7 +60,7 @@ namespace TalroDor.Internal
             vec.y = Mathf.Abs(vec.y);
             var pos = transform.localPosition + vec * 2;
             var sss = a - delay;
-            var targetPos = PlayerCollector.Instance.transform.position;
+            var targetPos = UI.RewardManager.instance.transform.position;
             var targetScale = transform.localScale * 0.2f;
             // pos.x runs from a to 0 over 1 second. SetUpdate(true) keeps the tween running when
             // Time.timeScale changes.

@@ -39,5 +39,17 @@ namespace TalroDor.Internal
 		string NAME { 
 			get => GetType().ToString() + name;
 		}
+
+		[SerializeField] private int max = int.MaxValue;
+
+		/// <summary>
+		/// The highest value it may reach.
+		/// </summary>
+		public int Max => max;
+
+		/// <summary>
+		/// Sets the value read while none is saved.
+		/// </summary>
+		public void Init(int _defaultValue) => defaultValue = _defaultValue;
 	}
 }

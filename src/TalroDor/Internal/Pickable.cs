@@ -5,6 +5,12 @@ namespace TalroDor.Internal
 {
 	public class Pickable : PooledPrefabMonobehavior
 	{
+		/// <summary>
+		/// The effect spawned at the locator when the pickup is collected.
+		/// </summary>
+		public PooledPrefabMonobehavior collectParticle;
+		public Transform locator;
+
 		public virtual void OnPicked()
 		{ }
 		/// <summary>

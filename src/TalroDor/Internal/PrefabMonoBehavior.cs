@@ -9,6 +9,12 @@ namespace TalroDor.Internal
 	public class PrefabMonoBehavior : AAMonoBehaviour
 	{
 		/// <summary>
+		/// The prefab's transform and object.
+		/// </summary>
+		public Transform tr => transform;
+		public GameObject go => gameObject;
+
+		/// <summary>
 		/// Called when the pool hands this prefab out.
 		/// </summary>
 		public virtual void OnSpawned()

@@ -335,7 +335,7 @@ namespace TalroDor.Internal
             txtClaimCoef.rectTransform.localScale = Vector3.one;
             // Loops until the last count-up step kills it and resets the scale.
             txtClaimCoef.rectTransform.DOPunchScale(shakePower, timingPower, 2).SetLoops(-1, LoopType.Yoyo);
-            var nCoinsCurrent = RewardManagerSettings.instance.currency.value;
+            var nCoinsCurrent = RewardManagerSettings.instance.currency.GetValue();
             
             bool isCollectNowPressed = false;
 

@@ -39,7 +39,7 @@ namespace TalroDor.Internal
         /// </summary>
         void GlobalCoinChange(int coins)
         {
-            RewardManagerSettings.instance.currency.value += coins;
+            RewardManagerSettings.instance.currency.ForceAdd(coins);
         }
 
         void HideBtnCoins()

@@ -6,6 +6,7 @@ namespace TalraTia.Tech.Items {
         /// </summary>
         public double value;
         public SavedCurrency(double _value) {
+            value = _value;
         }
     }
 

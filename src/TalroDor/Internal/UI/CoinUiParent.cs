@@ -1,8 +1,8 @@
 using UnityEngine;
 using TMPro;
 using DG.Tweening;
+using System.Collections;
 using TalraTia.Tech.Items;
-using TalroDor.Utils;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Settings.UI;
 using UnityEngine.SceneManagement;
@@ -23,7 +23,7 @@ namespace TalroDor.Internal.UI
 			get { return _cointsEarned; }
 		}
 
-		private RewardManagerSettings settings => MenuManagerSettings.instance.RewardManager;
+		private RewardManagerSettings settings => RewardManagerSettings.instance;
 
 		[SerializeField] AAGameEvent onUpdateCoinTotal;
 
@@ -34,10 +34,9 @@ namespace TalroDor.Internal.UI
 		public CanvasGroup canvasGroup;
 
 		/// <summary>
-		/// Looked up by key on every access; GetOrCreate makes the currency the first time it is
-		/// asked for.
+		/// The coin balance, "AADalmevanCoin".
 		/// </summary>
-		public Currency coinCount => InventorySystem.currencySystem.GetOrCreate( "AADalmevanCoin" );
+		public Currency coinCount => settings.currency;
 
 
 		public void AddCoin( int valueToAdd )
@@ -63,6 +62,12 @@ namespace TalroDor.Internal.UI
 
 		void Awake()
 		{
+			coinCount.OnTotalChanged += ShowCoinTotal;
+		}
+
+		void OnDestroy()
+		{
+			coinCount.OnTotalChanged -= ShowCoinTotal;
 		}
 
         private void Start()
@@ -70,6 +75,24 @@ namespace TalroDor.Internal.UI
 			Show();
 			StartCoroutine( "ForceCoinRefresh" );
         }
+
+		/// <summary>
+		/// Once every object has started, forces the total, so every display shows it.
+		/// </summary>
+		IEnumerator ForceCoinRefresh()
+		{
+			yield return null;
+			ForceAddCoin( coinCount.GetValue() );
+		}
+
+		/// <summary>
+		/// The counter shows the balance; it answers onUpdateCoinTotal and every change of the
+		/// balance.
+		/// </summary>
+		public void ShowCoinTotal()
+		{
+			textCoin.text = coinCount.GetValue().ToString();
+		}
 
 
 		public void Show()

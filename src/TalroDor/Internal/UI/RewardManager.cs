@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.DalmevanTune;
+using DG.Tweening;
 using UnityEngine;
 
 namespace TalroDor.Internal.UI
@@ -18,7 +19,7 @@ namespace TalroDor.Internal.UI
 		{
 			get
 			{
-				return null;
+				return MenuManagerSettings.instance;
 			}
 		}
 
@@ -26,36 +27,94 @@ namespace TalroDor.Internal.UI
 		{
 			get
 			{
-				return null;
+				return RewardManagerSettings.instance;
 			}
 		}
 
+		/// <summary>
+		/// The coins earned that the next flight pays, kept by the counter.
+		/// </summary>
 		public int coinsEarned
 		{
 			get
 			{
-				return default(int);
+				return coinUiParent.coinsEarned;
 			}
 			set
 			{
+				coinUiParent.coinsEarned = value;
 			}
 		}
 
+		/// <summary>
+		/// Preloads the pool of flying coins.
+		/// </summary>
 		private void Start()
 		{
+			instance = this;
+			coinUIspawned = new List<CoinUI>();
+			for (int i = 0; i < coinPreloadCount; i++)
+			{
+				var coin = Instantiate(coinUIPrefab, transform);
+				coin.gameObject.SetActive(false);
+				coinUIspawned.Add(coin);
+			}
 		}
 
 		public static Coin3D SpawnCoin(Vector3 pos, Quaternion rot, Transform container)
 		{
-			return null;
+			var coin = Instantiate(instance.coin3DPrefab, pos, rot, container);
+			coin.OnSpawned();
+			return coin;
 		}
 
+		/// <summary>
+		/// Flies coins from startT to targetT. With addToCurrency the coins earned fly and each
+		/// pays its share as it lands, so the counter counts up; otherwise fakeAmount only shows the
+		/// flight. The callback runs once the last coin has landed.
+		/// </summary>
 		public static void SpawnUICoins(RectTransform startT, RectTransform targetT, RectTransform parent, Action callback, bool ForceStartPos = false, bool addToCurrency = true, int fakeAmount = 50)
 		{
+			var m = instance;
+			m.startT = startT;
+			m.targetT = targetT;
+			m.parent = parent;
+			m.addToCurrency = addToCurrency;
+			m.callbackAnimCoins = callback;
+			m.callbackCount = 0;
+			m.total = addToCurrency ? m.coinsEarned : fakeAmount;
+			// At most loopCoinsEarnDivide coins fly, each carrying an even share of the total.
+			m.loop = Mathf.Min(m.total, loopCoinsEarnDivide);
+			if (m.loop <= 0)
+			{
+				m.loop = 0;
+				callback?.Invoke();
+				return;
+			}
+			m.f = (float) m.total / m.loop;
+			for (int d = 0; d < m.loop; d++)
+			{
+				var coin = m.coinUIspawned.Find(c => !c.gameObject.activeSelf);
+				if (coin == null)
+				{
+					coin = Instantiate(m.coinUIPrefab, m.transform);
+					m.coinUIspawned.Add(coin);
+				}
+				AnimCoin(coin, startT, targetT, parent, d, callback, ForceStartPos);
+			}
 		}
 
+		/// <summary>
+		/// The coin appears around the start, grows in, then flies to the target, where it is
+		/// collected.
+		/// </summary>
 		private static void AnimCoin(CoinUI coin, RectTransform startT, RectTransform targetT, RectTransform parent, int d, Action callback, bool forceStartPos)
 		{
+			coin.transform.SetParent(parent, false);
+			coin.rect.position = startT.position + (Vector3) (UnityEngine.Random.insideUnitCircle * instance.coinSpawnRadius);
+			coin.gameObject.SetActive(true);
+			coin.OnSpawned();
+			coin.DOScale(startT, targetT, d, () => coin.DOMove(startT, targetT, d, DOCollectCoin), forceStartPos);
 		}
 
 		private void CallbackAnimScale()
@@ -69,27 +128,59 @@ namespace TalroDor.Internal.UI
 
 		public void OnMainSceneWillBeReloaded()
 		{
+			CancelCurrentAnim();
 		}
 
+		/// <summary>
+		/// A coin landed on the counter: it pays its share (the shares add up to the total), and
+		/// after the last one the callback runs.
+		/// </summary>
 		public void OnCollectCoin()
 		{
+			callbackCount++;
+			if (addToCurrency)
+			{
+				coinUiParent.AddCoin(Mathf.RoundToInt(f * callbackCount) - Mathf.RoundToInt(f * (callbackCount - 1)));
+			}
+			coinDestination.DOKill(true);
+			coinDestination.DOPunchScale(Vector3.one * 0.2f, 0.2f).SetUpdate(dotweenIndependantTimeScale);
+			if (callbackCount == loop)
+			{
+				if (addToCurrency)
+					coinsEarned = 0;
+				callbackAnimCoins?.Invoke();
+			}
 		}
 
 		public bool IsPlaying()
 		{
-			return default(bool);
+			return callbackCount < loop;
 		}
 
+		/// <summary>
+		/// The coins still flying land at once, so every coin is paid.
+		/// </summary>
 		public void CancelCurrentAnim()
 		{
+			foreach (var coin in coinUIspawned)
+			{
+				if (coin.gameObject.activeSelf)
+					coin.OnDespawned();
+			}
+			while (IsPlaying())
+			{
+				OnCollectCoin();
+			}
 		}
 
 		public static void ForceCoinsEarned(int forcedValue)
 		{
+			instance.coinsEarned = forcedValue;
 		}
 
 		public static void DOCollectCoin()
 		{
+			instance.OnCollectCoin();
 		}
 
 		public void OnClickedClaimCoin(int mult)

@@ -89,7 +89,7 @@ namespace TalroDor.Internal.UI
         public void OnClickedClaim()
         {
             Hide();
-            settings.currency.value += settings.coinsReward;
+            settings.currency.ForceAdd(settings.coinsReward);
         }
         public void OnClickedNoThanks()
         {
@@ -100,7 +100,7 @@ namespace TalroDor.Internal.UI
         {
             Hide();
             // Credits five times the reward, for example 50 becomes 250.
-            settings.currency.value += settings.coinsReward * 5;
+            settings.currency.ForceAdd(settings.coinsReward * 5);
         }
 
         private IEnumerator COAnimtext()
@@ -172,7 +172,7 @@ namespace TalroDor.Internal.UI
 
             if (useClaimWheelButton)
             {
-                textCountCoins.text = settings.currency.value.ToString();
+                textCountCoins.text = settings.currency.GetValue().ToString();
             }
             else
             {

@@ -1,12 +1,14 @@
 namespace TalroDor.Internal.UI
 {
     using System.Collections.Generic;
+    using TalroDor.FillShikaku;
     using TalroDor.Internal.Settings;
     using TalroDor.Internal.SOEvent;
     using TMPro;
     using UnityEngine;
     using UnityEngine.UI;
     using TalraTia.Tech.Items;
+    using HedgehogTeam.EasyTouch;
 
     /// <summary>
     /// Upgrade button whose level persists in PlayerPrefs. Level 0 means the game has not started,
@@ -46,6 +48,7 @@ namespace TalroDor.Internal.UI
         [SerializeField] private protected bool AVAILABLE_SOON => STATE == UpgradeButtonState.AVAILABLE_SOON;
         [SerializeField] private protected GlobalString NAME => _upgradeButtonSO.NAME;
         private bool alreadyUpdatedOneTime { get; set; }
+        private bool RvAvailable => AASauce.IsRewardedVideoAvailable();
 
         // ------------------- Static ----------------
 
@@ -54,11 +57,11 @@ namespace TalroDor.Internal.UI
         [SerializeField] private protected GlobalPlayerPrefsInt level => _upgradeButtonSO.level;
         
         private protected int _level{
-            // The key is "Upgrade" plus the name constant and defaults to 0, so buttons that share
-            // a name share one level.
-            get { return PlayerPrefs.GetInt("Upgrade" + NAME.constant , 0); }
+            // The one store of the level: the key is "Upgrade" plus the name, so buttons that share
+            // a name share one level. Until it is saved, the level is the SO level's start (Init).
+            get { return PlayerPrefs.GetInt("Upgrade" + NAME.value , level.value); }
             set { 
-                PlayerPrefs.SetInt("Upgrade" + NAME.constant , value);
+                PlayerPrefs.SetInt("Upgrade" + NAME.value , value);
             }
         }
 
@@ -83,7 +86,7 @@ namespace TalroDor.Internal.UI
 
             if(coin == null)
             {
-                LogGUI.LogWarning(name + " : Price will be 0.");
+                AALog.LogW(nameof(UpgradeButton), name + " : Price will be 0.");
             }
             level.Init(1);
         }
@@ -129,6 +132,7 @@ namespace TalroDor.Internal.UI
 
         public virtual void OnTotalCoinsUpdated()
         {
+            UpdateButtonDatas();
         }
         
         public virtual void UpdateButtonDatas()
@@ -142,7 +146,7 @@ namespace TalroDor.Internal.UI
             {
                 // Needs strictly more coins than the price, while OnClicked accepts equal coins,
                 // so the hand stays hidden when coins exactly match.
-                if(GetPrice(_level) < StaticVariables.coin)
+                if(GetPrice(_level) < coin.GetValue())
                 {
                     if(onShowHandTutoUpgrade != null)
                     {
@@ -176,14 +180,15 @@ namespace TalroDor.Internal.UI
                 UpdateTexts(); 
             }
 
-            TryToShowTutorialHand();
+            // The hand shown at the last refresh is hidden, then shown again while it still applies.
             HideTutoHand();
+            TryToShowTutorialHand();
         }        
 
         public virtual float GetValuePourcentForLevel(int level)
         {
             // Linear in level: VALUE_TO_USE 0.05 at level 4 gives 0.2.
-            return VALUE_TO_USE.constant * level;
+            return VALUE_TO_USE.value * level;
         }
 
         public virtual void UpdateTexts()
@@ -202,7 +207,7 @@ namespace TalroDor.Internal.UI
             }
             foreach (var image in imagesToGreyScaleIfSoon)
             {
-                image.GetComponent<UIEffect>()?.SetChildrenImagesGrey();
+                image.color = Color.gray;
             }
         }
 
@@ -219,7 +224,7 @@ namespace TalroDor.Internal.UI
                 }
                 foreach (var image in imagesToGreyScaleIfSoon)
                 {
-                    image.GetComponent<UIEffect>()?.SetChildrenImagesColor();
+                    image.color = Color.white;
                 }
                 textLevel?.gameObject.SetActive(true);
                 textPrice?.gameObject.SetActive(true);
@@ -228,10 +233,15 @@ namespace TalroDor.Internal.UI
 
         public virtual void UpdatePrice()
         {
-            // Cached here. OnClicked checks this value and OnClickedLogic charges it, so it
-            // reflects the level at the last refresh.
+            // Cached here for OnClicked's check, so it reflects the level at the last refresh.
             price = GetPrice(_level);
-            textPrice.text = StringUtils.DisplayNumber(price);
+            textPrice.text = price.ToString();
+            // Not clickable while nothing can be bought: the level is the highest, or the coins
+            // don't cover the price and no video can pay the first level.
+            bool byVideo = RvAvailable && _level == 1 && isRewarded == false;
+            if(rvText)
+                rvText.SetActive(byVideo);
+            canvasGroup.interactable = _level < level.Max && (coin.GetValue() >= price || byVideo);
         }
 
         protected virtual int GetPrice(int _level)
@@ -252,14 +262,14 @@ namespace TalroDor.Internal.UI
                 return;
             }
 
-            if (StaticVariables.coin >= price && _level < level.Max)
+            if (coin.GetValue() >= price && _level < level.Max)
             {
                 OnClickedLogic();
             }
         }
         protected virtual void PayCurrency(int price)
         {
-            // The button refreshes only through this removal callback.
+            // The button refreshes through this removal callback and the coins' total event.
             coin.Remove(price, OnCurrencyRemovedSuccess);
         }
 
@@ -283,44 +293,34 @@ namespace TalroDor.Internal.UI
                     buttonUpgradeTuto.SetActiveOnlyMyUpgradeButtonUpgradeHandTuto(false, name);
                 }
                 _level++;
-                Save.AddSaveNeededFor("UPGRADE");// sauvegarde
+                PlayerPrefs.Save();// sauvegarde
                 OnUpdateCoinEvent.Raise();
-                AAGlobalEvents.Get?.OnStartGame.Raise();
+                GameManager.Instance.OnClickedButtonStart();
                 if (EasyTouch.instance != null)
                     EasyTouch.instance.enableDoubleTap = true;
                 if(rvText)
                     rvText.SetActive(false);
 
-                // ///CAM UPGRADE// //
-                if(GameManager.Instance.cameraTraveling.isTraveling == false)
-                {
-                    GameManager.Instance.cameraTraveling.isTraveling = true;
-                    AAGlobalEvents.Get?.OnUpgradeCamera.Raise();
-                }else // LAUNCH STARTING ANIM IN CAMERA UPGRADE MANAGER.
-                {
-                    GameManager.Instance.cameraTraveling.OnRevealFader();
-                }
-                GameManager.Instance.cameraTraveling.canLerp = true;
-
                 return;
             }
             _upgradeDoneSinceLastRV++;
-            // Below the cap from the SO level, increment and charge. Otherwise raise onPop with
-            // the name and charge nothing.
-            if(level > _level)
+            // Below the cap from the SO level, increment and charge. Otherwise pop the name in the
+            // big text and charge nothing.
+            if(level.Max > _level)
             {
-                isShowingHandTuto = false;
+                HideTutoHand();
                 _level++;
-                // Charged after the increment, but price still holds the previous level's cost
-                // because nothing recomputes it in between.
-                PayCurrency(price);
-                _currentLevel?.UpdateTextCurrentLevel();
+                // Charged after the increment, at the price of the level left computed now (the
+                // cached price dates from the last refresh). The level a video paid for costs no
+                // coins.
+                PayCurrency(isRewarded && _level == 2 ? 0 : GetPrice(_level - 1));
+                _currentLevel?.OnLevelIndexUpdated.Invoke();
             }else
             {
-                AAGlobalEventsUI.Get.onPop.Raise(NAME.constant);
+                UITextBigEvent.instance.Show(NAME.value, Color.white);
             }
             // Saved even when the cap branch bought nothing.
-            Save.AddSaveNeededFor(this);// sauvegarde
+            PlayerPrefs.Save();// sauvegarde
         }
 
         public void OnAnimUpgradeCompleted()
@@ -334,10 +334,20 @@ namespace TalroDor.Internal.UI
 
         public virtual void OnEnable()
         {
-            if(Save.CheckIfItIsTimeToSaveOnEditor()) // EDITOR SAVE ----------
+            if(Application.isEditor) // EDITOR SAVE ----------
             {
                 return;
             }
+        }
+
+        /// <summary>
+        /// The coins outlive the scene: a button taken down stops listening to them.
+        /// </summary>
+        void OnDestroy()
+        {
+            coin.OnCurrencyAdded -= CoinOnOnCurrencyAdded;
+            coin.OnCurrencyChanged -= CoinOnOnCurrencyChanged;
+            coin.OnTotalChanged -= OnTotalCoinsUpdated;
         }
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace TalroDor.Internal.UI
 {
     /// <summary>
-    /// Holds a GlobalBool flag and one UpgradeButton; its callbacks run no logic.
+    /// The hand that points at one upgrade button; the flag says whether it is showing.
     /// </summary>
     public class UpgradeHandTuto : MonoBehaviour
     {
@@ -13,15 +13,20 @@ namespace TalroDor.Internal.UI
 
         private void OnEnable()
         {
-            
+            isShowingUpgradeHandTuto.value = true;
         }
 
         void OnDisable()
         {
+            isShowingUpgradeHandTuto.value = false;
         }
 
+        /// <summary>
+        /// Stays on its button.
+        /// </summary>
         void Update()
         {
+            transform.position = myUpgradeButton.transform.position;
         }
     }
 }

@@ -16,8 +16,16 @@ namespace TalroDor.Internal.UI
         {
         }  
     
+        /// <summary>
+        /// The upgrades are offered while the level waits for its start, when the settings use
+        /// them.
+        /// </summary>
         public void OnGameManagerStarted()
         {
+            if(UpgradeManagerSettings.instance.useUpgradeButtons.value && !gameHasStarted.value)
+                Show();
+            else
+                Hide();
         }    
 
         /// <summary>
@@ -39,13 +47,20 @@ namespace TalroDor.Internal.UI
             base.Show();
         }
 
+        /// <summary>
+        /// Once the panel is up, the buttons show their levels and prices for the coins held.
+        /// </summary>
         IEnumerator COShow()
         {
             yield return new WaitForSeconds(.2f);
+            foreach (var button in buttons)
+                button.UpdateButtonDatas();
         }        
 
         public void OnGameStarted(bool isStarted)
         {   
+            if(isStarted)
+                Hide();
         }
 
         public void CHRONO_OnSpecificLevelClicked(int l)

@@ -14,10 +14,10 @@ namespace TalroDor.Internal.Settings.UI
         public bool giveCoinsWhenLevelCompleted = true;
 
         /// <summary>
-        /// The player's coin balance, kept in PlayerPrefs: the one store that every coin reader
-        /// and writer goes through.
+        /// The player's coin balance, kept in PlayerPrefs under its name "AADalmevanCoin": the one
+        /// store that every coin reader and writer goes through.
         /// </summary>
-        public GlobalPlayerPrefsInt currency;
+        public TalraTia.Tech.Items.Currency currency;
 
         /// <summary>
         /// The coins a completed level gives.
