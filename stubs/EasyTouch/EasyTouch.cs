@@ -2,7 +2,8 @@
 // carry. A touch comes from Engine.TouchDown/TouchMove/TouchUp at a world point; pickedObject is
 // the object whose enabled collider (2D first, then 3D) holds that point. A move is a swipe; a
 // touch lifted without moving is a simple tap. There are no two-finger or UI-element touches.
-// The finger held down is also Input's mouse button 0 (UnityEngine/Input.cs).
+// The finger held down is also Input's mouse button 0 (UnityEngine/Input.cs). The scene's
+// EasyTouch object is EasyTouch.instance.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -28,6 +29,13 @@ namespace HedgehogTeam.EasyTouch
 
     public class EasyTouch : MonoBehaviour
     {
+        /// <summary>The EasyTouch object of the scene, once it is awake.</summary>
+        public static EasyTouch instance;
+        /// <summary>Whether two quick taps count as a double tap.</summary>
+        public bool enableDoubleTap;
+
+        void Awake() => instance = this;
+
         public delegate void TouchStartHandler(Gesture gesture);
         public delegate void TouchDownHandler(Gesture gesture);
         public delegate void TouchUpHandler(Gesture gesture);
