@@ -86,6 +86,7 @@ namespace TalroDor
             _cellPrefab = CellPrefab();
             _sounds = ScriptableObject.CreateInstance<SoundManagerDicoSoundSO>();
             _sounds.dicSound = new SoundFXDictionary { [SoundFX.SOUND_CLICK] = SoundPrefab(SoundFX.SOUND_CLICK, 0.2f) };
+            BuildLevelHudAssets();
             _vibrationEnabled = Asset<GlobalPlayerPrefsBool>("vibrationEnabled");
             Engine.SetField(_vibrationEnabled, "defaultValue", true);
             using (var terms = new System.IO.StreamReader(typeof(GameStart).Assembly.GetManifestResourceStream("I2Languages")))
@@ -301,6 +302,191 @@ namespace TalroDor
                 menu.OnLevelCompleted, success.OnLevelCompleted, gameOver.OnLevelCompleted, bestScore.OnLevelCompleted));
 
             BuildAdsButtons(inGame.transform);
+            BuildLevelHud(canvas.transform, handler, inGame, success);
+        }
+
+        static AAGameEvent _incrementProgression, _starsFullEvent, _starsEmptyEvent;
+        static AAGameEventBool _incrementProgressionBool, _onGridProgressionStepCompleted;
+        static AAGameEventFloat _incrementProgressionFloat, _forceProgressionFloat;
+        static AAGameEventInt _forceProgressionInt;
+        static GlobalBool _completeBarOnSuccess, _completeIconBarOnSuccess;
+        static GlobalInt _totalSteps;
+
+        /// <summary>
+        /// The level HUD's assets: the level bar's settings (one correct zone a step: a 4x4 board
+        /// has 8 zones), the icon bar's and the stars', the events, the texts of the grid's bonus step, the star
+        /// sounds, and the star StarsUI loads from Resources, hidden until it is lit (StarsUI hides
+        /// it by its scale, which the screen print doesn't show).
+        /// </summary>
+        static void BuildLevelHudAssets()
+        {
+            _incrementProgression = Asset<AAGameEvent>("incrementProgression");
+            _incrementProgressionBool = Asset<AAGameEventBool>("incrementProgressionBool");
+            _incrementProgressionFloat = Asset<AAGameEventFloat>("incrementProgressionFloat");
+            _forceProgressionInt = Asset<AAGameEventInt>("forceProgressionInt");
+            _forceProgressionFloat = Asset<AAGameEventFloat>("forceProgressionFloat");
+            _starsFullEvent = Asset<AAGameEvent>("starsFullEvent");
+            _starsEmptyEvent = Asset<AAGameEvent>("starsEmptyEvent");
+            _onGridProgressionStepCompleted = Asset<AAGameEventBool>("OnGridProgressionStepCompleted");
+            _completeBarOnSuccess = Asset<GlobalBool>("forceFillImageProgressionToOneWhenSuccess");
+            _completeBarOnSuccess.value = true;
+            _completeIconBarOnSuccess = Asset<GlobalBool>("forceIconBarToOneWhenSuccess");
+            _totalSteps = Asset<GlobalInt>("totalSteps");
+            _menuManagerSettings.progressBarSettings = ScriptableObject.CreateInstance<ProgressBarSettings>();
+            _menuManagerSettings.progressBarSettings.increment = 1f / 8;
+            _menuManagerSettings.progressBarIconSettings = ScriptableObject.CreateInstance<ProgressBarIconSettings>();
+            _menuManagerSettings.starPanelSettings = ScriptableObject.CreateInstance<StarPanelSettings>();
+            _menuManagerSettings.bossCongratulations = "Bonus!";
+            _menuManagerSettings.bossCongratulationsNextLevel = "+1 Hint";
+            foreach (var fx in new[] { "PopStar", "StarSucces", "TripleStarSucces", "Fail" })
+                _sounds.dicSound[fx] = SoundPrefab(fx, 0.5f);
+
+            var star = Engine.NewPrefab("Star");
+            star.AddComponent<RectTransform>();
+            var starUI = star.AddComponent<StarUI>();
+            starUI.canvasGroup = star.AddComponent<CanvasGroup>();
+            starUI.canvasGroup.alpha = 0;
+            starUI.star = UI<Image>("StarImage", star.transform);
+            starUI.text = Text(star.transform, "StarText");
+            starUI.text.text = "*";
+            starUI.particle = star.AddComponent<ParticleSystem>();
+            Engine.AddResource("Star", star);
+        }
+
+        /// <summary>
+        /// The level HUD: the bar the settings pick (the level bar, or the icon bar with its stars)
+        /// and the star row in the in-game panel, moved by the game manager's progression events
+        /// (a correct zone is a step); the grid of the levels toward the next bonus (its last
+        /// step, a gift, gives a hint) with the reward bag in the success panel, a step a level won.
+        /// </summary>
+        static void BuildLevelHud(Transform canvas, GameManagerEventHandler handler, UIPanelInGame inGame, UIPanelSuccess success)
+        {
+            Engine.SetField(handler, "incrementProgression", _incrementProgression);
+            Engine.SetField(handler, "incrementProgressionBool", _incrementProgressionBool);
+            Engine.SetField(handler, "incrementProgressionFloat", _incrementProgressionFloat);
+            Engine.SetField(handler, "forceProgressionInt", _forceProgressionInt);
+            Engine.SetField(handler, "forceProgressionFloat", _forceProgressionFloat);
+
+            UIProgression bar = null;
+            if (_menuManagerSettings.progressionBarType == PROGRESSION_BAR_TYPE.FillBar)
+            {
+                var fillBar = UI<FillImage>("LevelBar", inGame.transform);
+                fillBar.canvasGroup = fillBar.gameObject.AddComponent<CanvasGroup>();
+                fillBar.fillImage = UI<Image>("LevelBarFill", fillBar.transform);
+                fillBar.fillImage.type = Image.Type.Filled;
+                fillBar.fillImage.fillAmount = 0;
+                foreach (var image in new[] { "imageRoundLeft", "imageRoundLeftBorder", "imageRoundRight", "imageRoundRightBorder", "imageFillBorder",
+                             "imageFillWhenSuccess", "imageFillBackground", "imageRound", "imageRoundBorder", "fillBackground" })
+                    Engine.SetField(fillBar, image, UI<Image>(image, fillBar.transform));
+                Engine.SetField(fillBar, "imageFillsBackground", new[] { UI<Image>("imageFillsBackground", fillBar.transform) });
+                Engine.SetField(fillBar, "textCurrentLevel", Text(fillBar.transform, "LevelBarCurrent"));
+                Engine.SetField(fillBar, "textNextLevel", Text(fillBar.transform, "LevelBarNext"));
+                Engine.SetField(fillBar, "forceFillImageProgressionToOneWhenSuccess", _completeBarOnSuccess);
+                Engine.SetField(inGame, "fillImage", bar = fillBar);
+            }
+            if (_menuManagerSettings.progressionBarType == PROGRESSION_BAR_TYPE.SecondType)
+            {
+                var iconBar = UI<FillImageWithIcon>("IconBar", inGame.transform);
+                // A level of 8 steps; the first Init takes them back, so the gauge starts full.
+                iconBar.steps = iconBar.currentStep = 8;
+                iconBar.fillImage = UI<Image>("IconBarFill", iconBar.transform);
+                iconBar.fillImage.type = Image.Type.Filled;
+                Engine.SetField(iconBar, "textProgression", Text(iconBar.transform, "IconBarMissing"));
+                foreach (var image in new[] { "icon", "backgroundImage", "imageBackShadow" })
+                    Engine.SetField(iconBar, image, UI<Image>(image, iconBar.transform));
+                Engine.SetField(iconBar, "imagesOutline", new Image[0]);
+                Engine.SetField(iconBar, "imageBack", new Image[0]);
+                Engine.SetField(iconBar, "starParents", new StarFillIconParent[0]);
+                Engine.SetField(iconBar, "forceFillImageProgressionToOneWhenSuccess", _completeIconBarOnSuccess);
+
+                var stars = UI<StarsPanel>("StarsPanel", iconBar.transform);
+                Engine.SetField(stars, "canvasGroup", stars.gameObject.AddComponent<CanvasGroup>());
+                Engine.SetField(stars, "starsFullEvent", _starsFullEvent);
+                Engine.SetField(stars, "starsEmptyEvent", _starsEmptyEvent);
+                stars.starElements = new System.Collections.Generic.List<StarElement>();
+                for (int i = 0; i < 3; i++)
+                {
+                    var element = UI<StarElement>("StarElement", stars.transform);
+                    Engine.SetField(element, "settings", _menuManagerSettings.starPanelSettings);
+                    foreach (var layer in new[] { "emptyWhite", "fullYellow" })
+                    {
+                        var image = UI<Image>(layer, element.transform);
+                        image.type = Image.Type.Filled;
+                        Engine.SetField(element, layer, image);
+                    }
+                    stars.starElements.Add(element);
+                }
+                inGame.starsPanel = iconBar.starsPanel = stars;
+                Engine.SetField(inGame, "FillImageIcon", bar = iconBar);
+            }
+
+            var starsUI = UI<StarsUI>("Stars", inGame.transform);
+            starsUI.canvasGroup = starsUI.gameObject.AddComponent<CanvasGroup>();
+            starsUI.nbActiveStars = 0;
+            inGame.starsUI = starsUI;
+
+            var bag = UI<UIRewardPanel>("RewardBag", success.panelParent.transform);
+            Engine.SetField(bag, "bag", bag.transform);
+            var grid = UI<UIGridManager>("GridProgression", success.panelParent.transform);
+            const int levelsToBonus = 4;
+            grid.gridProgressionElements = new System.Collections.Generic.List<GridProgressionElement>();
+            var cells = new System.Collections.Generic.List<GridProgressionElement>();
+            for (int step = 0; step <= levelsToBonus; step++)
+            {
+                var config = step < levelsToBonus ? UI<GridProgressionElement>("GridStepConfig", grid.transform) : UI<GridProgressionElementGift>("GridStepConfig", grid.transform);
+                config.tileText = Text(config.transform, "GridStepText");
+                config.tileText.text = step + "/" + levelsToBonus;
+                config.gameObject.SetActive(false);
+                grid.gridProgressionElements.Add(config);
+                var cell = step < levelsToBonus ? UI<GridProgressionElement>("GridStep", grid.transform) : UI<GridProgressionElementGift>("GridStep", grid.transform);
+                cell.imageIcon = UI<Image>("GridStepIcon", cell.transform);
+                cell.imageOutline = UI<Image>("GridStepOutline", cell.transform);
+                cell.imageBackground = UI<Image>("GridStepCircle", cell.transform);
+                cell.imageBackground.color = _menuManagerSettings.colorCircleStart;
+                cells.Add(cell);
+            }
+            Engine.SetField(grid, "list", cells);
+            grid.imageRoundLeft = UI<Image>("GridRoundLeft", grid.transform);
+            grid.imageRoundLeftBorder = UI<Image>("GridRoundLeftBorder", grid.transform);
+            grid.imageRoundRight = UI<Image>("GridRoundRight", grid.transform);
+            grid.imageRoundRightBorder = UI<Image>("GridRoundRightBorder", grid.transform);
+            grid.imageLineBackground = UI<Image>("GridLine", grid.transform);
+            grid.textCurrentLevel = Text(grid.transform, "GridCurrentStep");
+            grid.textNextLevel = Text(grid.transform, "GridNextStep");
+            grid.OnGridProgressionStepCompleted = _onGridProgressionStepCompleted;
+
+            var toBonus = UI<UiGridStepToBonus>("GridStepToBonus", success.panelParent.transform);
+            var stepBar = UI<RectTransform>("GridStepBar", toBonus.transform);
+            var stepBarEnd = UI<UIGridStepToBonusElement>("GridStepBarEnd", stepBar);
+            stepBarEnd.textBonus = Text(stepBarEnd.transform, "GridBonusLevel");
+            Engine.SetField(toBonus, "containerBar", stepBar);
+            toBonus.totalSteps = _totalSteps;
+            toBonus.textLevel = Text(toBonus.transform, "GridLevel");
+            toBonus.textScore = Text(toBonus.transform, "GridScore");
+            toBonus.plusOneHintContainer = UI<RectTransform>("PlusOneHintContainer", toBonus.transform).gameObject;
+            toBonus.plusOneHint = Text(toBonus.plusOneHintContainer.transform, "PlusOneHint");
+            toBonus.plusOneHint.text = "+1";
+            toBonus.plusOneHint.color = new Color(1, 1, 1, 0);
+
+            Listen<AAGameEventListener>(canvas.gameObject, _onGameManagerStarted, Calls(toBonus.OnGameManagerStarted, () =>
+            {
+                var board = Object.FindObjectOfType<Board>();
+                int zones = board.width * board.height / 2;
+                inGame.Init(GameManager.Instance.LevelManager.CurrentLevel, zones);
+                starsUI.Init(zones);
+                grid.Init(CurrentLevel.instance.currentLevel % levelsToBonus, levelsToBonus);
+                toBonus.Init(CurrentLevel.instance.currentLevel, levelsToBonus);
+            }));
+            Listen<AAGameEventListener>(canvas.gameObject, _incrementProgression, Calls(inGame.Increment, starsUI.RemoveStep));
+            Listen<AAGameEventListenerBool>(canvas.gameObject, _incrementProgressionBool, Calls<UnityEventBool, bool>(inGame.Increment));
+            Listen<AAGameEventListenerFloat>(canvas.gameObject, _incrementProgressionFloat, Calls<UnityEventFloat, float>(inGame.Increment));
+            Listen<AAGameEventListenerInt>(canvas.gameObject, _forceProgressionInt, Calls<UnityEventInt, int>(inGame.ForceProgression));
+            Listen<AAGameEventListenerFloat>(canvas.gameObject, _forceProgressionFloat, Calls<UnityEventFloat, float>(inGame.ForceProgression));
+            Listen<AAGameEventListenerBool>(canvas.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(grid.OnGameHasStarted, toBonus.OnGameHasStarted));
+            var levelEnd = Calls<UnityEventIntBoolInt, int, bool, int>(starsUI.OnLevelCompleted, toBonus.OnLevelCompleted, grid.OnLevelCompleted);
+            if (bar != null)
+                levelEnd.AddListener(bar.OnLevelCompleted);
+            Listen<AAGameEventListenerIntBoolInt>(canvas.gameObject, _levelCompletedEvent, levelEnd);
         }
 
         /// <summary>

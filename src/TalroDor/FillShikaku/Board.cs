@@ -27,6 +27,7 @@ namespace TalroDor.FillShikaku
         private Cell[,] Cells;
         private List<Cell> _selectedCells;
         private int _colorIndex;
+        private int _correctZones;
         protected bool onTouchDown = false;
 
         private void Start()
@@ -128,6 +129,9 @@ namespace TalroDor.FillShikaku
                 }
             }
             selectionText.text = counterCorrectZoneSize + "/" + ((width * height) / 2).ToString();
+            // Each correct zone past the most the board has held moves the level's progression a step.
+            for (; _correctZones < counterCorrectZoneSize; _correctZones++)
+                GameManager.Instance.IncrementProgression();
 
             // A win needs exactly half the cell count in correct zones and every cell locked in a
             // zone, e.g. on 4x4 that is 8 correct zones covering all 16 cells.

@@ -66,7 +66,7 @@ namespace TalroDor.FillShikaku
 
                 star.HideText();
 
-                star.UpdateStar(i <= 0, false, true);
+                star.UpdateStar(i <= nbActiveStars, false, true);
 
                 starList.Add(star);
             }
@@ -121,7 +121,7 @@ namespace TalroDor.FillShikaku
                 starList[i].UpdateStar(nbActiveStars >= i + 1, animate);
             }
 
-            if (nbActiveStars == steps && steps > 0)
+            if (nbActiveStars == starList.Count && steps > 0)
                 SoundManager.PlayFX("TripleStarSucces");
             else if (nbActiveStars != 0)
                 SoundManager.PlayFX("StarSucces");

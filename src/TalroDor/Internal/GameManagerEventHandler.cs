@@ -50,6 +50,11 @@ namespace TalroDor.Internal
             iGM.gameHasStartedEvent = gameHasStartedEvent;
             iGM.levelCompletedEvent = levelCompletedEvent;
             iGM.onMainSceneWillBeReload = onMainSceneWillBeReload;
+            iGM.incrementProgression = incrementProgression;
+            iGM.incrementProgressionBool = incrementProgressionBool;
+            iGM.incrementProgressionFloat = incrementProgressionFloat;
+            iGM.forceProgressionInt = forceProgressionInt;
+            iGM.forceProgressionFloat = forceProgressionFloat;
             _currentLevel.OnProgressionCompleted.OnEvent += ProgressionCompleted;
 
             if (onGameManagerStarted)

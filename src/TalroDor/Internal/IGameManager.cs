@@ -180,6 +180,7 @@ namespace TalroDor.Internal
         }
         public virtual void IncrementProgression()
         {
+            incrementProgression.Raise();
         }
         /// <summary>
         /// A call with no arguments binds to the parameterless overload above, never to this one;
@@ -187,6 +188,7 @@ namespace TalroDor.Internal
         /// </summary>
         public virtual void IncrementProgression(bool isPerfect = false)
         {
+            incrementProgressionBool.Raise(isPerfect);
         }
         /// <summary>
         /// An integer argument such as IncrementProgression(1) converts to float and lands here,
@@ -194,9 +196,11 @@ namespace TalroDor.Internal
         /// </summary>
         public virtual void IncrementProgression(float pourcentToAdd)
         {
+            incrementProgressionFloat.Raise(pourcentToAdd);
         }
         public virtual void ForceProgression(float currentProgression)
         {
+            forceProgressionFloat.Raise(currentProgression);
         }
         /// <summary>
         /// ForceProgression(3) picks this int overload, while ForceProgression(3f) picks the float
@@ -204,6 +208,7 @@ namespace TalroDor.Internal
         /// </summary>
         public virtual void ForceProgression(int currentProgressionInt)
         {
+            forceProgressionInt.Raise(currentProgressionInt);
         }
         public virtual void AddFeverAmount()
         {

@@ -217,13 +217,13 @@ namespace TalroDor.Internal.UI
                             starsPanel.DO_ADD_STARS_EVENT(starsAdd);
                         }
                         else
-                            starsPanel.Add1HalfStar();
+                            starsPanel.Add1Half();
                     }
                 }
             }
             else
             {
-                var starsRemove = (level + 1 % settings.stepsForAStar) - level % settings.stepsForAStar;
+                var starsRemove = ((level + 1) % settings.stepsForAStar) - level % settings.stepsForAStar;
 
                 if (starsRemove!=0)
                 {

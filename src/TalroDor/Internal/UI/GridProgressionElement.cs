@@ -41,7 +41,7 @@ namespace TalroDor.Internal.UI
 			{
 				Color color;
 				Color color2;
-				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorLockedDefault, out color);
+				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorUnlockedDefault, out color);
 				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorLockedDefault, out color2);
 				this.imageFillLOCKED.color = color2;
 				this.imageBorderUNLOCKED.color = color;

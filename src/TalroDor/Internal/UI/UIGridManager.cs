@@ -6,6 +6,7 @@ using TMPro;
 using System;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
+using TalroDor.FillShikaku;
 
 namespace TalroDor.Internal.UI
 {
@@ -74,10 +75,10 @@ namespace TalroDor.Internal.UI
                 {
                     GridProgressionElement g = list[i];
 
-                    // A step whose runtime type differs from its type field is only logged. Boss
+                    // A cell whose type differs from its step's type is only logged. Boss
                     // steps keep their own icon. Other steps take the cell's sprite and text flag,
                     // and then the cell's icon is hidden.
-                    if (gridProgressionElements[i].GetType() == this.gridProgressionElements[i].type)
+                    if (g.GetType() == this.gridProgressionElements[i].type)
                     {
                         if (gridProgressionElements[i].GetType() != typeof(GridProgressionElementBoss))
                         {
@@ -285,7 +286,12 @@ namespace TalroDor.Internal.UI
             if (currentProgressionInt <= list.Count - 1)
                 UiGridStepToBonus.instance.AnimPlusOneHint(delegate
                 {
-                    if (list[currentProgressionInt] is GridProgressionElementGift) UIRewardPanel.instance.BagBounce();
+                    // The gift step is the bonus: a hint more, and the bag bounces.
+                    if (list[currentProgressionInt] is GridProgressionElementGift)
+                    {
+                        ButtonHint.instance.HintAmount++;
+                        UIRewardPanel.instance.BagBounce();
+                    }
                     UiGridStepToBonus.instance.Setup();
 
                     // The boss banner shows only when the remainder is exactly 5, which needs
@@ -301,9 +307,13 @@ namespace TalroDor.Internal.UI
             SendAnalyticsToGameAnalytics();
         }
 
+        /// <summary>
+        /// A level won fills the next step.
+        /// </summary>
         public override void OnLevelCompleted(int level, bool success, int score)
         {
-
+            if (success)
+                Increment();
         }
 
         public void SetCompleted()

@@ -80,7 +80,7 @@ namespace TalroDor.Internal.UI
         internal float currentProgression;
 
         /// <summary>
-        /// Whole steps taken since Init.
+        /// Whole steps reached: Init sets the place it is given (on the grid, the level's step).
         /// </summary>
         internal int currentProgressionInt;
 
@@ -128,6 +128,8 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public virtual void Init(int currentLevel, int steps = 0)
         {
+            this.steps = steps;
+            currentProgressionInt = currentLevel;
         }
 
         /// <summary>
@@ -152,10 +154,12 @@ namespace TalroDor.Internal.UI
 
         public virtual void Increment(float pourcentToAdd)
         {
+            currentProgression += pourcentToAdd;
         }
 
         public virtual void Increment(bool isPerfect = false)
         {
+            Increment();
         }
 
         /// <summary>
@@ -173,6 +177,7 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public virtual void ForceProgression(float currentProgression)
         {
+            this.currentProgression = currentProgression;
         }
         
         /// <summary>
@@ -183,6 +188,8 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public virtual void ForceProgression(int currentProgressionInt)
         {
+            this.currentProgressionInt = currentProgressionInt;
+            currentProgression = currentProgressionInt;
         }
 
         /// <summary>
