@@ -50,9 +50,13 @@ namespace TalroDor.Internal
             iGM.gameHasStartedEvent = gameHasStartedEvent;
             iGM.levelCompletedEvent = levelCompletedEvent;
             iGM.onMainSceneWillBeReload = onMainSceneWillBeReload;
-            iGM.forceProgressionFloat = forceProgressionFloat;
             iGM.addFeverAmount = addFeverAmount;
             iGM.onFeverDone = onFeverDone;
+            iGM.incrementProgression = incrementProgression;
+            iGM.incrementProgressionBool = incrementProgressionBool;
+            iGM.incrementProgressionFloat = incrementProgressionFloat;
+            iGM.forceProgressionInt = forceProgressionInt;
+            iGM.forceProgressionFloat = forceProgressionFloat;
             _currentLevel.OnProgressionCompleted.OnEvent += ProgressionCompleted;
 
             if (onGameManagerStarted)
