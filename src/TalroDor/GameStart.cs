@@ -809,6 +809,18 @@ namespace TalroDor
                 Engine.SetField(fillBar, "forceFillImageProgressionToOneWhenSuccess", _completeBarOnSuccess);
                 Engine.SetField(inGame, "fillImage", bar = fillBar);
             }
+            if (_menuManagerSettings.progressionBarType == PROGRESSION_BAR_TYPE.Race)
+            {
+                var raceBar = UI<FillImageRace>("LevelBar", inGame.transform);
+                raceBar.fillImage = UI<Image>("LevelBarFill", raceBar.transform);
+                raceBar.fillImage.type = Image.Type.Filled;
+                foreach (var image in new[] { "imageRoundLeft", "imageRoundLeftBorder", "imageRoundRight", "imageRoundRightBorder", "imageFillBorder" })
+                    Engine.SetField(raceBar, image, UI<Image>(image, raceBar.transform));
+                Engine.SetField(raceBar, "textCurrentLevel", Text(raceBar.transform, "LevelBarCurrent"));
+                Engine.SetField(raceBar, "textNextLevel", Text(raceBar.transform, "LevelBarNext"));
+                Engine.SetField(raceBar, "forceFillImageProgressionToOneWhenSuccess", _completeBarOnSuccess);
+                Engine.SetField(inGame, "fillImageRace", bar = raceBar);
+            }
             if (_menuManagerSettings.progressionBarType == PROGRESSION_BAR_TYPE.SecondType)
             {
                 var iconBar = UI<FillImageWithIcon>("IconBar", inGame.transform);

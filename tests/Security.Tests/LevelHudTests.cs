@@ -141,6 +141,19 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void The_race_bar_keeps_what_each_zone_adds()
+        {
+            MenuManagerSettings.instance.progressionBarType = PROGRESSION_BAR_TYPE.Race;
+            PlayLevel(1);
+            foreach (var d in Solve(Grid()).Take(2))
+            {
+                Drag(d.x0, d.y0, d.x1, d.y1);
+                Engine.Run(BarTween);
+            }
+            Assert.Equal(0.2f, Fill("LevelBarFill"), 3);
+        }
+
+        [Fact]
         public void The_icon_bar_counts_the_steps_down_on_its_stars_and_a_level_won_adds_half_a_star_a_level_lost_takes_it()
         {
             MenuManagerSettings.instance.progressionBarType = PROGRESSION_BAR_TYPE.SecondType;

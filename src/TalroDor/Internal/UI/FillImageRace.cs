@@ -151,6 +151,8 @@ namespace TalroDor.Internal.UI
 																							{
 									//progression can ONLY be during 0f and 1f
 									//if progression goes beyond 1f, replace the 0f with the current progressionExceding 
+									if( _currentProgression < 1.0f )
+										return;
 									float progressionExceding = _currentProgression > 1.0f? UnityEngine.Mathf.Abs( _currentProgression - 1.0f ) : 0.0f;
 
 									_currentProgression = 0f + progressionExceding;
