@@ -11,7 +11,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | where NAME | quit";
+        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | where NAME | sprite NAME | quit";
 
         public static void Main(string[] args)
         {
@@ -73,6 +73,10 @@ namespace Host
                         var found = GameObject.Find(words[1]);
                         Console.WriteLine(found == null ? "no active object named " + words[1]
                             : $"{found.name} at {found.transform.localPosition} turned {found.transform.localEulerAngles}");
+                        break;
+                    case "sprite" when words.Length == 2:
+                        var image = GameObject.Find(words[1])?.GetComponent<UnityEngine.UI.Image>();
+                        Console.WriteLine(image == null ? "no active image named " + words[1] : $"{words[1]} shows {image.sprite?.name ?? "nothing"}");
                         break;
                     case "type" when words.Length >= 3:
                         if (!Engine.Type(words[1], string.Join(" ", words, 2, words.Length - 2)))

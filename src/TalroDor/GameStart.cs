@@ -26,7 +26,7 @@ namespace TalroDor
     /// The start: what Unity's scenes and assets would hold. It creates the assets, registers the
     /// builders of the build scenes (0: loading, 1: game, 2: the daily challenge) and loads scene 0.
     /// </summary>
-    public static class GameStart
+    public static partial class GameStart
     {
         static AAGameEvent _onUpdate, _onFixedUpdate, _onLoadingPageDone, _onGameManagerStarted, _onMainSceneWillBeReload;
         static AAGameEventBool _onUpdateBool, _onFixedUpdateBool, _onLateUpdate, _gameHasStartedEvent, _onGameWinLose;
@@ -248,6 +248,7 @@ namespace TalroDor
             BuildMainMenu();
             BuildHelpers();
             BuildCoinsAndUpgrades();
+            BuildShop();
         }
 
         /// <summary>

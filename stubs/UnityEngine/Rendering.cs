@@ -1,5 +1,5 @@
 // Stand-in for Unity's rendering components and assets: Camera, Renderer (MeshRenderer,
-// SpriteRenderer), MeshFilter, Material, Shader, Sprite, Texture, RenderTexture, and the quality and
+// SpriteRenderer, TrailRenderer), MeshFilter, Material, Shader, Sprite, Texture, RenderTexture, and the quality and
 // render settings. Nothing is drawn; the screen print (Engine.Screen) reads their state. A
 // picture (what a camera sees, in a render texture or read into a texture) is the screen print's
 // world grid.
@@ -139,6 +139,7 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
     public class MeshFilter : Component { }
+    public class TrailRenderer : Renderer { }
 
     public class SpriteRenderer : Renderer
     {

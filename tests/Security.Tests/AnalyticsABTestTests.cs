@@ -6,6 +6,7 @@ using TalraTia.Tool.QuaroVik;
 using TalroDor;
 using TalroDor.Internal;
 using TalroDor.Internal.ABTests;
+using Item = TalraTia.Tech.Items.Item;
 using TalroDor.Internal.Settings;
 using TalroDor.Internal.SOEvent;
 using UnityEngine;

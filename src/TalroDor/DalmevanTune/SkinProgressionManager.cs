@@ -1,4 +1,6 @@
 using TalraTia.Tech.Items;
+using TalraTia.Tool.Shop;
+using UnityEngine;
 
 namespace TalroDor.DalmevanTune
 {
@@ -10,12 +12,13 @@ namespace TalroDor.DalmevanTune
         public const string SkinProgressionSave = "DalmevanSkinProgressionSave";
         public const int StepsNeeded = 10;
 
+        /// <summary>
+        /// The share of the steps made toward the next skin, from 0 to 1.
+        /// </summary>
         public static float ProgressPercent
         {
             get {
-                float a;
-                a = default(float);
-                return a;
+                return (float) _progress / StepsNeeded;
             }
         }
 
@@ -25,21 +28,27 @@ namespace TalroDor.DalmevanTune
         private static int _progress
         {
             get {
-                int a;
-                a = default(int);
-                return a;
+                return PlayerPrefs.GetInt(SkinProgressionSave);
             }
             set {
+                PlayerPrefs.SetInt(SkinProgressionSave, value);
             }
         }
 
+        /// <summary>
+        /// A step more toward the next skin; after the last step, the count starts again.
+        /// </summary>
         public static void DoProgress()
         {
+            _progress = _progress % StepsNeeded + 1;
         }
 
+        /// <summary>
+        /// The first skin of the shop not yet owned, or null when all are.
+        /// </summary>
         public static Skin GetNextSkin()
         {
-            return null;
+            return Shop.Instance.items.Find(_skin => !_skin.IsUnlocked);
         }
     }
 }

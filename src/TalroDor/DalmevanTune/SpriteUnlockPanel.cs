@@ -28,14 +28,26 @@ namespace TalroDor.DalmevanTune
 
         private void Awake()
         {
+            containerGO.SetActive(false);
         }
 
+        /// <summary>
+        /// Shows the item unlocked, its picture and name, until Close, which then calls back.
+        /// </summary>
         public void Show(Sprite sprite, string name, Action onCloseCallback)
         {
+            _onCloseCallback = onCloseCallback;
+            itemImage.sprite = sprite;
+            unlockedText.text = name;
+            containerGO.SetActive(true);
+            onOpenEvent.Raise(true);
         }
 
         public void Close()
         {
+            containerGO.SetActive(false);
+            onOpenEvent.Raise(false);
+            _onCloseCallback?.Invoke();
         }
     }
 }

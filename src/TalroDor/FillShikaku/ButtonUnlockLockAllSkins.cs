@@ -1,7 +1,7 @@
 namespace TalroDor.FillShikaku
 {
     using TalroDor.Internal;
-    using TalroDor.Shop;
+    using TalraTia.Tool.Shop;
     using UnityEngine.UI;
 
     public class ButtonUnlockLockAllSkins : AAMonoBehaviour
@@ -12,9 +12,6 @@ namespace TalroDor.FillShikaku
             // set inverts instead of aligning.
             foreach (var item in Shop.Instance.items)
             {
-                if (item.Category != ItemCategory.Skin)
-                    continue;
-
                 if (item.IsUnlocked)
                     Shop.Instance.Lock(item);
                 else

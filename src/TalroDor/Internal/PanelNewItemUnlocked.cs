@@ -23,7 +23,7 @@ namespace TalroDor.Internal
         [SerializeField] AAGameEventBool onOpenEvent = null;
         [SerializeField] GameObject instantiateObjectToShow = null;
 
-        void _Awake()
+        void Awake()
         {
             container.SetActive(false);
             controller.panelNewItemUnlocked = this;
@@ -66,6 +66,7 @@ namespace TalroDor.Internal
         public void Close()
         {
             container.SetActive(false);
+            Destroy(instantiateObjectToShow);
 
             for (int i = 0; i < radialImages.Count; i++)
             {

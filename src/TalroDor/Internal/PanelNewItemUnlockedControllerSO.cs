@@ -60,7 +60,7 @@ namespace TalroDor.Internal
             {
                 // Returns before any unlock when the saved list is not wired, although the debug
                 // prints above have already run.
-                AADebug.LogWarning("_listItemsAlreadyUnlocked has not been assigned");
+                Debug.LogWarning("_listItemsAlreadyUnlocked has not been assigned");
                 return;
             }
 
@@ -69,13 +69,13 @@ namespace TalroDor.Internal
             // Get firstlist without list string == unlocked yet
             foreach (var item in firstList)
             {
-                AADebug.Log("Object in item first list:" + item.name);
+                Debug.Log("Object in item first list:" + item.name);
 
                 // Membership is an exact, case-sensitive name match. Item names must stay stable
                 // because they are the saved keys.
                 if (!listString.Exists((string s) => s.Equals(item.name)))
                 {
-                    AADebug.Log("Not exist in item list");
+                    Debug.Log("Not exist in item list");
                     itemsToShow.Add(item);
                     // Called only for names that are absent from the saved list.
                     UnlockItem(item);
@@ -119,7 +119,7 @@ namespace TalroDor.Internal
 
             if (instantiateObjectToShow != null)
             {
-                AADebug.Log("Instantiated Item");
+                Debug.Log("Instantiated Item");
             }
             // The copy is made only when the item has a parent, and it is placed beside the
             // original under that parent.
@@ -136,7 +136,7 @@ namespace TalroDor.Internal
             }
             else
             {
-                AADebug.LogWarning("itemToShow.transform.parent is null"); // Horrible too !!!
+                Debug.LogWarning("itemToShow.transform.parent is null"); // Horrible too !!!
             }
 
             // Requires the saved list and its data to be assigned. Find returns null for an absent

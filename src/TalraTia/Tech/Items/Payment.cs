@@ -3,6 +3,10 @@ using UnityEngine;
 namespace TalraTia.Tech.Items {
 	public abstract class Payment : ScriptableObject {
 		public string id;
+		/// <summary>
+		/// Set once the payment has been made.
+		/// </summary>
+		public bool hasBeenBought;
 
 		/// <summary>
 		/// Callers read availability through this property; subclasses supply the check.

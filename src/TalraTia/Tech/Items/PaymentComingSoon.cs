@@ -1,5 +1,3 @@
-using TalraTia.Packages;
-
 namespace TalraTia.Tech.Items {
 	using UnityEngine;
 

@@ -6,6 +6,7 @@ namespace TalraTia.Tech.Items {
         /// </summary>
         public double value;
         public void Pick() {
+            currency.Collect((int) value);
         }
     }
 

@@ -1,7 +1,6 @@
 namespace TalraTia.Tech.Items {
-	using MireNia.Signals.Raw; using System.Collections.Generic;
+	using System.Collections.Generic;
 	using UnityEngine;
-	using TalraTia.Packages;
 	using TalraTia.Tool.Shop;
 	using Random = UnityEngine.Random;
 
@@ -11,22 +10,19 @@ namespace TalraTia.Tech.Items {
 		public List<SubCategorySkinData> subCategoriesSkin;
 		
 		private Shop shop;
-		private ItemManager itemManager;
 
 		public override bool OnCollect() {
-			return default;
+			return base.OnCollect();
 		}
 
 		public override void OnInitialized() {
-			shop = VPackages.API.Shop;
+			shop = Shop.Instance;
 			// Without a shop there is no collected-skin list to roll against, so nothing is set
 			// up.
 			if (shop == null) return;
-			itemManager = VPackages.API.ItemManager;
-			
 			UpdateContent();
-			var _signalUnlockSkin = ScriptableObject.CreateInstance<SignalUnlockSkin>();
-			_signalUnlockSkin.callbacks.AddListener(OnSkinCollected);
+			Skin.OnSkinCollected -= OnSkinCollected;
+			Skin.OnSkinCollected += OnSkinCollected;
 		}
 		
 		private void UpdateContent() {
@@ -34,12 +30,12 @@ namespace TalraTia.Tech.Items {
 			// nothing is rerolled.
 			if (content.Count != 0) return;
 			var _fallbackContent = fallbackRewardForced.content;
-			if (content.Count == 0 && _fallbackContent.Count > 0) content = _fallbackContent;
+			if (content.Count == 0 && _fallbackContent.Count > 0) content = new List<PackContent>(_fallbackContent);
 			if (content.Count != 0) return;
 			var _possibleSkins = new List<Skin>();
 			foreach (var _sub in subCategoriesSkin) _possibleSkins.AddRange(_sub.skins);
 			if (_possibleSkins.Count == 0) return;
-			var _collected = new List<Skin>(shop.Database.Collected);
+			var _collected = new List<Skin>(shop.Collected);
 			var _possibleSkinsLeft = new List<Skin>();
 			// Only skins the player has not collected are candidates; if all are owned, content
 			// stays empty.
@@ -48,7 +44,6 @@ namespace TalraTia.Tech.Items {
 			// The int overload of Random.Range excludes the maximum, so the index stays within the
 			// list.
 			var _skinRolled = _possibleSkinsLeft[Random.Range(0, _possibleSkinsLeft.Count)];
-			itemManager.Add(_skinRolled, 1);
 			var _packContent = new PackContent(_skinRolled, 1);
 			content.Add(_packContent);
 		}

@@ -6,6 +6,7 @@ namespace TalraTia.Tech.Items {
         /// </summary>
         public int numberOfPurchaseDone;
         public SavedPaymentCurrency(int _numberOfPurchaseDone) {
+            numberOfPurchaseDone = _numberOfPurchaseDone;
         }
     }
 

@@ -7,6 +7,8 @@ namespace TalraTia.Tech.Items {
         /// isUsed is false whenever only the collected flag is passed.
         /// </summary>
         public SavedSkin(bool _isCollected, bool _isUsed = false) {
+            isCollected = _isCollected;
+            isUsed = _isUsed;
         }
     }
 

@@ -15,7 +15,7 @@ namespace TalraTia.Tool.Shop
         {
             get
             {
-                return 0;
+                return maxAmount - currentAmount;
             }
         }
 

@@ -10,5 +10,13 @@ namespace TalraTia.Tool.Shop
         /// </summary>
         public Payment payment;
         public PaymentCurrency paymentCurrency;
+
+        /// <summary>
+        /// The category's data ships with the game, set up before the asset is used: there is
+        /// nothing to wait for.
+        /// </summary>
+        private void WaitForDataInit()
+        {
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace TalraTia.Tool.Shop
 {
     public partial class CategoryData : SOSingleton<CategoryData>
     {
-        public List<SubCategoryData> subCategories => null;
+        public List<SubCategoryData> subCategories = new List<SubCategoryData>();
 
         public CategoryColorsData colorsData;
         public CategoryVisual categoryPrefab;
@@ -33,12 +33,18 @@ namespace TalraTia.Tool.Shop
 
         public void DoOnAllItems(Action<Item> _action)
         {
-            
+            foreach (var _subCategory in subCategories)
+                _subCategory.DoOnAllItems(_action);
         }
 
+        /// <summary>
+        /// Adds the category's page to the shop's pages, with its dots zone.
+        /// </summary>
         public CategoryVisual AddShopCategory(ScrollRect _scrollRect, Transform _subCategoryDotsZoneParent)
         {
-            return null;
+            var _visual = Instantiate(categoryPrefab, _scrollRect.content);
+            _visual.Init(this, _subCategoryDotsZoneParent);
+            return _visual;
         }
     }
 }

@@ -1,4 +1,5 @@
-using TalroDor.Internal.GameEvents;
+using TalroDor.Internal;
+using TalroDor.Internal.UI;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
@@ -12,7 +13,7 @@ namespace TalraTia.Tool.Shop
     {
         public Button buttonPicker;
 
-        private CurrencyManager currencyManager;
+        private CoinUiParent currencyManager;
 
         
 
@@ -22,6 +23,7 @@ namespace TalraTia.Tool.Shop
 
         void ONRewardedVideoLoadComplete(bool obj)
         {
+            UpdateInteractivity();
         }
 
         public void UpdateValue()
@@ -31,24 +33,36 @@ namespace TalraTia.Tool.Shop
                 // FindObjectOfType searches the whole scene, so the result is cached. If no
                 // CurrencyManager exists, the field stays null and the search repeats on the next
                 // call.
-                currencyManager = FindObjectOfType<CurrencyManager>();
+                currencyManager = FindObjectOfType<CoinUiParent>();
             }
         }
         
+        /// <summary>
+        /// The button can be clicked while its element's item can be had and a video is ready.
+        /// </summary>
         public void UpdateInteractivity()
         {
+            buttonPicker.interactable = GetComponentInParent<PaymentPicker>().CanBeBought && AASauce.IsRewardedVideoAvailable();
         }
 
         void OnRewardedVideoLoaded(string _adUnit)
         {
+            UpdateInteractivity();
         }
 
         public void ShowRewardedVideo()
         {
+            AASauce.ShowRewardedVideo(OnComplete, "shop_rv_only");
         }
 
+        /// <summary>
+        /// A video watched to the end gives the element's item; otherwise nothing is given.
+        /// </summary>
         void OnComplete(bool _onComplete)
         {
+            if (_onComplete)
+                GetComponentInParent<PaymentPicker>().Pick();
+            UpdateInteractivity();
         }
     }
 }

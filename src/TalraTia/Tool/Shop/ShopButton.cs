@@ -4,6 +4,7 @@ using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using TalraTia.Tech.Items;
 
 namespace TalraTia.Tool.Shop
 {
@@ -11,7 +12,7 @@ namespace TalraTia.Tool.Shop
     {
         [SerializeField] private CurrentLevel currentLevel;
         [SerializeField] private GlobalBool gameHasStarted;
-        [SerializeField] private SOEvent.AAGameEventBool onOpen;
+        [SerializeField] private TalroDor.Internal.SOEvent.AAGameEventBool onOpen;
 
         public TextMeshProUGUI text;
         public GameObject Notification;
@@ -46,29 +47,44 @@ namespace TalraTia.Tool.Shop
 
         void OnEnable()
         {
+            RefreshNotification();
         }
 
         private void Awake()
         {
+            shop = Shop.Instance;
         }
 
+        /// <summary>
+        /// Opens the shop on its category, each element showing its item's state.
+        /// </summary>
         public void DisplayShop()
         {
+            DOEnableCanvas();
+            onOpen.Raise(true);
+            shop.Refresh();
+            ShopCategoryScrolling.Instance.OnPageChanged(shop.categories.IndexOf(category), true);
         }
 
 
+        /// <summary>
+        /// The notification shows while a skin not owned can be bought with the coins held.
+        /// </summary>
         void RefreshNotification()
         {
+            Notification.SetActive(shop.items.Exists(_skin => !_skin.IsUnlocked && _skin.payment is PaymentCurrency && _skin.payment.IsAvailable));
         }
 
         
 
         public void ShowButton()
         {
+            gameObject.SetActive(true);
         }
 
         public void HideButton()
         {
+            gameObject.SetActive(false);
         }
     }
 }

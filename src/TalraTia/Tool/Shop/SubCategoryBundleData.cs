@@ -11,15 +11,9 @@ namespace TalraTia.Tool.Shop
     {
         public List<Bundle> bundles;
 
-        private ItemManager itemManager;
-
         protected override void Reset()
         {
             base.Reset();
-
-            // Reset is an editor callback, so this runs when the asset is created or reset in the
-            // Inspector.
-            itemManager = GameData.Instance.Bundles;
         }
 
         public override void DoOnAllItems(Action<Item> _action)
