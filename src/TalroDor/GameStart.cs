@@ -1,4 +1,6 @@
 using TalroDor.Common;
+using Dalmevan.Meta;
+using EnhancedUI.EnhancedScroller;
 using TalroDor.DalmevanTune;
 using TalroDor.FillShikaku;
 using I2.Loc;
@@ -88,6 +90,7 @@ namespace TalroDor
             _sounds.dicSound = new SoundFXDictionary { [SoundFX.SOUND_CLICK] = SoundPrefab(SoundFX.SOUND_CLICK, 0.2f) };
             _vibrationEnabled = Asset<GlobalPlayerPrefsBool>("vibrationEnabled");
             Engine.SetField(_vibrationEnabled, "defaultValue", true);
+            BuildLeaderboardAssets();
             using (var terms = new System.IO.StreamReader(typeof(GameStart).Assembly.GetManifestResourceStream("I2Languages")))
                 Engine.AddResource("I2Languages", new TextAsset(terms.ReadToEnd()));
 
@@ -402,7 +405,7 @@ namespace TalroDor
             menu.dailyChallengeMenu.gameObject.SetActive(false);
             var leaderboard = MenuPage("LeaderboardPage", scroll.content);
             menu.leaderboardScrollerController = UI<LeaderboardScrollerController>("Leaderboard", leaderboard.transform);
-            menu.leaderboardScrollerController.gameObject.SetActive(false);
+            BuildLeaderboard(menu.leaderboardScrollerController);
 
             var levels = MenuPage("LevelSelectPage", scroll.content);
             var levelSelect = levels.gameObject.AddComponent<LevelSelect>();
@@ -452,6 +455,154 @@ namespace TalroDor
             bigText.container.canvasGroup = bigText.gameObject.AddComponent<CanvasGroup>();
             bigText.container.canvasGroup.alpha = 0;
             bigText.text = Text(bigText.transform, "BigTextText");
+        }
+
+        static LeaderboardData _leaderboardData;
+        static LeaderboardRankData _leaderboardRankData;
+        static LeaderboardAnimationData _leaderboardAnimationData;
+        static LeaderboardConfigData _leaderboardConfig;
+        static FlagsSO _flags;
+        static GlobalPlayerPrefsInt _winLoseRatio;
+
+        /// <summary>
+        /// The leaderboard's assets: the simulated players' names (NicknameManager) and flags (one a
+        /// country in FlagsSO, which FlagPool picks from), the player's own flag, the data of the
+        /// tab's list and of the climb (a board of five places), the climb's config with its
+        /// sounds, the step sound, and the kept win/lose ratio (50 at first).
+        /// </summary>
+        static void BuildLeaderboardAssets()
+        {
+            _flags = ScriptableObject.CreateInstance<FlagsSO>();
+            _flags.countries = new System.Collections.Generic.List<string> { "FR", "US", "GB", "DE", "ES", "IT", "JP", "BR", "CA", "IN" };
+            _flags.spriteList = _flags.countries.ConvertAll(country => new Sprite { name = country });
+            var flagPool = ScriptableObject.CreateInstance<Dalmevan.Pattern.Random.FlagPool>();
+            flagPool.flags = _flags.spriteList;
+            var nicknames = ScriptableObject.CreateInstance<NicknameManager>();
+            nicknames.nicknames = Asset<GlobalListString>("nicknames");
+            nicknames.nicknames.value = new System.Collections.Generic.List<string>
+                { "Alex", "Sam", "Mia", "Leo", "Nora", "Hugo", "Ines", "Kenji", "Lucas", "Emma", "Omar", "Zoe" };
+
+            var row = Engine.NewPrefab("LeaderboardRow");
+            ((RectTransform) row.AddComponent<RectTransform>()).sizeDelta = new Vector2(100, 5.5f);
+            var slot = row.AddComponent<LeaderboardPlayerSlot>();
+            Engine.SetField(slot, "_rankTxt", PrefabPart<TextMeshProUGUI>("Rank", row));
+            Engine.SetField(slot, "_flagIcon", PrefabPart<Image>("Flag", row));
+            Engine.SetField(slot, "_playerName", PrefabPart<TextMeshProUGUI>("Name", row));
+            Engine.SetField(slot, "_score", PrefabPart<TextMeshProUGUI>("Score", row));
+            Engine.SetField(slot, "_background", PrefabPart<Image>("Background", row));
+            Engine.SetField(slot, "_rankBackground", PrefabPart<Image>("RankBackground", row));
+            Engine.SetField(slot, "_outline", PrefabPart<RectTransform>("Outline", row).gameObject);
+            Engine.SetField(slot, "_medal", PrefabPart<Image>("Medal", row));
+            Engine.SetField(slot, "_fxValidation", new System.Collections.Generic.List<GameObject>());
+
+            _leaderboardData = Asset<LeaderboardData>("LeaderboardData");
+            _leaderboardData.slotPrefab = slot;
+            _leaderboardData.slotCount = 5;
+            _leaderboardData.spacing = 1;
+            _leaderboardData.pseudoPool = nicknames;
+            _leaderboardData.flagPool = flagPool;
+            _leaderboardData.PlayerInfo.playerFlag = _flags.spriteList[0];
+            _leaderboardRankData = Asset<LeaderboardRankData>("LeaderboardRankData");
+            _leaderboardAnimationData = Asset<LeaderboardAnimationData>("LeaderboardAnimationData");
+            _leaderboardConfig = Asset<LeaderboardConfigData>("LeaderboardConfigData");
+            _leaderboardConfig.rollSFX = new AudioClip { name = "LeaderboardRoll", length = 1.5f };
+            _leaderboardConfig.endSFXOneShot = new AudioClip { name = "LeaderboardRanked", length = 0.5f };
+            _leaderboardConfig.LeaderboardHideSFX = new AudioClip { name = "LeaderboardHide", length = 0.5f };
+            _leaderboardConfig.PlayerRankProgressingSFX = new AudioClip { name = "LeaderboardTick", length = 0.2f };
+            _leaderboardConfig.PlayerIdentityFlagSprite = _leaderboardData.PlayerInfo.playerFlag;
+            _sounds.dicSound[SoundFX.SOUND_UPGRADE] = SoundPrefab(SoundFX.SOUND_UPGRADE, 0.3f);
+            _winLoseRatio = Asset<GlobalPlayerPrefsInt>("winLoseRatio");
+            Engine.SetField(_winLoseRatio, "defaultValue", 50);
+        }
+
+        static T PrefabPart<T>(string name, GameObject prefab) where T : Component
+        {
+            var part = Engine.NewPrefab(name);
+            part.transform.SetParent(prefab.transform, false);
+            return part.GetComponent<T>() ?? part.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// The leaderboard in the game scene: the tab's list around the player (19 rows of the
+        /// page) and its name field, the climb over everything that the success panel shows, the
+        /// win/lose ratio counted from the level ends, and the player's flag and name over the board
+        /// in a level.
+        /// </summary>
+        static void BuildLeaderboard(LeaderboardScrollerController tab)
+        {
+            var popup = UI<RectTransform>("NamePopup", tab.transform).gameObject;
+            var nameInput = UI<TMP_InputField>("PlayerNameInput", popup.transform);
+            nameInput.onSubmit.AddListener(text => tab.OnConfirmPlayerNameClicked());
+            var list = UI<EnhancedScroller>("LeaderboardList", tab.transform);
+            var listRect = (RectTransform) list.transform;
+            listRect.sizeDelta = new Vector2(100, 19 * 5.5f);
+            listRect.anchoredPosition = new Vector2(0, 49.5f);
+            Engine.SetField(tab, "scroller", list);
+            Engine.SetField(tab, "playerCellViewPrefab", _leaderboardData.slotPrefab);
+            Engine.SetField(tab, "leaderboardData", _leaderboardData);
+            Engine.SetField(tab, "leaderboardRankData", _leaderboardRankData);
+            Engine.SetField(tab, "leaderboardAnimationData", _leaderboardAnimationData);
+            Engine.SetField(tab, "totalRanksCount", LeaderboardConst.lastRank);
+            Engine.SetField(tab, "inputNamePopup", popup);
+            Engine.SetField(tab, "nameInputField", nameInput);
+
+            var climb = UI<Canvas>("LeaderboardClimb", null);
+            climb.enabled = false;
+            var interaction = UI<Canvas>("ClimbInteraction", climb.transform);
+            interaction.enabled = false;
+            var layout = UI<LeaderboardLayout>("ClimbLayout", climb.transform);
+            Engine.SetField(layout, "_slotParent", UI<RectTransform>("ClimbSlots", layout.transform));
+            Engine.SetField(layout, "_leaderboardData", _leaderboardData);
+            layout._leaderboardRankData = _leaderboardRankData;
+            Engine.SetField(layout, "_leaderboardAnimationData", _leaderboardAnimationData);
+            foreach (var image in new[] { "_darkeningImage", "_backgroundImage", "_playerImage", "_playerFrameImage", "_playerFlagImage",
+                         "_ribbonBackgroundImage", "_shineImage", "_movingBehindImage", "_explosionImage", "_entryImage",
+                         "_entryBackgroundImage", "_soundToggleImage", "_hapticToggleImage" })
+                Engine.SetField(layout, image, UI<Image>("Climb" + char.ToUpper(image[1]) + image.Substring(2, image.Length - 7), layout.transform));
+            Engine.SetField(layout, "_playerNameText", Text(layout.transform, "ClimbPlayerName"));
+            Engine.SetField(layout, "_playerNameTextSprites", new Image[0]);
+            var ticker = Text(layout.transform, "ClimbTicker");
+            ticker.text = "Leaderboard";
+            Engine.SetField(layout, "_tickerText", ticker);
+            var entry = Text(layout.transform, "ClimbEntryText");
+            entry.text = "Levels won";
+            Engine.SetField(layout, "_entryText", entry);
+            Engine.SetField(layout, "_entryRankText", Text(layout.transform, "ClimbRank"));
+            Engine.SetField(layout, "_entryScoreText", Text(layout.transform, "ClimbScore"));
+            Engine.SetField(layout, "_entryAdditionalScoreText", Text(layout.transform, "ClimbPoints"));
+            Engine.SetField(layout, "_movingBehindAnimation", layout.gameObject.AddComponent<Animation>());
+            Engine.SetField(layout, "_explosionAnimator", layout.gameObject.AddComponent<Animator>());
+            var leaderboard = climb.gameObject.AddComponent<Leaderboard>();
+            Engine.SetField(leaderboard, "_config", _leaderboardConfig);
+            Engine.SetField(leaderboard, "_canvas", climb);
+            Engine.SetField(leaderboard, "_interactionCanvas", interaction);
+            Engine.SetField(leaderboard, "_layout", layout);
+            Engine.SetField(climb.gameObject.AddComponent<LeaderboardAudio>(), "_audioSource", climb.gameObject.AddComponent<AudioSource>());
+            climb.gameObject.AddComponent<LeaderboardHaptic>();
+
+            var ratio = new GameObject("WinLoseRatioManager").AddComponent<WinLoseRatioManager>();
+            Engine.SetField(ratio, "winLoseRatioSO", _winLoseRatio);
+            Listen<AAGameEventListenerIntBoolInt>(ratio.gameObject, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(ratio.OnSuccess));
+
+            var badgeCanvas = UI<Canvas>("PlayerBadgeCanvas", null);
+            var badge = UI<FlagAndNicknameInGame>("PlayerBubbleMask", badgeCanvas.transform);
+            badge.cg = badge.gameObject.AddComponent<CanvasGroup>();
+            badge.cg.alpha = 0;
+            var container = UI<RectTransform>("BadgeContainer", badge.transform);
+            Engine.SetField(badge, "container", container);
+            Engine.SetField(badge, "fillImage", UI<Image>("BadgeFill", container));
+            badge.flagNicknameGO = UI<RectTransform>("BadgeFlagAndName", badge.transform).gameObject;
+            var badgeFlag = UI<Image>("BadgeFlag", badge.flagNicknameGO.transform);
+            badgeFlag.sprite = _leaderboardData.PlayerInfo.playerFlag;
+            Engine.SetField(badge, "imageFlag", badgeFlag);
+            Engine.SetField(badge, "nicknameTMPro", Text(badge.flagNicknameGO.transform, "BadgeName"));
+            Engine.SetField(badge, "nicknameTMPro_MASK", Text(badge.flagNicknameGO.transform, "BadgeNameMask"));
+            Engine.SetField(badge, "_flags", _flags);
+            var flag = badge.gameObject.AddComponent<Flag>();
+            var board = GameObject.Find("Board").transform;
+            Listen<AAGameEventListener>(badge.gameObject, _onGameManagerStarted, Calls(() => badge.INIT(board), flag.SHOW));
+            Listen<AAGameEventListenerBool>(badge.gameObject, _onUpdateBool, Calls<UnityEventBool, bool>(badge.ONUpdate));
+            Listen<AAGameEventListenerBool>(badge.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(badge.GameHasStarted));
         }
 
         static Page MenuPage(string name, Transform parent)

@@ -79,11 +79,11 @@ namespace UnityEngine
         public static void TouchDown(float x, float y)
         {
             touchStart = new Vector2(x, y);
-            EasyTouch.RaiseDown(MakeGesture(x, y));
+            OnMainThread(() => EasyTouch.RaiseDown(MakeGesture(x, y)));
         }
 
         /// <summary>The finger leaves the screen at world point (x, y).</summary>
-        public static void TouchUp(float x, float y) => EasyTouch.RaiseUp(MakeGesture(x, y));
+        public static void TouchUp(float x, float y) => OnMainThread(() => EasyTouch.RaiseUp(MakeGesture(x, y)));
 
         static partial void ResetInput() => EasyTouch.Clear();
     }

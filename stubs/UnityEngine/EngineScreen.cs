@@ -1,7 +1,7 @@
 // Not Unity's: the engine stand-in's UI input and renderer. Click and Type are the host's and the
 // tests' way to press buttons and fill input fields; Screen prints what the player would see: the
-// UI elements in hierarchy order, the sounds playing, then the world's sprites as a grid by
-// position. It knows no game class.
+// UI elements in hierarchy order (an image by its sprite), the sounds playing, then the world's
+// sprites as a grid by position. It knows no game class.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -22,9 +22,12 @@ namespace UnityEngine
                 && o.components.Any(c => c is IPointerClickHandler && Clickable(c))).Skip(nth - 1).FirstOrDefault();
             if (g == null) return false;
             var e = new PointerEventData(EventSystem.current);
-            Deliver<IPointerDownHandler>(g, h => h.OnPointerDown(e));
-            Deliver<IPointerUpHandler>(g, h => h.OnPointerUp(e));
-            Deliver<IPointerClickHandler>(g, h => h.OnPointerClick(e));
+            OnMainThread(() =>
+            {
+                Deliver<IPointerDownHandler>(g, h => h.OnPointerDown(e));
+                Deliver<IPointerUpHandler>(g, h => h.OnPointerUp(e));
+                Deliver<IPointerClickHandler>(g, h => h.OnPointerClick(e));
+            });
             return true;
         }
 
@@ -36,14 +39,17 @@ namespace UnityEngine
                 if (g.GetComponent<TMP_InputField>() is TMP_InputField tmp && tmp.isActiveAndEnabled)
                 {
                     tmp.text = text;
-                    tmp.onEndEdit.Invoke(tmp.text);
-                    tmp.onSubmit.Invoke(tmp.text);
+                    OnMainThread(() =>
+                    {
+                        tmp.onEndEdit.Invoke(tmp.text);
+                        tmp.onSubmit.Invoke(tmp.text);
+                    });
                     return true;
                 }
                 if (g.GetComponent<InputField>() is InputField field && field.isActiveAndEnabled)
                 {
                     field.text = text;
-                    field.onEndEdit.Invoke(field.text);
+                    OnMainThread(() => field.onEndEdit.Invoke(field.text));
                     return true;
                 }
             }
@@ -133,6 +139,7 @@ namespace UnityEngine
                 case TMP_Text t: return $"text {g.name}: {Quote(t.text)}";
                 case Text t: return $"text {g.name}: {Quote(t.text)}";
                 case Image i when i.type == Image.Type.Filled: return $"fill {g.name} {F(i.fillAmount)}";
+                case Image i when i.sprite != null: return $"image {g.name}: {i.sprite.name}";
                 case Button bt: return Reachable(g) && Clickable(bt) ? $"[{g.name}]" : $"[{g.name}] (disabled)";
                 case Toggle tg: return $"toggle {g.name} {(tg.isOn ? "on" : "off")}";
                 case Slider sl: return $"slider {g.name} {F(sl.value)}";

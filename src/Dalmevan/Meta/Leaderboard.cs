@@ -84,6 +84,9 @@ namespace Dalmevan.Meta
             // directly, so LeaderboardHaptic must be on this GameObject.
             _audio = GetComponent<LeaderboardAudio>();
             _haptic = GetComponent<LeaderboardHaptic>();
+
+            // Each rank step of the climb gets its sound and vibration.
+            _layout.rankProgressionProcessed += OnRankProgressionProcessed;
         }
 
         /// <summary>
@@ -93,6 +96,7 @@ namespace Dalmevan.Meta
         private void OnEnable()
         {
             _rankVibrationThreshold = _config.RankVibrationThreshold;
+            _haptic.Initialize(_rankVibrationThreshold);
             
             // A zero delay clears the blocking canvas before any Show call starts its own delayed
             // toggle.
@@ -141,10 +145,14 @@ namespace Dalmevan.Meta
 
         /// <summary>
         /// Flag colour is reapplied from config whenever the flag changes. The flag may be null
-        /// from the Show overload default.
+        /// from the Show overload default: the player's own flag, from the leaderboard data, shows
+        /// then.
         /// </summary>
         public void SetPlayerInfo(string playerName, Sprite playerFlag)
         {
+            if (playerFlag == null)
+                playerFlag = _layout.LeaderboardData.PlayerInfo.playerFlag;
+            _layout.SetPlayerInfo(playerName, playerFlag);
             _layout.SetPlayerName(playerName);
             
             _layout.SetPlayerFlagSprite(playerFlag);
@@ -237,29 +245,32 @@ namespace Dalmevan.Meta
             if (!_vibrationCancelSource.IsCancellationRequested)
                 _haptic.VibrateOnAnimationStart();
             
-            var currentRank = GetNextRank(previousScore, newScore);
-            var nextRank = GetNextRank(previousScore, newScore);
+            // The player's rank before the points and the one they reach, from the layout's rank
+            // logic: rank 1 is the best, unlike this class's own GetNextRank, whose ranks grow
+            // with the score.
+            var currentRank = _layout.GetPlayerRank();
+            var nextRank = _layout.GetNextRank(previousScore, newScore);
 
-            // When true, a single transition plays and points are shown at the rank already
-            // reached.
+            // When true, a single transition climbs the whole way and points are shown at the rank
+            // reached; with no rank to gain, no transition plays.
             var skipPoints = currentRank != nextRank;
             
-            _layout.Show();
+            _layout.Show(previousScore, newScore);
+            LeaderboardShowFeedback();
+            new LeaderboardAnalytics().SendShowLeaderboardEvent();
             
-            // Each pass uses the reached rank as the new previous score, so one pass advances at
-            // most Ticks steps toward the earned cap.
-            while (nextRank <= GetRankEarned(newScore))
+            // The transition climbs from the player's rank to the next one; a stopped climb ends
+            // the pass too.
+            while (currentRank != nextRank)
             {
                 await _layout.StartTransitionAsync();
                 
                 OnRankUpdated();
 
-                currentRank = nextRank;
+                currentRank = _layout.GetPlayerRank();
                 
                 if(skipPoints)
                     break;
-
-                nextRank = GetNextRank(currentRank, newScore);
             }
             await _layout.DisplayPointsAsync(newScore, skipPoints ? currentRank : nextRank);
 
@@ -342,8 +353,13 @@ namespace Dalmevan.Meta
         
         // Callbacks --------------------
         
+        /// <summary>
+        /// The climb's pass has ended: the player's final rank is shown.
+        /// </summary>
         private void OnRankUpdated()
         {
+            PlayerRankFeedback();
+            _haptic.VibrateOnAnimationEnd();
         }
 
         private void OnRankProgressionProcessed(int rank)

@@ -23,6 +23,11 @@ namespace Dalmevan.Meta
 			return PlayerPrefs.GetInt(LeaderboardConst.playerRankLeaderboardKey, -1);
 		}
 
+		public static void SetPlayerRank(int rank)
+		{
+			PlayerPrefs.SetInt(LeaderboardConst.playerRankLeaderboardKey, rank);
+		}
+
 		public static int GetOldPlayerRank()
 		{
 			return PlayerPrefs.GetInt(LeaderboardConst.oldPlayerRankLeaderboardKey, -1);

@@ -23,14 +23,21 @@ namespace Dalmevan.Meta
 
         public void VibrateOnAnimationStart()
         {
+            Vibrate();
         }
 
         public void VibrateOnAnimationEnd()
         {
+            Vibrate();
         }
 
+        /// <summary>
+        /// Vibrates every rankVibrationThreshold ranks of the climb.
+        /// </summary>
         public void VibrateWhenRankClimbing(int rank)
         {
+            if (rank % _rankVibrationThreshold == 0)
+                Vibrate();
         }
 
         private void Vibrate()

@@ -57,8 +57,6 @@ namespace Dalmevan.Meta
 		private float _inTweenTime;
 		private float _stayTime;
 		private float _outTweenTime;
-		private float _entryDuration;
-		private float _entryTweenIntermediateTime;
 		private float _entryTweenRewardTime;
 
 		private LeaderboardAnalytics _analytics;
@@ -85,6 +83,10 @@ namespace Dalmevan.Meta
 			_playerInfo = new LeaderboardPlayerInfo();
 			_analytics = new LeaderboardAnalytics();
 			_rankLogic = _layoutUI.RankLogic;
+
+			// The animation's rank steps reach the feedback, and its rank updates the player's slot.
+			_layoutAnimation.rankProgressionProcessed += OnRankProgressionProcessed;
+			_layoutAnimation.rankUpdated += _layoutUI.RefreshPlayerRank;
 		}
 
 		private void OnDestroy()
@@ -100,6 +102,7 @@ namespace Dalmevan.Meta
 		{
 			// The score comes from the serialized leaderboard data, not from a caller.
 			_playerInfo.Setup(_leaderboardData.PlayerInfo.Score, playerName, playerFlag);
+			_layoutUI.Fill(_playerInfo);
 		}
 
 		public int GetPlayerRank()
@@ -175,15 +178,20 @@ namespace Dalmevan.Meta
 				OnRankProgressionProcessed(rankTarget);
 			}
 
-			// This 2 s hold also runs after a cancelled loop, and Hide does not shorten it.
-			await Task.Delay(TimeSpan.FromSeconds(2f));
+			// This 2 s hold also runs after a cancelled loop, and Hide does not shorten it. It counts
+			// game time, as the steps do.
+			await WaitAsync(2f);
 		}
 
 		/// <summary>
-		/// Shows the leaderboard at its default view, scaling in over the in-tween time.
+		/// Starts the climb for the points won from previousScore to newScore, keeping the rank it
+		/// reaches as the player's at once, and shows the leaderboard at the player's place before
+		/// it, scaling in over the in-tween time.
 		/// </summary>
-		public void Show()
+		public void Show(int previousScore, int newScore)
 		{
+			_rankLogic.Initialize(previousScore, newScore);
+			_rankLogic.SaveNewRank();
 			gameObject.SetActive(true);
 			_layoutAnimation.SetupDefaultView();
 			transform.localScale = Vector3.zero;
@@ -191,30 +199,28 @@ namespace Dalmevan.Meta
 		}
 
 		/// <summary>
-		/// One entry of the climb: the player's slot moves one rank toward the new rank over the
-		/// entry duration, then stays for the gap between entries.
+		/// The climb's transition: the rank steps of ShowAsync, from the player's place to the new
+		/// one.
 		/// </summary>
 		public async Task StartTransitionAsync()
 		{
-			int rank = _rankLogic.NextRank();
-			IsAnimating = true;
-			await _layoutAnimation.Animate(rank, _entryDuration, _entryTweenIntermediateTime);
-			IsAnimating = false;
-			OnRankProgressionProcessed(rank);
+			await ShowAsync();
 		}
 
 		/// <summary>
-		/// Shows the rank and the points added, counts the score up to the new score over the reward
-		/// tween time, then keeps them on screen for the stay time.
+		/// Shows the rank and the points added and counts the score up to the new score over the
+		/// reward tween time, while the player's slot settles at its place with the points and
+		/// pulses; they stay on screen for the stay time.
 		/// </summary>
 		public async Task DisplayPointsAsync(int score, int rank)
 		{
 			LeaderboardPlayerInfo playerInfo = _leaderboardData.PlayerInfo;
 			_entryRankText.text = rank.ToString();
-			_entryAdditionalScoreText.text = "+" + (score - playerInfo.Score);
-			DOTween.To(value => _entryScoreText.text = Mathf.RoundToInt(value).ToString(), playerInfo.Score, score, _entryTweenRewardTime);
+			_entryAdditionalScoreText.text = "+" + (score - _rankLogic.PreviousScore);
+			DOTween.To(value => _entryScoreText.text = Mathf.RoundToInt(value).ToString(), _rankLogic.PreviousScore, score, _entryTweenRewardTime);
 			playerInfo.Score = score;
-			await WaitAsync(_entryTweenRewardTime + _stayTime);
+			_leaderboardAnimationData.PlayerData.ScoreIncrease = score - _rankLogic.PreviousScore;
+			await Task.WhenAll(_layoutAnimation.LaunchAnimationAsync(), WaitAsync(_entryTweenRewardTime + _stayTime));
 		}
 
 		/// <summary>
@@ -226,7 +232,7 @@ namespace Dalmevan.Meta
 		}
 
 		/// <summary>
-		/// Plays the next entry of the climb, unless one is playing.
+		/// Plays the rest of the climb, unless a step is playing.
 		/// </summary>
 		public void Next()
 		{
@@ -268,8 +274,13 @@ namespace Dalmevan.Meta
 		public void SetLeaderboardInTweenTime(float time) => _inTweenTime = time;
 		public void SetLeaderboardStayTime(float time) => _stayTime = time;
 		public void SetLeaderboardOutTweenTime(float time) => _outTweenTime = time;
-		public void SetLeaderboardEntryDuration(float duration) => _entryDuration = duration;
-		public void SetLeaderboardEntryTweenIntermediateTime(float time) => _entryTweenIntermediateTime = time;
+
+		/// <summary>
+		/// A rank step of the climb animates over the entry duration, then stays for the gap between
+		/// entries: the rank data's step durations.
+		/// </summary>
+		public void SetLeaderboardEntryDuration(float duration) => _leaderboardRankData.rankAnimationDuration = duration;
+		public void SetLeaderboardEntryTweenIntermediateTime(float time) => _leaderboardRankData.rankShowDuration = time;
 		public void SetLeaderboardEntryTweenRewardTime(float time) => _entryTweenRewardTime = time;
 
 		public void SetLeaderboardEntryColor(Color color) => _entryImage.color = color;

@@ -50,15 +50,23 @@ namespace Dalmevan.Meta
         }
 
         /// <summary>
-        /// Slides the player's slot to the rank's place over animationDuration, then keeps it there
-        /// for showDuration (both in seconds).
+        /// Slides the player's slot to the rank's place over animationDuration, lays the board out
+        /// around it, then keeps it there for showDuration (both in seconds).
         /// </summary>
         public async Task Animate(int rank, float animationDuration, float showDuration)
         {
             float moveTimer = (rank - 1) / (float) (_layoutUI.Slots.Count - 1);
             await MoveAnchoredPositionAsync(_playerSlot, _layoutUI.GetSlotAnchoredPositionAtTime(1 - moveTimer, _playerSlot), animationDuration * 1000);
-            _playerSlot.Rank = rank;
-            float end = _layoutUI.Time + showDuration * 1000;
+            _layoutUI.UpdateSlots();
+            await DelayAsync(showDuration * 1000);
+        }
+
+        /// <summary>
+        /// Waits that many milliseconds of game time, frame by frame, as the other phases count it.
+        /// </summary>
+        private async Task DelayAsync(float duration)
+        {
+            float end = _layoutUI.Time + duration;
             while (_layoutUI.Time < end)
                 await Task.Yield();
         }
@@ -96,12 +104,12 @@ namespace Dalmevan.Meta
             // 0.4, so the slide takes 600. BoardSize must be at least 2.
             float moveTimer = _margin * (rankToReach - 1) / ((_layoutUI.Slots.Count - 1) * _margin);
 
-            await Task.Delay(_delayBetweenAnimPhase, cancelToken);
+            await DelayAsync(_delayBetweenAnimPhase);
             // Initially score increase is set to > 0 to avoid <stay in slot> anim at idle time 
             int initialScoreGain = _leaderboardAnimationData.PlayerData.ScoreIncrease;
             _leaderboardAnimationData.PlayerData.ScoreIncrease = 100000;
             await MoveAnchoredPositionAsync(_playerSlot, this._layoutUI.GetSlotAnchoredPositionAtTime(1 - moveTimer, this._playerSlot), _firstPlaceDuration * moveTimer, cancelToken);
-            await Task.Delay(_delayBetweenAnimPhase, cancelToken);
+            await DelayAsync(_delayBetweenAnimPhase);
             _leaderboardAnimationData.PlayerData.ScoreIncrease = initialScoreGain;
             await ProcessSlotsAndScoreIncreaseAsync(cancelToken);
         }

@@ -44,12 +44,17 @@ namespace Dalmevan.Meta
             _slotParent = leaderboard.SlotParent;
             _slotPrefab = _leaderboardData.slotPrefab;
             _slots = new List<LeaderboardPlayerSlot>();
-            RankLogic = new LeaderboardRankLogic(leaderboard._leaderboardRankData);
+            _playerInfo = _leaderboardData.PlayerInfo;
+            RankLogic = new LeaderboardRankLogic(leaderboard._leaderboardRankData, _leaderboardData.slotCount);
             CreateSlots();
         }
         
+        /// <summary>
+        /// The player's slot shows this player info.
+        /// </summary>
         public void Fill(LeaderboardPlayerInfo playerInfo)
         {
+            _playerInfo = playerInfo;
         }
 
         public void MovePlayerSlotInLayoutTransform()
@@ -83,8 +88,12 @@ namespace Dalmevan.Meta
         {
         }
 
+        /// <summary>
+        /// The player's slot shows the rank the player has reached.
+        /// </summary>
         public void RefreshPlayerRank()
         {
+            InitPlayerSlot(PlayerSlot.RectTransform.anchoredPosition, RankLogic.GetPlayerRank());
         }
 
         public void MoveLastSlots()
@@ -117,28 +126,67 @@ namespace Dalmevan.Meta
 
         private LeaderboardPlayerSlot Instantiate()
         {
-            return null;
+            return Object.Instantiate(_slotPrefab, _slotParent);
         }
 
+        /// <summary>
+        /// One slot a place of the board; the one at playerSlotIndex is the player's.
+        /// </summary>
         private void CreateSlots()
         {
+            for (int i = 0; i < _leaderboardData.slotCount; i++)
+                _slots.Add(Instantiate());
+            ActivatePlayerSlot(_slots[_leaderboardData.playerSlotIndex]);
         }
 
+        /// <summary>
+        /// Lays the board out from the top: the player's slot at the player's place, the other slots
+        /// at the other places, each showing the simulated player at the place's rank.
+        /// </summary>
         public void UpdateSlots()
         {
+            int place = LeaderboardConst.firstRank;
+            foreach (LeaderboardPlayerSlot slot in _slots)
+            {
+                if (slot == PlayerSlot)
+                    continue;
+                if (place == RankLogic.PlayerRank)
+                    place++;
+                InitNonPlayerSlot(slot, GetSlotAnchoredPositionAtPlace(place, slot), RankLogic.GetRankAtPlace(place));
+                slot.transform.SetSiblingIndex(place - 1);
+                place++;
+            }
+            InitPlayerSlot(GetSlotAnchoredPositionAtPlace(RankLogic.PlayerRank, PlayerSlot), RankLogic.GetPlayerRank());
+            PlayerSlot.transform.SetSiblingIndex(RankLogic.PlayerRank - 1);
+        }
+
+        /// <summary>
+        /// Where a place of the board stands, 1 being the top.
+        /// </summary>
+        private Vector2 GetSlotAnchoredPositionAtPlace(int place, LeaderboardPlayerSlot slot)
+        {
+            return GetSlotAnchoredPositionAtTime(1 - (place - 1) / (float) (_slots.Count - 1), slot);
         }
 
         private void InitNonPlayerSlot(LeaderboardPlayerSlot slot, Vector2 anchoredPosition, int rank)
         {
+            slot.AnchoredPosition = anchoredPosition;
+            slot.Initialize(CreateSlotInfo(rank, false));
         }
 
         private void InitPlayerSlot(Vector2 anchoredPosition, int rank)
         {
+            PlayerSlot.AnchoredPosition = anchoredPosition;
+            PlayerSlot.Initialize(CreateSlotInfo(rank, true));
         }
 
+        /// <summary>
+        /// The player's info for the player's slot, else the simulated player at that rank.
+        /// </summary>
         private LeaderboardSlotInfo CreateSlotInfo(int rank, bool isPlayer)
         {
-            return null;
+            LeaderboardPlayerInfo playerInfo = isPlayer ? _playerInfo : _leaderboardData.GetAllPlayers()[rank - 1].playerInfo;
+            return new LeaderboardSlotInfo(playerInfo, rank) { isPlayer = isPlayer };
         }
 
         private void OnPlayerNameChanged(string newName)

@@ -49,11 +49,11 @@ namespace Dalmevan.Meta
             remove { _nameChanged -= value; }
         }
 
-        public float Height => 0;
+        public float Height => RectTransform.rect.height;
 
         public Vector2 AnchoredPosition
         {
-            set {}
+            set => RectTransform.anchoredPosition = value;
         }
 
         public int Rank
@@ -66,13 +66,34 @@ namespace Dalmevan.Meta
 
         public RectTransform RectTransform => _rectTransform;
 
-        public void Initialize(LeaderboardSlotInfo slotInfo)
-        {    
+        private void Awake()
+        {
+            _rectTransform = (RectTransform) transform;
         }
 
+        /// <summary>
+        /// The slot shows this slot info from now on.
+        /// </summary>
+        public void Initialize(LeaderboardSlotInfo slotInfo)
+        {    
+            _slotInfo = slotInfo;
+            Refresh(slotInfo);
+        }
 
+        /// <summary>
+        /// Shows the slot info's rank, name, flag and medal, its score when it is to be shown, and the
+        /// outline on the player's own slot.
+        /// </summary>
         public void Refresh(LeaderboardSlotInfo slotInfo)
         {   
+            _rank = slotInfo.rank;
+            _rankTxt.text = slotInfo.rank.ToString();
+            SetSlotName(slotInfo.playerInfo.playerName, slotInfo.isPlayer);
+            SetFlag(slotInfo.playerInfo.playerFlag);
+            SetMedal(slotInfo.medal);
+            _score.text = slotInfo.score.ToString();
+            _score.gameObject.SetActive(slotInfo.showScore);
+            _outline.SetActive(slotInfo.isPlayer);
         }
 
         /// <summary>
@@ -108,12 +129,23 @@ namespace Dalmevan.Meta
         {
         }
 
+        /// <summary>
+        /// The name, also in the name field of the player's slot when the slot has one.
+        /// </summary>
         private void SetSlotName(string slotName, bool isPlayer)
         {
+            _playerName.text = slotName;
+            if (_playerNameInputField != null && isPlayer)
+                _playerNameInputField.text = slotName;
         }
 
+        /// <summary>
+        /// Adds the points to the slot's score.
+        /// </summary>
         public void UpdateScore(int score)
         {
+            _slotInfo.score += score;
+            _score.text = _slotInfo.score.ToString();
         }
 
         public void OnValidation()
@@ -126,10 +158,17 @@ namespace Dalmevan.Meta
 
         private void SetFlag(Sprite flag)
         {
+            if (_flagIcon != null)
+                _flagIcon.sprite = flag;
         }
 
+        /// <summary>
+        /// The medal shows only when the slot has one.
+        /// </summary>
         private void SetMedal(Sprite medal)
         {
+            _medal.sprite = medal;
+            _medal.gameObject.SetActive(medal != null);
         }
     }
 }

@@ -16,6 +16,10 @@ namespace Dalmevan.Meta
         private readonly LeaderboardRankData _data;
         private readonly LeaderboardConfig _config;
         private readonly LeaderboardPlayerInfo _playerInfo;
+        private readonly int _boardSize;
+        // The player's ranks on the whole board before and after the climb, 0 until Initialize
+        private int _rankBefore;
+        private int _rankAfter;
 
         /// <summary>
         /// Private setters mean only this class updates the rank and score state. Other classes can
@@ -34,9 +38,13 @@ namespace Dalmevan.Meta
         /// </summary>
         public bool IsRankProgressionCompleted => PlayerRank == NewRank;
 
-        public LeaderboardRankLogic(LeaderboardRankData data)
+        /// <summary>
+        /// The rank logic of a climb shown on a board of boardSize places.
+        /// </summary>
+        public LeaderboardRankLogic(LeaderboardRankData data, int boardSize)
         {
             _data = data;
+            _boardSize = boardSize;
         }
 
         public LeaderboardRankLogic(LeaderboardConfig config, LeaderboardPlayerInfo playerInfo)
@@ -45,23 +53,72 @@ namespace Dalmevan.Meta
             _playerInfo = playerInfo;
         }
 
+        /// <summary>
+        /// Starts a climb for the points won from previousScore to newScore: from the player's rank
+        /// to GetNextRank. PlayerRank, PreviousRank and NewRank are places on the climb board, 1 at
+        /// the top: the player ends at the top and starts one place lower for every RankStep ranks
+        /// gained, a place standing for as many ranks as it takes to fit the climb on the board.
+        /// </summary>
         public void Initialize(int previousScore, int newScore)
         {
+            PreviousScore = previousScore;
+            NewScore = newScore;
+            _rankBefore = GetSavedRank();
+            _rankAfter = GetNextRank(previousScore, newScore);
+            RankUp = _rankAfter < _rankBefore;
+            int gain = Mathf.Max(0, _rankBefore - _rankAfter);
+            RankStep = Mathf.Max(1, Mathf.CeilToInt(gain / (float) (_boardSize - 1)));
+            NewRank = LeaderboardConst.firstRank;
+            PreviousRank = PlayerRank = NewRank + Mathf.CeilToInt(gain / (float) RankStep);
         }
 
+        /// <summary>
+        /// The player's rank on the board: during a climb the rank of the place reached, else the
+        /// rank kept.
+        /// </summary>
         public int GetPlayerRank()
         {
-            return 0;
+            return _rankAfter == 0 ? GetSavedRank() : GetRankAtPlace(PlayerRank);
         }
 
+        /// <summary>
+        /// The rank the player reaches when the score goes from previousScore to newScore: each
+        /// point passes a share of the players ahead that grows with the win/lose ratio (5% of them
+        /// at a ratio of 50), so the climb slows near the top.
+        /// </summary>
         public int GetNextRank(int previousScore, int newScore)
         {
-            return 0;
+            int rank = GetSavedRank();
+            int gain = Mathf.CeilToInt((rank - LeaderboardConst.firstRank) * (newScore - previousScore) * WinLoseRatioManager.GetRatio() / 1000f);
+            return Mathf.Clamp(rank - gain, LeaderboardConst.firstRank, LeaderboardConst.lastRank);
         }
 
+        /// <summary>
+        /// The next rank, at most rankStep ranks above the player's.
+        /// </summary>
         public int GetNextRankFromStep(int previousScore, int newScore, int rankStep)
         {
-            return 0;
+            return Mathf.Max(GetNextRank(previousScore, newScore), GetSavedRank() - rankStep);
+        }
+
+        /// <summary>
+        /// The rank shown at a place of the climb board: the rank the player leaves at the place the
+        /// climb starts from, else the new rank plus RankStep ranks a place.
+        /// </summary>
+        public int GetRankAtPlace(int place)
+        {
+            if (place == PreviousRank)
+                return _rankBefore;
+            return Mathf.Min(LeaderboardConst.lastRank, _rankAfter + (place - NewRank) * RankStep);
+        }
+
+        /// <summary>
+        /// The rank kept for the player; one with no rank yet is last.
+        /// </summary>
+        private int GetSavedRank()
+        {
+            int rank = LeaderboardDataManager.GetPlayerRank();
+            return rank == -1 ? LeaderboardConst.lastRank : rank;
         }
 
         public LeaderboardBackgroundColors GetPlayerBackgroundsColors()
@@ -87,13 +144,20 @@ namespace Dalmevan.Meta
             return null;
         }
 
+        /// <summary>
+        /// Keeps the rank the climb reaches as the player's rank.
+        /// </summary>
         public void SaveNewRank()
         {   
+            LeaderboardDataManager.SetPlayerRank(_rankAfter);
         }
 
+        /// <summary>
+        /// The rank the climb's points earn.
+        /// </summary>
         public int GetRankEarned(int newScore)
         {
-            return 0;
+            return GetNextRank(PreviousScore, newScore);
         }
 
         /// <summary>

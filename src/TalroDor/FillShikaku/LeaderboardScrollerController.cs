@@ -27,11 +27,11 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
 
   private LeaderboardRankLogic _rankLogic;
   private LeaderboardPlayerInfo _playerInfo;
-  private List<LeaderboardSlotInfo> _data;
+  private List<LeaderboardSlotInfo> _data = new List<LeaderboardSlotInfo>();
 
   private void Start()
   {
-    // _data exists only after this runs, and the scroller delegate methods read it.
+    // _data is filled only when this runs; until then the list is empty.
     Invoke(nameof(UpdateRank), 1);
   }
 
@@ -48,10 +48,9 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
 
   public EnhancedScrollerCellView GetCellView(EnhancedScroller scrollerP, int dataIndex, int cellIndex)
   {
-    // Before each view is handed out, the rank at the same index is copied in, and playerInfo is
-    // replaced with a clone of the local player.
-    _data[dataIndex].rank = leaderboardRankData.GetAllRanks()[dataIndex];
-    _data[dataIndex].playerInfo = _playerInfo.DataClone();
+    // Before each view is handed out, the player's row gets a clone of the local player, and the
+    // others the simulated player at their rank.
+    _data[dataIndex].playerInfo = _data[dataIndex].isPlayer ? _playerInfo.DataClone() : leaderboardData.GetAllPlayers()[_data[dataIndex].rank - 1].playerInfo;
     var cellView = (LeaderboardPlayerSlot)scrollerP.GetCellView(playerCellViewPrefab);
     cellView.Initialize(_data[dataIndex]);
     return cellView;
@@ -59,14 +58,13 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
 
   private void OnPlayerNameChanged(string newName)
   {
-    // The player info is replaced by a renamed clone, so clones already held by slots keep the old
-    // name until refreshed.
+    // The player info is replaced by a renamed clone, which the player's row gets; the views hold
+    // the rows of _data, so the refresh shows the new name.
     var playerInfo = _playerInfo.DataClone();
     playerInfo.playerName = newName;
     _playerInfo = playerInfo;
 
-    // Rebuilding from _rankLogic also replaces a list built in simulate mode.
-    _data = _rankLogic.GetNearPlayerSlots();
+    _data[_data.FindIndex(data => data.isPlayer)].playerInfo = _playerInfo.DataClone();
 
     scroller.RefreshActiveCellViews();
   }
@@ -109,8 +107,7 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
       int dataIndex = baseDataIndex + i;
       if (dataIndex < _data.Count)
       {
-        _data[dataIndex].rank = leaderboardRankData.GetAllRanks()[dataIndex];
-        _data[dataIndex].playerInfo = _playerInfo.DataClone();
+        _data[dataIndex].playerInfo = _data[dataIndex].isPlayer ? _playerInfo.DataClone() : leaderboardData.GetAllPlayers()[_data[dataIndex].rank - 1].playerInfo;
         activeSlotViews.First.Value.Refresh();
         activeSlotViews.AddLast(activeSlotViews.First.Value);
         activeSlotViews.RemoveFirst();
@@ -136,8 +133,9 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
       return;
     }
 
+    var playerIndex = ScrollToPlayerRank(oldRank, 0);
     var playerAnimationCellView =
-        scroller.GetCellViewAtDataIndex(ScrollToPlayerRank(oldRank, 0))
+        scroller.GetCellViewAtDataIndex(playerIndex)
             .GetComponent<LeaderboardPlayerSlot>();
 
     OnConfirmPlayerNameClicked();
@@ -146,17 +144,17 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
         () => 0,
         i =>
         {
-          // i runs from 0 to totalRanksCount - 19, so the position goes from 1 (top) to 0 (bottom).
-          // Example: 119 ranks gives i from 0 to 100.
-          scroller.ScrollPosition = (i / (float)(totalRanksCount - offset)) * scroller.ScrollSize;
+          // i is the row at the top of the viewport, which shows offset rows: it runs from the first
+          // row to the one that puts the player's row at the bottom of the viewport.
+          scroller.ScrollPosition = (i / (float)(_data.Count - offset)) * scroller.ScrollSize;
         }
-        , totalRanksCount - offset, leaderboardAnimationData.scrollAnimationTime);
+        , playerIndex + 1 - offset, leaderboardAnimationData.scrollAnimationTime);
 
     DOScrollTween.onUpdate += () =>
     {
       if (Mathf.RoundToInt(DOScrollTween.ElapsedPercentage() * 100) == 50)
       {
-        ScrollToPlayerRank(oldRank - offset, 1 - offset);
+        ScrollToPlayerRank(oldRank, 1 - offset);
         scroller.RefreshActiveCellViews();
       }
     };
@@ -181,7 +179,7 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
     // Places the list at the old rank before the rows animate back to their own places.
     var newNormalizedPosition = 1 -
                                 (ScrollToPlayerRank(oldRank, 0) /
-                                 (float)(totalRanksCount - offset));
+                                 (float)(_data.Count - offset));
     var playerAnimationCellView =
         scroller.GetCellViewAtDataIndex(ScrollToPlayerRank(oldRank, 0))
             .GetComponent<LeaderboardPlayerSlot>();
@@ -196,21 +194,22 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
       offsetY = 88.84f;
     }
 
-    // Every row starts offsetY units lower for each rank gained and tweens back to zero. Example:
-    // rank 10 to 7 gives 3 x 44.42 = 133.26. Reaching rank 3 uses 88.84 per rank.
+    // Every row starts offsetY units lower for each rank gained and tweens back to its place.
+    // Example: rank 10 to 7 gives 3 x 44.42 = 133.26. Reaching rank 3 uses 88.84 per rank.
     var DOAnchoredPosition = DOTween.To(
         () => playerAnimationCellView.transform.GetComponent<RectTransform>().anchoredPosition
               + new Vector2(0, -1 * offsetY * (oldRank - newRank)),
         i => playerAnimationCellView.transform.GetComponent<RectTransform>().anchoredPosition = i,
-        new Vector2(0, 0), leaderboardAnimationData.scrollAnimationTime);
+        playerAnimationCellView.transform.GetComponent<RectTransform>().anchoredPosition, leaderboardAnimationData.scrollAnimationTime);
 
+    // The list stays at the player's row while the rows move up into place.
     var DOScrollTween = DOTween.To(
         () => newNormalizedPosition,
         i =>
         {
           scroller.ScrollPosition = (1 - i) * scroller.ScrollSize;
         }
-        , 1, leaderboardAnimationData.scrollAnimationTime);
+        , newNormalizedPosition, leaderboardAnimationData.scrollAnimationTime);
     for (int i = 0; i < _data.Count - 2; i++)
     {
       // The getter and setter run later, so each needs its own copy of i. The end value is read
@@ -220,7 +219,7 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
           () => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().anchoredPosition
                 + new Vector2(0, -1 * offsetY * (oldRank - newRank)),
           x => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().anchoredPosition = x,
-          new Vector2(0, 0), leaderboardAnimationData.scrollAnimationTime);
+          scroller.GetCellViewAtDataIndex(i).transform.GetComponent<RectTransform>().anchoredPosition, leaderboardAnimationData.scrollAnimationTime);
       DOTween.To(
           () => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().localPosition,
           x => scroller.GetCellViewAtDataIndex(index).transform.GetComponent<RectTransform>().localPosition = x,
@@ -230,10 +229,11 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
 
     DOScrollTween.onStepComplete += () =>
     {
-      // Only runs if the row-position tween has already finished.
-      if (DOAnchoredPosition.IsComplete()) // Refresh cell views
+      // Only runs if the row-position tween has already finished (a finished tween is killed, so
+      // it no longer plays). The player's row shows the new rank.
+      if (!DOAnchoredPosition.IsPlaying()) // Refresh cell views
       {
-        scroller.RefreshActiveCellViews();
+        ScrollToPlayerRank(newRank, 0);
         playerAnimationCellView.RefreshWithAnimation(
             leaderboardAnimationData);
         for (int i = 0; i < _data.Count - 2; i++)
@@ -247,11 +247,11 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
 
   private int ScrollToPlayerRank(int playerRank, int offset)
   {
-    var scrollPosition = playerRank + offset;
-
     // FindIndex returns -1 when no slot is the player's, and indexing _data with that throws.
     int playerIndex = _data.FindIndex(data => data.isPlayer);
-    _data[playerIndex].rank = leaderboardRankData.GetAllRanks()[playerRank];
+    var scrollPosition = playerIndex + offset;
+
+    _data[playerIndex].rank = leaderboardRankData.GetAllRanks()[playerRank - 1];
     _data[playerIndex].playerInfo = _playerInfo.DataClone();
     scroller.RefreshActiveCellViews();
     // Views are refreshed both before and after the jump so they show the new rank at both
@@ -274,6 +274,8 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
       playerFlag = leaderboardData.PlayerInfo.playerFlag,
       playerName = LeaderboardDataManager.GetPlayerName()
     };
+    // The name is confirmed from the field below, so the field starts with the name kept.
+    nameInputField.text = _playerInfo.playerName;
 
     _rankLogic = new LeaderboardRankLogic(new LeaderboardConfig()
     {
@@ -281,9 +283,10 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
       numberOfPlayers = totalRanksCount
     }, _playerInfo);
 
-    var oldRank = LeaderboardDataManager.GetOldPlayerRank();
-    // -1 means unranked and places the player last. The new rank is stored as the old one at once,
-    // so the next run animates from here.
+    // -1 means unranked (or, for the old rank, never shown) and places the player last. The new
+    // rank is stored as the old one at once, so the next run animates from here.
+    var oldRank = LeaderboardDataManager.GetOldPlayerRank() == -1 ? totalRanksCount :
+        LeaderboardDataManager.GetOldPlayerRank();
     var newRank = LeaderboardDataManager.GetPlayerRank() == -1 ? totalRanksCount :
         LeaderboardDataManager.GetPlayerRank();
 
@@ -309,7 +312,7 @@ public class LeaderboardScrollerController : MonoBehaviour, IEnhancedScrollerDel
   }
 
   /// <summary>
-  /// Stores the raw rank, which may be -1. UpdateRank maps -1 to last place only for the new rank.
+  /// Stores the raw rank, which may be -1: UpdateRank maps -1 to last place.
   /// </summary>
   private void OnApplicationQuit()
   {

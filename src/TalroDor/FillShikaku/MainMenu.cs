@@ -46,12 +46,13 @@ public class MainMenu : MonoBehaviour
   }
 
   /// <summary>
-  /// The rank-up notification shows while the player's rank is better than at the last visit.
+  /// The rank-up notification shows while the player's rank is better than at the last visit (the
+  /// tab places a player never shown last, -1).
   /// </summary>
   public void UpdateNotifications()
   {
     int rank = LeaderboardDataManager.GetPlayerRank(), oldRank = LeaderboardDataManager.GetOldPlayerRank();
-    leaderboardRankUpNotification.SetActive(rank != -1 && oldRank != -1 && rank < oldRank);
+    leaderboardRankUpNotification.SetActive(rank != -1 && (oldRank == -1 || rank < oldRank));
   }
 
   public void Hide()

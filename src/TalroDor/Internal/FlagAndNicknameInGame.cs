@@ -3,6 +3,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.Internal;
+using Dalmevan.Meta;
 
 namespace TalroDor.Internal
 {
@@ -155,6 +156,11 @@ namespace TalroDor.Internal
                // 50/50 pick.
                nickname = _flags.countries[Random.Range(0, _flags.countries.Count)];
                country = Random.Range(0f, 1f) < 0.5f ? "fr" : "en";
+            }
+            else
+            {
+               // The player shows the name kept for the leaderboard.
+               nickname = LeaderboardDataManager.GetPlayerName();
             }
             
             transform.localScale = new Vector3(0, 0, 0);

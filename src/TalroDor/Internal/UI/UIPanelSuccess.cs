@@ -7,6 +7,7 @@ using Object = UnityEngine.Object;
 using TMPro;
 using UnityEngine.SceneManagement;
 using TalroDor.Internal.Settings;
+using Dalmevan.Meta;
 
 namespace TalroDor.Internal.UI {
     public class UIPanelSuccess : UIPanelLevelEndInterface
@@ -106,6 +107,11 @@ namespace TalroDor.Internal.UI {
                     UIPanelContainer.MonoShowSubPanel2(this, DalmevanTune.panelRate);
                 }
             }
+
+            // The leaderboard climb for the level won: the levels won go from one less to the count
+            // kept (the level index reached, from 0).
+            int levelsWon = CurrentLevel.instance.currentLevel;
+            Leaderboard.First.Show(levelsWon - 1, levelsWon, LeaderboardDataManager.GetPlayerName());
         }
 
         public override void DoAnimPanel()
