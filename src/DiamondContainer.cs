@@ -1,6 +1,6 @@
 using UnityEngine;
-using Stage.Scripts;
 using DG.Tweening;
+using TalroDor.Internal.Settings.UI;
 
 public class DiamondContainer : MonoBehaviour
 {
@@ -8,6 +8,7 @@ public class DiamondContainer : MonoBehaviour
     public Transform t;
     public Transform coin3DTransform;
     public Transform parent;
+    public AAParticleSystem collectParticle;
 
     private Tweener tween;
     private bool haveTween;
@@ -28,13 +29,13 @@ public class DiamondContainer : MonoBehaviour
 
     public void DOOnTriggerEnter(Collider other)
     {
-        // Only the first trigger records the position and plays the effects.
+        // Only the first trigger pays the diamond's coin and plays the effects.
         if (alreadyAnimated == false)
         {
-            GameController.Instance.orbPositions.Add(t.position);
+            RewardManagerSettings.instance.currency.ForceAdd(1);
             alreadyAnimated = true;
 
-            ParticlePlayer.Instance.Init(ParticleType.R4_Collect_Total_Diamond, t.position);
+            collectParticle.Spawn(t.position);
 
             t.DOPunchScale(new Vector3(0.2f, 0.2f, 0.2f), 0.5f);
         }

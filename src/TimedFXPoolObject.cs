@@ -6,14 +6,19 @@ public class TimedFXPoolObject : PooledPrefabMonobehavior
     private Tween _killTween;
 
     /// <summary>
-    /// Always returns null whatever the arguments, and nothing is parented, moved or timed.
+    /// A pooled copy of this effect at the position under the parent, put back in its pool after
+    /// the duration.
     /// </summary>
     public TimedFXPoolObject Init(Transform parent, Vector3 position, float duration)
     {
-        return null;
+        var fx = (TimedFXPoolObject) Spawn(position);
+        fx.transform.SetParent(parent);
+        fx._killTween = DOVirtual.DelayedCall(duration, () => EzPool.Destroy(fx.gameObject));
+        return fx;
     }
 
     void OnDisable()
     {
+        _killTween?.Kill();
     }
 }

@@ -248,6 +248,7 @@ namespace TalroDor
             BuildMainMenu();
             BuildHelpers();
             BuildCoinsAndUpgrades();
+            BuildRewards(handler);
         }
 
         /// <summary>
@@ -440,6 +441,98 @@ namespace TalroDor
             Engine.SetField(panel, "buttons", buttons);
             Listen<AAGameEventListener>(panel.gameObject, _onGameManagerStarted, Calls(panel.OnGameManagerStarted));
             Listen<AAGameEventListenerBool>(panel.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(panel.OnGameStarted));
+        }
+
+        /// <summary>
+        /// The coins earned: in the success panel the level's reward (claim, claim x5 with a video,
+        /// no thanks) and its claim wheel, whose arrow turns until stopped and picks the multiplier;
+        /// the confetti of the menu; over the menus the offline earnings, checked when the game
+        /// manager starts; the 3D coin that the reward manager spawns, with its pooled collect effect.
+        /// </summary>
+        static void BuildRewards(GameManagerEventHandler handler)
+        {
+            var rewardSettings = RewardManagerSettings.instance;
+            rewardSettings.useRewardManager.value = true;
+            var success = Object.FindObjectOfType<UIPanelSuccess>();
+            var reward = UI<UICollectRewardContainer>("RewardPanel", success.panelParent.transform);
+            reward.canvasGroup = reward.gameObject.AddComponent<CanvasGroup>();
+            reward.container = UI<RectTransform>("RewardContent", reward.transform).gameObject;
+            var content = reward.container.transform;
+            reward.textCountCoins = Text(content, "RewardCoins");
+            reward.claimBtn = Button("ClaimButton", content, reward.OnClickedClaim).gameObject.AddComponent<UIButtonClaim>();
+            reward.claimRvBtn = Button("ClaimX5Button", content, reward.OnClickedClaimX5).gameObject.AddComponent<UIButtonClaim>();
+            reward.noThanksBtn = Button("NoThanksButton", content, reward.OnClickedNoThanks).gameObject.AddComponent<CanvasGroup>();
+            Button("ClaimWheelButton", content, reward.OnClickedClaimXX);
+            var fadeDelay = Asset<GlobalFloat>("noThanksFadeDelay");
+            fadeDelay.value = 1.5f;
+            Engine.SetField(reward, "noThanksFadeDelay", fadeDelay);
+            Engine.SetField(reward, "noThanksFadeDuration", Asset<GlobalFloat>("noThanksFadeDuration"));
+            reward.OnClickedNextLevelEvent = Asset<AAGameEvent>("OnClickedNextLevelEvent");
+            Listen<AAGameEventListener>(reward.gameObject, reward.OnClickedNextLevelEvent, Calls(handler.OnClickedNextLevelButtonSuccessUI));
+
+            var wheel = UI<UIClaimWheel>("ClaimWheel", content);
+            wheel.gameObject.SetActive(false);
+            reward.claimRvXXBtn = wheel;
+            wheel.forceInit = true;
+            wheel.ratios = new[] { 1f, 1f, 1f, 1f };
+            wheel.textCoefs = new[] { 1, 2, 3, 5 };
+            wheel.arcs = new ThisOtherThing.UI.Shapes.Arc[0];
+            wheel.texts = new TextMeshProUGUI[0];
+            wheel.pieParent = UI<RectTransform>("WheelPie", wheel.transform);
+            wheel.arcPrefab = Engine.NewPrefab("WheelSlice").AddComponent<ThisOtherThing.UI.Shapes.Arc>();
+            wheel.textPrefab = Engine.NewPrefab("WheelSliceText").AddComponent<TextMeshProUGUI>();
+            var arrow = UI<ConstantRotation>("WheelArrow", wheel.transform);
+            arrow.rotSpeed = 7;
+            wheel.arrowTransform = (RectTransform) arrow.transform;
+            Listen<AAGameEventListenerBool>(arrow.gameObject, _onUpdateBool, Calls<UnityEventBool, bool>(arrow.ONFixedUpdate));
+            Button("WheelStopButton", wheel.transform, () => { arrow.Stop(); wheel.OnClick(); });
+            wheel.buttonClaimXX = UI<UIButtonClaimWheel>("WheelClaimButton", wheel.transform);
+            wheel.buttonClaimX1 = UI<UIButtonClaimWheel>("WheelClaimX1Button", wheel.transform);
+            wheel.txtClaimCoef = Text(wheel.transform, "WheelCoef");
+            wheel.txtAnim = Text(wheel.transform, "WheelCoinText");
+            wheel.txtCollectedNumber = Text(wheel.transform, "WheelCollected");
+            wheel.txtNumberToMove = wheel.txtClaimCoef.rectTransform;
+            wheel.txtCollectedToMove = wheel.txtCollectedNumber.rectTransform;
+            wheel.bgToMove = (RectTransform) wheel.pieParent;
+            wheel.hidePanell = UI<RectTransform>("WheelCountUp", wheel.transform).gameObject;
+
+            var menu = Object.FindObjectOfType<MenuManager>();
+            var confettis = UI<UIConfettis>("Confettis", menu.transform);
+            menu.uiConfettis = confettis;
+            confettis.spawnLeftRight = true;
+            ParticleSystem Confetti(string name)
+            {
+                var particles = UI<ParticleSystem>(name, confettis.transform);
+                particles.playOnAwake = false;
+                return particles;
+            }
+            confettis.leftParticleParent = Confetti("ConfettiLeft");
+            confettis.rightParticleParent = Confetti("ConfettiRight");
+
+            var offline = UI<UICollectOfflineEarningsContainer>("OfflineEarnings", menu.transform);
+            offline.canvasGroup = offline.gameObject.AddComponent<CanvasGroup>();
+            var offlineContent = UI<RectTransform>("OfflineContent", offline.transform).gameObject;
+            offlineContent.SetActive(false);
+            Engine.SetField(offline, "container", offlineContent);
+            offline.textCountCoins = Text(offlineContent.transform, "OfflineCoins");
+            offline.claimBtn = Button("OfflineClaimButton", offlineContent.transform, offline.OnClickedClaim).gameObject.AddComponent<UIButtonClaim>();
+            offline.claimRvBtn = Button("OfflineClaimX5Button", offlineContent.transform, offline.OnClickedClaimX5).gameObject.AddComponent<UIButtonClaim>();
+            Engine.SetField(offline, "totalCoinsEarned", Asset<GlobalInt>("totalCoinsEarned"));
+            Engine.SetField(offline, "spendTimeInSeconds", Asset<GlobalInt>("spendTimeInSeconds"));
+            var coinsPerSecond = Asset<GlobalFloat>("offlineCoinsPerSecond");
+            coinsPerSecond.value = 0.05f;
+            Engine.SetField(offline, "VALUE_TO_USE", coinsPerSecond);
+            Listen<AAGameEventListener>(offline.gameObject, _onGameManagerStarted, Calls(offline.OnGameManagerHasStarted));
+
+            var effect = Engine.NewPrefab("CoinCollectEffect");
+            effect.AddComponent<ParticleSystem>();
+            effect.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
+            var coin = Engine.NewPrefab("Coin3D").AddComponent<Coin3D>();
+            coin.value = RewardPrefab.GetIconicCoinValue();
+            coin.locator = coin.transform;
+            coin.collectParticle = effect.AddComponent<AAParticleSystem>();
+            coin.onCollectCoinEvent = Asset<AAGameEventString>("onCollectCoinEvent");
+            Engine.SetField(Object.FindObjectOfType<RewardManager>(), "coin3DPrefab", coin);
         }
 
         /// <summary>
@@ -775,6 +868,7 @@ namespace TalroDor
             starUI.text = Text(star.transform, "StarText");
             starUI.text.text = "*";
             starUI.particle = star.AddComponent<ParticleSystem>();
+            starUI.particle.playOnAwake = false;
             Engine.AddResource("Star", star);
         }
 

@@ -1,6 +1,6 @@
 // Not Unity's: the engine stand-in's UI input and renderer. Click and Type are the host's and the
 // tests' way to press buttons and fill input fields; Screen prints what the player would see: the
-// UI elements in hierarchy order (a raw image with its picture), the sounds playing, then the
+// UI elements in hierarchy order (a raw image with its picture), the sounds and particles playing, then the
 // world's sprites as a grid by position. It knows no game class.
 using System;
 using System.Collections.Generic;
@@ -102,7 +102,7 @@ namespace UnityEngine
             ("orange", 'o', new Color(1, 0.5f, 0)), ("purple", 'p', new Color(0.5f, 0, 0.5f)),
         };
 
-        /// <summary>The screen print: UI lines, the sounds playing, then the world grid and its colour legend.</summary>
+        /// <summary>The screen print: UI lines, the sounds and particles playing, then the world grid and its colour legend.</summary>
         public static string Screen()
         {
             var lines = new List<string>();
@@ -115,6 +115,7 @@ namespace UnityEngine
                 foreach (var source in g.GetComponents<AudioSource>())
                     if (source.enabled)
                         lines.AddRange(source.Playing().Select(clip => "sound: " + clip.name));
+            lines.AddRange(objects.Where(g => g.GetComponent<ParticleSystem>() is ParticleSystem p && p.IsAlive(false)).Select(g => "particles: " + g.name));
             lines.AddRange(WorldGrid(objects));
             return string.Join("\n", lines);
         }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's colliders: 3D (BoxCollider, SphereCollider, MeshCollider) and 2D
 // (BoxCollider2D, CircleCollider2D). Their bounds follow the object's position and scale; the
-// touch stand-in picks objects by them. A Rigidbody holds its mass; nothing is simulated.
+// touch stand-in picks objects by them. A Rigidbody holds its mass and flags; nothing is simulated.
 // LayerMask knows Unity's built-in layers only.
 using UnityEngine;
 
@@ -38,6 +38,8 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public float mass = 1f;
+        public bool isKinematic;
+        public bool useGravity = true;
     }
 
     public class Collider2D : Behaviour

@@ -1,3 +1,4 @@
+using TalroDor.Internal.Settings.UI;
 using UnityEngine;
 
 namespace TalroDor.DalmevanTune
@@ -14,6 +15,12 @@ namespace TalroDor.DalmevanTune
         /// </summary>
         private void OnCollisionEnter(Collision collision)
         {
+            // The first hit presses the button: it sinks by yShift and pays its coin.
+            if (_activated)
+                return;
+            _activated = true;
+            transform.localPosition += Vector3.down * yShift;
+            RewardManagerSettings.instance.currency.ForceAdd(1);
         }
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using TalraTia.Tech;
+using TalroDor.Internal.UI;
 
 namespace TalroDor.DalmevanTune
 {
@@ -11,8 +12,12 @@ namespace TalroDor.DalmevanTune
         public RectTransform CoinsDestination;
         public RectTransform CoinsOrigin;
 
+        /// <summary>
+        /// Coins fly from the origin to the destination to show the amount; the flight pays nothing.
+        /// </summary>
         public void PlayDefaultCoinAnim(int amount)
         {
+            RewardManager.SpawnUICoins(CoinsOrigin, CoinsDestination, CoinsOrigin, null, false, false, amount);
         }
     }
 }

@@ -31,12 +31,24 @@ namespace TalroDor.Internal
             isCollected = false;
         }
 
+        /// <summary>
+        /// The player (or its arms) picks the coin up.
+        /// </summary>
         public override void OnTriggerEnter(Collider other)
         {
+            if (other.gameObject.layer == layerPlayer || other.gameObject.layer == layerArms)
+                OnPicked();
         }
 
+        /// <summary>
+        /// Collected once.
+        /// </summary>
         public override void OnPicked()
         {
+            if (isCollected)
+                return;
+            isCollected = true;
+            OnCollect();
         }
 
         public override void OnCollect(int index = 0, Action callback = null)
@@ -44,6 +56,7 @@ namespace TalroDor.Internal
             // The payload is "index:value", e.g. index 2 and value 5 send "2:5".
             onCollectCoinEvent.Raise(index + ":" + value);
             collectParticle.Spawn(locator.position);
+            base.OnCollect(index, callback);
         }
 
         public void StartRotation()

@@ -1,6 +1,8 @@
 using UnityEngine;
 using DG.Tweening;
 using TalroDor.Internal.SOEvent;
+using TalroDor.Internal.Settings.UI;
+using TalroDor.Internal.Sound;
 
 namespace TalroDor.Internal
 {
@@ -15,6 +17,7 @@ namespace TalroDor.Internal
 
 
         public AAGameEvent onCollectCoinEvent;
+        public AAParticleSystem coinParticles;
 
         bool canOverlapp;
 
@@ -67,7 +70,7 @@ namespace TalroDor.Internal
         public void OnPicked()
         {
             // Calls made outside the Playing state are ignored and leave the coin collectible.
-            if (AAGameAPI.instance.GetCurrentState() != GameState.Playing)
+            if (!GameManager.Instance.gameHasStarted)
                 return;
             if (isCollected)
                 return;
@@ -79,11 +82,12 @@ namespace TalroDor.Internal
             if (this == null)
                 return;
 
-            var c = Instantiate(AAObjectPool.Spawn("COINPARTICLES", AAObjectPool.particlesParentPooler), transform.position, Quaternion.identity);
+            var c = coinParticles.Spawn(transform.position);
 
-            AAObjectPool.DeSpawn(AAObjectPool.Spawn("COIN_CLING", AAObjectPool.audioParentPooler));
+            SoundManager.PlayFX(SoundFX.SOUND_COIN);
+            RewardManagerSettings.instance.currency.ForceAdd(1);
             // Returns the coin to the pool. OnEnable then resets it for reuse.
-            AAObjectPool.DeSpawn(gameObject);
+            EzPool.Destroy(gameObject);
         }
 
         public void ForceOnPicked()

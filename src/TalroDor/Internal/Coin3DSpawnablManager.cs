@@ -18,8 +18,15 @@ namespace TalroDor.Internal
 
         }
 
+        /// <summary>
+        /// Level 1 spawns its own coins; every other level spawns those of the list.
+        /// </summary>
         public void DOSPAWN(int currentLevel)
         {
+            if (currentLevel == 1)
+                level1Only.Spawn(Vector3.zero);
+            else
+                list.ForEach(spawnable => spawnable.Spawn(Vector3.zero));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace TalroDor.Internal
 
         public override void OnSpawned()
         {
-            Log(GlobalEvent.SpawnReward_GFX);
+            Debug.Log("SpawnReward_GFX");
         }
 
         public void Animate(float delay)
@@ -34,7 +34,7 @@ namespace TalroDor.Internal
             sequence.AppendInterval(0.2f).OnComplete(() =>
             {
                 MonoBehaviour mono = this;
-                mono.StartCoroutine(OnCollect());
+                OnCollect();
             });
         }
 

@@ -19,5 +19,20 @@ namespace TalroDor.Internal
         {
             panel.SetActive(true);
         }
+
+        /// <summary>
+        /// The away times, in seconds, set when offline earnings are shown.
+        /// </summary>
+        public static int timeBF, timeComeBack;
+
+        public static void ChangeTimeBFTime(int time)
+        {
+            timeBF = time;
+        }
+
+        public static void ChangeTimeComeBack(int time)
+        {
+            timeComeBack = time;
+        }
     }
 }

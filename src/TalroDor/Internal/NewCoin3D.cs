@@ -2,6 +2,8 @@ using UnityEngine;
 using DG.Tweening;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal;
+using TalroDor.Internal.Settings.UI;
+using TalroDor.Internal.Sound;
 
 namespace TalroDor.Internal
 {
@@ -13,7 +15,7 @@ namespace TalroDor.Internal
         bool isCollected = false;
         public Transform coinTransform;
         public GameObject particlesGO;
-        public AAGameEvent onCollectCoinEvent;
+        public AAGameEventInt onCollectCoinEvent;
         [HideInInspector] DG.Tweening.Tweener tween;
         Sequence sequence;
 
@@ -38,10 +40,11 @@ namespace TalroDor.Internal
             // Only the visual child is hidden. The root stays active.
             coinTransform.gameObject.SetActive(false);
 
-            SoundManagerEditor.PlayOneShot("CoinSound");
+            SoundManager.PlayFX(SoundFX.SOUND_COIN);
             var h = GameObject.Instantiate(particlesGO, transform.position, Quaternion.identity);
+            RewardManagerSettings.instance.currency.ForceAdd(51);
             onCollectCoinEvent.Raise(51);
-            AADebug.Log("[3DCoins] Coin picked.");
+            Debug.Log("[3DCoins] Coin picked.");
         }
 
 
@@ -52,7 +55,7 @@ namespace TalroDor.Internal
                 tween.Kill();
             // Two yoyo loops go out and back once, taking 2 * 0.8 = 1.6 s, and then the tween
             // stops.
-            tween = transform.DORotate(new Vector3(transform.rotation.x, 360, transform.rotation.z), 0.8f, RotateMode.FastBeyond360).SetLoops(2, LoopType.Yoyo);
+            tween = transform.DORotate(new Vector3(transform.eulerAngles.x, 360, transform.eulerAngles.z), 0.8f, RotateMode.FastBeyond360).SetLoops(2, LoopType.Yoyo);
         }
 
         void OnEnable()

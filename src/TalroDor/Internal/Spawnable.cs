@@ -4,7 +4,7 @@ using TalroDor.Internal.SOEvent;
 
 namespace TalroDor.Internal
 {
-    [RequireComponent(typeof(AAGameEventListener_OnMainSceneWillBeReloaded))]
+    [RequireComponent(typeof(AAGameEventListener))]
     public class Spawnable<T> : AAMonoBehaviour where T : PooledPrefabMonobehavior
     {
         [SerializeField] T prefab;
@@ -37,16 +37,27 @@ namespace TalroDor.Internal
         }
 
         /// <summary>
-        /// The base returns null; callers get an instance only from a subclass override.
+        /// A pooled copy of the prefab at that local position under this spawner, kept in the list.
         /// </summary>
         public virtual T Spawn(Vector3 localPosition)
         {
-            return null;
+            var spawned = (T) prefab.Spawn(transform.position);
+            spawned.transform.SetParent(transform);
+            spawned.transform.localPosition = localPosition;
+            spawnedList.Add(spawned);
+            return spawned;
         }
         
 
+        /// <summary>
+        /// The spawned copies still out go back to their pool.
+        /// </summary>
         protected virtual void DespawnAll()
         {
+            foreach (var spawned in spawnedList)
+                if (spawned != null)
+                    EzPool.Destroy(spawned.gameObject);
+            spawnedList.Clear();
         }
     }
 }

@@ -63,10 +63,8 @@ namespace TalroDor.Internal
 
                 for(int u = 0; u<ratios.Length; u++)
                 {
-                    // Equals T²/(1 + S·T), with T the sum of ratios and S the sum before this
-                    // entry. Example: ratios {1,1,2}, T = 4, gives 16, 3.2 and about 1.78. If
-                    // every ratio is 0, 1/T is infinity and each entry comes out 0.
-                    realRatios[u] = 1F/((1F/tmp)*((1F/tmp)+tmp2));
+                    // The entry's share of a turn: ratios {1,1,2} give 0.25, 0.25 and 0.5.
+                    realRatios[u] = ratios[u] / tmp;
 
                     tmp2+=ratios[u];
                 }
@@ -193,7 +191,7 @@ namespace TalroDor.Internal
                 {
                     // Entry u lands at (u + n) mod length; with 4 slices and n = 1, entry 0 goes
                     // to slot 1 and entry 3 to slot 0.
-                    realRatios[(u+n) % ratios.Length] = 1F / ((1F / tmp) * ((1F / tmp) + tmp2));
+                    realRatios[(u+n) % ratios.Length] = ratios[u] / tmp;
                     tmp2 += ratios[u];
                 }
             }
@@ -251,7 +249,8 @@ namespace TalroDor.Internal
 
         /// <summary>
         /// Returns the coefficient of the slice before the first one whose start exceeds angle in
-        /// degrees, or 1 past the last start. Needs BuildPie to have filled angles.
+        /// degrees, or the last slice's coefficient past its start. Needs BuildPie to have filled
+        /// angles.
         /// </summary>
         private int GetBonusCoef(float angle)
         {
@@ -263,7 +262,7 @@ namespace TalroDor.Internal
                 }
             }
 
-            return 1;
+            return textCoefs[angles.Length - 1];
         }
 
         private void OnDrawGizmos()
@@ -292,10 +291,10 @@ namespace TalroDor.Internal
             g.SetActive(false);
             g.SetActive(true);
 
-            // localEulerAngles.z is in [0, 360); z = 90 gives angle 3690, and 2610 is passed on.
+            // localEulerAngles.z is in [0, 360); z = 90 gives angle 3690, and 90 is passed on.
             int angle = Mathf.RoundToInt(3600 + arrowTransform.localEulerAngles.z);
 
-            var coef = GetBonusCoef(angle - 1080);
+            var coef = GetBonusCoef(angle % 360);
             Debug.Log("End: " + angle + " Coef: " + coef);
 
             int nbCoins = RewardManagerSettings.instance.coinsReward; //Base reward
@@ -303,7 +302,8 @@ namespace TalroDor.Internal
 
             string claimText = "<size=20>COIN</size>";
 
-            bool boosted = angle < 2520;
+            // A multiplier above 1 is won with a rewarded video.
+            bool boosted = coef > 1;
             
             if(boosted) 
             {
@@ -317,9 +317,9 @@ namespace TalroDor.Internal
             }
             
             var nbStep = 50;
-            // Integer division: under 50 base coins step is 0 and the count-up loop below does not
-            // run.
-            var step = nbCoins/nbStep;
+            // One step for every 50 base coins, and at least one, so a reward under 50 coins is
+            // still paid.
+            var step = Mathf.Max(1, nbCoins/nbStep);
 
             // Punch duration runs 0.5 to 18.75 s; 1000 coins gives step 20 and 5 s.
             var timingPower = Mathf.Clamp(step, 2, 75) * .25f;
@@ -347,7 +347,7 @@ namespace TalroDor.Internal
 
                 if (boosted)
                 {
-                    AASauce.ShowRewardedVideo(null, "boosted_wheel_claim");
+                    AASauce.ShowRewardedVideo(watched => { if (watched) nbCoins *= coef; }, "boosted_wheel_claim");
                 }
                 else
                 {
@@ -367,12 +367,13 @@ namespace TalroDor.Internal
                 
                 float dur = step*.2f;
                 
-                // Step i shows the start balance plus i + 1 after step × 0.01 × i seconds; with
-                // step 20 the updates come every 0.2 s, the last at 3.8 s.
+                // Step i shows the start balance plus i + 1 steps' share of the coins after
+                // step × 0.01 × i seconds; with step 20 the updates come every 0.2 s, the last at
+                // 3.8 s.
                 for (int i = 0; i < step; i++)
                 {
                     var index = i;
-                    var tempNewText = (nCoinsCurrent+index+1).ToString();
+                    var tempNewText = (nCoinsCurrent + nbCoins * (index + 1) / step).ToString();
                     if(index == step-1)
                     {
                         var tf = txtClaimCoef.rectTransform;

@@ -36,14 +36,19 @@ namespace TalroDor.Internal
 
         }
 
+        /// <summary>
+        /// The confetti bursts from the left and right sides, or from the bottom corners.
+        /// </summary>
         public void Show()
         {
-
+            foreach (var particles in spawnLeftRight ? new[] { leftParticleParent, rightParticleParent } : new[] { bottomLeftParticleParent, bottomRightParticleParent })
+                particles.Play();
         }
 
         public void Hide()
         {
-
+            foreach (var particles in GetComponentsInChildren<ParticleSystem>())
+                particles.Stop();
         }
 
     }

@@ -63,8 +63,9 @@ namespace TalroDor.Internal.UI
 
 		public static Coin3D SpawnCoin(Vector3 pos, Quaternion rot, Transform container)
 		{
-			var coin = Instantiate(instance.coin3DPrefab, pos, rot, container);
-			coin.OnSpawned();
+			var coin = (Coin3D) instance.coin3DPrefab.Spawn(pos);
+			coin.transform.SetParent(container);
+			coin.transform.rotation = rot;
 			return coin;
 		}
 

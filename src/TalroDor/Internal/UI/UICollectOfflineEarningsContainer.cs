@@ -1,12 +1,7 @@
 using System;
 using TalroDor;
-using Internal.DalmevanTune;
-using TalroDor.Internal.EconomySystem;
-using TalroDor.Internal.Managers;
 using TalroDor.Internal.Settings;
 using TalroDor.Internal.SOEvent;
-using TalroDor.Internal.Timer;
-using BonusSystem.Scripts.Runtime.Timer;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,7 +14,11 @@ namespace TalroDor.Internal.UI
     {
         
 
-        private const string LAST_OPEN_TIME = "LAST_OPEN_TIME";
+        /// <summary>
+        /// The last time the game was open, in ticks; its own key, apart from the wheel of
+        /// fortune button's "LAST_OPEN_TIME".
+        /// </summary>
+        private const string LAST_OPEN_TIME = "OFFLINE_LAST_OPEN_TIME";
 
         [SerializeField] private DateTime _lastOpenedTime;
         [SerializeField] private GameObject container;
@@ -50,6 +49,9 @@ namespace TalroDor.Internal.UI
         public RectTransform targetUICoin;
         [SerializeField] private protected AAGameEvent OnUpdateCoinEvent;
 
+        /// <summary>
+        /// The coins earned for each second away.
+        /// </summary>
         [SerializeField] private GlobalFloat VALUE_TO_USE;
 
         private int minTime
@@ -69,23 +71,36 @@ namespace TalroDor.Internal.UI
         }
 
 
+        /// <summary>
+        /// A cheat: the saved last-open time goes back an hour, so the next start counts one hour
+        /// more away.
+        /// </summary>
         public static void Add1Hour()
         {
+            var lastOpened = PlayerPrefs.GetString(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
+            PlayerPrefs.SetString(LAST_OPEN_TIME, new DateTime(Convert.ToInt64(lastOpened)).AddHours(-1).Ticks.ToString());
         }
 
         public void Awake()
         {
             if (_currentLevel == null)
-                _currentLevel = Resources.Load(
-                    MenuManagerSettings.instance.currentLevel) as CurrentLevel;
+                _currentLevel = CurrentLevel.instance;
         }
 
-        public void Start()
+        /// <summary>
+        /// The game closing or going to the background keeps the time for the next start, whose
+        /// check runs again.
+        /// </summary>
+        void OnApplicationPause(bool paused)
         {
-            // Removing first ensures this instance is subscribed only once.
-            SceneTransitionManager.afterLevelLoaded-= OnGameManagerHasStarted;
-            SceneTransitionManager.afterLevelLoaded-= OnGameManagerHasStarted;
-            SceneTransitionManager.afterLevelLoaded+= OnGameManagerHasStarted;
+            if (paused)
+                OnApplicationQuit();
+        }
+
+        void OnApplicationQuit()
+        {
+            PlayerPrefs.SetString(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
+            aleadyChecked = false;
         }
 
         public void OnGameManagerHasStarted()
@@ -101,7 +116,7 @@ namespace TalroDor.Internal.UI
             Debug.Log($"OfflineEarrning");
 
             var lastOpenedCoded =
-                PlayerPrefsUtility.GetValueSecure(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
+                PlayerPrefs.GetString(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
 
             _lastOpenedTime = new DateTime(Convert.ToInt64(lastOpenedCoded));
             // Only a stored value of zero ticks gives DateTime.MinValue.
@@ -113,18 +128,19 @@ namespace TalroDor.Internal.UI
 
                 Debug.Log("HIDE " + name);
                 Hide();
+                return;
             }
             else
-                // Determine how much seconds have passed
-                spendTimeInSeconds.value = (int)(DateTime.Now.Subtract(_lastOpenedTime)
-                    .TotalSeconds);
+                // Determine how much seconds have passed, up to the cap of maxTime minutes
+                spendTimeInSeconds.value = (int)Math.Min(DateTime.Now.Subtract(_lastOpenedTime)
+                    .TotalSeconds, maxTime * 60);
 
             Debug.LogWarning($"spendTime: {spendTimeInSeconds.value} " +
                              $"total minutes: {spendTimeInSeconds.value / 60}" +
                              $"total minutes: {spendTimeInSeconds.value / 60}"
             );
             // Example: 0.5 coins per second, 3600 seconds away and coefCoins 2 give 3600 coins.
-            var coinsPreCalc = SkinManager.Instance.CurrentSkinData.coinsPerSecondGathered
+            var coinsPreCalc = VALUE_TO_USE.value
                                * spendTimeInSeconds.value
                                * MenuManagerSettings.instance.offlineReward.coefCoins;
 
@@ -144,6 +160,7 @@ namespace TalroDor.Internal.UI
                 else
                 {
                     container.SetActive(true);
+                    textCountCoins.text = totalCoinsEarned.value.ToString();
 
                     // Random.Range with ints excludes the maximum, so this adds 60 to 7199
                     // seconds. For example, 600 seconds away gives 660 to 7799.
@@ -153,8 +170,8 @@ namespace TalroDor.Internal.UI
                     time = spendTimeInSeconds.value + UnityEngine.Random.Range(1 * 60, 120 * 60);
                     DalmevanTune.ChangeTimeComeBack(time);
 
-                    Debug.LogError("TIMEDATECOIN");
-                    Debug.LogError(DateTime.Now.ToString());
+                    Debug.Log("TIMEDATECOIN");
+                    Debug.Log(DateTime.Now.ToString());
                 }
             }
             else
@@ -175,14 +192,13 @@ namespace TalroDor.Internal.UI
         {
             if (isSuccess == true)
             {
-                Debug.LogError("OnClaimX5");
-                // Pays five times VALUE_TO_USE, and the int cast drops any fraction.
-                var val = VALUE_TO_USE * 5;
-                Player.Instance.CurrentData.AddCoins(
-                    (int)val, true,
-                    AAGameSource.loseLevel.ToString());
+                Debug.Log("OnClaimX5");
+                // Pays five times the coins earned.
+                var val = totalCoinsEarned * 5;
+                RewardManagerSettings.instance.currency.ForceAdd(
+                    (int)val);
 
-                UiManager.Current.CurrentPanelLevelEnd.hidden.value = true;
+                _hidden = true;
                 DOAnimCoinsUI();
 
                 //close the panel
@@ -192,9 +208,8 @@ namespace TalroDor.Internal.UI
 
         public void OnClickedClaim()
         {
-            Debug.LogError("OnClaimNOTX5");
-            Player.Instance.CurrentData.AddCoins((int)VALUE_TO_USE, true,
-                AAGameSource.loseLevel.ToString());
+            Debug.Log("OnClaimNOTX5");
+            RewardManagerSettings.instance.currency.ForceAdd(totalCoinsEarned.value);
             DOAnimCoinsUI();
             DOVirtual.DelayedCall(2, delegate { CloseRewardedPannel(); });
         }
@@ -211,14 +226,13 @@ namespace TalroDor.Internal.UI
 
         private void CloseRewardedPannel()
         {
-            UiManager.Current.CurrentPanelLevelEnd.uiCollectOfflineEarningsContainer.gameObject.SetActive(false);
+            container.SetActive(false);
         }
 
         private void DisableAllButtons()
         {
-            // Blocks raycasts on every CanvasGroup in the scene, not only this panel, so no second
-            // claim lands before closing. Nothing here restores them.
-            var e = FindObjectsOfType<CanvasGroup>();
+            // Blocks raycasts on this panel's CanvasGroups, so no second claim lands before closing.
+            var e = GetComponentsInChildren<CanvasGroup>();
             foreach (var element in e)
             {
                 DisableButton(element);

@@ -65,8 +65,12 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public bool useClaimWheelButton => false;
 
+        /// <summary>
+        /// The claim wheel shows in place of the claim and no-thanks buttons.
+        /// </summary>
         public void OnClickedClaimXX()
         {
+            claimRvXXBtn.gameObject.SetActive(true);
         }
         public void OnClickedClaimX5()
         {
@@ -75,7 +79,7 @@ namespace TalroDor.Internal.UI
 
         private void OnRvSuccess(bool isSuccess)
         {
-            // In the editor the result is forced to success, so the doubled payout runs without a
+            // In the editor the result is forced to success, so the x5 payout runs without a
             // real ad result.
             if (TalroDorSettings.instance.debug.isInUnityEditor)
                 isSuccess = true;
@@ -120,15 +124,10 @@ namespace TalroDor.Internal.UI
 
         private void DOAnimCoinsUI()
         {
-            // The label shows the base reward plus a tenth, rounded down, for example
-            // 57 + (int)5.7 = 62.
+            // The label shows the reward that Claim pays.
             int num = settings.coinsReward;
 
-            float coins = num;
-            float bonus = coins * 0.1f;
-            int total = num + (int)bonus;
-
-            textCountCoins.text = System.Convert.ToString(total);
+            textCountCoins.text = System.Convert.ToString(num);
         }
 
         private void LoadNextLevel()

@@ -176,5 +176,18 @@ namespace TalroDor.Internal.Settings.UI
 		public GlobalVector3 scaleStars;
 
 		public StarPanelSettings starPanelSettings;
+
+		/// <summary>
+		/// Offline earnings: the time away counted, at most this many minutes, and the factor on
+		/// the coins earned in it.
+		/// </summary>
+		public OfflineRewardSettings offlineReward = new OfflineRewardSettings();
+
+		[System.Serializable]
+		public class OfflineRewardSettings
+		{
+			public int maxEarnOfflineTimeMinute = 120;
+			public float coefCoins = 1f;
+		}
 	}
 }
