@@ -184,7 +184,8 @@ namespace TalroDor
 
         /// <summary>
         /// On the success panel: the progression view, the offer of the skin reached for a video
-        /// (claim, or "no thanks" after a second, both going on to the next level) and the panel
+        /// (claim, or "no thanks" after a second, both going on to the next level as the reward
+        /// panel's next-level event does) and the panel
         /// that shows the skin unlocked until it is closed.
         /// </summary>
         static void BuildSkinProgression()
@@ -198,9 +199,6 @@ namespace TalroDor
             view.Text = Text(view.Root.transform, "SkinProgressText");
             view.OnSkinProgressionReadyEvent = _onSkinProgressionReady;
 
-            var onNextLevel = Asset<AAGameEvent>("onClickedNextLevelButton");
-            var handler = Object.FindObjectOfType<GameManagerEventHandler>();
-            Listen<AAGameEventListener>(handler.gameObject, onNextLevel, Calls(handler.OnClickedNextLevelButtonSuccessUI));
             var popupObject = new GameObject("SkinRVUnlockPopup", typeof(RectTransform));
             popupObject.SetActive(false);
             popupObject.transform.SetParent(success.panelParent.transform, false);
@@ -209,8 +207,8 @@ namespace TalroDor
             Text(popup.Root.transform, "SkinOfferText").text = "Unlock this skin?";
             popup.iconSkinImage = UI<Image>("SkinOfferImage", popup.Root.transform);
             Button("ClaimSkinButton", popup.Root.transform, popup.OnClaimClicked);
-            popup.NoThanksButton = Button("NoThanksButton", popup.Root.transform, popup.OnNoThanksClicked).gameObject;
-            Engine.SetField(popup, "onClickedNextLevelButton", onNextLevel);
+            popup.NoThanksButton = Button("SkinNoThanksButton", popup.Root.transform, popup.OnNoThanksClicked).gameObject;
+            Engine.SetField(popup, "onClickedNextLevelButton", Object.FindObjectOfType<UICollectRewardContainer>().OnClickedNextLevelEvent);
             Listen<AAGameEventListenerSkin>(popupObject, _onSkinProgressionReady, Calls<UnityEventSkin, Skin>(popup.ShowSkinToBuy));
             popupObject.SetActive(true);
 

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using TalroDor.Common;
+using Dalmevan.Meta;
+using EnhancedUI.EnhancedScroller;
 using TalroDor.DalmevanTune;
 using TalroDor.DalmevanTune.DailyChallenge;
 using TalroDor.FillShikaku;
@@ -97,6 +99,7 @@ namespace TalroDor
             _vibrationEnabled = Asset<GlobalPlayerPrefsBool>("vibrationEnabled");
             Engine.SetField(_vibrationEnabled, "defaultValue", true);
             BuildLevelLists();
+            BuildLeaderboardAssets();
             using (var terms = new System.IO.StreamReader(typeof(GameStart).Assembly.GetManifestResourceStream("I2Languages")))
                 Engine.AddResource("I2Languages", new TextAsset(terms.ReadToEnd()));
 
@@ -248,6 +251,7 @@ namespace TalroDor
             BuildMainMenu();
             BuildHelpers();
             BuildCoinsAndUpgrades();
+            BuildRewards(handler);
             BuildShop();
         }
 
@@ -441,6 +445,98 @@ namespace TalroDor
             Engine.SetField(panel, "buttons", buttons);
             Listen<AAGameEventListener>(panel.gameObject, _onGameManagerStarted, Calls(panel.OnGameManagerStarted));
             Listen<AAGameEventListenerBool>(panel.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(panel.OnGameStarted));
+        }
+
+        /// <summary>
+        /// The coins earned: in the success panel the level's reward (claim, claim x5 with a video,
+        /// no thanks) and its claim wheel, whose arrow turns until stopped and picks the multiplier;
+        /// the confetti of the menu; over the menus the offline earnings, checked when the game
+        /// manager starts; the 3D coin that the reward manager spawns, with its pooled collect effect.
+        /// </summary>
+        static void BuildRewards(GameManagerEventHandler handler)
+        {
+            var rewardSettings = RewardManagerSettings.instance;
+            rewardSettings.useRewardManager.value = true;
+            var success = Object.FindObjectOfType<UIPanelSuccess>();
+            var reward = UI<UICollectRewardContainer>("RewardPanel", success.panelParent.transform);
+            reward.canvasGroup = reward.gameObject.AddComponent<CanvasGroup>();
+            reward.container = UI<RectTransform>("RewardContent", reward.transform).gameObject;
+            var content = reward.container.transform;
+            reward.textCountCoins = Text(content, "RewardCoins");
+            reward.claimBtn = Button("ClaimButton", content, reward.OnClickedClaim).gameObject.AddComponent<UIButtonClaim>();
+            reward.claimRvBtn = Button("ClaimX5Button", content, reward.OnClickedClaimX5).gameObject.AddComponent<UIButtonClaim>();
+            reward.noThanksBtn = Button("NoThanksButton", content, reward.OnClickedNoThanks).gameObject.AddComponent<CanvasGroup>();
+            Button("ClaimWheelButton", content, reward.OnClickedClaimXX);
+            var fadeDelay = Asset<GlobalFloat>("noThanksFadeDelay");
+            fadeDelay.value = 1.5f;
+            Engine.SetField(reward, "noThanksFadeDelay", fadeDelay);
+            Engine.SetField(reward, "noThanksFadeDuration", Asset<GlobalFloat>("noThanksFadeDuration"));
+            reward.OnClickedNextLevelEvent = Asset<AAGameEvent>("OnClickedNextLevelEvent");
+            Listen<AAGameEventListener>(reward.gameObject, reward.OnClickedNextLevelEvent, Calls(handler.OnClickedNextLevelButtonSuccessUI));
+
+            var wheel = UI<UIClaimWheel>("ClaimWheel", content);
+            wheel.gameObject.SetActive(false);
+            reward.claimRvXXBtn = wheel;
+            wheel.forceInit = true;
+            wheel.ratios = new[] { 1f, 1f, 1f, 1f };
+            wheel.textCoefs = new[] { 1, 2, 3, 5 };
+            wheel.arcs = new ThisOtherThing.UI.Shapes.Arc[0];
+            wheel.texts = new TextMeshProUGUI[0];
+            wheel.pieParent = UI<RectTransform>("WheelPie", wheel.transform);
+            wheel.arcPrefab = Engine.NewPrefab("WheelSlice").AddComponent<ThisOtherThing.UI.Shapes.Arc>();
+            wheel.textPrefab = Engine.NewPrefab("WheelSliceText").AddComponent<TextMeshProUGUI>();
+            var arrow = UI<ConstantRotation>("WheelArrow", wheel.transform);
+            arrow.rotSpeed = 7;
+            wheel.arrowTransform = (RectTransform) arrow.transform;
+            Listen<AAGameEventListenerBool>(arrow.gameObject, _onUpdateBool, Calls<UnityEventBool, bool>(arrow.ONFixedUpdate));
+            Button("WheelStopButton", wheel.transform, () => { arrow.Stop(); wheel.OnClick(); });
+            wheel.buttonClaimXX = UI<UIButtonClaimWheel>("WheelClaimButton", wheel.transform);
+            wheel.buttonClaimX1 = UI<UIButtonClaimWheel>("WheelClaimX1Button", wheel.transform);
+            wheel.txtClaimCoef = Text(wheel.transform, "WheelCoef");
+            wheel.txtAnim = Text(wheel.transform, "WheelCoinText");
+            wheel.txtCollectedNumber = Text(wheel.transform, "WheelCollected");
+            wheel.txtNumberToMove = wheel.txtClaimCoef.rectTransform;
+            wheel.txtCollectedToMove = wheel.txtCollectedNumber.rectTransform;
+            wheel.bgToMove = (RectTransform) wheel.pieParent;
+            wheel.hidePanell = UI<RectTransform>("WheelCountUp", wheel.transform).gameObject;
+
+            var menu = Object.FindObjectOfType<MenuManager>();
+            var confettis = UI<UIConfettis>("Confettis", menu.transform);
+            menu.uiConfettis = confettis;
+            confettis.spawnLeftRight = true;
+            ParticleSystem Confetti(string name)
+            {
+                var particles = UI<ParticleSystem>(name, confettis.transform);
+                particles.playOnAwake = false;
+                return particles;
+            }
+            confettis.leftParticleParent = Confetti("ConfettiLeft");
+            confettis.rightParticleParent = Confetti("ConfettiRight");
+
+            var offline = UI<UICollectOfflineEarningsContainer>("OfflineEarnings", menu.transform);
+            offline.canvasGroup = offline.gameObject.AddComponent<CanvasGroup>();
+            var offlineContent = UI<RectTransform>("OfflineContent", offline.transform).gameObject;
+            offlineContent.SetActive(false);
+            Engine.SetField(offline, "container", offlineContent);
+            offline.textCountCoins = Text(offlineContent.transform, "OfflineCoins");
+            offline.claimBtn = Button("OfflineClaimButton", offlineContent.transform, offline.OnClickedClaim).gameObject.AddComponent<UIButtonClaim>();
+            offline.claimRvBtn = Button("OfflineClaimX5Button", offlineContent.transform, offline.OnClickedClaimX5).gameObject.AddComponent<UIButtonClaim>();
+            Engine.SetField(offline, "totalCoinsEarned", Asset<GlobalInt>("totalCoinsEarned"));
+            Engine.SetField(offline, "spendTimeInSeconds", Asset<GlobalInt>("spendTimeInSeconds"));
+            var coinsPerSecond = Asset<GlobalFloat>("offlineCoinsPerSecond");
+            coinsPerSecond.value = 0.05f;
+            Engine.SetField(offline, "VALUE_TO_USE", coinsPerSecond);
+            Listen<AAGameEventListener>(offline.gameObject, _onGameManagerStarted, Calls(offline.OnGameManagerHasStarted));
+
+            var effect = Engine.NewPrefab("CoinCollectEffect");
+            effect.AddComponent<ParticleSystem>();
+            effect.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
+            var coin = Engine.NewPrefab("Coin3D").AddComponent<Coin3D>();
+            coin.value = RewardPrefab.GetIconicCoinValue();
+            coin.locator = coin.transform;
+            coin.collectParticle = effect.AddComponent<AAParticleSystem>();
+            coin.onCollectCoinEvent = Asset<AAGameEventString>("onCollectCoinEvent");
+            Engine.SetField(Object.FindObjectOfType<RewardManager>(), "coin3DPrefab", coin);
         }
 
         /// <summary>
@@ -776,6 +872,7 @@ namespace TalroDor
             starUI.text = Text(star.transform, "StarText");
             starUI.text.text = "*";
             starUI.particle = star.AddComponent<ParticleSystem>();
+            starUI.particle.playOnAwake = false;
             Engine.AddResource("Star", star);
         }
 
@@ -1024,7 +1121,7 @@ namespace TalroDor
             menu.dailyChallengeMenu = BuildDailyChallengeMenu(daily, menu.transform);
             var leaderboard = MenuPage("LeaderboardPage", scroll.content);
             menu.leaderboardScrollerController = UI<LeaderboardScrollerController>("Leaderboard", leaderboard.transform);
-            menu.leaderboardScrollerController.gameObject.SetActive(false);
+            BuildLeaderboard(menu.leaderboardScrollerController);
 
             var levels = MenuPage("LevelSelectPage", scroll.content);
             var levelSelect = levels.gameObject.AddComponent<LevelSelect>();
@@ -1140,6 +1237,154 @@ namespace TalroDor
             var manager = new GameObject("DailyChallengeManager").AddComponent<DailyChallengeManager>();
             Listen<AAGameEventListenerIntBoolInt>(manager.gameObject, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(
                 (level, success, score) => { if (success) manager.OnDrawInSameLevelDone(); }));
+        }
+
+        static LeaderboardData _leaderboardData;
+        static LeaderboardRankData _leaderboardRankData;
+        static LeaderboardAnimationData _leaderboardAnimationData;
+        static LeaderboardConfigData _leaderboardConfig;
+        static FlagsSO _flags;
+        static GlobalPlayerPrefsInt _winLoseRatio;
+
+        /// <summary>
+        /// The leaderboard's assets: the simulated players' names (NicknameManager) and flags (one a
+        /// country in FlagsSO, which FlagPool picks from), the player's own flag, the data of the
+        /// tab's list and of the climb (a board of five places), the climb's config with its
+        /// sounds, the step sound, and the kept win/lose ratio (50 at first).
+        /// </summary>
+        static void BuildLeaderboardAssets()
+        {
+            _flags = ScriptableObject.CreateInstance<FlagsSO>();
+            _flags.countries = new System.Collections.Generic.List<string> { "FR", "US", "GB", "DE", "ES", "IT", "JP", "BR", "CA", "IN" };
+            _flags.spriteList = _flags.countries.ConvertAll(country => new Sprite { name = country });
+            var flagPool = ScriptableObject.CreateInstance<Dalmevan.Pattern.Random.FlagPool>();
+            flagPool.flags = _flags.spriteList;
+            var nicknames = ScriptableObject.CreateInstance<NicknameManager>();
+            nicknames.nicknames = Asset<GlobalListString>("nicknames");
+            nicknames.nicknames.value = new System.Collections.Generic.List<string>
+                { "Alex", "Sam", "Mia", "Leo", "Nora", "Hugo", "Ines", "Kenji", "Lucas", "Emma", "Omar", "Zoe" };
+
+            var row = Engine.NewPrefab("LeaderboardRow");
+            ((RectTransform) row.AddComponent<RectTransform>()).sizeDelta = new Vector2(100, 5.5f);
+            var slot = row.AddComponent<LeaderboardPlayerSlot>();
+            Engine.SetField(slot, "_rankTxt", PrefabPart<TextMeshProUGUI>("Rank", row));
+            Engine.SetField(slot, "_flagIcon", PrefabPart<Image>("Flag", row));
+            Engine.SetField(slot, "_playerName", PrefabPart<TextMeshProUGUI>("Name", row));
+            Engine.SetField(slot, "_score", PrefabPart<TextMeshProUGUI>("Score", row));
+            Engine.SetField(slot, "_background", PrefabPart<Image>("Background", row));
+            Engine.SetField(slot, "_rankBackground", PrefabPart<Image>("RankBackground", row));
+            Engine.SetField(slot, "_outline", PrefabPart<RectTransform>("Outline", row).gameObject);
+            Engine.SetField(slot, "_medal", PrefabPart<Image>("Medal", row));
+            Engine.SetField(slot, "_fxValidation", new System.Collections.Generic.List<GameObject>());
+
+            _leaderboardData = Asset<LeaderboardData>("LeaderboardData");
+            _leaderboardData.slotPrefab = slot;
+            _leaderboardData.slotCount = 5;
+            _leaderboardData.spacing = 1;
+            _leaderboardData.pseudoPool = nicknames;
+            _leaderboardData.flagPool = flagPool;
+            _leaderboardData.PlayerInfo.playerFlag = _flags.spriteList[0];
+            _leaderboardRankData = Asset<LeaderboardRankData>("LeaderboardRankData");
+            _leaderboardAnimationData = Asset<LeaderboardAnimationData>("LeaderboardAnimationData");
+            _leaderboardConfig = Asset<LeaderboardConfigData>("LeaderboardConfigData");
+            _leaderboardConfig.rollSFX = new AudioClip { name = "LeaderboardRoll", length = 1.5f };
+            _leaderboardConfig.endSFXOneShot = new AudioClip { name = "LeaderboardRanked", length = 0.5f };
+            _leaderboardConfig.LeaderboardHideSFX = new AudioClip { name = "LeaderboardHide", length = 0.5f };
+            _leaderboardConfig.PlayerRankProgressingSFX = new AudioClip { name = "LeaderboardTick", length = 0.2f };
+            _leaderboardConfig.PlayerIdentityFlagSprite = _leaderboardData.PlayerInfo.playerFlag;
+            _sounds.dicSound[SoundFX.SOUND_UPGRADE] = SoundPrefab(SoundFX.SOUND_UPGRADE, 0.3f);
+            _winLoseRatio = Asset<GlobalPlayerPrefsInt>("winLoseRatio");
+            Engine.SetField(_winLoseRatio, "defaultValue", 50);
+        }
+
+        static T PrefabPart<T>(string name, GameObject prefab) where T : Component
+        {
+            var part = Engine.NewPrefab(name);
+            part.transform.SetParent(prefab.transform, false);
+            return part.GetComponent<T>() ?? part.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// The leaderboard in the game scene: the tab's list around the player (19 rows of the
+        /// page) and its name field, the climb over everything that the success panel shows, the
+        /// win/lose ratio counted from the level ends, and the player's flag and name over the board
+        /// in a level.
+        /// </summary>
+        static void BuildLeaderboard(LeaderboardScrollerController tab)
+        {
+            var popup = UI<RectTransform>("NamePopup", tab.transform).gameObject;
+            var nameInput = UI<TMP_InputField>("PlayerNameInput", popup.transform);
+            nameInput.onSubmit.AddListener(text => tab.OnConfirmPlayerNameClicked());
+            var list = UI<EnhancedScroller>("LeaderboardList", tab.transform);
+            var listRect = (RectTransform) list.transform;
+            listRect.sizeDelta = new Vector2(100, 19 * 5.5f);
+            listRect.anchoredPosition = new Vector2(0, 49.5f);
+            Engine.SetField(tab, "scroller", list);
+            Engine.SetField(tab, "playerCellViewPrefab", _leaderboardData.slotPrefab);
+            Engine.SetField(tab, "leaderboardData", _leaderboardData);
+            Engine.SetField(tab, "leaderboardRankData", _leaderboardRankData);
+            Engine.SetField(tab, "leaderboardAnimationData", _leaderboardAnimationData);
+            Engine.SetField(tab, "totalRanksCount", LeaderboardConst.lastRank);
+            Engine.SetField(tab, "inputNamePopup", popup);
+            Engine.SetField(tab, "nameInputField", nameInput);
+
+            var climb = UI<Canvas>("LeaderboardClimb", null);
+            climb.enabled = false;
+            var interaction = UI<Canvas>("ClimbInteraction", climb.transform);
+            interaction.enabled = false;
+            var layout = UI<LeaderboardLayout>("ClimbLayout", climb.transform);
+            Engine.SetField(layout, "_slotParent", UI<RectTransform>("ClimbSlots", layout.transform));
+            Engine.SetField(layout, "_leaderboardData", _leaderboardData);
+            layout._leaderboardRankData = _leaderboardRankData;
+            Engine.SetField(layout, "_leaderboardAnimationData", _leaderboardAnimationData);
+            foreach (var image in new[] { "_darkeningImage", "_backgroundImage", "_playerImage", "_playerFrameImage", "_playerFlagImage",
+                         "_ribbonBackgroundImage", "_shineImage", "_movingBehindImage", "_explosionImage", "_entryImage",
+                         "_entryBackgroundImage", "_soundToggleImage", "_hapticToggleImage" })
+                Engine.SetField(layout, image, UI<Image>("Climb" + char.ToUpper(image[1]) + image.Substring(2, image.Length - 7), layout.transform));
+            Engine.SetField(layout, "_playerNameText", Text(layout.transform, "ClimbPlayerName"));
+            Engine.SetField(layout, "_playerNameTextSprites", new Image[0]);
+            var ticker = Text(layout.transform, "ClimbTicker");
+            ticker.text = "Leaderboard";
+            Engine.SetField(layout, "_tickerText", ticker);
+            var entry = Text(layout.transform, "ClimbEntryText");
+            entry.text = "Levels won";
+            Engine.SetField(layout, "_entryText", entry);
+            Engine.SetField(layout, "_entryRankText", Text(layout.transform, "ClimbRank"));
+            Engine.SetField(layout, "_entryScoreText", Text(layout.transform, "ClimbScore"));
+            Engine.SetField(layout, "_entryAdditionalScoreText", Text(layout.transform, "ClimbPoints"));
+            Engine.SetField(layout, "_movingBehindAnimation", layout.gameObject.AddComponent<Animation>());
+            Engine.SetField(layout, "_explosionAnimator", layout.gameObject.AddComponent<Animator>());
+            var leaderboard = climb.gameObject.AddComponent<Leaderboard>();
+            Engine.SetField(leaderboard, "_config", _leaderboardConfig);
+            Engine.SetField(leaderboard, "_canvas", climb);
+            Engine.SetField(leaderboard, "_interactionCanvas", interaction);
+            Engine.SetField(leaderboard, "_layout", layout);
+            Engine.SetField(climb.gameObject.AddComponent<LeaderboardAudio>(), "_audioSource", climb.gameObject.AddComponent<AudioSource>());
+            climb.gameObject.AddComponent<LeaderboardHaptic>();
+
+            var ratio = new GameObject("WinLoseRatioManager").AddComponent<WinLoseRatioManager>();
+            Engine.SetField(ratio, "winLoseRatioSO", _winLoseRatio);
+            Listen<AAGameEventListenerIntBoolInt>(ratio.gameObject, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(ratio.OnSuccess));
+
+            var badgeCanvas = UI<Canvas>("PlayerBadgeCanvas", null);
+            var badge = UI<FlagAndNicknameInGame>("PlayerBubbleMask", badgeCanvas.transform);
+            badge.cg = badge.gameObject.AddComponent<CanvasGroup>();
+            badge.cg.alpha = 0;
+            var container = UI<RectTransform>("BadgeContainer", badge.transform);
+            Engine.SetField(badge, "container", container);
+            Engine.SetField(badge, "fillImage", UI<Image>("BadgeFill", container));
+            badge.flagNicknameGO = UI<RectTransform>("BadgeFlagAndName", badge.transform).gameObject;
+            var badgeFlag = UI<Image>("BadgeFlag", badge.flagNicknameGO.transform);
+            badgeFlag.sprite = _leaderboardData.PlayerInfo.playerFlag;
+            Engine.SetField(badge, "imageFlag", badgeFlag);
+            Engine.SetField(badge, "nicknameTMPro", Text(badge.flagNicknameGO.transform, "BadgeName"));
+            Engine.SetField(badge, "nicknameTMPro_MASK", Text(badge.flagNicknameGO.transform, "BadgeNameMask"));
+            Engine.SetField(badge, "_flags", _flags);
+            var flag = badge.gameObject.AddComponent<Flag>();
+            var board = GameObject.Find("Board").transform;
+            Listen<AAGameEventListener>(badge.gameObject, _onGameManagerStarted, Calls(() => badge.INIT(board), flag.SHOW));
+            Listen<AAGameEventListenerBool>(badge.gameObject, _onUpdateBool, Calls<UnityEventBool, bool>(badge.ONUpdate));
+            Listen<AAGameEventListenerBool>(badge.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(badge.GameHasStarted));
         }
 
         static Page MenuPage(string name, Transform parent)

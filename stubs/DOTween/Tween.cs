@@ -193,13 +193,16 @@ namespace DG.Tweening
             else if (t < full) complete = false;
         }
 
-        /// <summary>Goto for calls from outside: an error in a getter or setter kills the tween, as DOTween's safe mode does.</summary>
+        /// <summary>
+        /// Goto for calls from outside: an error in a getter or setter kills the tween, as DOTween's
+        /// safe mode does; a target that is gone (a null reference) is only a warning there.
+        /// </summary>
         internal void SafeGoto(double t, bool internalCallbacks)
         {
             try { Goto(t, internalCallbacks); }
             catch (Exception e)
             {
-                Debug.LogException(e);
+                if (e is NullReferenceException) Debug.LogWarning(e); else Debug.LogException(e);
                 DoKill(false, true);
             }
         }

@@ -129,21 +129,21 @@ namespace UnityEngine
             touchMoved = false;
             touchStart = touchLast = ScreenPoint(new Vector2(x, y));
             Input.touchHeld = true;
-            EasyTouch.RaiseDown(MakeGesture(x, y));
+            OnMainThread(() => EasyTouch.RaiseDown(MakeGesture(x, y)));
         }
 
         /// <summary>The finger moves to world point (x, y): a swipe.</summary>
         public static void TouchMove(float x, float y)
         {
             touchMoved = true;
-            EasyTouch.RaiseMove(MakeGesture(x, y));
+            OnMainThread(() => EasyTouch.RaiseMove(MakeGesture(x, y)));
         }
 
         /// <summary>The finger leaves the screen at world point (x, y).</summary>
         public static void TouchUp(float x, float y)
         {
             Input.touchHeld = false;
-            EasyTouch.RaiseUp(MakeGesture(x, y), touchMoved);
+            OnMainThread(() => EasyTouch.RaiseUp(MakeGesture(x, y), touchMoved));
         }
 
         static partial void ResetInput()

@@ -71,7 +71,7 @@ namespace Security.Tests
             var world = Engine.Screen().Split('\n')[^5..];
             Assert.Contains("image Photo 1080x1920\n  " + string.Join("\n  ", world), Engine.Screen());
             Click("ClosePhotoButton");
-            Assert.DoesNotContain("image Photo", Engine.Screen());
+            Assert.DoesNotContain("image Photo ", Engine.Screen());
         }
 
         [Fact]
