@@ -1,0 +1,182 @@
+using System.Linq;
+using TalraTia.Tech.Items;
+using TalraTia.Tool.Shop;
+using TalroDor;
+using TalroDor.DalmevanTune;
+using TalroDor.Internal.Settings.UI;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class ShopTests : Game
+    {
+        static Currency Coins => RewardManagerSettings.instance.currency;
+
+        static Skin Skin(string name) => Shop.Instance.items.Single(s => s.name == name);
+
+        static string[] States() => Object.FindObjectsOfType<PaymentPicker>().Select(p => p.text.text).ToArray();
+
+        static void Win()
+        {
+            Click("StartButton");
+            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
+                Drag(x0, y0, x1, y1);
+            Engine.Run(1f);
+        }
+
+        [Fact]
+        public void The_shop_opens_on_its_category_with_each_item_and_its_state()
+        {
+            Assert.DoesNotContain("ShopItemText", Engine.Screen());
+            Click("ShopButton");
+            Assert.Equal("Skins", Text("CategoryText"));
+            Assert.Equal(new[] { "Red: locked", "Blue: locked", "Green: locked", "Gold: locked", "Neon: locked", "Crystal: locked", "Starter pack: available" }, States());
+            Assert.Contains("[BuyButton] (disabled)\ntext BuyPrice: \"200\"", Engine.Screen());
+            Assert.Contains("text ShopItemMessage: \"Coming soon\"", Engine.Screen());
+            Click("CloseShopButton");
+            Assert.DoesNotContain("ShopItemText", Engine.Screen());
+        }
+
+        [Fact]
+        public void Coins_buy_a_skin_a_video_unlocks_one_and_the_new_item_popup_shows_what_was_bought()
+        {
+            Assert.DoesNotContain("ShopNotification", Engine.Screen());
+            Click("Give1000CoinsButton");
+            Restart();
+            Assert.Equal("A skin to buy", Text("ShopNotification"));
+            Click("ShopButton");
+            Click("BuyButton");
+            Assert.Equal("800", Text("CoinTotal"));
+            Assert.True(Skin("Red").IsUnlocked);
+            Assert.Equal("New skin unlocked!", Text("NewItemText"));
+            Assert.Equal("Red", Text("NewItemName(Clone)"));
+            Click("NewItemCloseButton");
+            Assert.DoesNotContain("NewItemText", Engine.Screen());
+
+            int shown = Advertisement.Shown.Count;
+            Click("RVButton");
+            Assert.Equal(shown + 1, Advertisement.Shown.Count);
+            Assert.Equal("Gold: owned", States()[3]);
+            Assert.Contains("[RVButton] (disabled)", Engine.Screen());
+            Assert.Equal("Gold", Text("NewItemName(Clone)"));
+        }
+
+        [Fact]
+        public void An_owned_skin_chosen_is_equipped_shown_in_the_level_and_kept_with_what_is_owned_after_a_restart()
+        {
+            Shop.Instance.UnlockWithVirtualMoney(Skin("Blue"));
+            Shop.Instance.UnlockWithVirtualMoney(Skin("Green"));
+            Click("ShopButton");
+            Click("ShopItem(Clone)");
+            Assert.False(Skin("Red").IsEquipped);
+            Assert.DoesNotContain("SkinBannerText", Engine.Screen());
+
+            Engine.Click("ShopItem(Clone)", 2);
+            Engine.Run(0.1f);
+            Assert.Equal("Skin: Blue", Text("SkinBannerText"));
+            Engine.Click("ShopItem(Clone)", 3);
+            Engine.Run(0.1f);
+            Assert.Equal("Skin: Green", Text("SkinBannerText"));
+            Assert.Equal(new[] { "Red: locked", "Blue: owned", "Green: equipped" }, States().Take(3));
+
+            Restart();
+            Assert.Equal("Skin: Green", Text("SkinBannerText"));
+            Click("PlayButton");
+            Assert.Equal("Skin: Green", Text("SkinBannerText"));
+            Assert.Equal(new[] { "Blue", "Green" }, Shop.Instance.Collected.Select(s => s.name));
+        }
+
+        [Fact]
+        public void Each_win_steps_toward_the_next_skin_and_at_100_percent_a_video_unlocks_it_then_the_next_level_plays()
+        {
+            Click("PlayButton");
+            Win();
+            Assert.Equal("10%", Text("SkinProgressText"));
+            Assert.Equal("Red", GameObject.Find("NextSkinImage").GetComponent<UnityEngine.UI.Image>().sprite.name);
+            Assert.DoesNotContain("ClaimSkinButton", Engine.Screen());
+
+            PlayerPrefs.SetInt(SkinProgressionManager.SkinProgressionSave, 9);
+            Click("NextButton");
+            Win();
+            Assert.Equal("100%", Text("SkinProgressText"));
+            Assert.Equal("Red", GameObject.Find("SkinOfferImage").GetComponent<UnityEngine.UI.Image>().sprite.name);
+            Click("ClaimSkinButton");
+            Assert.Equal("Red", Text("UnlockedSkinName"));
+            Assert.True(Skin("Red").IsUnlocked);
+            Click("CloseUnlockedSkinButton");
+            Engine.Run(1.2f);
+            Assert.Equal("Level 3", Text("LevelText"));
+        }
+
+        [Fact]
+        public void The_cheats_unlock_and_lock_every_skin_and_the_toggle_flips_each_one()
+        {
+            Click("UnlockAllSkinsButton");
+            Assert.All(Shop.Instance.items, s => Assert.True(s.IsUnlocked));
+            Click("LockAllSkinsButton");
+            Assert.Empty(Shop.Instance.Collected);
+            Shop.Instance.UnlockWithVirtualMoney(Skin("Red"));
+            Click("UnlockLockAllSkinsButton");
+            Assert.Equal(Shop.Instance.items.Count - 1, Shop.Instance.Collected.Count());
+            Assert.False(Skin("Red").IsUnlocked);
+        }
+
+        [Fact]
+        public void A_skin_costs_its_price_too_few_coins_buy_nothing_and_an_owned_skin_is_not_bought_again()
+        {
+            Coins.ForceAdd(199);
+            Click("ShopButton");
+            var red = Object.FindObjectsOfType<PaymentButton>().First(p => p.item.name == "Red");
+            red.Purchase();
+            Assert.False(Skin("Red").IsUnlocked);
+            Assert.Equal(199, Coins.GetValue());
+
+            Coins.ForceAdd(1);
+            Shop.Instance.Refresh();
+            Assert.True(red.button.interactable);
+            red.Purchase();
+            Assert.Equal(0, Coins.GetValue());
+            Coins.ForceAdd(500);
+            red.Purchase();
+            Assert.Equal(500, Coins.GetValue());
+            Assert.Equal(1, ((PaymentCurrency) Skin("Red").payment).numberOfPurchaseDone);
+        }
+
+        [Fact]
+        public void A_pack_gives_its_content_once()
+        {
+            Coins.ForceAdd(1000);
+            Click("ShopButton");
+            var pack = Object.FindObjectsOfType<PaymentButton>().Single(p => p.item is Bundle);
+            pack.Purchase();
+            Assert.Equal(800, Coins.GetValue());
+            Assert.True(Skin("Blue").IsUnlocked);
+            Assert.Equal("Starter pack: opened", pack.text.text);
+
+            pack.Purchase();
+            Assert.False(((Bundle) pack.item).OnCollect());
+            pack.item.Collect(1);
+            Assert.Equal(800, Coins.GetValue());
+        }
+
+        [Fact]
+        public void Progression_takes_ten_wins_to_reach_the_first_skin_not_owned_then_starts_again()
+        {
+            Shop.Instance.UnlockWithVirtualMoney(Skin("Red"));
+            Assert.Same(Skin("Blue"), SkinProgressionManager.GetNextSkin());
+            for (int i = 1; i <= 10; i++)
+            {
+                Assert.NotEqual(1f, SkinProgressionManager.ProgressPercent);
+                SkinProgressionManager.DoProgress();
+            }
+            Assert.Equal(1f, SkinProgressionManager.ProgressPercent);
+            SkinProgressionManager.DoProgress();
+            Assert.Equal(0.1f, SkinProgressionManager.ProgressPercent);
+
+            Click("UnlockAllSkinsButton");
+            Assert.Null(SkinProgressionManager.GetNextSkin());
+        }
+    }
+}
