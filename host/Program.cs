@@ -4,6 +4,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using TalroDor;
 using UnityEngine;
 
@@ -11,7 +12,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | where NAME | quit";
+        const string Usage = "commands: screen | wait SECONDS | tap X Y | drag X0 Y0 X1 Y1 | click NAME [N] | type NAME TEXT | where NAME [N] | quit";
 
         public static void Main(string[] args)
         {
@@ -69,10 +70,13 @@ namespace Host
                         if (!Engine.Click(words[1], words.Length == 3 ? int.Parse(words[2]) : 1))
                             Console.WriteLine("nothing to click named " + words[1]);
                         break;
-                    case "where" when words.Length == 2:
-                        var found = GameObject.Find(words[1]);
+                    case "where" when words.Length == 2 || words.Length == 3:
+                        var found = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == words[1])
+                            .Skip(words.Length == 3 ? int.Parse(words[2]) - 1 : 0).FirstOrDefault();
+                        var sprite = found == null ? null : found.GetComponent<SpriteRenderer>()?.sprite ?? found.GetComponent<UnityEngine.UI.Image>()?.sprite;
                         Console.WriteLine(found == null ? "no active object named " + words[1]
-                            : $"{found.name} at {found.transform.localPosition} turned {found.transform.localEulerAngles}");
+                            : $"{found.name} at {found.localPosition} turned {found.localEulerAngles} scaled {found.localScale}"
+                                + (sprite == null ? "" : " showing " + sprite.name));
                         break;
                     case "type" when words.Length >= 3:
                         if (!Engine.Type(words[1], string.Join(" ", words, 2, words.Length - 2)))

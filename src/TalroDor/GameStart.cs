@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using TalroDor.Common;
 using TalroDor.DalmevanTune;
 using TalroDor.DalmevanTune.DailyChallenge;
@@ -94,6 +95,7 @@ namespace TalroDor
             _sounds = ScriptableObject.CreateInstance<SoundManagerDicoSoundSO>();
             _sounds.dicSound = new SoundFXDictionary { [SoundFX.SOUND_CLICK] = SoundPrefab(SoundFX.SOUND_CLICK, 0.2f) };
             BuildLevelHudAssets();
+            MetaAssets();
             _vibrationEnabled = Asset<GlobalPlayerPrefsBool>("vibrationEnabled");
             Engine.SetField(_vibrationEnabled, "defaultValue", true);
             BuildLevelLists();
@@ -169,6 +171,7 @@ namespace TalroDor
             loadNextScene.SetActive(false);
             Listen<AAGameEventListener>(canvas.gameObject, _onLoadingPageDone, Calls(() => loadNextScene.SetActive(true)));
             BuildAnalyticsAndABTests();
+            BuildTemporaryEventsManager();
             BuildAds();
         }
 
@@ -248,6 +251,7 @@ namespace TalroDor
             BuildMainMenu();
             BuildHelpers();
             BuildCoinsAndUpgrades();
+            BuildQuests(board);
         }
 
         /// <summary>
@@ -358,6 +362,7 @@ namespace TalroDor
             if (rewardSettings.currency == null)
             {
                 rewardSettings.currency = Asset<TalraTia.Tech.Items.Currency>("AADalmevanCoin");
+                rewardSettings.currency.OnCurrencyAdded += currency => _onCollectCoin.Raise();
                 var upgradeSettings = ScriptableObject.CreateInstance<UpgradeManagerSettings>();
                 upgradeSettings.useUpgradeButtons = Asset<GlobalBool>("useUpgradeButtons");
                 upgradeSettings.useUpgradeButtons.value = true;
@@ -388,6 +393,8 @@ namespace TalroDor
             Engine.SetField(rewardManager, "coinUIPrefab", coin);
             Engine.SetField(rewardManager, "coinDestination", counter.textCoin.transform);
             Listen<AAGameEventListener>(rewardManager.gameObject, _onMainSceneWillBeReload, Calls(rewardManager.OnMainSceneWillBeReloaded));
+            Listen<AAGameEventListenerTemporaryEventTypeBool>(rewardManager.gameObject, _onTemporaryEventRefresh,
+                Calls<UnityEventTemporaryEventTypeBool, TemporaryEventType, bool>(rewardManager.OnTemporaryEventsRefreshed));
 
             var inGame = Object.FindObjectOfType<UIPanelInGame>().transform;
             var panel = UI<UpgradeManager>("UpgradePanel", inGame);
@@ -679,6 +686,7 @@ namespace TalroDor
             Listen<AAGameEventListenerFloat>(raceObject, _forceProgressionFloat, Calls<UnityEventFloat, float>(race.ForceProgression));
             Listen<AAGameEventListenerFloat>(raceObject, _incrementProgressionFloat, Calls<UnityEventFloat, float>(race.IncrementProgression));
             Listen<AAGameEventListenerBool>(raceObject, _onUpdateBool, Calls<UnityEventBool, bool>(race.OnUpdate));
+            BuildSmiley(raceObject.transform, race);
             raceObject.SetActive(true);
 
             var feverObject = new GameObject("Fever", typeof(RectTransform));
@@ -1016,6 +1024,8 @@ namespace TalroDor
             var startHomeTab = play.gameObject.AddComponent<ButtonStartHomeTab>();
             play.onClick.AddListener(startHomeTab.OnClicked);
             startHomeTab.textLevel = Text(play.transform, "PlayLevel");
+            BuildTemporaryEvents(play);
+            BuildDailyReward(home.transform);
             var toLevels = Button("LevelsButton", home.transform, null);
             toLevels.onClick.AddListener(toLevels.gameObject.AddComponent<ButtonBackLevelSelectCanvas>().OnClicked);
 
@@ -1141,6 +1151,255 @@ namespace TalroDor
                 (level, success, score) => { if (success) manager.OnDrawInSameLevelDone(); }));
         }
 
+        static AAGameEvent _onDrawStarted, _onDrawEnded, _onCollectCoin;
+        static AAGameEventTemporaryEventTypeBool _onTemporaryEventRefresh, _onTemporaryEventAnimationDone;
+        static DailyRewardDatas _dailyRewards;
+        static SmileyConfig _smileyConfig;
+
+        /// <summary>
+        /// The meta loop's assets: the game's quest list (three held at once) and the global
+        /// quests, a goal of three more quests claimed each; the daily rewards, a week of coins;
+        /// the smiley's faces; the events of a drag on the board, of coins collected and of the
+        /// temporary events; and the coin sounds.
+        /// </summary>
+        static void MetaAssets()
+        {
+            var quests = ScriptableObject.CreateInstance<QuestsConfig>();
+            quests.Quests = new List<QuestData>
+            {
+                Quest(QuestType.DUEL_TIME, 8, 30), Quest(QuestType.COLLECT_LEVEL, 2, 50), Quest(QuestType.COLLECT_COIN, 3, 40),
+                Quest(QuestType.WIN_ANY, 3, 60), Quest(QuestType.FINISH_IN_FIVE_S, 10, 40), Quest(QuestType.WIN_NEW_LEVEL, 2, 50),
+            };
+            quests.GlobalQuests = new[] { 3, 6, 9, 12, 15 }.Select(goal => Quest(QuestType.COLLECT_COIN, goal, 0)).ToArray();
+            quests.GlobalReward = 100;
+            _dailyRewards = ScriptableObject.CreateInstance<DailyRewardDatas>();
+            foreach (var coins in new[] { 50, 100, 150, 200, 250, 300, 500 })
+                _dailyRewards.Rewards.Add(new DailyRewardDatas.DailyReward { Coins = coins });
+            _smileyConfig = ScriptableObject.CreateInstance<SmileyConfig>();
+            _smileyConfig.DefaultAnimationSprite = new Sprite { name = "SmileyDefault" };
+            _smileyConfig.WinAnimationSprite = new Sprite { name = "SmileyWin" };
+            _smileyConfig.LoseAnimationSprite = new Sprite { name = "SmileyLose" };
+            _onDrawStarted = Asset<AAGameEvent>("onDrawStarted");
+            _onDrawEnded = Asset<AAGameEvent>("makeTurnEvent");
+            _onCollectCoin = Asset<AAGameEvent>("onCollectCoin");
+            _onTemporaryEventRefresh = Asset<AAGameEventTemporaryEventTypeBool>("OnTemporaryEventRefresh");
+            _onTemporaryEventAnimationDone = Asset<AAGameEventTemporaryEventTypeBool>("OnAnimationDone");
+            foreach (var fx in new[] { "SFX_Coin", "SFX_Coin_Collect" })
+                _sounds.dicSound[fx] = SoundPrefab(fx, 0.5f);
+        }
+
+        static QuestData Quest(QuestType type, float goal, int coins)
+        {
+            var quest = ScriptableObject.CreateInstance<QuestData>();
+            quest.Type = type;
+            quest.ObjectiveParameter = goal;
+            quest.Coins = coins;
+            return quest;
+        }
+
+        /// <summary>
+        /// The quests: the panel (built open so it is found, closed once the game manager starts)
+        /// with a row a quest from its prefab (its text, coins, progress bar, and its skip or claim
+        /// button) and the global quest with its toggles and claim button; the manager, which the
+        /// board's drags, the level ends and starts and the coins collected move on; and the quests
+        /// button of the in-game panel, shown while a level is played, with its notification.
+        /// </summary>
+        static void BuildQuests(Board board)
+        {
+            board.onDrawStarted = _onDrawStarted;
+            board.onDrawEnded = _onDrawEnded;
+
+            var view = UI<QuestsView>("Quests", null);
+            view.gameObject.AddComponent<Canvas>();
+            view.QuestsParent = UI<RectTransform>("QuestList", view.transform);
+            var row = Engine.NewPrefab("QuestRow");
+            row.AddComponent<RectTransform>();
+            var quest = row.AddComponent<QuestUIElement>();
+            quest.Desc = Part<TextMeshProUGUI>(row, "QuestDesc");
+            quest.RewardQuantity = Part<TextMeshProUGUI>(row, "QuestCoins");
+            quest.ProgressParent = Part<RectTransform>(row, "QuestBar");
+            quest.ProgressFiller = Part<RectTransform>(quest.ProgressParent.gameObject, "QuestProgress");
+            quest.DefaultDock = Part<RectTransform>(row, "QuestDefaultDock").gameObject;
+            Part<Button>(quest.DefaultDock, "QuestSkipButton").onClick.AddListener(quest.OnSkipClicked);
+            quest.ClaimDock = Part<RectTransform>(row, "QuestClaimDock").gameObject;
+            Part<Button>(quest.ClaimDock, "QuestClaimButton").onClick.AddListener(quest.OnClaimClicked);
+            view.QuestUIElementPrefab = quest;
+            view.GlobalQuestDesc = Text(view.transform, "GlobalQuestProgress");
+            view.GlobalQuestReward = Text(view.transform, "GlobalQuestCoins");
+            view.GlobalQuestDefaultDock = UI<RectTransform>("GlobalQuestDefaultDock", view.transform).gameObject;
+            view.GlobalQuestClaimDock = UI<RectTransform>("GlobalQuestClaimDock", view.transform).gameObject;
+            Button("GlobalQuestClaimButton", view.GlobalQuestClaimDock.transform, view.ClaimGlobalReward);
+            view.GlobalQuestToggleParent = UI<RectTransform>("GlobalQuestToggles", view.transform);
+            view.DefaultGlobalQuestToggle = UI<Image>("GlobalQuestToggle", view.transform);
+            view.DefaultGlobalQuestToggle.gameObject.SetActive(false);
+            view.UndoneSprite = new Sprite { name = "QuestUndone" };
+            view.DoneSprite = new Sprite { name = "QuestDone" };
+            view.CoinParent = UI<RectTransform>("QuestCoinsStart", view.transform);
+            view.CoinDestination = UI<RectTransform>("QuestCoinsEnd", view.transform);
+            view.OnOpenOverlayPriorityPanel = Asset<AAGameEventBool>("OnOpenOverlayPriorityPanel");
+            Button("QuestsCloseButton", view.transform, view.Close);
+            Listen<AAGameEventListener>(view.gameObject, _onGameManagerStarted, Calls(view.Close));
+
+            var manager = new GameObject("QuestsManager").AddComponent<QuestsManager>();
+            manager.onDrawStarted = _onDrawStarted;
+            manager.makeTurnEvent = _onDrawEnded;
+            Listen<AAGameEventListener>(manager.gameObject, _onDrawStarted, Calls(manager.OnDrawStarted));
+            Listen<AAGameEventListener>(manager.gameObject, _onDrawEnded, Calls(manager.OnDrawEnded));
+            Listen<AAGameEventListener>(manager.gameObject, _onCollectCoin, Calls(manager.OnCollectCoin));
+            Listen<AAGameEventListenerIntBoolInt>(manager.gameObject, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(manager.OnGameEnded));
+            Listen<AAGameEventListenerBool>(manager.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(started => { if (started) manager.OnGameStart(); }));
+
+            var button = UI<QuestsButton>("QuestsButton", Object.FindObjectOfType<UIPanelInGame>().transform);
+            button.button = button.gameObject.AddComponent<Button>();
+            button.button.onClick.AddListener(button.DisplayQuests);
+            button.gameObject.AddComponent<ButtonOnClickedSound>();
+            Engine.SetField(button, "gameHasStarted", _gameIsStarted);
+            Engine.SetField(button, "canvas", button.gameObject.AddComponent<Canvas>());
+            Engine.SetField(button, "graphicRaycaster", button.gameObject.AddComponent<GraphicRaycaster>());
+            button.Notification = Text(button.transform, "QuestsNotification").gameObject;
+            button.Notification.GetComponent<TextMeshProUGUI>().text = "!";
+        }
+
+        /// <summary>
+        /// A part of a prefab.
+        /// </summary>
+        static T Part<T>(GameObject prefab, string name) where T : Component
+        {
+            var part = Engine.NewPrefab(name);
+            part.transform.SetParent(prefab.transform);
+            return part.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// The daily reward: its manager, with the week of rewards, and its panel, which shows the
+        /// days' gifts (from their prefab: the day, the coins once open) when a reward is ready
+        /// or the home page's button opens it; and the notifications, cancelled when the game
+        /// opens and scheduled for the next reward when it is left.
+        /// </summary>
+        static void BuildDailyReward(Transform home)
+        {
+            var manager = new GameObject("DailyRewardManager").AddComponent<DailyRewardManager>();
+            manager.RewardsData = _dailyRewards;
+            manager.OnDailyRewardReadyEvent = Asset<AAGameEvent>("OnDailyRewardReadyEvent");
+
+            var gift = Engine.NewPrefab("DailyGift");
+            gift.AddComponent<RectTransform>();
+            var giftUI = gift.AddComponent<DailyRewardUIGift>();
+            giftUI.ShakingAnim = gift.AddComponent<Animator>();
+            giftUI.SpriteImage = gift.AddComponent<Image>();
+            giftUI.ClosedDefaultGift = new Sprite { name = "GiftClosed" };
+            giftUI.ClosedRareGift = new Sprite { name = "GiftRare" };
+            giftUI.OpenedGift = new Sprite { name = "GiftOpen" };
+            giftUI.DayText = Part<TextMeshProUGUI>(gift, "GiftDay");
+            giftUI.OpenFX = Part<ParticleSystem>(gift, "GiftFX").gameObject;
+            giftUI.OpenCoin = Part<RectTransform>(gift, "GiftCoin").gameObject;
+            giftUI.OpenCoinText = Part<TextMeshProUGUI>(giftUI.OpenCoin, "GiftCoins");
+            giftUI.OpenSkin = Part<Image>(gift, "GiftSkin");
+
+            var view = UI<DailyRewardView>("DailyReward", null);
+            view.gameObject.AddComponent<Canvas>();
+            view.GiftPrefab = giftUI;
+            view.ViewRoot = UI<RectTransform>("DailyRewardPanel", view.transform).gameObject;
+            view.ViewRoot.SetActive(false);
+            view.GridParent = UI<RectTransform>("DailyRewardDays", view.ViewRoot.transform);
+            view.BestGiftParent = UI<RectTransform>("DailyRewardBestDay", view.ViewRoot.transform);
+            Button("DailyRewardClaimButton", view.ViewRoot.transform, view.OnClaimClicked);
+            Button("DailyRewardCloseButton", view.ViewRoot.transform, view.Hide);
+            Listen<AAGameEventListener>(view.gameObject, manager.OnDailyRewardReadyEvent, Calls(view.Show));
+            Button("DailyRewardButton", home, view.Show);
+
+            var notifications = new GameObject("Notifications");
+            notifications.AddComponent<NotificationHelper>();
+            notifications.AddComponent<NotifAndDailyRewardHelper>();
+        }
+
+        /// <summary>
+        /// The temporary events: the manager, kept for the whole run, which the game manager's start
+        /// asks for a new event (one at a time, 10 minutes each) and a reloaded scene lets ask
+        /// again.
+        /// </summary>
+        static void BuildTemporaryEventsManager()
+        {
+            var manager = new GameObject("TemporaryEventsManager").AddComponent<TemporaryEventsManager>();
+            Object.DontDestroyOnLoad(manager.gameObject);
+            manager.CurrentLevel = CurrentLevel.instance;
+            manager.OnTemporaryEventRefresh = _onTemporaryEventRefresh;
+            manager.DurationInSeconds = manager.MinDurationBetweenEvents = 600;
+            Listen<AAGameEventListener>(manager.gameObject, _onGameManagerStarted, Calls(manager.DoRefreshEvents));
+            Listen<AAGameEventListener>(manager.gameObject, _onMainSceneWillBeReload, Calls(manager.OnSceneReloaded));
+        }
+
+        /// <summary>
+        /// A new temporary event: its banner, which slides in over the screen (a mask hides it off
+        /// the screen) and then to the play button, whose handler shows the event and its time left.
+        /// </summary>
+        static void BuildTemporaryEvents(Button play)
+        {
+            var handler = play.gameObject.AddComponent<PlayButtonTemporaryEventsHandler>();
+            handler.TriggeredEvents = new List<TemporaryEventType> { TemporaryEventType.GoldMilestone_3x, TemporaryEventType.SpeedMilestone };
+            handler.TimerDock = UI<RectTransform>("PlayEventTimerDock", play.transform).gameObject;
+            handler.Timer = Text(handler.TimerDock.transform, "PlayEventTimer");
+            handler.GoldIcon = Text(play.transform, "PlayEventGold").gameObject;
+            handler.GoldIcon.GetComponent<TextMeshProUGUI>().text = "Gold rush";
+            handler.GoldIcon.SetActive(false);
+            handler.SpeedIcon = Text(play.transform, "PlayEventSpeed").gameObject;
+            handler.SpeedIcon.GetComponent<TextMeshProUGUI>().text = "Speed rush";
+            handler.SpeedIcon.SetActive(false);
+            Listen<AAGameEventListenerTemporaryEventTypeBool>(play.gameObject, _onTemporaryEventAnimationDone,
+                Calls<UnityEventTemporaryEventTypeBool, TemporaryEventType, bool>(handler.OnTemporaryEventRefreshed));
+
+            var view = UI<TemporaryEventsView>("TemporaryEvents", null);
+            view.gameObject.AddComponent<Canvas>();
+            view.gameObject.AddComponent<RectMask2D>();
+            var dock = UI<RectTransform>("TemporaryEventDock", view.transform);
+            dock.localPosition = Vector3.left * 2300;
+            view.VisualParentDock = dock.gameObject;
+            view.FXCanvas = UI<CanvasGroup>("TemporaryEventFX", dock);
+            view.FXItemSelector = ItemSelector(view.FXCanvas.transform);
+            view.TitleText = Text(dock, "TemporaryEventTitle");
+            view.TitleText.text = "New event!";
+            view.EventText = Text(dock, "TemporaryEventText");
+            view.Banner = UI<ProceduralImage>("TemporaryEventBanner", dock);
+            view.BannerMask = UI<Image>("TemporaryEventBannerMask", dock);
+            view.BannerItemSelector = ItemSelector(view.Banner.transform);
+            view.PlayButtonReference = (RectTransform) play.transform;
+            view.OnAnimationDone = _onTemporaryEventAnimationDone;
+            Listen<AAGameEventListenerTemporaryEventTypeBool>(view.gameObject, _onTemporaryEventRefresh,
+                Calls<UnityEventTemporaryEventTypeBool, TemporaryEventType, bool>(view.OnTemporaryEventRefreshed));
+        }
+
+        /// <summary>
+        /// The icons of the three events, each faded by its canvas group.
+        /// </summary>
+        static TemporaryEventItemSelector ItemSelector(Transform parent)
+        {
+            var selector = UI<TemporaryEventItemSelector>("TemporaryEventIcons", parent);
+            selector.GoldDock = UI<CanvasGroup>("GoldDock", selector.transform).gameObject;
+            selector.SpeedDock = UI<CanvasGroup>("SpeedDock", selector.transform).gameObject;
+            selector.SkinDock = UI<CanvasGroup>("SkinDock", selector.transform).gameObject;
+            selector.SkinIcon = UI<Image>("SkinIcon", selector.SkinDock.transform);
+            return selector;
+        }
+
+        /// <summary>
+        /// The smiley by the race: the race raises the player's rank when it changes, and the
+        /// smiley takes the face of a racer ahead or behind, and at the level's end of a winner or
+        /// a loser.
+        /// </summary>
+        static void BuildSmiley(Transform race, UIRaceProgressionManager raceManager)
+        {
+            var onRankChanged = Asset<AAGameEventInt>("onRankChanged");
+            Engine.SetField(raceManager, "onRankChanged", onRankChanged);
+            var smiley = UI<SmileyManager>("Smiley", race);
+            smiley.Config = _smileyConfig;
+            smiley.SpriteRenderer = smiley.gameObject.AddComponent<SpriteRenderer>();
+            smiley.SpriteRenderer.sprite = _smileyConfig.DefaultAnimationSprite;
+            smiley.AnimatedTr = smiley.transform;
+            Listen<AAGameEventListenerInt>(smiley.gameObject, onRankChanged, Calls<UnityEventInt, int>(smiley.OnRankChanged));
+            Listen<AAGameEventListenerIntBoolInt>(smiley.gameObject, _levelCompletedEvent,
+                Calls<UnityEventIntBoolInt, int, bool, int>((level, success, score) => smiley.OnFinished(success)));
+        }
+
         static Page MenuPage(string name, Transform parent)
         {
             var page = UI<Page>(name, parent);
@@ -1215,6 +1474,14 @@ namespace TalroDor
         }
 
         static E Calls<E, T>(params UnityAction<T>[] calls) where E : UnityEvent<T>, new()
+        {
+            var action = new E();
+            foreach (var call in calls)
+                action.AddListener(call);
+            return action;
+        }
+
+        static E Calls<E, T0, T1>(params UnityAction<T0, T1>[] calls) where E : UnityEvent<T0, T1>, new()
         {
             var action = new E();
             foreach (var call in calls)

@@ -2,7 +2,7 @@
 // Application (persistentDataPath from the UNITY_PERSISTENT_DATA_PATH environment variable),
 // Debug (to standard error), PlayerPrefs (kept in one file in persistentDataPath), Resources (the
 // registry the start fills), TextAsset, Screen and JsonUtility (public fields only, no
-// dictionaries, as Unity's serializer reads them).
+// dictionaries and no [NonSerialized] fields, as Unity's serializer reads and writes them).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -152,7 +152,7 @@ namespace UnityEngine
                     {
                         if (info.Kind != JsonTypeInfoKind.Object) return;
                         for (int i = info.Properties.Count - 1; i >= 0; i--)
-                            if (!(info.Properties[i].AttributeProvider is FieldInfo) ||
+                            if (!(info.Properties[i].AttributeProvider is FieldInfo field) || field.IsNotSerialized ||
                                 typeof(System.Collections.IDictionary).IsAssignableFrom(info.Properties[i].PropertyType))
                                 info.Properties.RemoveAt(i);
                     },
@@ -161,6 +161,7 @@ namespace UnityEngine
         };
 
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, Options);
+        public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), Options);
     }
 
     /// <summary>A text file among the assets.</summary>

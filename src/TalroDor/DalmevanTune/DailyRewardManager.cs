@@ -1,10 +1,10 @@
 using System;
+using System.Globalization;
 using TalroDor.Internal;
+using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
 using UnityEngine;
-using TalraTia.CrossSell;
 using TalraTia.Tech;
-using TalraTia.Tool.Shop;
 
 namespace TalroDor.DalmevanTune
 {
@@ -29,66 +29,103 @@ namespace TalroDor.DalmevanTune
         public static DailyRewardManager Instance
         {
             get {
-                return null;
+                return _instance;
             }
         }
 
+        /// <summary>
+        /// When the last reward was claimed (UTC, kept as a round-trip date); never claimed gives
+        /// DateTime.MinValue.
+        /// </summary>
         public DateTime LastCollectDate
         {
             get {
-                return default(DateTime);
+                string date = PlayerPrefs.GetString(LAST_DAILY_REWARD_DATE, DateTime.MinValue.ToString("o"));
+                return DateTime.Parse(date, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
             }
             set {
+                PlayerPrefs.SetString(LAST_DAILY_REWARD_DATE, value.ToString("o", CultureInfo.InvariantCulture));
             }
         }
 
+        /// <summary>
+        /// The day whose reward comes next, from 0.
+        /// </summary>
         public int CurrentDailyIndex
         {
             get {
-                int a;
-                a = default(int);
-                return a;
+                return PlayerPrefs.GetInt(CURRENT_DAILY_INDEX, 0);
             }
             set {
+                PlayerPrefs.SetInt(CURRENT_DAILY_INDEX, value);
             }
         }
 
         public AAGameEvent OnDailyRewardReadyEvent;
 
+        /// <summary>
+        /// A reward a day: the next one waits a day after the last was claimed.
+        /// </summary>
         public bool IsRewardAvailable()
         {
-            bool a;
-            a = default(bool);
-            return a;
+            return ElapsedTimeSinceLastCollect() >= TimeSpan.FromDays(1);
         }
 
         private TimeSpan ElapsedTimeSinceLastCollect()
         {
-            return default(TimeSpan);
+            return DateTime.UtcNow - LastCollectDate;
         }
 
         private void UnlockSkin()
         {
+            // The day's skin is unlocked through the shop's items (issue 14), joined there after
+            // merging.
         }
 
+        /// <summary>
+        /// Pays the day's coins into the one balance, which the coin counter shows.
+        /// </summary>
         public void ShowReward(int amount)
         {
+            RewardManagerSettings.instance.currency.ForceAdd(amount);
         }
 
+        /// <summary>
+        /// Gives the day's reward, once a day, and moves on to the next day (after the last, the
+        /// first again); the next reward is then a day away.
+        /// </summary>
         public void Claim()
         {
+            if (!IsRewardAvailable())
+                return;
+            var reward = RewardsData.Rewards[CurrentDailyIndex];
+            if (reward.Skin != null)
+                UnlockSkin();
+            else
+                ShowReward(reward.Coins);
+            CurrentDailyIndex = (CurrentDailyIndex + 1) % RewardsData.Rewards.Count;
+            LastCollectDate = DateTime.UtcNow;
+            notifTime = TimeSpan.FromDays(1);
         }
 
         private void Awake()
         {
+            _instance = this;
         }
 
         private void OnDestroy()
         {
         }
 
+        /// <summary>
+        /// The wait until the next reward is noted for the notification, and a reward that waits
+        /// is announced.
+        /// </summary>
         private void Start()
         {
+            notifTime = IsRewardAvailable() ? TimeSpan.Zero : TimeSpan.FromDays(1) - ElapsedTimeSinceLastCollect();
+            if (IsRewardAvailable())
+                OnDailyRewardReadyEvent.Raise();
         }
     }
 }

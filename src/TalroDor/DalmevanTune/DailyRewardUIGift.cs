@@ -3,7 +3,6 @@ using DG.Tweening;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using TalraTia.CrossSell;
 using TalraTia.Tech;
 using Random = UnityEngine.Random;
 
@@ -25,12 +24,37 @@ namespace TalroDor.DalmevanTune
         public TextMeshProUGUI OpenCoinText;
         public Image OpenSkin;
 
+        private DailyRewardDatas.DailyReward _reward;
+
+        /// <summary>
+        /// The day's gift: open with its reward once its day is past, else closed (the rare one
+        /// with its own look); the current day's shakes.
+        /// </summary>
         public void Init(bool isRare, int dayIndex, int currentDay, DailyRewardDatas.DailyReward reward)
         {
+            DayText.text = "Day " + (dayIndex + 1);
+            OpenCoinText.text = reward.Coins.ToString();
+            _reward = reward;
+            bool open = dayIndex < currentDay;
+            SpriteImage.sprite = open ? OpenedGift : isRare ? ClosedRareGift : ClosedDefaultGift;
+            OpenCoin.SetActive(open && reward.Skin == null);
+            // The skin's picture comes with the shop's items (issue 14).
+            OpenSkin.gameObject.SetActive(open && reward.Skin != null);
+            OpenFX.SetActive(false);
+            ShakingAnim.enabled = dayIndex == currentDay;
         }
 
+        /// <summary>
+        /// The gift opens on its reward.
+        /// </summary>
         public void PlayAnim()
         {
+            ShakingAnim.enabled = false;
+            SpriteImage.sprite = OpenedGift;
+            OpenFX.SetActive(true);
+            OpenCoin.SetActive(_reward.Skin == null);
+            OpenSkin.gameObject.SetActive(_reward.Skin != null);
+            transform.DOPunchScale(Vector3.one * 0.2f, 0.3f);
         }
     }
 }

@@ -10,7 +10,13 @@ namespace TalroDor.DalmevanTune
         public QuestType Type;
         public float ObjectiveParameter;
         public float SecondaryParameter;
-        public Reward Reward;
+        // The quest's reward pack: the shop's Reward (issue 14) once its items are in the build.
+        public Pack Reward;
+
+        /// <summary>
+        /// The coins that claiming the quest pays.
+        /// </summary>
+        public int Coins;
         public string QuickText;
         /// <summary>
         /// Raw template text; read it through _LongText, which replaces every "[]".
@@ -21,9 +27,9 @@ namespace TalroDor.DalmevanTune
         {
             get
             {
-                if (Type == QuestType.LevelReached)
+                if (Type == QuestType.LEVEL_REACH)
                 {
-                    // LevelReached shows one past the parameter: 4 becomes "5".
+                    // LEVEL_REACH shows one past the parameter: 4 becomes "5".
                     return LongText.Replace("[]", (ObjectiveParameter + 1).ToString());
                 }
 
@@ -31,5 +37,33 @@ namespace TalroDor.DalmevanTune
                 return LongText.Replace("[]", ObjectiveParameter.ToString());
             }
         }
+
+        /// <summary>
+        /// The progress that completes the quest: its objective.
+        /// </summary>
+        public float Goal => ObjectiveParameter;
+
+        /// <summary>
+        /// The secondary parameter (the level of WIN_SPECIFIC_LEVEL, 0 for the next one), then the
+        /// objective.
+        /// </summary>
+        public float[] Parameters => new[] { SecondaryParameter, ObjectiveParameter };
+
+        public int GetReward() => Coins;
+
+        /// <summary>
+        /// No quest: what a claimed or skipped slot holds until it is given a new one.
+        /// </summary>
+        public static QuestData GetEmpty() => CreateInstance<QuestData>();
+
+        /// <summary>
+        /// A quest with an objective can be skipped; the empty one cannot.
+        /// </summary>
+        public bool CanBeSkipped() => Goal > 0;
+
+        /// <summary>
+        /// A RANDOM quest's progress: the value its event carries.
+        /// </summary>
+        public float GetWeight(float parameter) => parameter;
     }
 }

@@ -1,6 +1,7 @@
+using TalroDor.Internal;
+using TalroDor.Internal.Sound;
 using TMPro;
 using UnityEngine;
-using TalraTia.Common.Runtime.Utils;
 
 namespace TalroDor.DalmevanTune
 {
@@ -103,11 +104,12 @@ namespace TalroDor.DalmevanTune
         {
             QuestsManager.Instance.Claim(_index);
 
-            SFXManager.Instance.PlaySFX("SFX_Coin");
+            SoundManager.PlayFX("SFX_Coin");
         }
 
         public void OnSkipClicked()
         {
+            AASauce.ShowRewardedVideo(OnRVDone, "quest_skip");
         }
 
         /// <summary>

@@ -61,16 +61,23 @@ namespace TalroDor.DalmevanTune
 
         public void ShowButton()
         {
-            // Shows only when a save is loaded, RemoteConfig is initialized and quests are active;
+            // Shows only when a save is loaded and the QUESTS flag is on;
             // otherwise this leaves the active state as it is rather than hiding.
             if (
                 QuestsManager.Instance.CurrentSave != null &&
-                RemoteConfig.Initialized &&
-                RemoteConfig.GetInstance().Quests.Active
+                ABTestHandlerSO.instance.QUESTS
             )
             {
                 gameObject.SetActive(true);
             }
+        }
+
+        /// <summary>
+        /// The notification shows while a quest can be claimed.
+        /// </summary>
+        private void Update()
+        {
+            Notification.SetActive(QuestsManager.Instance.HasQuestToClaim());
         }
 
         public void HideButton()
@@ -80,7 +87,7 @@ namespace TalroDor.DalmevanTune
 
         public void OnABTesstInitialized()
         {
-            if (RemoteConfig.Initialized && RemoteConfig.GetInstance().Quests.Active)
+            if (ABTestHandlerSO.instance.QUESTS)
             {
                 if (gameHasStarted)
                 {

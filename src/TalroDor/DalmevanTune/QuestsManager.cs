@@ -1,10 +1,9 @@
 using System;
+using System.Linq;
 using TalroDor.Internal;
 using TalroDor.Internal.SOEvent;
 using Firebase.Analytics;
 using UnityEngine;
-using TalraTia.Ads.Deals;
-using TalraTia.Common.Runtime.Utils;
 
 namespace TalroDor.DalmevanTune
 {
@@ -33,7 +32,7 @@ namespace TalroDor.DalmevanTune
         private void Awake()
         {
             Instance = this;
-            Config = QuestsConfig.GetInstance();
+            Config = QuestsConfig.instance;
             LoadQuests();
         }
 
@@ -42,54 +41,34 @@ namespace TalroDor.DalmevanTune
         }
 
         /// <summary>
-        /// Every path ends with Save() except the early return; there _currentSave keeps its
-        /// current value, null on a fresh instance.
+        /// The quests kept, or none yet; Save then gives every empty slot a quest.
         /// </summary>
         private void LoadQuests()
         {
-            AADebug.Log($"Version of local save data : {D0.V0?.GetVersion()}");
-            AADebug.Log($"Version of prefab save data : {new QuestsSave().ToString()}");
+            _currentSave = Data.Load<QuestsSave>(QUEST_SAVE_OLD_TAG);
+            _currentSave ??= new QuestsSave();
+            Save();
+        }
 
-            // With no V0 data, the save comes from the old storage tag.
-            if (D0.V0 == null)
+        /// <summary>
+        /// Every slot holds a quest of the game's list: a new, claimed or skipped slot (DataIndex
+        /// 99999) gets the next one that no slot holds, with no progress. Each slot's data, which
+        /// the save does not keep, is attached.
+        /// </summary>
+        private void FillSlots()
+        {
+            while (_currentSave.QuestsState.Count < Config.QuestsCount)
+                _currentSave.QuestsState.Add(new QuestState { DataIndex = 99999 });
+            foreach (var q in _currentSave.QuestsState)
             {
-                AADebug.Log("Local save data was null, refreshing local");
-                _currentSave = Data.Load<QuestsSave>(QUEST_SAVE_OLD_TAG);
-                CanvasWatcher.CheckCurrentCanvasType();
-                Save();
-                return;
-            }
-
-            AADebug.Log($"Loading quest save");
-            // A migrated save has its pending QuestsClaimReward credited as coins and then zeroed,
-            // so a later load never pays it twice.
-            if (QuestsSave.IsOlderThanCurrentVersion(D0.V0))
-            {
-                // Saves written before this cutoff return without assigning _currentSave, so
-                // CurrentSave stays null and the quest button never shows.
-                if (D0.V0.LastSaveTime < new DateTime(2022, 3, 10).Ticks)
+                if (q.DataIndex == 99999)
                 {
-                    AADebug.Log($"The save is older than: {D0.V0.LastSaveTime}, resetting the save data.");
-                    return;
+                    while (_currentSave.QuestsState.Any(s => s.DataIndex == _currentSave.NextQuestIndex % Config.Quests.Count))
+                        _currentSave.NextQuestIndex++;
+                    q.DataIndex = _currentSave.NextQuestIndex++ % Config.Quests.Count;
+                    q.Progress = 0;
                 }
-
-                _currentSave = D0.V0;
-                _currentSave.AddCoins(_currentSave.QuestsClaimReward);
-                AADebug.Log($"Coins: {_currentSave.TalroDorCoins}, added: {_currentSave.QuestsClaimReward}");
-                _currentSave.QuestsClaimReward = 0;
-                _currentSave.WatchedRVToday.Current = _currentSave.QuestInfo.TotalRVToday;
-                Save();
-            }
-
-            // This runs after the branch above and replaces any save it assigned. If V0 is current
-            // and Version is not "1.3.0", nothing here assigns _currentSave.
-            if (D0.Version == "1.3.0")
-            {
-                _currentSave = D0.V1_3_0;
-                _currentSave.AddCoins(_currentSave.QuestsClaimReward);
-                AADebug.Log($"(1.3.0) Coins: {_currentSave.TalroDorCoins}, added {_currentSave.QuestsClaimReward}");
-                _currentSave.QuestsClaimReward = 0;
-                Save();
+                q.Data = Config.Quests[q.DataIndex];
             }
         }
 
@@ -114,12 +93,13 @@ namespace TalroDor.DalmevanTune
         }
 
         /// <summary>
-        /// Only refreshes the view and re-runs panel validation; QuestsView.Instance may still be
-        /// null during startup.
+        /// Fills the empty slots and keeps the quests, then refreshes the view and re-runs panel
+        /// validation; QuestsView.Instance may still be null during startup.
         /// </summary>
         public void Save()
         {
-            CanvasWatcher.CheckCurrentCanvasType();
+            FillSlots();
+            Data.Save(QUEST_SAVE_OLD_TAG, _currentSave);
             QuestsView.Instance?.Refresh();
             QuestsView.Instance?.ValidateQuests();
         }
@@ -169,11 +149,13 @@ namespace TalroDor.DalmevanTune
         {
             if (index < 0 || index >= _currentSave.QuestsState.Count)
                 return;
-            // Incremented before logging, so the first claim reports quest_level 1.
+            // Incremented before logging, so the first claim reports quest_level 1. Each quest
+            // claimed fills the global quest.
             _currentSave.QuestsDoneNumber++;
+            _currentSave.GlobalQuestProgress++;
 
             // The reward and price are read before Data is replaced with the empty quest.
-            // Analytics gets the base GetReward value, while coins use the multiplied price.
+            // Analytics gets the base GetReward value, while coins use QuestRealPrice.
             var questReward = _currentSave.QuestsState[index].Data.GetReward();
             var realPrice = QuestRealPrice(_currentSave.QuestsState[index].Data);
             _currentSave.QuestsState[index].DataIndex = 99999;
@@ -190,37 +172,18 @@ namespace TalroDor.DalmevanTune
         }
 
         /// <summary>
-        /// Offline level 0 forces a multiplier of 1, whatever OfflineEarningsLevel holds. E.g.
-        /// reward 50, multiplier 1.5, treasure hunt 2 gives 150. Mathf.RoundToInt rounds halves to
-        /// even, so 2.5 becomes 2.
+        /// The coins a quest pays: its reward, rounded to a whole number of coins.
         /// </summary>
         public int QuestRealPrice(QuestData quest)
         {
-            var treasureHuntMultiplier = TalroDorSettings.instance.TreasureHunt.RewardMultiplier;
             float reward = quest.GetReward();
-            int offlineLevel = PlayerPrefs.GetInt(Offline.V2Selector.OfflineLevelPref);
-            float multiplier;
-            if (offlineLevel == 0)
-                multiplier = 1f;
-            else
-                multiplier = OfflineEarningsLevel.value;
-
-            return Mathf.RoundToInt((reward * multiplier) * treasureHuntMultiplier);
+            return Mathf.RoundToInt(reward);
         }
 
         public int GlobalQuestRealPrice()
         {
-            var treasureHuntMultiplier = TalroDorSettings.instance.TreasureHunt.RewardMultiplier;
             float reward = Config.GlobalReward;
-            int offlineLevel = PlayerPrefs.GetInt(Offline.V2Selector.OfflineLevelPref);
-            float multiplier;
-
-            if (offlineLevel == 0)
-                multiplier = 1f;
-            else
-                multiplier = OfflineEarningsLevel.value;
-
-            return Mathf.RoundToInt((reward * multiplier) * treasureHuntMultiplier);
+            return Mathf.RoundToInt(reward);
         }
 
         public void Skip(int index)
@@ -254,20 +217,6 @@ namespace TalroDor.DalmevanTune
         /// </summary>
         public void TriggerEvent(QuestType type, float parameter)
         {
-            if ((type == QuestType.LEVEL_REACH || type == QuestType.WIN_NO_LOSE_COIN || type == QuestType.WIN_NO_LOSE_HEALTH || type == QuestType.WIN_SINGLE_ENIMY) &&
-                PlayerPrefs.GetInt(GameplayOverrides.MODE_TOGGLE, 0) == 1)
-            {
-                return;
-            }
-
-            // IsNewPlayer defaults to 1, so these types do not advance until that key holds
-            // another value.
-            if ((type == QuestType.KILL_ENEMY || type == QuestType.COLLECT_COIN || type == QuestType.WIN_NO_LOSE_COIN || type == QuestType.WIN_NO_LOSE_HEALTH || type == QuestType.WIN_SINGLE_ENIMY) &&
-                PlayerPrefs.GetInt(VersionController.IsNewPlayer, 1) == 1)
-            {
-                return;
-            }
-
             for (int i = 0; i < _currentSave.QuestsState.Count; i++)
             {
                 var q = _currentSave.QuestsState[i];
@@ -340,9 +289,6 @@ namespace TalroDor.DalmevanTune
         {
             if (drawTimer < 5f)
                 TriggerEvent(QuestType.FINISH_IN_FIVE_S, 1);
-
-            _currentSave.OfflineCollectedDuringQuest +=
-                (long)Offline.V2Selector.SelectedDataPerDraw(Offline.V2Selector.OfflineLevel);
         }
 
         public void OnDrawEndedDestroyWalls(float proportion)
@@ -358,9 +304,9 @@ namespace TalroDor.DalmevanTune
                 TriggerEvent(QuestType.WIN_SPECIFIC_LEVEL, level);
 
             if (win)
-                TriggerEvent(QuestType.WIN_NEW_LEVEL, level);
+                TriggerEvent(QuestType.WIN_NEW_LEVEL, 1);
 
-            TriggerEvent(QuestType.COLLECT_LEVEL, level);
+            TriggerEvent(QuestType.COLLECT_LEVEL, 1);
             if (win)
                 TriggerEvent(QuestType.WIN_ANY, 1);
             TriggerEvent(QuestType.RANDOM, 0);
@@ -392,6 +338,14 @@ namespace TalroDor.DalmevanTune
 
         public void OnPlayerTurn()
         {
+        }
+
+        /// <summary>
+        /// The time since the draw or the game started.
+        /// </summary>
+        private void Update()
+        {
+            drawTimer += Time.deltaTime;
         }
 
         /// <summary>

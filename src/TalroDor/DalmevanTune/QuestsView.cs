@@ -2,16 +2,13 @@ using System.Collections.Generic;
 using TalroDor.Internal;
 using TalroDor.Internal.Animation;
 using TalroDor.Internal.SOEvent;
+using TalroDor.Internal.Sound;
+using TalroDor.Internal.UI;
 using DG.Tweening;
-using Firebase.Analytics;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using TalraTia.Ads.Deals;
-using TalraTia.Ads.V1.Components;
-using TalraTia.Common.Runtime.Utils;
 using TalraTia.Tech;
-using TalraTia.Virality;
 
 namespace TalroDor.DalmevanTune
 {
@@ -46,47 +43,17 @@ namespace TalroDor.DalmevanTune
                 _globalQuestElements.Add(globalQuestDivider);
                 globalQuestDivider.gameObject.SetActive(true);
             }
+            Refresh();
         }
 
         /// <summary>
-        /// Does nothing until RemoteConfig is initialized. Priority order: level qualifier, then
-        /// the obsession balancer (also needs an app-open ad), then the quests panel unless the
-        /// first panel is TREASURE_HUNT. Every shown panel records LastForceClose.
+        /// Shows the quests panel; the overlay event is told first.
         /// </summary>
         public void Open()
         {
-            if (RemoteConfig.Initialized)
-            {
-                var firstPanelShown = AdsConfig.Instance.Expert.FirstPanel;
-                var intervalBetweenAutomaticShow = AdsConfig.Instance.Expert.IntervalBetweenAutomaticShow;
-                // A negative interval means there is no wait between automatic shows.
-                if (intervalBetweenAutomaticShow < 0 || (AdsManager.LastAutomaticShow + intervalBetweenAutomaticShow) <= SystemInfo.systemUpTime)
-                    Manager.INTER_COUNTER_ACTION_TYPE = 1;
-                else
-                    Manager.INTER_COUNTER_ACTION_TYPE = -1;
-
-                var mustShowLevelQualifier = LevelQualifierView.GetItem().LevelHasQualifier(ForfeitManager.GetInstance().mainSave.level) && AdsConfig.Instance.Expert.FirstPanel == FirstPanel.LEVEL_QUALIFIER && AdsManager.Instance.CanForceClosePanel();
-                var mustShowObsession = AdsManager.Instance.CanShowObsessionBalancer() && ObsessionManager.NeedConnection;
-                if (mustShowLevelQualifier)
-                {
-                    OnOpenOverlayPriorityPanel.Raise(false);
-                    LevelQualifierView.GetItem().Open();
-                    AdsManager.LastForceClose = SystemInfo.systemUpTime;
-                }
-                else if (mustShowObsession && AdsManager.Instance.CanShowAppOpenAd())
-                {
-                    OnOpenOverlayPriorityPanel.Raise(false);
-                    ObsessionManager.GetInstance().ShowBalancer(Refresh);
-                    AdsManager.LastForceClose = SystemInfo.systemUpTime;
-                }
-                else if (firstPanelShown != FirstPanel.TREASURE_HUNT)
-                {
-                    OnOpenOverlayPriorityPanel.Raise(false);
-                    gameObject.SetActive(true);
-                    Refresh();
-                    AdsManager.LastForceClose = SystemInfo.systemUpTime;
-                }
-            }
+            OnOpenOverlayPriorityPanel.Raise(false);
+            gameObject.SetActive(true);
+            Refresh();
         }
 
         public void Close()
@@ -105,6 +72,19 @@ namespace TalroDor.DalmevanTune
             {
                 _UIElements[i].Refresh(i, save.QuestsState[i]);
             }
+
+            // The global quest: the quests claimed toward its goal, a toggle done for each of the
+            // last ones it needs, its reward, and its claim dock once it is reached. Past the last
+            // global quest there is nothing to claim.
+            var globalQuests = QuestsManager.Instance.Config.GlobalQuests;
+            bool left = save.GlobalQuestIndex < globalQuests.Length;
+            float goal = left ? globalQuests[save.GlobalQuestIndex].Goal : save.GlobalQuestProgress;
+            GlobalQuestDesc.text = save.GlobalQuestProgress + "/" + goal;
+            GlobalQuestReward.text = (save.GlobalQuestIndex + QuestsManager.Instance.Config.GlobalReward).ToString();
+            for (int i = 0; i < _globalQuestElements.Count; i++)
+                _globalQuestElements[i].sprite = save.GlobalQuestProgress > goal - _globalQuestElements.Count + i ? DoneSprite : UndoneSprite;
+            GlobalQuestClaimDock.SetActive(left && save.GlobalQuestProgress >= goal);
+            GlobalQuestDefaultDock.SetActive(!GlobalQuestClaimDock.activeSelf);
         }
 
         public void ClaimGlobalReward()
@@ -121,7 +101,7 @@ namespace TalroDor.DalmevanTune
         {
             CoinParent.anchoredPosition = new Vector2(-120, 160);
 
-            SFXManager.Instance.PlaySFX("SFX_Coin");
+            SoundManager.PlayFX("SFX_Coin");
 
             if (GlobalQuestClaimDock.TryGetComponent(out DisappearAnimation disappearAnimation) && GlobalQuestDefaultDock.TryGetComponent(out DisappearAnimation disappearAnimation2))
             {
@@ -139,52 +119,37 @@ namespace TalroDor.DalmevanTune
             rt.anchoredPosition = moveUp;
             var sequence2 = DOTween.Sequence();
             sequence2
-                .InsertCallback(0.2f, () => SFXManager.Instance.PlaySFX("SFX_Coin_Collect"))
-                .InsertCallback(0.2f, () => CoinsManager.Instance.CollectCoins<UICoin>(amount, CoinParent, rt))
+                .InsertCallback(0.2f, () => SoundManager.PlayFX("SFX_Coin_Collect"))
+                .InsertCallback(0.2f, () => RewardManager.SpawnUICoins(CoinParent, rt, CoinParent, null, false, false, amount))
                 .InsertCallback(1.7f, () => rt.anchoredPosition = new Vector2(0f, rt.anchoredPosition.y - 100f));
         }
 
         /// <summary>
-        /// Only acts when no quest is claimable; the same panel priority as Open applies.
+        /// Only acts when no quest is claimable: the panel stays open while the global quest can be
+        /// claimed, else it closes if the settings say so.
         /// </summary>
         public void ValidateQuests()
         {
             if (!QuestsManager.Instance.HasQuestToClaim())
             {
-                var mustShowLevelQualifier = LevelQualifierView.GetItem().LevelHasQualifier(ForfeitManager.GetInstance().mainSave.level) && AdsConfig.Instance.Expert.FirstPanel == FirstPanel.LEVEL_QUALIFIER && AdsManager.Instance.CanForceClosePanel();
-                var mustShowObsession = AdsManager.Instance.CanShowObsessionBalancer() && ObsessionManager.NeedConnection;
-                if (mustShowLevelQualifier)
+                var globalIndex = QuestsManager.Instance.CurrentSave.GlobalQuestIndex;
+                var globalQuestValidated = globalIndex < QuestsManager.Instance.Config.GlobalQuests.Length &&
+                    QuestsManager.Instance.CurrentSave.GlobalQuestProgress >= QuestsManager.Instance.Config.GlobalQuests[globalIndex].Goal;
+
+                if (globalQuestValidated)
                 {
                     OnOpenOverlayPriorityPanel.Raise(false);
-                    LevelQualifierView.GetItem().Open();
-                    AdsManager.LastForceClose = SystemInfo.systemUpTime;
-                }
-                else if (mustShowObsession && AdsManager.Instance.CanShowAppOpenAd())
-                {
-                    OnOpenOverlayPriorityPanel.Raise(false);
-                    ObsessionManager.GetInstance().ShowBalancer(Refresh);
-                    AdsManager.LastForceClose = SystemInfo.systemUpTime;
+                    gameObject.SetActive(true);
+                    Refresh();
                 }
                 else
                 {
-                    var globalIndex = QuestsManager.Instance.CurrentSave.GlobalQuestIndex;
-                    var globalQuestValidated = QuestsManager.Instance.CurrentSave.GlobalQuestProgress >= QuestsManager.Instance.Config.GlobalQuests[globalIndex].Goal;
-
-                    if (globalQuestValidated)
-                    {
-                        OnOpenOverlayPriorityPanel.Raise(false);
-                        gameObject.SetActive(true);
-                        Refresh();
-                    }
-                    else
-                    {
-                        // When the global quest is unfinished, the panel stays open unless
-                        // CloseQuestPanelAfterFinish is set, and the same flag goes to the overlay
-                        // event.
-                        OnOpenOverlayPriorityPanel.Raise(AdsConfig.Instance.Quests.CloseQuestPanelAfterFinish);
-                        gameObject.SetActive(!AdsConfig.Instance.Quests.CloseQuestPanelAfterFinish);
-                        Refresh();
-                    }
+                    // When the global quest is unfinished, the panel stays open unless
+                    // CloseQuestPanelAfterFinish is set, and the same flag goes to the overlay
+                    // event.
+                    OnOpenOverlayPriorityPanel.Raise(QuestsManager.Instance.Config.CloseQuestPanelAfterFinish);
+                    gameObject.SetActive(!QuestsManager.Instance.Config.CloseQuestPanelAfterFinish);
+                    Refresh();
                 }
             }
         }

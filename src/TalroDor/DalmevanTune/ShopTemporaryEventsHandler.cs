@@ -1,6 +1,5 @@
 namespace TalroDor.DalmevanTune
 {
-    using TalroDor.Shop;
     using UnityEngine;
     using UnityEngine.UI;
 
@@ -14,11 +13,9 @@ namespace TalroDor.DalmevanTune
             switch (type)
             {
                 case TemporaryEventType.RandomSkins:
-                    // This is a separate call from the one in TemporaryEventItemSelector. When no
-                    // skin comes back, the previous sprite stays.
-                    Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var skinItem);
-                    if(skinItem != null)
-                        SkinIcon.sprite = skinItem.Image;
+                    // A random skin to unlock shows on SkinIcon once the shop's items are in the
+                    // build (issue 14): Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var
+                    // skinItem), then skinItem.Image; when no skin comes back, the sprite stays.
                     break;
             }
         }

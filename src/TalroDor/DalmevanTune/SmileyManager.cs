@@ -22,8 +22,12 @@ namespace TalroDor.DalmevanTune
             _mainCamera = Camera.main;
         }
 
+        /// <summary>
+        /// Ahead of the race (rank 1) the smiley wins, behind it loses.
+        /// </summary>
         public void OnRankChanged(int rank)
         {
+            ChangeSpriteAndAnimated(rank == 1 ? Config.WinAnimationSprite : Config.LoseAnimationSprite);
         }
 
         public void OnPlayerGetFirst()
@@ -51,12 +55,24 @@ namespace TalroDor.DalmevanTune
             ChangeSpriteAndAnimated(isPlayer ? Config.WinAnimationSprite : Config.LoseAnimationSprite);
         }
 
+        /// <summary>
+        /// The new face pops: it grows and shrinks back.
+        /// </summary>
         private void ChangeSpriteAndAnimated(Sprite s)
         {
+            SpriteRenderer.sprite = s;
+            _anim?.Kill(true);
+            _anim = DOTween.Sequence()
+                .Append(AnimatedTr.DOScale(1.3f, 0.15f))
+                .Append(AnimatedTr.DOScale(1f, 0.15f));
         }
 
+        /// <summary>
+        /// The smiley faces the camera.
+        /// </summary>
         private void Update()
         {
+            transform.rotation = _mainCamera.transform.rotation;
         }
     }
 }

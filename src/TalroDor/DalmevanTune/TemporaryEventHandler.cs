@@ -23,6 +23,16 @@ namespace TalroDor.DalmevanTune
         {
             TimerDock.SetActive(false);
         }
+
+        /// <summary>
+        /// A button made while an event runs shows it at once.
+        /// </summary>
+        void Start()
+        {
+            var state = TemporaryEventsManager.Instance?.LastEvent;
+            if (state != null && state.Date.AddSeconds(TemporaryEventsManager.Instance.DurationInSeconds) > System.DateTime.UtcNow)
+                OnTemporaryEventRefreshed(state.EventType, false);
+        }
         
         public virtual void OnTemporaryEventRefreshed(TemporaryEventType type, bool firstShow)
         {

@@ -1,6 +1,5 @@
 namespace TalroDor.DalmevanTune
 {
-    using TalroDor.Shop;
     using UnityEngine;
     using UnityEngine.UI;
 
@@ -32,9 +31,9 @@ namespace TalroDor.DalmevanTune
                     break;
                 case TemporaryEventType.RandomSkins:
                     SkinDock.SetActive(true);
-                    Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var skinItem);
-                    if(skinItem != null)
-                        SkinIcon.sprite = skinItem.Image;
+                    // A random skin to unlock shows on SkinIcon once the shop's items are in the
+                    // build (issue 14): Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var
+                    // skinItem), then skinItem.Image.
                     break;
             }
         }

@@ -3,9 +3,7 @@ namespace TalroDor.DalmevanTune
     using System;
     using System.Collections.Generic;
     using TalroDor.Internal;
-    using TalroDor.Shop;
     using Sirenix.OdinInspector;
-    using Sirenix.Serialization;
     using UnityEngine;
 
     /// <summary>
@@ -44,9 +42,9 @@ namespace TalroDor.DalmevanTune
         public static TemporaryEventsManager Instance;
         public const string TemporaryEventsSave = "DalmevanTemporaryEventsSave";
 
-        public Settings.CurrentLevel CurrentLevel;
+        public TalroDor.Internal.Settings.CurrentLevel CurrentLevel;
 
-        public SOEvent.AAGameEventTemporaryEventTypeBool OnTemporaryEventRefresh;
+        public TalroDor.Internal.SOEvent.AAGameEventTemporaryEventTypeBool OnTemporaryEventRefresh;
 
         public int DurationInSeconds;
         public int MinDurationBetweenEvents;
@@ -134,12 +132,10 @@ namespace TalroDor.DalmevanTune
             // -- RANDOMIZING
             var timerForFX = DurationInSeconds;
             var randomForFX = UnityEngine.Random.Range(0, 100);
-            var maxRandomForFX = TalroDor.Ads.AAConfig.Instance.config.Get<int>(
-                TalroDor.Ads.AdsConfigKeys.DALMEVAN_BASECHANCE_event_fx);
 
             if (randomForFX <= PercentToAppear || timerForFX >= 0)
             {
-                if (randomForFX >= maxRandomForFX || timerForFX >= 0)
+                if (timerForFX >= 0)
                 {
                     var alreadyShown = _lastEvent;
 
@@ -157,7 +153,7 @@ namespace TalroDor.DalmevanTune
                     Save();
                     // firstShow is true when there was no earlier event or the earlier one had
                     // already expired.
-                    OnTemporaryEventRefresh.Invoke(eventType, alreadyShown == null || alreadyShown.Date.AddSeconds(DurationInSeconds) < DateTime.UtcNow);
+                    OnTemporaryEventRefresh.Raise(eventType, alreadyShown == null || alreadyShown.Date.AddSeconds(DurationInSeconds) < DateTime.UtcNow);
                 }
                 else
                 {

@@ -1,7 +1,6 @@
 namespace TalroDor.DalmevanTune
 {
     using TalroDor.Internal;
-    using TalroDor.Shop;
     using DG.Tweening;
     using Sirenix.OdinInspector;
     using TMPro;
@@ -19,7 +18,7 @@ namespace TalroDor.DalmevanTune
         public RectTransform PlayButtonReference;
         public RectTransform ShopButtonReference;
 
-        public SOEvent.AAGameEventTemporaryEventTypeBool OnAnimationDone;
+        public TalroDor.Internal.SOEvent.AAGameEventTemporaryEventTypeBool OnAnimationDone;
 
         [Title("BANNER")] [InlineEditor] public UnityEngine.UI.ProceduralImage.ProceduralImage Banner;
         public Image BannerMask;
@@ -75,7 +74,7 @@ namespace TalroDor.DalmevanTune
 
             _anim.AppendInterval(0.5f);
             // Listeners receive the same type and firstShow that started the animation.
-            _anim.AppendCallback(() => {OnAnimationDone.Invoke(type, firstShow); CancelAnimation();});
+            _anim.AppendCallback(() => {OnAnimationDone.Raise(type, firstShow); CancelAnimation();});
         }
 
         public void CancelAnimation()

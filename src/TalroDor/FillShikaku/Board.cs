@@ -30,6 +30,11 @@ namespace TalroDor.FillShikaku
         private int _correctZones;
         protected bool onTouchDown = false;
 
+        /// <summary>
+        /// Raised when a drag on the cells starts and when it ends.
+        /// </summary>
+        public TalroDor.Internal.SOEvent.AAGameEvent onDrawStarted, onDrawEnded;
+
         private void Start()
         {
             levelText.text = "Level " + GameManager.Instance.LevelManager.CurrentLevel;
@@ -161,6 +166,7 @@ namespace TalroDor.FillShikaku
             _firstCell = pickedObject.GetComponent<Cell>();
             cell.Select(true, GameManager.Instance.Color("box_selected"));
             Selecting(cell);
+            onDrawStarted.Raise();
         }
 
         public virtual void OnFingerUp(Gesture gesture)
@@ -177,6 +183,7 @@ namespace TalroDor.FillShikaku
                 return;
             _currentCell = pickedObject.GetComponent<Cell>();
             Selecting(_currentCell);
+            onDrawEnded.Raise();
             // The tutorial's step shows a zone to make: a correct zone made by this drag brings the
             // next step.
             if (Tuto.Instance != null && _firstCell != null && _firstCell.IsCorrect())

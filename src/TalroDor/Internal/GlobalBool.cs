@@ -16,6 +16,22 @@ namespace TalroDor.Internal
 
 		public static implicit operator bool(GlobalBool d) => d.value;
 
+		[System.NonSerialized] private System.Action<bool> onChanged;
+
+		/// <summary>
+		/// Calls back each time the value changes, or only when it changes to the given value; a
+		/// callback whose object is destroyed is no longer called.
+		/// </summary>
+		public void AddNotifyChanged(System.Action callback) => onChanged += b => Notify(callback);
+
+		public void AddNotifyChanged(System.Action callback, bool to) => onChanged += b => { if (b == to) Notify(callback); };
+
+		static void Notify(System.Action callback)
+		{
+			if (!(callback.Target is Object target) || target != null)
+				callback();
+		}
+
 		public GlobalBool() { }
 
 		/// <summary>
@@ -49,14 +65,17 @@ namespace TalroDor.Internal
 		}
 
 		/// <summary>
-		/// With the list in use, every bool in it takes the value too.
+		/// With the list in use, every bool in it takes the value too; a change is called back.
 		/// </summary>
 		public override void Set(bool t)
 		{
+			bool changed = value != t;
 			value = t;
 			if (UseList())
 				foreach (var globalBool in list)
 					globalBool.Set(t);
+			if (changed)
+				onChanged?.Invoke(t);
 		}
 	}
 

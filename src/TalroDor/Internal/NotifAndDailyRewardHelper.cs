@@ -1,8 +1,10 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using DarkTonic.MasterAudio;
+using TalroDor.DalmevanTune;
+using Unity.Notifications.Android;
 
 namespace TalroDor.Internal
 {
@@ -19,14 +21,24 @@ namespace TalroDor.Internal
 		}
 
 	
+		/// <summary>
+		/// The channel the game's notifications go through.
+		/// </summary>
+		private const string CHANNEL = "default";
+
 		public static void ResetAllNotifications()
 		{
+			AndroidNotificationCenter.CancelAllNotifications();
 		}
 
+		/// <summary>
+		/// A local notification that fires after the given time.
+		/// </summary>
 		public static void ScheduleNotif(
 			int hours, int minutes, int seconds, string _Title, string _Body, string _subtitle)
 		{
-
+			var fireTime = DateTime.Now + new TimeSpan(hours, minutes, seconds);
+			AndroidNotificationCenter.SendNotification(new AndroidNotification(_Title, _Body, fireTime), CHANNEL);
 		}
 		
 		public static void ScheduleNotifWheelOfFortune(int hours, int minutes, int seconds) { }
@@ -37,7 +49,17 @@ namespace TalroDor.Internal
 		/// </summary>
 		private void OnApplicationPause(bool pauseStatus)
 		{
+			// Leaving the game: the player is told when the next daily reward is ready.
+			if (pauseStatus)
+			{
+				var wait = DailyRewardManager.notifTime;
+				ScheduleNotif((int) wait.TotalHours, wait.Minutes, wait.Seconds, "Daily reward", "Your daily reward is ready!", "");
+			}
+		}
 
+		private void Awake()
+		{
+			instance = this;
 		}
 
 	}

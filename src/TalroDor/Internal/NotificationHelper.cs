@@ -17,17 +17,27 @@ namespace TalroDor.Internal
         int textNum = 0;
 
         void CancelAllNotification()
-        {}
+        {
+            NotifAndDailyRewardHelper.ResetAllNotifications();
+        }
 
+        /// <summary>
+        /// The notifications scheduled are of no use once the game is open.
+        /// </summary>
         void Awake()
-        {}
+        {
+            CancelAllNotification();
+        }
 
         void Start()
         {
         }
 
         private void OnApplicationPause(bool pauseStatus)
-        {}
+        {
+            if (!pauseStatus)
+                CancelAllNotification();
+        }
 
         void SheduleNotificationDayNOTREWARDED(int day)
         {

@@ -69,9 +69,9 @@ namespace TalroDor.Internal.UI
 		}
 
 		/// <summary>
-		/// Flies coins from startT to targetT. With addToCurrency the coins earned fly and each
-		/// pays its share as it lands, so the counter counts up; otherwise fakeAmount only shows the
-		/// flight. The callback runs once the last coin has landed.
+		/// Flies coins from startT to targetT. With addToCurrency the coins earned (twice as many
+		/// while the gold event runs) fly and each pays its share as it lands, so the counter
+		/// counts up; otherwise fakeAmount only shows the flight. The callback runs once the last coin has landed.
 		/// </summary>
 		public static void SpawnUICoins(RectTransform startT, RectTransform targetT, RectTransform parent, Action callback, bool ForceStartPos = false, bool addToCurrency = true, int fakeAmount = 50)
 		{
@@ -82,7 +82,7 @@ namespace TalroDor.Internal.UI
 			m.addToCurrency = addToCurrency;
 			m.callbackAnimCoins = callback;
 			m.callbackCount = 0;
-			m.total = addToCurrency ? m.coinsEarned : fakeAmount;
+			m.total = addToCurrency ? m.coinsEarned * (m._doubleCoins ? 2 : 1) : fakeAmount;
 			// At most loopCoinsEarnDivide coins fly, each carrying an even share of the total.
 			m.loop = Mathf.Min(m.total, loopCoinsEarnDivide);
 			if (m.loop <= 0)
@@ -187,8 +187,12 @@ namespace TalroDor.Internal.UI
 		{
 		}
 
+		/// <summary>
+		/// The gold event doubles the coins earned while it runs.
+		/// </summary>
 		public void OnTemporaryEventsRefreshed(TemporaryEventType type, bool firstShow)
 		{
+			_doubleCoins = TemporaryEventsManager.Instance.IsEventActif(TemporaryEventType.GoldMilestone_3x);
 		}
 
 		public RewardManager()

@@ -41,6 +41,13 @@ namespace TalroDor.Internal.UI
         [SerializeField]
         private Transform refPos1;
 
+        /// <summary>
+        /// Raised with the player's rank, one plus the challengers ahead, when it changes.
+        /// </summary>
+        [SerializeField]
+        private SOEvent.AAGameEventInt onRankChanged;
+        private int _rank = 1;
+
         private ProgressBarRaceSettings settings => MenuManagerSettings.instance.progressBarRaceSettings;
 
         /// <summary>
@@ -126,8 +133,8 @@ namespace TalroDor.Internal.UI
         }
 
         /// <summary>
-        /// Each mark stands between refPos0 and refPos1 at its racer's share; nothing is placed
-        /// before the first enable.
+        /// Each mark stands between refPos0 and refPos1 at its racer's share, and a change of the
+        /// player's rank is raised; nothing is placed before the first enable.
         /// </summary>
         private void SetUIPosition()
         {
@@ -136,6 +143,12 @@ namespace TalroDor.Internal.UI
             _progressionPlayer.transform.position = Vector3.Lerp(refPos0.position, refPos1.position, _progressionPourcentPlayer.value);
             for (int i = 0; i < _progressionChallengers.Count; i++)
                 _progressionChallengers[i].transform.position = Vector3.Lerp(refPos0.position, refPos1.position, _progressionPourcentChallengers.value[i]);
+            int rank = 1;
+            foreach (var challenger in _progressionPourcentChallengers.value)
+                if (challenger > _progressionPourcentPlayer.value)
+                    rank++;
+            if (rank != _rank)
+                onRankChanged.Raise(_rank = rank);
         }
     }
 }
