@@ -5,6 +5,7 @@ using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
 using UnityEngine;
 using TalraTia.Tech;
+using TalraTia.Tool.Shop;
 
 namespace TalroDor.DalmevanTune
 {
@@ -76,10 +77,12 @@ namespace TalroDor.DalmevanTune
             return DateTime.UtcNow - LastCollectDate;
         }
 
+        /// <summary>
+        /// The day's skin is unlocked in the shop.
+        /// </summary>
         private void UnlockSkin()
         {
-            // The day's skin is unlocked through the shop's items (issue 14), joined there after
-            // merging.
+            Shop.Instance.UnlockWithVirtualMoney(RewardsData.Rewards[CurrentDailyIndex].Skin);
         }
 
         /// <summary>

@@ -38,8 +38,9 @@ namespace TalroDor.DalmevanTune
             bool open = dayIndex < currentDay;
             SpriteImage.sprite = open ? OpenedGift : isRare ? ClosedRareGift : ClosedDefaultGift;
             OpenCoin.SetActive(open && reward.Skin == null);
-            // The skin's picture comes with the shop's items (issue 14).
             OpenSkin.gameObject.SetActive(open && reward.Skin != null);
+            if (reward.Skin != null)
+                OpenSkin.sprite = reward.Skin.icon;
             OpenFX.SetActive(false);
             ShakingAnim.enabled = dayIndex == currentDay;
         }

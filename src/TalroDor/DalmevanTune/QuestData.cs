@@ -10,8 +10,7 @@ namespace TalroDor.DalmevanTune
         public QuestType Type;
         public float ObjectiveParameter;
         public float SecondaryParameter;
-        // The quest's reward pack: the shop's Reward (issue 14) once its items are in the build.
-        public Pack Reward;
+        public Reward Reward;
 
         /// <summary>
         /// The coins that claiming the quest pays.

@@ -1,5 +1,6 @@
 namespace TalroDor.DalmevanTune
 {
+    using TalraTia.Tool.Shop;
     using UnityEngine;
     using UnityEngine.UI;
 
@@ -13,9 +14,11 @@ namespace TalroDor.DalmevanTune
             switch (type)
             {
                 case TemporaryEventType.RandomSkins:
-                    // A random skin to unlock shows on SkinIcon once the shop's items are in the
-                    // build (issue 14): Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var
-                    // skinItem), then skinItem.Image; when no skin comes back, the sprite stays.
+                    // This is a separate call from the one in TemporaryEventItemSelector. When no
+                    // skin comes back, the previous sprite stays.
+                    Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var skinItem);
+                    if(skinItem != null)
+                        SkinIcon.sprite = skinItem.icon;
                     break;
             }
         }

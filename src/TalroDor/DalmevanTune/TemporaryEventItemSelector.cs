@@ -1,5 +1,6 @@
 namespace TalroDor.DalmevanTune
 {
+    using TalraTia.Tool.Shop;
     using UnityEngine;
     using UnityEngine.UI;
 
@@ -31,9 +32,9 @@ namespace TalroDor.DalmevanTune
                     break;
                 case TemporaryEventType.RandomSkins:
                     SkinDock.SetActive(true);
-                    // A random skin to unlock shows on SkinIcon once the shop's items are in the
-                    // build (issue 14): Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var
-                    // skinItem), then skinItem.Image.
+                    Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var skinItem);
+                    if(skinItem != null)
+                        SkinIcon.sprite = skinItem.icon;
                     break;
             }
         }

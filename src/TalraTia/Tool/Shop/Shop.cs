@@ -9,6 +9,14 @@ using UnityEngine.UI;
 namespace TalraTia.Tool.Shop
 {
     /// <summary>
+    /// The kinds of item of the shop.
+    /// </summary>
+    public enum ItemCategory
+    {
+        Skin,
+    }
+
+    /// <summary>
     /// The shop: its categories, each a page of its canvas, the one on screen, and the skins they
     /// hold. Unlocking, locking and equipping go through it; the skin equipped is announced
     /// (onSkinUpdated) when it changes and when the scene starts.
@@ -49,6 +57,15 @@ namespace TalraTia.Tool.Shop
             var _equipped = items.Find(_skin => _skin.IsEquipped);
             if (_equipped != null)
                 onSkinUpdated.Raise(_equipped);
+        }
+
+        /// <summary>
+        /// A skin of the shop not owned yet, picked at random; null when every one is owned.
+        /// </summary>
+        public static void GetRandomUnlockableItem(ItemCategory _category, out Skin _item)
+        {
+            var _unlockable = Instance.items.FindAll(_skin => !_skin.IsUnlocked);
+            _item = _unlockable.Count == 0 ? null : _unlockable[Random.Range(0, _unlockable.Count)];
         }
 
         public void UnlockWithVirtualMoney(Skin _skin) => _skin.Collect(1);
