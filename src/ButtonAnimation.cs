@@ -11,8 +11,12 @@ public class ButtonAnimation : MonoBehaviour
     {        
     }
 
+    /// <summary>
+    /// Shown, the button comes forward and beats until it is clicked.
+    /// </summary>
     void OnEnable()
     {
+        SetInterectable();
     }
 
     void OnUpdateWorldBuilder(int level)
@@ -67,7 +71,6 @@ public class ButtonAnimation : MonoBehaviour
 
     public void OnClicked()
     {
-     
-        
+        SetNonInterectable();
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TalraTia.Internal.Inspector;
 using TalraTia.Tech;
-using TalraTia.Tech.Series;
+using TalraTia.Tech.RVModules;
 
 
 /// <summary>
@@ -15,7 +15,7 @@ public class ButtonWOF : MonoBehaviour
 {
 	[SerializeField, Required] private GlobalBool gameHasStarted;
 	
-	private const string SaveTimeWOF = "LAST_OPEN_TIME";
+	private const string SaveTimeWOF = "WOF_LAST_OPEN_TIME";
 
 	[SerializeField] private CanvasGroup m_CanvasGroup;
 	[SerializeField] private Button m_Button;
@@ -38,7 +38,7 @@ public class ButtonWOF : MonoBehaviour
 			return;
 
 		// While the wheel is open, only alpha is set to 0; interactable is left unchanged.
-		if(Wof.Instance.gameObject.activeSelf == true)
+		if(Wof.gameObject.activeSelf == true)
 		{
 			m_CanvasGroup.alpha = 0;
 		}
@@ -71,9 +71,21 @@ public class ButtonWOF : MonoBehaviour
 		m_CanvasGroup.interactable = false;
 	}
 
+	/// <summary>
+	/// Opens the wheel, which the button's in-game type picks in the RV hub; the delay counts from
+	/// now.
+	/// </summary>
 	public void OnClick()
 	{
-		if (Wof.Instance.gameObject.activeSelf)
+		if (Wof.gameObject.activeSelf)
 			return;
+		VPlayerPrefs.SetLong(SaveTimeWOF, DateTime.UtcNow.ToFileTimeUtc());
+		HideButton();
+		RVWrapper.Instance.ShowFromIGButton(m_IGButtonIndex);
 	}
+
+	/// <summary>
+	/// The wheel: the RV hub's module this button opens.
+	/// </summary>
+	private RVModule Wof => RVWrapper.Instance.rvModules[m_IGButtonIndex];
 }

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using TalroDor.Internal.Ad;
-using TalroDor.Internal.Utils;
+using TalroDor.Internal;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,14 +11,19 @@ public class RVCoroutineRefresher : MonoBehaviour
 
     void OnEnable()
     {
+        StartCoroutine(RefreshRV());
     }
 
     /// <summary>
-    /// This waits only when started with StartCoroutine. It finishes at the end of the current
-    /// frame.
+    /// This waits only when started with StartCoroutine. At the end of each frame, the dock shows
+    /// whether a video is ready, until one is.
     /// </summary>
     public IEnumerator RefreshRV()
     {
-        yield return new WaitForEndOfFrame();
+        do
+        {
+            yield return new WaitForEndOfFrame();
+            RVDock.SetActive(AASauce.IsRewardedVideoAvailable());
+        } while (!RVDock.activeSelf);
     }
 }

@@ -1,5 +1,4 @@
-using TalroDor.Internal.Ad;
-using TalroDor.Internal.Utils;
+using TalroDor.Internal;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,22 +15,37 @@ public class RVLoadingSprite : MonoBehaviour
 
     void Awake()
     {
+        _defaultSprite = DefaultImage.sprite;
     }
 
     void OnEnable()
     {
+        PrepareCheckRV();
     }
 
+    /// <summary>
+    /// Checks now, then every second while shown.
+    /// </summary>
     void PrepareCheckRV()
     {
+        DoCheckRV();
+        _currentTween = DOVirtual.DelayedCall(1f, () => OnRVReady(AASauce.IsRewardedVideoAvailable())).SetLoops(-1, LoopType.Restart);
     }
 
+    /// <summary>
+    /// While no video is ready the button shows the loading sprite (and can't be clicked).
+    /// </summary>
     void DoCheckRV()
     {
+        var ready = AASauce.IsRewardedVideoAvailable();
+        DefaultImage.sprite = ready ? _defaultSprite : LoadingSprite;
+        if (HandleInteractivity)
+            RVButton.interactable = ready;
     }
 
     void OnDisable()
     {
+        _currentTween.Kill();
     }
 
     /// <summary>

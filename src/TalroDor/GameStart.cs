@@ -12,6 +12,10 @@ using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Sound;
 using TalroDor.Internal.UI;
 using TalroDor.UI;
+using TalraTia.Tech.Items;
+using TalraTia.Tech.RVModules;
+using TalraTia.Tech.Times;
+using TalraTia.Tech.WheelOfFortune;
 using TalraTia.Tool.QuaroVik;
 using TMPro;
 using UnityEngine;
@@ -248,6 +252,143 @@ namespace TalroDor
             BuildMainMenu();
             BuildHelpers();
             BuildCoinsAndUpgrades();
+            BuildRVModules();
+            BuildStartAndSkipByRV();
+        }
+
+        /// <summary>
+        /// The RV hub over the menus, with its module the wheel of fortune (hidden until the hub
+        /// shows it): a slice a reward, a pack of coins drawn by its weight; the spin button, which
+        /// can be pressed once its delay bar is full, plays the video, then the wheel turns to the
+        /// reward won; the close button gives it and closes the hub; a clock shows the time. The
+        /// home page's wheel button opens it, then waits 8 hours.
+        /// </summary>
+        static void BuildRVModules()
+        {
+            var hub = UI<RVWrapper>("RVWrapper", null);
+            hub.canvas = UI<Canvas>("RVCanvas", hub.transform).gameObject;
+            hub.canvas.SetActive(false);
+            hub.objectToToggle = new List<GameObject>();
+            var wheel = UI<WheelOfFortune>("WheelOfFortune", hub.canvas.transform);
+            wheel.gameObject.SetActive(false);
+            wheel.moduleName = "WheelOfFortune";
+            wheel.root = Asset<Package>("WheelOfFortuneRoot");
+            var rewards = ScriptableObject.CreateInstance<RewardPickerData>();
+            rewards.rewardCandidates = new List<Candidate>();
+            foreach (var (coins, weight) in new[] { (50, 40f), (100, 30f), (200, 20f), (500, 10f) })
+            {
+                var reward = Asset<Reward>(coins + " coins");
+                reward.itemName = reward.id = reward.packName = coins.ToString();
+                reward.content.Add(new PackContent(RewardManagerSettings.instance.currency, coins));
+                rewards.rewardCandidates.Add(new Candidate { reward = reward, weight = weight });
+            }
+            Engine.SetField(wheel, "rewardPicker", new RewardPicker { Config = rewards });
+            hub.rvModules = new List<RVModule> { wheel };
+            Text(wheel.transform, "WheelTitle").text = "Wheel of fortune";
+
+            var slice = Engine.NewPrefab("WheelSlice");
+            slice.AddComponent<RectTransform>();
+            var sliceView = slice.AddComponent<WheelOfFortuneSlice>();
+            foreach (var (field, name) in new[] { ("image", "SliceImage"), ("imageOverlay", "SliceOverlay"), ("rewardIcon", "SliceIcon"), ("label", "SliceLabel") })
+            {
+                var part = Engine.NewPrefab(name);
+                part.transform.SetParent(slice.transform);
+                part.AddComponent<RectTransform>();
+                Engine.SetField(sliceView, field, field == "label" ? part.AddComponent<TextMeshProUGUI>() : part.AddComponent<Image>());
+            }
+            Engine.SetField(sliceView, "offsetIcon", 4f);
+            var looks = ScriptableObject.CreateInstance<WheelOfFortuneVisualData>();
+            looks.ColorLabel = looks.ColorOne = Color.white;
+            looks.ColorTwo = Color.yellow;
+            var sequence = ScriptableObject.CreateInstance<WheelOfFortuneSequenceData>();
+            sequence.curve = AnimationCurve.EaseInOut(0, 0, 1, 1);
+            sequence.duration = 3;
+            var visual = wheel.gameObject.AddComponent<WheelOfFortuneVisual>();
+            var sliceRoot = UI<RectTransform>("SliceRoot", wheel.transform);
+            sliceRoot.sizeDelta = new Vector2(400, 400);
+            var background = UI<CanvasGroup>("WheelBackground", wheel.transform);
+            UI<Image>("WheelBackgroundImage", background.transform);
+            background.gameObject.SetActive(false);
+            var particles = UI<ParticleSystem>("WheelParticles", wheel.transform);
+            particles.gameObject.SetActive(false);
+            foreach (var (field, value) in new (string, object)[] { ("perSlicePercentage", new float[0]), ("perSliceSizeInDegree", new int[0]),
+                         ("prefab", slice), ("visual", looks), ("sequence", sequence), ("canvasGroupBackground", background.transform), ("sliceRoot", sliceRoot.transform),
+                         ("cursorRoot", UI<RectTransform>("WheelCursor", wheel.transform).transform), ("lampsAnimator", UI<Animator>("WheelLamps", wheel.transform)), ("particlesReward", particles) })
+                Engine.SetField(visual, field, value);
+
+            var spin = Button("WheelSpinButton", wheel.transform, null);
+            var spinRV = spin.gameObject.AddComponent<TalraTia.Tech.Buttons.ButtonRVDelayed>();
+            spinRV.button = spin;
+            spinRV.OnClicked += wheel.Play;
+            spinRV.delay = UI<DelayBar>("WheelSpinDelay", spin.transform);
+            UI<Image>("WheelSpinDelayFill", spinRV.delay.transform).type = Image.Type.Filled;
+            Text(spin.transform, "WheelSpinText").text = "Spin (video)";
+            var loading = spin.gameObject.AddComponent<RVLoadingSprite>();
+            loading.DefaultImage = spin.gameObject.AddComponent<Image>();
+            loading.RVButton = spin;
+            loading.HandleInteractivity = false;
+            loading.LoadingSprite = new Sprite { name = "RVLoading" };
+            var close = Button("WheelCloseButton", wheel.transform, wheel.Close);
+            close.gameObject.AddComponent<ButtonNoThanksVisibility>().TextMeshPro = Text(close.transform, "WheelCloseText");
+            close.GetComponent<ButtonNoThanksVisibility>().TextMeshPro.text = "Close";
+            wheel.gameObject.AddComponent<ActualTime>().text = Text(wheel.transform, "WheelClock");
+
+            var button = new GameObject("WheelButton", typeof(RectTransform));
+            button.SetActive(false);
+            button.transform.SetParent(GameObject.Find("HomePage").transform, false);
+            var buttonWOF = button.AddComponent<ButtonWOF>();
+            Engine.SetField(buttonWOF, "m_CanvasGroup", button.AddComponent<CanvasGroup>());
+            Engine.SetField(buttonWOF, "m_Button", button.AddComponent<Button>());
+            Engine.SetField(buttonWOF, "gameHasStarted", _gameIsStarted);
+            button.GetComponent<Button>().onClick.AddListener(buttonWOF.OnClick);
+            button.AddComponent<ButtonOnClickedSound>();
+            button.AddComponent<ButtonAnimationScale>();
+            Text(button.transform, "WheelButtonText").text = "Free spin";
+            button.SetActive(true);
+        }
+
+        /// <summary>
+        /// Before a level starts, a video gives it a hint more (the start bonus, offered until the
+        /// level starts or it is taken); on the game-over panel, a video skips to the next level.
+        /// </summary>
+        static void BuildStartAndSkipByRV()
+        {
+            var startRV = new GameObject("StartRV", typeof(RectTransform));
+            startRV.SetActive(false);
+            startRV.transform.SetParent(Object.FindObjectOfType<UIPanelInGame>().transform, false);
+            var start = startRV.AddComponent<StartRVButton>();
+            var root = UI<RectTransform>("StartRVRoot", startRV.transform).gameObject;
+            var dock = UI<RectTransform>("StartRVDock", root.transform).gameObject;
+            var taken = Asset<AAGameEvent>("OnStartRVTaken");
+            foreach (var (field, value) in new (string, object)[] { ("GameHasStarted", _gameIsStarted), ("StartRVTaken", Asset<GlobalBool>("StartRVTaken")),
+                         ("FS_INTERSTITIAL_SHOWN_COUNT", Asset<GlobalInt>("FS_INTERSTITIAL_SHOWN_COUNT")), ("Root", root), ("RVDock", dock),
+                         ("OnStartRVTaken", taken), ("CurrentLevel", CurrentLevel.instance) })
+                Engine.SetField(start, field, value);
+            var startButton = Button("StartRVButton", dock.transform, start.OnRvClicked);
+            startButton.gameObject.AddComponent<ButtonScaleAnim>();
+            Text(startButton.transform, "StartRVText").text = "+1 hint (video)";
+            Listen<AAGameEventListener>(startRV, taken, Calls(() => ButtonHint.instance.HintAmount++, () => ButtonHint.instance.OnGameManagerStarted()));
+            Listen<AAGameEventListenerBool>(startRV, _gameHasStartedEvent, Calls<UnityEventBool, bool>(started => { if (started) start.OnGameManagerStarted(); }));
+            startRV.SetActive(true);
+
+            var skipObject = new GameObject("SkipLevelRVButton", typeof(RectTransform));
+            skipObject.SetActive(false);
+            skipObject.transform.SetParent(Object.FindObjectOfType<UIPanelGameOver>().panelParent.transform, false);
+            var skip = skipObject.AddComponent<SkipLevelRVButton>();
+            skip.canvasGroup = skipObject.AddComponent<CanvasGroup>();
+            skip.onClickedSkipLevelWithRVGameOverUI = Asset<AAGameEvent>("onClickedSkipLevelWithRVGameOverUI");
+            var skipButton = skipObject.AddComponent<Button>();
+            skipButton.onClick.AddListener(skip.DoSkip);
+            skipObject.AddComponent<ButtonOnClickedSound>();
+            var animation = skipObject.AddComponent<ButtonAnimation>();
+            animation.button = skipButton;
+            skipButton.onClick.AddListener(animation.OnClicked);
+            Text(skipObject.transform, "SkipLevelRVText").text = "Skip level";
+            var icon = Text(skipObject.transform, "SkipLevelRVIcon");
+            icon.text = "(video)";
+            skipObject.AddComponent<RVCoroutineRefresher>().RVDock = icon.gameObject;
+            Listen<AAGameEventListener>(skipObject, skip.onClickedSkipLevelWithRVGameOverUI, Calls(() => GameManager.Instance.SkipLevel()));
+            skipObject.SetActive(true);
         }
 
         /// <summary>

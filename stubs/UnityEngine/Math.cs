@@ -337,9 +337,41 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-    /// <summary>An animation curve asset; the game only stores it.</summary>
+    /// <summary>A key of an animation curve: its value at a time.</summary>
+    public struct Keyframe
+    {
+        public float time, value;
+
+        public Keyframe(float time, float value)
+        {
+            this.time = time;
+            this.value = value;
+        }
+    }
+
+    /// <summary>An animation curve: its keys with flat tangents, so between two keys it eases in and out.</summary>
     [System.Serializable]
     public class AnimationCurve
     {
+        public Keyframe[] keys;
+
+        public AnimationCurve(params Keyframe[] keys) => this.keys = keys;
+
+        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd) =>
+            new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+
+        /// <summary>The value at a time; before the first key or after the last, that key's value.</summary>
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0) return 0;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+                if (time < keys[i].time)
+                {
+                    float t = (time - keys[i - 1].time) / (keys[i].time - keys[i - 1].time);
+                    return keys[i - 1].value + (keys[i].value - keys[i - 1].value) * t * t * (3 - 2 * t);
+                }
+            return keys[keys.Length - 1].value;
+        }
     }
 }

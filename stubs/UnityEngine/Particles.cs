@@ -14,6 +14,14 @@ namespace UnityEngine
         public void Stop() => isPlaying = false;
         public void Clear() => particleCount = 0;
         public void Simulate(float t, bool withChildren, bool restart) => time = (restart ? 0 : time) + t;
+
+        /// <summary>The main settings; the start colour of particles is not kept, as none are drawn.</summary>
+        public MainModule main => new MainModule();
+
+        public struct MainModule
+        {
+            public Color startColor { get => default; set { } }
+        }
     }
 
     public class ParticleSystemRenderer : Renderer { }

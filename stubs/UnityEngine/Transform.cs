@@ -64,6 +64,14 @@ namespace UnityEngine
             else rotation = q * rotation;
         }
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            var n = axis.normalized;
+            float h = angle * Mathf.Deg2Rad / 2, s = Mathf.Sin(h);
+            var q = new Quaternion(n.x * s, n.y * s, n.z * s, Mathf.Cos(h));
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)

@@ -1,3 +1,4 @@
+using TalroDor.Internal;
 using TalroDor.Internal.SOEvent;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,7 @@ namespace TalroDor.DalmevanTune
 
         public void DoSkip()
         {
+            AASauce.ShowRewardedVideo(OnRVDone, "SkipLevel");
         }
 
         /// <summary>
@@ -25,9 +27,6 @@ namespace TalroDor.DalmevanTune
         public void OnEnable()
         {
             Show();
-            // Parameter 0 adds nothing to progress or Winning1v1DuringQuest; the gates in
-            // TriggerEvent may return before Save.
-            QuestsManager.Instance.TriggerEvent(QuestType.WIN_SINGLE_ENIMY, 0);
         }
 
         /// <summary>

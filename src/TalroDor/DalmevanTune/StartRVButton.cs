@@ -1,9 +1,7 @@
 using UnityEngine;
 using TalroDor.Internal;
-using TalroDor.Utils;
 using Sirenix.OdinInspector;
 using TalroDor.Ads;
-using TalroDor.Onboarding;
 
 namespace TalroDor.DalmevanTune
 {
@@ -30,10 +28,10 @@ namespace TalroDor.DalmevanTune
         private GameObject RVDock = null;
 
         [SerializeField]
-        private SOEvent.AAGameEvent OnStartRVTaken = null;
+        private Internal.SOEvent.AAGameEvent OnStartRVTaken = null;
 
         [SerializeField]
-        private Settings.CurrentLevel CurrentLevel = null;
+        private Internal.Settings.CurrentLevel CurrentLevel = null;
 
         public int MinlevelToShow = 0;
 
@@ -88,7 +86,7 @@ namespace TalroDor.DalmevanTune
 
                 // While mediation is not ready, the dock keeps its previous state, so a later
                 // Refresh is needed to show it.
-                if (TalroDor.Ads.Mediation.AAMediationManager.Instance.IsReady == false)
+                if (AASauce.isInit == false)
                     return;
 
 

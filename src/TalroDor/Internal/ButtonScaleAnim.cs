@@ -1,3 +1,4 @@
+using DG.Tweening;
 using UnityEngine;
 
 namespace TalroDor.Internal
@@ -16,15 +17,22 @@ namespace TalroDor.Internal
         }
         void Init()
         {
+            transform.localScale = Vector3.one;
         }
         
+        /// <summary>
+        /// While shown, the button beats: down to scaleTo and back, every second.
+        /// </summary>
         void OnEnable()
         {
             if (isFirstEnabled) isFirstEnabled = false;
+            transform.DOScale(scaleTo, 0.5f).SetLoops(-1, LoopType.Yoyo);
         }
         
         void OnDisable()
         {
+            transform.DOKill();
+            Init();
         }
     }
 }

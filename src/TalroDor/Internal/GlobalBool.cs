@@ -41,6 +41,11 @@ namespace TalroDor.Internal
 		{
 			PlayerPrefs.SetInt(key, value ? 1 : 0);
 		}
+
+		/// <summary>
+		/// Keeps the value in PlayerPrefs under the asset's name.
+		/// </summary>
+		public void SaveValue() => SetBoolValueForKey(name, value);
 		
 		public bool UseList()
 		{

@@ -355,8 +355,13 @@ namespace TalroDor.Internal
         public virtual void OnSkinUpdated(Skin skin)
         {
         }
+        /// <summary>
+        /// The level is passed without being won: the next level is played.
+        /// </summary>
         public virtual void SkipLevel()
         {
+            levelManager.OnLevelComplete();
+            ReloadLevel();
         }
         /// <summary>
         /// Stops the game's ticks once the start banner has had its moment.

@@ -8,15 +8,27 @@ namespace TalraTia.Tech.Buttons {
         /// Start is public, so other scripts can call it besides Unity's own call.
         /// </summary>
         public void Start() {
+            buttonHandler.OnDown += Pressed;
+            buttonHandler.OnUp += Released;
+            animator.SetBool("Loop", loop);
         }
 
+        /// <summary>
+        /// Held, the button plays its pressed animation and its shine goes.
+        /// </summary>
         private void Pressed() {
+            animator.SetBool("Pressed", true);
+            shine.gameObject.SetActive(false);
         }
 
         private void Released() {
+            animator.SetBool("Pressed", false);
+            shine.gameObject.SetActive(true);
         }
 
         private void OnDestroy() {
+            buttonHandler.OnDown -= Pressed;
+            buttonHandler.OnUp -= Released;
         }
     }
 

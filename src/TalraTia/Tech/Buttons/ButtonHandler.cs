@@ -22,13 +22,28 @@ namespace TalraTia.Tech.Buttons {
 
         public event TalraTia.Tech.Buttons.ButtonHandler.ButtonEvent OnUp;
 
+        /// <summary>
+        /// A click counts only while the button can be clicked.
+        /// </summary>
         public virtual void OnPointerClick(UnityEngine.EventSystems.PointerEventData _event) {
+            if (button.interactable)
+                OnClicked?.Invoke();
         }
 
         public virtual void OnPointerDown(UnityEngine.EventSystems.PointerEventData _event) {
+            OnDown?.Invoke();
         }
 
         public virtual void OnPointerUp(UnityEngine.EventSystems.PointerEventData _event) {
+            OnUp?.Invoke();
+        }
+
+        /// <summary>
+        /// Clicks the button as the player would, for example at the end of a delay.
+        /// </summary>
+        public void TriggerButtonClick(TalraTia.Tech.Times.Timer _timer) {
+            button.onClick.Invoke();
+            OnClicked?.Invoke();
         }
     }
 

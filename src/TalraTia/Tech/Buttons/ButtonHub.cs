@@ -8,19 +8,28 @@ namespace TalraTia.Tech.Buttons {
         /// </summary>
         private TalraTia.Tech.Buttons.State curState;
         public void ShowRandom() {
+            Show(states[UnityEngine.Random.Range(0, states.Count)].name);
         }
 
+        /// <summary>
+        /// Shows the buttons of the state so named, in place of the current state's.
+        /// </summary>
         public void Show(string stateName) {
+            Hide();
+            curState = states.Find(_state => _state.name == stateName);
+            curState?.Show();
         }
 
         public void Hide() {
+            curState?.Hide();
+            curState = null;
         }
 
         /// <summary>
         /// Callers get null, not an empty list, so check before iterating.
         /// </summary>
         public System.Collections.Generic.List<TalraTia.Tech.Buttons.ButtonHandler> GetCurrentStateButtons() {
-            return null;
+            return curState?.buttonHandlers;
         }
     }
 
@@ -32,9 +41,11 @@ namespace TalraTia.Tech.Buttons {
         public string name;
         public System.Collections.Generic.List<TalraTia.Tech.Buttons.ButtonHandler> buttonHandlers;
         public void Show() {
+            buttonHandlers.ForEach(_button => _button.gameObject.SetActive(true));
         }
 
         public void Hide() {
+            buttonHandlers.ForEach(_button => _button.gameObject.SetActive(false));
         }
     }
 

@@ -9,12 +9,12 @@ namespace TalraTia.Tech.Buttons
         void OnEnable()
         {
             // Adding here and removing in OnDisable keeps one listener across enable cycles.
-            buttonStandard.onClick.AddListener(OnButtonClick);
+            buttonStandard.button.onClick.AddListener(OnButtonClick);
         }
 
         void OnDisable()
         {
-            buttonStandard.onClick.RemoveListener(OnButtonClick);
+            buttonStandard.button.onClick.RemoveListener(OnButtonClick);
         }
 
         private void OnButtonClick()

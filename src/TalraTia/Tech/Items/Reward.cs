@@ -14,7 +14,7 @@ namespace TalraTia.Tech.Items {
 		private ItemManager itemManager;
 
 		public override bool OnCollect() {
-			return default;
+			return base.OnCollect();
 		}
 
 		public override void OnInitialized() {

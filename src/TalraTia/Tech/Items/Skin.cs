@@ -3,9 +3,9 @@ using UnityEngine;
 namespace TalraTia.Tech.Items
 {
 	/// <summary>
-	/// A skin of the shop.
+	/// A skin of the shop, an item a pack can give.
 	/// </summary>
-	public class Skin : ScriptableObject
+	public abstract class Skin : Item
 	{
 	}
 }

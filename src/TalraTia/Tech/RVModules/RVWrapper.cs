@@ -4,8 +4,9 @@ using System.Runtime.CompilerServices;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
+using TalroDor.Internal.UI;
+using TalroDor.Internal.Settings;
 using TalraTia.Tech.Items;
-using TalraTia.Tech.Localisation;
 using TalraTia.Tool.QuaroVik;
 using Random = UnityEngine.Random;
 
@@ -14,7 +15,7 @@ namespace TalraTia.Tech.RVModules
 	public class RVWrapper : MetaScopeSingletonMB<RVWrapper>
 	{
 		public override bool VisibilityState { 
-			get;
+			get => canvas.activeSelf;
 		}
 		public override string ModuleName => "RVWrapper";
 
@@ -34,8 +35,13 @@ namespace TalraTia.Tech.RVModules
 		/// </summary>
 		private const string inGameButtonCallerFilePath = "In Game Button";
 
+		/// <summary>
+		/// The modules tell the hub when their video could not start, and when they are done.
+		/// </summary>
 		private void Start()
 		{
+			OnStartRVModule = (_success, _message) => { if (!_success) Hide(); };
+			OnEndRVModule = _message => Hide();
 		}
 
 		/// <summary>
@@ -74,8 +80,8 @@ namespace TalraTia.Tech.RVModules
 				if (_rv.name != _name)
 					continue;
 				
-				Analytics.Instance.Design(DesignEvents.AdMob.CustomRV.Enter, _path);
-				Show(_rv);
+				AAAnalytics.TrackCustomEvent(DesignEvents.AdMob.CustomRV.Enter, new Dictionary<string, object> { { MetaAnalyticsHelper.Source, _path } });
+				Show(_rv, callerFilePath);
 			}
 		}
 
@@ -94,8 +100,8 @@ namespace TalraTia.Tech.RVModules
 					++_i;
 					continue;
 				}
-				Analytics.Instance.Design(DesignEvents.AdMob.CustomRV.Enter, _path);
-				Show(_rv);
+				AAAnalytics.TrackCustomEvent(DesignEvents.AdMob.CustomRV.Enter, new Dictionary<string, object> { { MetaAnalyticsHelper.Source, _path } });
+				Show(_rv, callerFilePath);
 				break;
 			}
 		}
@@ -105,6 +111,9 @@ namespace TalraTia.Tech.RVModules
 			if (_rvModule.CheckIfShowable())
 			{
 				_rvModule.Show();
+				canvas.SetActive(true);
+				objectToToggle.ForEach(_o => _o.SetActive(false));
+				OnShow(Path.GetFileNameWithoutExtension(callerFilePath));
 			}
 			else
 			{
@@ -113,9 +122,9 @@ namespace TalraTia.Tech.RVModules
 				var _path = Path.GetFileNameWithoutExtension(callerFilePath);
 				
 				if (_path == "MagicChest")
-					Analytics.Instance.Design(DesignEvents.AdMob.MagicChest.rvUnavailableAdmob, _path);
+					AAAnalytics.TrackCustomEvent(DesignEvents.AdMob.MagicChest.rvUnavailableAdmob, new Dictionary<string, object> { { MetaAnalyticsHelper.Source, _path } });
 				else
-					Analytics.Instance.Design(DesignEvents.AdMob.CustomRV.rvUnavailableAdmob, _path);
+					AAAnalytics.TrackCustomEvent(DesignEvents.AdMob.CustomRV.rvUnavailableAdmob, new Dictionary<string, object> { { MetaAnalyticsHelper.Source, _path } });
 			}
 		}
 
@@ -131,9 +140,9 @@ namespace TalraTia.Tech.RVModules
 		{
 			// Read before callback is cleared below, because null here marks a turn-down.
 			if (RVModule.callback == null)
-				Analytics.Instance.Design(DesignEvents.AdMob.RvTurnDown);
+				AAAnalytics.TrackCustomEvent(DesignEvents.AdMob.RvTurnDown);
 			else
-				Analytics.Instance.Design(DesignEvents.AdMob.PackRequested);
+				AAAnalytics.TrackCustomEvent(DesignEvents.AdMob.PackRequested);
 			
 			// With an authorized module set, only it is hidden; the rest keep their state.
 			if (rvModuleAuthorized == null)
@@ -144,18 +153,26 @@ namespace TalraTia.Tech.RVModules
 			{
 				rvModuleAuthorized.Hide();
 			}
+			canvas.SetActive(false);
+			objectToToggle.ForEach(_o => _o.SetActive(true));
+			OnHide();
 			
 			RVModule.callback = null;
 		}
 
 		public void ExternalCurrencyAnimation(Currency currency, int quantity)
 		{
-			VPGameplayDataSaver.Instance.gs_Gameplay_CC_Internal_Quantity.Value += quantity;
+			currency.Collect(quantity);
 		}
 		
+        /// <summary>
+        /// The game's own coins: they fly from the coin parent to their destination, and count as
+        /// they land.
+        /// </summary>
         public void InternalCurrencyAnimation(int quantity)
 		{
-			VPGameplayDataSaver.Instance.gs_Gameplay_CC_Internal_Quantity.Value += quantity;
+			RewardManager.ForceCoinsEarned(quantity);
+			RewardManager.SpawnUICoins(CoinParent, CoinDestination, CoinParent, null);
 		}
 
 		public delegate void StartRVModule(bool _success, string _message = ""); 

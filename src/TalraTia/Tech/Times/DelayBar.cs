@@ -44,9 +44,11 @@ namespace TalraTia.Tech.Times
     private void UpdateImage(float _pourcentage)
     {
       int index = 0;
-      // Needs at least one image. Example: 4 images at 0.6 gives 2.4; images 0 and 1 fill, image 2
-      // gets 0.4.
-      float fill = _pourcentage * this.images.Count;
+      if (this.images.Count == 0)
+        return;
+      // Example: 4 images at 0.6 gives 2.4; images 0 and 1 fill, image 2 gets 0.4. Past 100% the
+      // bar stays full.
+      float fill = Mathf.Clamp01(_pourcentage) * this.images.Count;
       while (fill > 1.0f)
       {
         this.images[index].fillAmount = 1f;

@@ -1,4 +1,5 @@
 using Il2CppDummyDll;
+using TMPro;
 using UnityEngine;
 
 namespace TalraTia.Tech.WheelOfFortune
@@ -52,5 +53,18 @@ namespace TalraTia.Tech.WheelOfFortune
 		[Token(Token = "0x4000F19")]
 		[FieldOffset(Offset = "0x24")]
 		public float sliceTextsOffset;
+
+		/// <summary>
+		/// What the wheel and its slices show: the background before and after a spin and the
+		/// reward's colour; the slices' overlay opacity and colour, label font and colour, their two
+		/// alternating colours, and the icon of a reward that has none.
+		/// </summary>
+		public Sprite backgroundBeforeSpin, backgroundAfterSpin;
+		public Color rewardColor;
+		public float OpacityOverlay;
+		public Color ColorOverlay;
+		public TMP_FontAsset Font;
+		public Color ColorLabel, ColorOne, ColorTwo;
+		public Sprite SpriteFallback;
 	}
 }

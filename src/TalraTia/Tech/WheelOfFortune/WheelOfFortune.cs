@@ -8,19 +8,18 @@ namespace TalraTia.Tech.WheelOfFortune
 	public class WheelOfFortune : RVModule
 	{
 		/// <summary>
-		/// The reward is chosen uniformly, whatever percentages the slices display.
+		/// The reward is drawn by the weights of its candidates.
 		/// </summary>
 		public override void Complete()
 		{
-			var index = UnityEngine.Random.Range(0, Rewards.Count);
-			reward = Rewards[index];
+			reward = RewardPicker.PickOne();
 			base.Complete();
 		}
 
 		protected override void OnRVCompleted()
 		{
 			base.OnRVCompleted();
-			Rewards.ReadOnlyData[root.content.Count - 1].OnCollected += RewardCollected;
+			reward.OnCollected += RewardCollected;
 			foreach (var listener in listeners)
 			{
 				(listener as WheelOfFortuneVisual)?.Play(reward);
@@ -29,13 +28,14 @@ namespace TalraTia.Tech.WheelOfFortune
 
 		private void RewardCollected()
 		{
+			reward.OnCollected -= RewardCollected;
 			var nextSuite = WheelOfFortuneSuite.None.GetNext();
 
 			// The risk step also needs the suite after next to be due. Only then is the suite
 			// schedule restarted from now.
 			if(TimeManager.CurrentTime - nextSuite >= 0d)
 			{
-				var canCompleteRisk = root.content.FindAll((PackContent item) => (item as Package)?.payout == Package.PayoutType.Risk).Count > 0;
+				var canCompleteRisk = root.content.FindAll((PackContent item) => (item.item as Package)?.payout == Package.PayoutType.Risk).Count > 0;
 				if(canCompleteRisk
 					&& TimeManager.CurrentTime - nextSuite.GetNext() >= 0d)
 				{

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using TalraTia.Tech.Items;
 using TalraTia.Tech.RVModules;
-using World.Interactions.Reward;
 
 namespace TalraTia.Tech.WheelOfFortune
 {
@@ -100,45 +100,35 @@ namespace TalraTia.Tech.WheelOfFortune
 
         private void InitContent(Candidate _candidate)
         {
-            // Matches on the type's string name. Any other type keeps the fallback sprite and
-            // leaves the label untouched.
-            switch (_candidate.Reward.GetType().ToString())
+            // Matches on the type's name. Any other type keeps the fallback sprite and leaves the
+            // label untouched.
+            switch (_candidate.reward.GetType().Name)
             {
                 case "WorldInteractableTeleportInformation":
-                    rewardIcon.sprite = ((WorldInteractableTeleportInformation) _candidate.Reward).Information
-                        .sprite;
-                    label.text = Utils.ExtractRewardName(_candidate.Reward);
+                    label.text = Utils.ExtractRewardName(_candidate.reward);
                     break;
                 case "WorldInteractableRewardBlockCreatedInformation":
-                    label.text = Utils.ExtractRewardName(_candidate.Reward);
+                    label.text = Utils.ExtractRewardName(_candidate.reward);
                     break;
                 case "WorldInteractableRewardChestCreatedInformation":
-                    label.text = Utils.ExtractRewardName(_candidate.Reward);
+                    label.text = Utils.ExtractRewardName(_candidate.reward);
                     break;
-                case "ItemInformation":
-                    ItemInformation Item = (ItemInformation) _candidate.Reward;
-                    label.text = Item.ItemID;
+                case nameof(Reward):
+                    Item Item = _candidate.reward;
+                    label.text = Item.itemName;
 
-                    if (Item.ItemPickupDisplay != null)
+                    // Icon priority is the item's icon, then the fallback sprite.
+                    if (Item.icon != null)
                     {
-                        // Icon priority is the replacement asset, then the definition's UI icon,
-                        // then the fallback sprite.
-                        if (Item.ItemPickupDisplay.ReplaceIconImageAsset)
-                        {
-                            rewardIcon.sprite = Item.ItemPickupDisplay.ReplaceIconImageAsset;
-                        }
-                        else if (Item.Definition != null && Item.Definition.UIIcon != null)
-                        {
-                            rewardIcon.sprite = Item.Definition.UIIcon;
-                        }
+                        rewardIcon.sprite = Item.icon;
                     }
 
                     break;
                 case "WorldInteractableTeleport":
-                    label.text = Utils.ExtractRewardName(_candidate.Reward);
+                    label.text = Utils.ExtractRewardName(_candidate.reward);
                     break;
                 case "ItemChest":
-                    label.text = Utils.ExtractRewardName(_candidate.Reward);
+                    label.text = Utils.ExtractRewardName(_candidate.reward);
                     break;
                 default: break;
             }

@@ -60,10 +60,10 @@ namespace TalraTia.Tech.WheelOfFortune
         {
             switch (state)
             {
-                case RVModuleState.Available:
+                case RVModuleState.Idle:
                     break;
-                case RVModuleState.Activated:
-                case RVModuleState.Completed:
+                case RVModuleState.Playing:
+                case RVModuleState.Complete:
                     Refresh();
                     break;
             }
@@ -120,14 +120,13 @@ namespace TalraTia.Tech.WheelOfFortune
                     if(availablePerSlicePercentage.Count == 0)
                         availablePerSlicePercentage.AddRange(perSlicePercentage);
                 }
-                var slice = prefab.InstantiateWithoutParent().GetComponent<WheelOfFortuneSlice>();
-                slice.Set(i, percentage, rot, size);
+                // Under the slice root, whose size the slice reads.
+                var slice = Instantiate(prefab, sliceRoot).GetComponent<WheelOfFortuneSlice>();
+                slice.Init(Root<WheelOfFortune>().RewardPicker.Config.rewardCandidates[i], percentage, (int) rot, visual, i);
                 slices.Add(slice);
                 // Each slice starts where the previous one ended.
                 rot += size;
             }
-            // Slices are parented only after all of them are created.
-            Utils.ForEach(slices, t => t.transform.SetParent(sliceRoot));
             // Both roots go back to zero, so the next spin starts from a known angle.
             startingAngle = 0f;
             sliceRoot.eulerAngles = new Vector3(0, 0, -startingAngle);
@@ -140,37 +139,37 @@ namespace TalraTia.Tech.WheelOfFortune
             // After completion the after-spin sprite is always shown. Otherwise the background is
             // only touched when a before-spin sprite exists, and it stays hidden until the state
             // is past Available. This relies on the enum's order.
-            if(State == RVModuleState.Completed
+            if(State == RVModuleState.Complete
                || visual.backgroundBeforeSpin != null)
             {
-                if(State == RVModuleState.Completed)
+                if(State == RVModuleState.Complete)
                 {
                     canvasGroupBackground.gameObject.SetActive(true);
                     canvasGroupBackground.transform.GetChild(0).GetComponent<Image>().sprite = visual.backgroundAfterSpin;
                 }
                 else
                 {
-                    canvasGroupBackground.gameObject.SetActive(State > RVModuleState.Available);
-                    canvasGroupBackground.transform.GetChild(0).GetComponent<Image>().sprite = State < RVModuleState.Activated 
+                    canvasGroupBackground.gameObject.SetActive(State > RVModuleState.Idle);
+                    canvasGroupBackground.transform.GetChild(0).GetComponent<Image>().sprite = State < RVModuleState.Playing 
                         ? visual.backgroundBeforeSpin
                         : visual.backgroundAfterSpin;
                 }
             }
                 
-            lampsAnimator.SetTrigger(State < RVModuleState.Activated ? s_Idle : s_Spin);
+            lampsAnimator.SetTrigger(State < RVModuleState.Playing ? s_Idle : s_Spin);
         }
 
         public void Play(Reward reward)
         {
             var rewardsCount = Root<WheelOfFortune>().Rewards.Count;
             var index = Root<WheelOfFortune>().Rewards.FindIndex(r => r.id == reward.id);
-            // Twenty full turns plus the target offset. For example, 8 rewards at index 3 give 45
-            // degrees per slice, so 7200 + 135 = 7335, and the wheel rests at 135 degrees.
+            // Twenty full turns plus the middle of the reward's slice. For example, 8 rewards at
+            // index 3 give 45 degrees per slice, so 7200 + 157.5, and the wheel rests at 157.5 degrees.
             var rot = 360 / rewardsCount;
-            completeRotation = startingAngle + 360f * 20f + index * rot;
+            completeRotation = startingAngle + 360f * 20f + slices[index].MedianAngle;
             // Stops a running spin so two timers never drive the same transforms.
             timer?.Stop();
-            timer = new Timer(sequence.animationDuration);
+            timer = new Timer(sequence.duration);
             timer.OnTick += OnTick;
             timer.OnCompleted += _ => timer.Fire();
             timer.OnStopped += OnStopped;
@@ -179,13 +178,13 @@ namespace TalraTia.Tech.WheelOfFortune
 
         private void OnTick(Timer _timer)
         {
-            var progress = (float)_timer.Progress;
+            var progress = _timer.Pourcentage;
             // Negated because a positive z angle turns counter-clockwise in Unity, so the wheel
             // turns clockwise.
             sliceRoot.eulerAngles = new Vector3(0, 0,
-                -Mathf.Lerp(startingAngle, completeRotation, sequence.animationSlice.Evaluate(progress)));
+                -Mathf.Lerp(startingAngle, completeRotation, sequence.curve.Evaluate(progress)));
             cursorRoot.eulerAngles = new Vector3(0, 0,
-                -Mathf.Lerp(0f, 10f, sequence.animationCursor.Evaluate(progress)));
+                -Mathf.Lerp(0f, 10f, sequence.curve.Evaluate(progress)));
         }
 
         private void OnStopped(Timer _timer)

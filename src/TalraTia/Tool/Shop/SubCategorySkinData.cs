@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using TalraTia.Tech.Items;
 using UnityEngine;
 
 namespace TalraTia.Tool.Shop
@@ -7,5 +9,6 @@ namespace TalraTia.Tool.Shop
     /// </summary>
     public class SubCategorySkinData : ScriptableObject
     {
+        public List<Skin> skins;
     }
 }
