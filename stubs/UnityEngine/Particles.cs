@@ -27,10 +27,12 @@ namespace UnityEngine
         public bool IsAlive(bool withChildren = true) =>
             Time.time < _end || withChildren && System.Array.Exists(GetComponentsInChildren<ParticleSystem>(), p => p != this && p.IsAlive(false));
 
+        /// <summary>The main settings; the start colour of particles is not kept, as none are drawn.</summary>
         [System.Serializable]
         public class MainModule
         {
             public float duration = 5f;
+            public Color startColor { get => default; set { } }
         }
     }
 
