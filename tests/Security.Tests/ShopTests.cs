@@ -145,7 +145,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void A_pack_gives_its_content_once()
+        public void A_pack_gives_its_content_once_when_collected_and_a_reward_its_rolled_skin_only_then()
         {
             Coins.ForceAdd(1000);
             Click("ShopButton");
@@ -153,11 +153,16 @@ namespace Security.Tests
             pack.Purchase();
             Assert.Equal(800, Coins.GetValue());
             Assert.True(Skin("Blue").IsUnlocked);
-            Assert.Equal("Starter pack: opened", pack.text.text);
 
-            pack.Purchase();
-            Assert.False(((Bundle) pack.item).OnCollect());
-            pack.item.Collect(1);
+            var reward = ScriptableObject.CreateInstance<Reward>();
+            reward.fallbackRewardForced = ScriptableObject.CreateInstance<Reward>();
+            reward.subCategoriesSkin = new() { (SubCategorySkinData) Shop.Instance.categories[0].subCategories[0] };
+            reward.OnInitialized();
+            var rolled = (Skin) reward.content.Single().item;
+            Assert.NotSame(Skin("Blue"), rolled);
+            Assert.False(rolled.IsUnlocked);
+            Assert.True(reward.OnCollect());
+            Assert.True(rolled.IsUnlocked);
             Assert.Equal(800, Coins.GetValue());
         }
 

@@ -1,3 +1,4 @@
+using TalroDor.Internal;
 using TalroDor.Internal.SOEvent;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,7 @@ namespace TalroDor.DalmevanTune
 
         public void DoSkip()
         {
+            AASauce.ShowRewardedVideo(OnRVDone, "SkipLevel");
         }
 
         /// <summary>

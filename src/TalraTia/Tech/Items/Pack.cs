@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace TalraTia.Tech.Items {
@@ -10,9 +11,24 @@ namespace TalraTia.Tech.Items {
 		public List<PackContent> content = new List<PackContent>();
 
 		/// <summary>
-		/// A pack opens while it holds something: once collected, it is empty.
+		/// Raised each time the pack has given its content.
+		/// </summary>
+		public event Action OnCollected;
+
+		/// <summary>
+		/// A pack opens while it holds something.
 		/// </summary>
 		public bool CanBeOpened => content.Count > 0;
+
+		/// <summary>
+		/// Gives each item of the content its amount; true once given.
+		/// </summary>
+		public virtual bool OnCollect() {
+			foreach (var _content in content)
+				_content.item.Collect(_content.amount);
+			OnCollected?.Invoke();
+			return true;
+		}
 
 		/// <summary>
 		/// Sets the pack up before it is collected; a pack that makes its content then overrides it.
@@ -20,23 +36,17 @@ namespace TalraTia.Tech.Items {
 		public virtual void OnInitialized() { }
 
 		/// <summary>
-		/// Gives each content once: the pack is emptied first, then each item is collected.
-		/// Returns false when there was nothing to give.
+		/// Collecting an amount of packs, once set up, gives their content that many times.
 		/// </summary>
-		public virtual bool OnCollect() {
-			if (!CanBeOpened) return false;
-			var _given = new List<PackContent>(content);
-			content.Clear();
-			foreach (var _packContent in _given) _packContent.item.Collect(_packContent.amount);
-			return true;
-		}
-
 		public override void Collect(int _amount) {
 			OnInitialized();
-			OnCollect();
+			for (var _i = 0; _i < _amount; _i++)
+				OnCollect();
 		}
 
-		public override void LoadFrom(SavedItem _savedItem) {
-		}
+		/// <summary>
+		/// A pack keeps nothing of its own between runs.
+		/// </summary>
+		public override void LoadFrom(SavedItem _savedItem) { }
 	}
 }
