@@ -161,6 +161,7 @@ namespace TalroDor
             display.Notification = Text(shopButton.transform, "ShopNotification").gameObject;
             display.Notification.GetComponent<TextMeshProUGUI>().text = "A skin to buy";
             shopButton.SetActive(true);
+            BuildMetaButtons(home, display, canvas.gameObject);
             var cheats = home.gameObject.AddComponent<SkinCheatButton>();
             Button("UnlockAllSkinsButton", home, cheats.OnUnlockAllSkinsClicked);
             Button("LockAllSkinsButton", home, cheats.OnLockAllSkinsClicked);
@@ -180,6 +181,34 @@ namespace TalroDor
 
             BuildSkinProgression();
             BuildNewItemPopup();
+        }
+
+        /// <summary>
+        /// The free chest's button on the home page (its chest opens with the chest-room issue),
+        /// and the handler that shows it with the shop's and the wheel's buttons from level 3 and
+        /// the third day of play (the shop and the wheel from their levels, 3); it hides itself
+        /// until the game manager has started.
+        /// </summary>
+        static void BuildMetaButtons(Transform home, ShopButton shopButton, GameObject listener)
+        {
+            var chest = new GameObject("FreeChestButton", typeof(RectTransform));
+            chest.SetActive(false);
+            chest.transform.SetParent(home, false);
+            var freeChest = chest.AddComponent<FreeChestButton>();
+            freeChest.canvasGroup = chest.AddComponent<CanvasGroup>();
+            freeChest.buttonDock = Text(chest.transform, "FreeChestText").gameObject;
+            freeChest.buttonDock.GetComponent<TextMeshProUGUI>().text = "Free chest";
+            freeChest.HoursToReset = 6;
+            chest.SetActive(true);
+
+            var handlerObject = new GameObject("ButtonMetasVisibility");
+            handlerObject.SetActive(false);
+            var metas = handlerObject.AddComponent<ButtonMetasVisibilityHandler>();
+            metas.shopButton = shopButton;
+            metas.buttonWOF = Object.FindObjectOfType<ButtonWOF>();
+            metas.freeChestButton = freeChest;
+            handlerObject.SetActive(true);
+            Listen<AAGameEventListener>(listener, _onGameManagerStarted, Calls(metas.OnABTestInitialized));
         }
 
         /// <summary>

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using TalroDor;
 using TalroDor.FillShikaku;
+using TalroDor.Internal.Settings;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +41,14 @@ namespace Security.Tests
             Engine.Quit();
             Host.Program.Boot();
             Engine.Run(LoadingSeconds);
+        }
+
+        /// <summary>The player is at level 3 on the third day of play: the shop, wheel and chest buttons show.</summary>
+        protected static void OnDay3AtLevel3()
+        {
+            PlayerPrefs.SetString("FirstInstallDateTime", DateTime.UtcNow.AddDays(-2).ToString(CultureInfo.InvariantCulture));
+            CurrentLevel.instance.currentLevel = 2;
+            Restart();
         }
 
         protected static void Drag(int x0, int y0, int x1, int y1) => Host.Program.Execute($"drag {x0} {y0} {x1} {y1}");

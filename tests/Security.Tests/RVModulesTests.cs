@@ -24,6 +24,8 @@ namespace Security.Tests
 
         static bool Offered(string name) => Engine.Screen().Contains($"[{name}]\n");
 
+        public RVModulesTests() => OnDay3AtLevel3();
+
         /// <summary>The wheel opened from its button, its spin button ready, the video watched and the spin over.</summary>
         static void Spin()
         {
@@ -120,7 +122,7 @@ namespace Security.Tests
             Click("SkipLevelRVButton");
             Engine.Run(0.1f);
             Assert.Equal(videos + 1, Videos);
-            Assert.Equal("Level 2", Text("LevelText"));
+            Assert.Equal("Level 4", Text("LevelText"));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using TalraTia.Tech.Items;
 using TalraTia.Tool.Shop;
 using TalroDor;
 using TalroDor.DalmevanTune;
+using TalroDor.Internal.Settings;
 using TalroDor.Internal.Settings.UI;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -17,6 +18,8 @@ namespace Security.Tests
         static Skin Skin(string name) => Shop.Instance.items.Single(s => s.name == name);
 
         static string[] States() => Object.FindObjectsOfType<PaymentPicker>().Select(p => p.text.text).ToArray();
+
+        public ShopTests() => OnDay3AtLevel3();
 
         static void Win()
         {
@@ -107,7 +110,7 @@ namespace Security.Tests
             Assert.True(Skin("Red").IsUnlocked);
             Click("CloseUnlockedSkinButton");
             Engine.Run(1.2f);
-            Assert.Equal("Level 3", Text("LevelText"));
+            Assert.Equal("Level 5", Text("LevelText"));
         }
 
         [Fact]
@@ -121,6 +124,20 @@ namespace Security.Tests
             Click("UnlockLockAllSkinsButton");
             Assert.Equal(Shop.Instance.items.Count - 1, Shop.Instance.Collected.Count());
             Assert.False(Skin("Red").IsUnlocked);
+        }
+
+        [Fact]
+        public void The_shop_wheel_and_chest_buttons_show_from_level_3_on_the_third_day_of_play()
+        {
+            string[] Shown() => new[] { "[ShopButton]", "[WheelButton]", "FreeChestText" }.Where(Engine.Screen().Contains).ToArray();
+            Assert.Equal(3, Shown().Length);
+            CurrentLevel.instance.currentLevel = 1;
+            Restart();
+            Assert.Empty(Shown());
+            CurrentLevel.instance.currentLevel = 5;
+            PlayerPrefs.SetString("FirstInstallDateTime", System.DateTime.UtcNow.AddDays(-1).ToString(System.Globalization.CultureInfo.InvariantCulture));
+            Restart();
+            Assert.Empty(Shown());
         }
 
         [Fact]

@@ -77,6 +77,8 @@ namespace TalroDor.Internal
         {
             // Raised only when an event asset is assigned. With none, nothing is notified.
             if(OnABTestInitialized) OnABTestInitialized.Raise();
+            ABTestHandlerInterfaceSO.isInit = true;
+            ABTestHandlerInterfaceSO.OnInitializationDone?.Invoke();
         }
 
         public virtual void ResetGlobalVariableABTest()

@@ -11,6 +11,14 @@ namespace TalroDor.Internal
     public class ABTestHandlerInterfaceSO : SOSingleton<ABTestHandlerInterfaceSO>
     {
         [NonSerialized] public static bool isInit = false;
+        /// <summary>
+        /// Called once the A/B settings are loaded.
+        /// </summary>
+        [NonSerialized] public static Action OnInitializationDone;
+        /// <summary>
+        /// The levels from which the wheel of fortune and the shop are offered.
+        /// </summary>
+        public int wheelFirstOfferingTurn = 3, shopDisplayLevel = 3;
 
 
         internal bool TOUCH_TO_CONTINUE_GAMEOVER = false;

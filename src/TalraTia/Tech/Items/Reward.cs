@@ -7,7 +7,7 @@ namespace TalraTia.Tech.Items {
 	[CreateAssetMenu(fileName = "Reward", menuName = "TalraTia/Items/Pack/Reward")]
 	public class Reward : Pack {
 		public Reward fallbackRewardForced;
-		public List<SubCategorySkinData> subCategoriesSkin;
+		public List<SubCategorySkinData> subCategoriesSkin = new List<SubCategorySkinData>();
 		
 		private Shop shop;
 

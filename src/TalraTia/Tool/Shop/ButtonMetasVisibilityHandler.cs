@@ -1,9 +1,10 @@
 using System.Collections;
 using UnityEngine;
 using CyveBex;
-using TalraTia.Tool.UI;
+using TalroDor;
+using TalroDor.Internal;
 using TalraTia.Tool.Shop;
-using TalraTia.Tool.ABTest;
+using TalroDor.Internal.Settings;
 
 namespace TalraTia.Tool.Shop
 {
@@ -25,9 +26,9 @@ namespace TalraTia.Tool.Shop
 		private IEnumerator Start()
 		{
 			// The level checks below need the loaded player profile.
-			yield return new WaitUntil(() => GameManager.player.IsReady(ProfileLoader.PlayerType.DynamicEngine));
+			yield return new WaitUntil(() => GameManager.Instance != null);
 
-			if (ABTestManager.instance.model.isInitialized)
+			if (ABTestHandlerInterfaceSO.isInit)
 			{
 				this.OnABTestInitialized();
 			}
@@ -35,7 +36,7 @@ namespace TalraTia.Tool.Shop
 			{
 				// Subscribes only when the settings are not ready yet; isInit turns any later call
 				// into a no-op.
-				ABTestManager.OnInitializationDone += this.OnABTestInitialized;
+				ABTestHandlerInterfaceSO.OnInitializationDone += this.OnABTestInitialized;
 			}
 
 			yield break;
@@ -48,7 +49,7 @@ namespace TalraTia.Tool.Shop
 				return;
 			}
 			// Below level 3 or under 3 days played, none of the three buttons show.
-			if (GameManager.player.GetCurrentLevelNumber() < 3)
+			if ((CurrentLevel.Get() + 1) < 3)
 			{
 				this.isInit = true;
 				this.buttonWOF.gameObject.SetActive(false);
@@ -84,8 +85,9 @@ namespace TalraTia.Tool.Shop
 			}
 			this.isInit = true;
 			this.gameObject.SetActive(true);
-			this.buttonWOF.gameObject.SetActive(ABTestGameManager.instance.wheel.firstOfferingTurn <= GameManager.player.GetCurrentLevelNumber());
-			this.shopButton.gameObject.SetActive(ABTestGameManager.instance.shop.displayLevel <= GameManager.player.GetCurrentLevelNumber());
+			this.buttonWOF.gameObject.SetActive(ABTestHandlerInterfaceSO.instance.wheelFirstOfferingTurn <= (CurrentLevel.Get() + 1));
+			this.freeChestButton.gameObject.SetActive(true);
+			this.shopButton.gameObject.SetActive(ABTestHandlerInterfaceSO.instance.shopDisplayLevel <= (CurrentLevel.Get() + 1));
 		}
 	}
 }
