@@ -13,8 +13,10 @@ using TalroDor.Internal.Settings;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Sound;
+using TalroDor.Internal.TestApp;
 using TalroDor.Internal.UI;
 using TalroDor.UI;
+using TalraTia.Tech.FailureView;
 using TalraTia.Tech.Items;
 using TalraTia.Tech.RVModules;
 using TalraTia.Tech.Times;
@@ -180,6 +182,76 @@ namespace TalroDor
             BuildAnalyticsAndABTests();
             BuildTemporaryEventsManager();
             BuildAds();
+            BuildDebugTools();
+        }
+
+        /// <summary>
+        /// The debug tools, kept for the whole run and hidden until the hidden menu opens them: the
+        /// creative test canvas with its texts, colour fields, sliders, toggles and buttons wired as
+        /// its inspector would, and over it the A/B debug button and the failure view with its demo.
+        /// </summary>
+        static void BuildDebugTools()
+        {
+            var canvas = UI<CreativeTestCanvas>("CreativeTestCanvas", null);
+            canvas.gameObject.AddComponent<Canvas>();
+            canvas.canvasGroup = canvas.gameObject.AddComponent<CanvasGroup>();
+            canvas.canvasGroup.alpha = 0;
+            canvas.canvasGroup.blocksRaycasts = false;
+            T Part<T>(string field) where T : Component
+            {
+                var part = UI<T>(char.ToUpper(field[0]) + field.Substring(1), canvas.transform);
+                Engine.SetField(canvas, field, part);
+                return part;
+            }
+            Engine.SetField(canvas, "_currentLevel", CurrentLevel.instance);
+            Engine.SetField(canvas, "textLevel", Text(canvas.transform, "CreativeLevelText"));
+            Engine.SetField(canvas, "text_HEAVY_PHYSICS", Text(canvas.transform, "HeavyPhysicsText"));
+            foreach (var field in new[] { "topColorText", "bottomColorText", "playerColorText", "opponentColorText", "bgColorText",
+                         "groundColorText", "wallColorText", "itemColorText", "fogColorText", "waterColorText" })
+                Part<Text>(field);
+            foreach (var (field, change) in new (string, UnityAction<string>)[] { ("topColorField", canvas.ChangeTopColor),
+                         ("bottomColorField", canvas.ChangeBottomColor), ("fogColorField", canvas.ChangeFogColor),
+                         ("groundColorField", canvas.ChangeGroundColor), ("playerColorField", canvas.ChangePlayerColor),
+                         ("opponentColorField", canvas.ChangeOpponentColor) })
+                Part<InputField>(field).onEndEdit.AddListener(change);
+            Part<Slider>("playerSizeSlider").onValueChanged.AddListener(canvas.UpdatePlayerSize);
+            Part<Slider>("opponentsSizeSlider").onValueChanged.AddListener(canvas.UpdateOpponentsSize);
+            foreach (var (field, change) in new (string, UnityAction<bool>)[] { ("toggleAttackPlayer", canvas.alwaysAttackPlayer),
+                         ("toggleInfiniteBullet", canvas.infiniteBullets), ("toggleKillOpponentOneTouch", canvas.killOpponentOneTouch),
+                         ("toggleMultiplePlayerCanGrabItem", canvas.multiplePlayerCanGrabItem), ("toggleNoCoins", canvas.noCoins),
+                         ("changeColorBackground", canvas.ChangeBackgroundColors), ("changeItemsColors", canvas.ChangeItemsColors),
+                         ("changePlayersColors", canvas.ChangePlayersColors), ("hideDamageText", canvas.HideDamageText),
+                         ("keepTextures", canvas.KeepTextures), ("removeBackgroundsToggle", canvas.RemoveBackgrounds),
+                         ("showPlayerTrackPointToggle", canvas.ShowPlayerTrackPoint), ("showThumbTrackPointToggle", canvas.ShowThumbTrackPoint),
+                         ("overrideChangeSkinDecorEveryTwoLevels", canvas.ChangeSkinDecorEveryTwoLevel),
+                         ("overrideGradientColorsToggle", canvas.OverrideGradientColors),
+                         ("overrideBackgroundColorsToggle", canvas.OverrideBackgroundColors),
+                         ("overridePlayerColorsToggle", canvas.OverridePlayerColors), ("hideFogToggle", canvas.HideFog) })
+                Part<Toggle>(field).onValueChanged.AddListener(change);
+            Button("PreviousLevelButton", canvas.transform, canvas.OnClickedPreviousLevel);
+            Button("NextLevelButton", canvas.transform, canvas.OnClickedNextLevel);
+            Button("ApplyLevelButton", canvas.transform, canvas.OnClickedApplyLevel);
+            Button("HeavyPhysicsButton", canvas.transform, canvas.OnClickedEnableHeavyPhysics);
+            Button("Add1HourButton", canvas.transform, canvas.OnClickedAdd1Hour);
+            Button("ActivateAllABTestsButton", canvas.transform, canvas.ActiavteAllABTests);
+            Button("GreenScreenButton", canvas.transform, canvas.GreenScreen);
+            Button("HideUIButton", canvas.transform, canvas.OnClickedButtonHideUI);
+            Button("CreativeExitButton", canvas.transform, canvas.Exit);
+            Listen<AAGameEventListener>(canvas.gameObject, _onGameManagerStarted, Calls(canvas.OnGameManagerStarted));
+
+            var abButton = Button("ABTestDebugButton", canvas.transform, null);
+            var abDebug = abButton.gameObject.AddComponent<ButtonDalmevanABtestDebugMenu>();
+            abDebug.text = Text(abButton.transform, "ABTestCohort");
+            abButton.onClick.AddListener(abDebug.OnClicked);
+
+            var failure = UI<FailureView>("FailureView", canvas.transform);
+            failure.message = Text(failure.transform, "FailureMessage");
+            Button("FailureCloseButton", failure.transform, () => failure.Hide());
+            failure.gameObject.SetActive(false);
+            var demo = UI<DemoViewFailure>("DemoViewFailure", canvas.transform);
+            demo.failureView = failure;
+            demo.gameObject.SetActive(false);
+            Button("FailureDemoButton", canvas.transform, () => demo.gameObject.SetActive(true));
         }
 
         /// <summary>
@@ -264,6 +336,22 @@ namespace TalroDor
             BuildQuests(board);
             BuildRVModules();
             BuildStartAndSkipByRV();
+            BuildHiddenMenu();
+        }
+
+        /// <summary>
+        /// The hidden menu: two buttons that show nothing, at the screen's right and left, whose taps
+        /// it counts once the game manager has started; the right sequence opens the debug tools.
+        /// </summary>
+        static void BuildHiddenMenu()
+        {
+            var hidden = UI<HiddenMenuLogic>("HiddenMenu", null);
+            hidden.gameObject.AddComponent<Canvas>();
+            hidden.buttonRight = UI<Button>("HiddenButtonRight", hidden.transform).gameObject;
+            hidden.buttonRight.GetComponent<Button>().onClick.AddListener(hidden.OnClickedButtonRight);
+            hidden.buttonLeft = UI<Button>("HiddenButtonLeft", hidden.transform).gameObject;
+            hidden.buttonLeft.GetComponent<Button>().onClick.AddListener(hidden.OnClickedButtonLeft);
+            Listen<AAGameEventListener>(hidden.gameObject, _onGameManagerStarted, Calls(hidden.OnGameManagerStarted));
         }
 
         /// <summary>

@@ -1,11 +1,17 @@
 // Stand-in for Unity's UnityEngine.ColorUtility: TryParseHtmlString reads "#RGB", "#RGBA",
-// "#RRGGBB", "#RRGGBBAA" and a few colour names, as Unity does.
+// "#RRGGBB", "#RRGGBBAA" and a few colour names, as Unity does; ToHtmlStringRGB writes "RRGGBB".
 using System.Globalization;
 
 namespace UnityEngine
 {
     public static class ColorUtility
     {
+        public static string ToHtmlStringRGB(Color color)
+        {
+            Color32 c = color;
+            return $"{c.r:X2}{c.g:X2}{c.b:X2}";
+        }
+
         public static bool TryParseHtmlString(string htmlString, out Color color)
         {
             color = new Color(1, 1, 1, 1);

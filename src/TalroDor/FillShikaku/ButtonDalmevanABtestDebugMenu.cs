@@ -1,17 +1,23 @@
 using TalroDor.Internal;
+using TalroDor.Internal.ABTests;
 using TMPro;
+using UnityEngine;
 
 namespace TalroDor.FillShikaku
 {
     /// <summary>
-    /// Derives from AAMonoBehaviour; its enable, disable and click hooks do nothing here.
+    /// The A/B debug button: it shows the player's cohort, and a click puts the player in the next
+    /// cohort this game knows (kept, as the A/B handler keeps it) and loads the A/B values again.
     /// </summary>
     public class ButtonDalmevanABtestDebugMenu : AAMonoBehaviour
     {
         public TextMeshProUGUI text;
 
+        static readonly string[] cohorts = { AAABTests.DEFAULT_COHORT, "inverse_tuto_order" };
+
         private void OnEnable()
         {
+            text.text = "A/B cohort: " + ABTestHandlerInterface.GetPlayerTestGroup();
         }
 
         private void OnDisable()
@@ -20,6 +26,10 @@ namespace TalroDor.FillShikaku
 
         public void OnClicked()
         {
+            var next = cohorts[(System.Array.IndexOf(cohorts, ABTestHandlerInterface.GetPlayerTestGroup()) + 1) % cohorts.Length];
+            PlayerPrefs.SetString(ABTestHandlerInterface.PlayerPrefAbTestGroup, next);
+            ABTestHandlerSO.instance.DOUpdateCohort();
+            OnEnable();
         }
     }
 }
