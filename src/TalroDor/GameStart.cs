@@ -236,6 +236,8 @@ namespace TalroDor
             Button("ActivateAllABTestsButton", canvas.transform, canvas.ActiavteAllABTests);
             Button("GreenScreenButton", canvas.transform, canvas.GreenScreen);
             Button("HideUIButton", canvas.transform, canvas.OnClickedButtonHideUI);
+            Button("CreativeUnlockAllSkinsButton", canvas.transform, canvas.OnUnlockAllSkinsClicked);
+            Button("CreativeLockAllSkinsButton", canvas.transform, canvas.OnLockAllSkinsClicked);
             Button("CreativeExitButton", canvas.transform, canvas.Exit);
             Listen<AAGameEventListener>(canvas.gameObject, _onGameManagerStarted, Calls(canvas.OnGameManagerStarted));
 

@@ -32,6 +32,10 @@ namespace Security.Tests
         {
             Assert.False(ToolsOpen);
             OpenTools();
+            Click("CreativeUnlockAllSkinsButton");
+            Assert.All(TalraTia.Tool.Shop.Shop.Instance.items, skin => Assert.True(skin.IsUnlocked));
+            Click("CreativeLockAllSkinsButton");
+            Assert.All(TalraTia.Tool.Shop.Shop.Instance.items, skin => Assert.False(skin.IsUnlocked));
             Click("CreativeExitButton");
             Assert.False(ToolsOpen);
         }

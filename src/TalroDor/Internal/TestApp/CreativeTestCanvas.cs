@@ -158,9 +158,13 @@ namespace TalroDor.Internal.TestApp
 		}
 		public void OnUnlockAllSkinsClicked()
 		{
+			foreach (var skin in TalraTia.Tool.Shop.Shop.Instance.items)
+				TalraTia.Tool.Shop.Shop.Instance.UnlockWithVirtualMoney(skin);
 		}
 		public void OnLockAllSkinsClicked()
 		{
+			foreach (var skin in TalraTia.Tool.Shop.Shop.Instance.items)
+				TalraTia.Tool.Shop.Shop.Instance.Lock(skin);
 		}
 		public void OnClickedApplyLevel()
 		{
