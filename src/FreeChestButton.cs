@@ -4,6 +4,7 @@ using Services;
 using UnityEngine;
 using TalraTia.Internal.Inspector;
 using TalraTia.Tech;
+using TalraTia.Tech.RVModules;
 
 /// <summary>
 /// Verifies if the free chest is available.
@@ -58,8 +59,14 @@ public class FreeChestButton : MonoBehaviour
 			}
 	}
 
+	/// <summary>
+	/// Opens the free chest in the RV hub; the wait for the next counts from now.
+	/// </summary>
 	public void DisplayChest()
 	{
+		VPlayerPrefs.SetLong(LAST_OPEN_TIME, DateTime.UtcNow.ToFileTimeUtc());
+		HideButton();
+		RVWrapper.Instance.Show("FreeChest");
 	}
 
 	public void ShowButton()

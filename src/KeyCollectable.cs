@@ -1,4 +1,6 @@
 using UnityEngine;
+using TalraTia.Tech.ChestRoom;
+using TalroDor.Internal.Settings;
 
 public class KeyCollectable : MonoBehaviour
 {
@@ -78,6 +80,7 @@ public class KeyCollectable : MonoBehaviour
 		// The collider is turned off before the object goes back to the pool, so no more trigger
 		// events reach it.
 		Collider.enabled = false;
+		ChestRoomKeysManager.Instance.ComputeKeyCollected(CurrentLevel.instance.currentLevel);
 
 		HideAndKill();
 	}

@@ -10,6 +10,7 @@ public class KeyIcon : MonoBehaviour
     /// </summary>
     private void Awake()
     {
+        m_KeyIcon = GetComponent<Image>();
         GetComponent<CanvasGroup>().alpha = 0;
     }
 

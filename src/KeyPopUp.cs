@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using TalraTia.Tech;
+using TalraTia.Tech.ChestRoom;
 
 
 /// <summary>
@@ -10,6 +11,11 @@ using TalraTia.Tech;
 /// </summary>
 public class KeyPopUp : SingletonMB<KeyPopUp>
 {
+    /// <summary>
+    /// The width a key takes in the container.
+    /// </summary>
+    private const float SideGrid = 100;
+
     private int m_NbKeyUnlocked;
     private int m_MaxNbKey;
     
@@ -51,7 +57,8 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
 
     void Start()
     {
-        m_NbKeyUnlocked = VProperties.Keys;
+        m_NbKeyUnlocked = ChestRoomKeysManager.Instance.CurrentKeys;
+        ChestRoomKeysManager.Instance.OnKeyCollected += OnKeyCollected;
         
         for (int i = 0; i < m_NbKeyUnlocked; i++)
         {
@@ -64,9 +71,12 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
             m_KeyContainer.GetComponent<RectTransform>().sizeDelta = new Vector2(SideGrid * (m_NbKeyUnlocked - 1) + SideGrid / 2, m_KeyContainer.GetComponent<RectTransform>().sizeDelta.y);
     }
 
+    /// <summary>
+    /// Shows the keys collected since the last shown.
+    /// </summary>
     private void OnKeyCollected()
     {
-
+        StartCoroutine(ShowPopUp(0, ChestRoomKeysManager.Instance.CurrentKeys - m_NbKeyUnlocked));
     }
 
     /// <summary>
@@ -99,8 +109,6 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
                 .OnComplete(() => 
                 {
                     m_NbKeyUnlocked++;
-                    // The saved key count rises with each key shown, not all at once.
-                    VProperties.Keys++;
 
                     nbKeyToDisplay--;
                     // Each key shortens the delay by 0.05 s, from 0.5 down to a floor of 0.2.

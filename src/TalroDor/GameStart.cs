@@ -15,6 +15,8 @@ using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.Sound;
 using TalroDor.Internal.UI;
 using TalroDor.UI;
+using TalraTia.Tech.ChestRoom;
+using TalraTia.Tech.FreeChest;
 using TalraTia.Tech.Items;
 using TalraTia.Tech.RVModules;
 using TalraTia.Tech.Times;
@@ -180,6 +182,7 @@ namespace TalroDor
             BuildAnalyticsAndABTests();
             BuildTemporaryEventsManager();
             BuildAds();
+            BuildKeys();
         }
 
         /// <summary>
@@ -263,6 +266,7 @@ namespace TalroDor
             BuildRewards(handler);
             BuildQuests(board);
             BuildRVModules();
+            BuildChests(board.transform);
             BuildStartAndSkipByRV();
         }
 
@@ -355,6 +359,143 @@ namespace TalroDor
             button.AddComponent<ButtonAnimationScale>();
             Text(button.transform, "WheelButtonText").text = "Free spin";
             button.SetActive(true);
+        }
+
+        /// <summary>
+        /// For the whole run: the one key count (three open the chest room, a key a level every
+        /// three levels) and the key popup, an icon a key.
+        /// </summary>
+        static void BuildKeys()
+        {
+            new GameObject("ChestRoomKeysManager").AddComponent<ChestRoomKeysManager>().KeysNeededToOpen = 3;
+            var popUp = UI<RectTransform>("KeyPopUp", null).gameObject;
+            popUp.SetActive(false);
+            popUp.AddComponent<Canvas>();
+            var icon = Engine.NewPrefab("KeyIcon");
+            icon.AddComponent<RectTransform>();
+            icon.AddComponent<CanvasGroup>();
+            icon.AddComponent<Image>().sprite = new Sprite { name = "Key" };
+            Engine.SetField(popUp.AddComponent<KeyPopUp>(), "m_KeyPrefab", icon.AddComponent<KeyIcon>());
+            Engine.SetField(popUp.GetComponent<KeyPopUp>(), "m_KeyContainer", UI<RectTransform>("KeyContainer", popUp.transform).transform);
+            popUp.SetActive(true);
+        }
+
+        /// <summary>
+        /// The chest rooms of the RV hub. The key: when a level starts on a level that gives one,
+        /// it shows in the level; the player's finger on it (a click) enters its trigger. The chest room (ChestRoomButton on
+        /// the home page, with three keys): its chests hold coin packs drawn by weight, 500 the
+        /// best; more keys for a video; the close button ends it. The free chest: its button on
+        /// the home page opens it once a day; a video opens it, and its animation's end pays a
+        /// coin pack drawn from its loot table; no thanks closes it.
+        /// </summary>
+        static void BuildChests(Transform board)
+        {
+            var hub = RVWrapper.Instance;
+            var finger = new GameObject("Finger").AddComponent<SphereCollider>();
+            var panel = Object.FindObjectOfType<UIPanelInGame>().transform;
+            var keyButton = Button("Key", panel, null);
+            var key = keyButton.gameObject.AddComponent<KeyCollectable>();
+            key.gameObject.SetActive(false);
+            key.Collider = key.gameObject.AddComponent<BoxCollider>();
+            keyButton.onClick.AddListener(() => key.SendMessage("OnTriggerEnter", finger));
+            Listen<AAGameEventListenerBool>(board.gameObject, _gameHasStartedEvent, Calls<UnityEventBool, bool>(started =>
+            {
+                if (started && ChestRoomKeysManager.Instance.ShouldSpawnKey(CurrentLevel.instance.currentLevel))
+                    key.Init(panel, new Vector3(5, -3, 0)).OnEndDrawing();
+            }));
+
+            RewardPicker Loot(params (int coins, float weight)[] table)
+            {
+                var rewards = ScriptableObject.CreateInstance<RewardPickerData>();
+                rewards.rewardCandidates = new List<Candidate>();
+                foreach (var (coins, weight) in table)
+                {
+                    var reward = Asset<Reward>(coins + " coins");
+                    reward.itemName = reward.id = reward.packName = coins + " coins";
+                    reward.icon = new Sprite { name = "Coins" + coins };
+                    reward.content.Add(new PackContent(RewardManagerSettings.instance.currency, coins));
+                    rewards.rewardCandidates.Add(new Candidate { reward = reward, weight = weight });
+                }
+                return new RewardPicker { Config = rewards };
+            }
+
+            var room = UI<ChestRoom>("ChestRoom", hub.canvas.transform);
+            room.gameObject.SetActive(false);
+            room.moduleName = "ChestRoom";
+            Engine.SetField(room, "rewardPicker", Loot((20, 40), (50, 30), (100, 20), (500, 10)));
+            room.chestsNumber = 6;
+            room.payment = ScriptableObject.CreateInstance<PaymentChestRoom>();
+            room.chestArea = room.gameObject.AddComponent<ChestArea>();
+            room.chestArea.chestGrid = UI<GridLayoutGroup>("Chests", room.transform).gameObject;
+            var chest = Engine.NewPrefab("Chest");
+            chest.AddComponent<RectTransform>();
+            chest.AddComponent<Button>();
+            chest.AddComponent<ButtonOnClickedSound>();
+            room.chestArea.chest = chest.AddComponent<Chest>();
+            room.chestArea.chest.chestVisual = chest.AddComponent<ChestVisual>();
+            room.chestArea.chest.chestVisual.animator = chest.AddComponent<Animator>();
+            room.chestArea.chest.chestVisual.timeBetweenLoop = 2;
+            var content = Engine.NewPrefab("ChestContent");
+            content.transform.SetParent(chest.transform);
+            content.SetActive(false);
+            var hidder = content.AddComponent<ChestHidder>();
+            hidder.animator = content.AddComponent<Animator>();
+            hidder.text = Engine.NewPrefab("ChestReward").AddComponent<TextMeshProUGUI>();
+            hidder.text.transform.SetParent(content.transform);
+            hidder.image = Engine.NewPrefab("ChestRewardImage").AddComponent<Image>();
+            hidder.image.transform.SetParent(content.transform);
+            hidder.image.gameObject.AddComponent<Animator>().enabled = false;
+            room.chestArea.chest.chestHidderBig = room.chestArea.chest.chestHidderText = content;
+
+            room.keyArea = room.gameObject.AddComponent<KeyArea>();
+            var keyVisual = UI<KeyVisual>("RoomKey", UI<RectTransform>("RoomKeys", room.transform).transform);
+            keyVisual.gameObject.SetActive(false);
+            keyVisual.image = keyVisual.gameObject.AddComponent<Image>();
+            keyVisual.image.sprite = keyVisual.keyEnable = new Sprite { name = "KeyOn" };
+            keyVisual.keyDisable = new Sprite { name = "KeyOff" };
+            keyVisual.fadeLight = UI<Image>("RoomKeyLight", keyVisual.transform);
+            keyVisual.isKeyEnable = true;
+            room.keyArea.keyPrefab = keyVisual;
+            room.bestRewardArea = UI<BestRewardArea>("BestReward", room.transform);
+            room.bestRewardArea.image = UI<Image>("BestRewardImage", room.bestRewardArea.transform);
+            Text(room.bestRewardArea.transform, "BestRewardText").text = "Best reward";
+            var moreKeys = Button("MoreKeysButton", room.transform, room.Play);
+            Text(moreKeys.transform, "MoreKeysText").text = "3 more keys (video)";
+            room.moreKeysButton = moreKeys.gameObject;
+            room.moreKeysButton.SetActive(false);
+            Text(Button("ChestRoomCloseButton", room.transform, room.RewardCollected).transform, "ChestRoomCloseText").text = "Close";
+            hub.rvModules.Add(room);
+            var roomButton = Button("ChestRoomButton", GameObject.Find("HomePage").transform, null);
+            roomButton.onClick.AddListener(roomButton.gameObject.AddComponent<Demo_ChestRoomButton>().ShowChestRoom);
+            Text(roomButton.transform, "ChestRoomButtonText").text = "Chest room (3 keys)";
+
+            var freeChest = UI<FreeChest>("FreeChest", hub.canvas.transform);
+            freeChest.gameObject.SetActive(false);
+            freeChest.moduleName = "FreeChest";
+            TalraTia.BackEnd.Objectification.SaveData.Instance.firstTime[freeChest.moduleName] = 0;
+            Engine.SetField(freeChest, "rewardPicker", Loot((100, 50), (200, 35), (500, 15)));
+            var animator = UI<Animator>("FreeChestAnimator", freeChest.transform);
+            var callback = animator.gameObject.AddComponent<ChestCallback>();
+            var events = animator.gameObject.AddComponent<TalraTia.Tech.FreeChest.AnimationEventTrigger>();
+            events.animationCompleteEvent = Calls(callback.AnimationComplete);
+            Engine.AddClip(animator, "isOpen", 1.5f, nameof(events.AnimationTriggered));
+            Engine.SetField(freeChest, "animator", animator);
+            Engine.SetField(freeChest, "animationCallback", callback);
+            Engine.SetField(freeChest, "rvResourceDescription2", Text(freeChest.transform, "FreeChestPrize"));
+            Text(Button("FreeChestOpenButton", freeChest.transform, freeChest.Play).transform, "FreeChestOpenText").text = "Open (video)";
+            Text(Button("FreeChestNoThanksButton", freeChest.transform, freeChest.TurnDownRV).transform, "FreeChestNoThanksText").text = "No thanks";
+            hub.rvModules.Add(freeChest);
+            var freeButton = new GameObject("FreeChestButton", typeof(RectTransform));
+            freeButton.SetActive(false);
+            freeButton.transform.SetParent(GameObject.Find("HomePage").transform, false);
+            var freeChestButton = freeButton.AddComponent<FreeChestButton>();
+            freeChestButton.HoursToReset = 24;
+            freeChestButton.canvasGroup = freeButton.AddComponent<CanvasGroup>();
+            freeChestButton.buttonDock = UI<Button>("FreeChestButtonDock", freeButton.transform).gameObject;
+            freeChestButton.buttonDock.GetComponent<Button>().onClick.AddListener(freeChestButton.DisplayChest);
+            Text(freeChestButton.buttonDock.transform, "FreeChestButtonText").text = "Free chest";
+            Engine.SetField(freeChestButton, "gameHasStarted", _gameIsStarted);
+            freeButton.SetActive(true);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Security.Tests
             Assert.Contains("custom:AdMob:RvTurnDown", SentSince(sent));
             Assert.Contains("custom:MetaRVMClose ModuleOpenId=In Game Button, ModuleName=RVWrapper, Source=In Game Button", SentSince(sent));
 
-            RVWrapper.Instance.Show(1);
+            RVWrapper.Instance.Show(RVWrapper.Instance.rvModules.Count);
             Assert.False(RVWrapper.Instance.VisibilityState);
             RVWrapper.Instance.ShowFromIGButton(0);
             Assert.True(RVWrapper.Instance.VisibilityState);

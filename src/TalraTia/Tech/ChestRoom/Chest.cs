@@ -26,9 +26,12 @@ namespace TalraTia.Tech.ChestRoom
             chestHidder = isOpen ? chestHidderText.GetComponent<ChestHidder>() : chestHidderBig.GetComponent<ChestHidder>();
         }
 
+        /// <summary>
+        /// A click uses a key of the room, which opens the chest.
+        /// </summary>
         private void OnClick()
         {
-            OpenChest();
+            GetComponentInParent<ChestRoom>().UseAKey(this);
         }
 
         public void OpenChest()
@@ -42,7 +45,7 @@ namespace TalraTia.Tech.ChestRoom
             button.interactable = false;
             
             // -1 means "new best": amount 5 shows "x5", -1 shows NEW_BEST.
-            string text = (_amount == -1) ? ChestRoomController.NEW_BEST : "x" + _amount;
+            string text = (_amount == -1) ? ChestRoom.NEW_BEST : "x" + _amount;
             chestHidder.Set(text,_sprite,_color);
             chestHidder.Open();
             chestHidder.OnOpened();

@@ -1,8 +1,7 @@
 using System;
 using TMPro;
 using UnityEngine;
-using TalraTia.BackEnd.Loot;
-using TalraTia.BackEnd.Objectification;
+using System.Linq;
 using TalraTia.Tech.Items;
 using TalraTia.Tech.RVModules;
 using TalraTia.Tool.QuaroVik;
@@ -11,14 +10,21 @@ namespace TalraTia.Tech.ChestRoom
 {
     public class ChestRoom : RVModule
     {
+        public const string NEW_BEST = "NEW BEST";
+
+        /// <summary>
+        /// The collected keys: the one count, kept by the keys manager.
+        /// </summary>
+        public int keysNumber { get => ChestRoomKeysManager.Instance.CurrentKeys; set => ChestRoomKeysManager.Instance.CurrentKeys = value; }
         [Space(50)]
-        public int keysNumber;
         public int chestsNumber;
         
         [Space(50)]
         public ChestArea chestArea;
         public KeyArea keyArea;
         public BestRewardArea bestRewardArea;
+        public PaymentChestRoom payment;
+        public GameObject moreKeysButton;
         
         Chest actualChest;
 
@@ -43,41 +49,10 @@ namespace TalraTia.Tech.ChestRoom
         {
             base.OnShow();            
             
-            incentivizedDatabase.InstantiateAssets(-3, parent);
-            SubModuleConfig data = VPGameplayDataSaver.Instance.gs_Module_Config_Values[incentivizedDatabase.id] as SubModuleConfig;
-
-            data.wonItem1 = Array.Empty<PackItem>();
-
-            if (data.popup.popup_items != null)
-            {
-                foreach (var poolItem in data.popup.popup_items)
-                {
-                    VPGameplayDataSaver.Instance.allItems.itemsDictionary.TryGetValue(poolItem.itemid, out var _itemImage);
-                    
-                    if(_itemImage == null)
-                        VPGameplayDataSaver.Instance.allItems.currenciesDictionary.TryGetValue(poolItem.itemid, out _itemImage);
-                    if(_itemImage == null)
-                        VPGameplayDataSaver.Instance.allItems.levelPlansDictionary.TryGetValue(poolItem.itemid, out _itemImage);
-
-                    switch (_itemImage)
-                    {
-                        case ItemImage itemImage:
-                            ++this.data.availableStock;
-                            break;
-                        
-                        case CurrencyImage currencyImage:
-                            ++this.data.availableStock;
-                            break;
-                        
-                        case LevelPlanImage levelPlanImage:
-                            ++this.data.availableStock;
-                            break;
-                    }
-                }
-            }
-
-            if (this.data.availableStock > 0)
-                ++keysNumber;
+            chestArea.FillGrid(chestsNumber);
+            keyArea.SetKeys(keysNumber);
+            bestRewardArea.SetUp(Best.icon, Color.white);
+            OnUseKey = OpenChest;
         }
 
         public void UseAKey(Chest _chest)
@@ -85,36 +60,62 @@ namespace TalraTia.Tech.ChestRoom
             if (keysNumber <= 0)
                 return;
  
-            Debug.LogError("Keys number: " + keysNumber);
-            Debug.LogError("Chest number: " + chestsNumber);
+            Debug.Log("Keys number: " + keysNumber);
+            Debug.Log("Chest number: " + chestsNumber);
 
             --keysNumber;
             
             OnUseKey(_chest);
         }
         
+        /// <summary>
+        /// The best of the room's rewards, which the best reward area shows.
+        /// </summary>
+        private Reward Best => Rewards.OrderBy(_r => _r.content[0].amount).Last();
+
+        /// <summary>
+        /// The key opens the chest: a reward is drawn and shown in it; it is paid at once, but the
+        /// best one, the first time it is found, only when the room is closed. With no key left while chests are, more keys
+        /// can come from a video, once a showing.
+        /// </summary>
+        private void OpenChest(Chest _chest)
+        {
+            keyArea.UseAKey();
+            actualChest = _chest;
+            actualChest.isOpen = true;
+            actualChest.OpenChest();
+            reward = RewardPicker.PickOne();
+            if (reward == Best && bestRewardArea.reward == null)
+            {
+                bestRewardArea.reward = reward;
+                actualChest.ShowContent(reward.icon, Color.white);
+            }
+            else
+            {
+                reward.Collect(1);
+                actualChest.ShowContent(reward.icon, Color.white, reward.content[0].amount);
+            }
+
+            if (keysNumber > 0 && chestArea.IsChestAvailable())
+                return;
+            if (chestArea.IsChestAvailable() && payment.IsAvailable && State == RVModuleState.Idle)
+                moreKeysButton.SetActive(true);
+        }
+
+        /// <summary>
+        /// More keys for a video.
+        /// </summary>
         public override void Play()
         {
+            moreKeysButton.SetActive(false);
             Distribute();
-            
-            if (rVLauncher.popuplist[1].items.Count > 0 && VPGameplayDataSaver.Instance.gs_CC.itemPrizeAvailable.Value)
-            {
-                var _itemList = rVLauncher.popuplist[1].items;
-
-                actualChest = _itemList.Count switch
-                {
-                    1 => null,
-                    2 => null,
-
-                    3 => null,
-                    _ => null
-                };
-            }
         }
         
+        /// <summary>
+        /// The video's keys come in OnRVCompleted; the room stays open.
+        /// </summary>
         public override void Complete()
         {
-            RVWrapper.OnEndRVModule();
         }
 
         public void UseItemAnimator()
@@ -122,7 +123,7 @@ namespace TalraTia.Tech.ChestRoom
             OnTriggerItemAnimator();
         }
         
-        private void RewardCollected()
+        public void RewardCollected()
         {
 #if UNITY_ANDROID || UNITY_IOS
             MMVibrationManager.Vibrate(1000);
@@ -136,31 +137,19 @@ namespace TalraTia.Tech.ChestRoom
         
         protected override void OnRVCompleted()
         {
-            ++chestsNumber;
-            VPApplicationManager.Hide_LoadingBackground();
-            
-            Close();
+            keysNumber += ChestRoomKeysManager.Instance.KeysNeededToOpen;
+            keyArea.SetKeys(ChestRoomKeysManager.Instance.KeysNeededToOpen);
         }
         
         public override void OnHide()
         {
             base.OnHide();
             
-            RectTransform[] _itemPositions = transform.GetComponent<IncentivizedPopup>().GiftTypeItemPositions;
- 
-            foreach (var t in _itemPositions)
-            {
-                if (t.transform.childCount - 1 < t.GetSiblingIndex())
-                    continue;
-                var child = t.transform.GetChild(0);
-                child.gameObject.SetActive(false);
-                DestroyImmediate(child.gameObject);
-            }
-            
-            foreach (var t in _itemPositions)
-            {
-                t.gameObject.SetActive(false);
-            }
+            moreKeysButton.SetActive(false);
+            foreach (var _chest in chestArea.chestGrid.GetComponentsInChildren<Chest>(true))
+                Destroy(_chest.gameObject);
+            chestArea.Clean();
+            keyArea.Clean();
         }
     }
 }

@@ -1,6 +1,7 @@
 using TalroDor.Internal.Settings;
 using System;
 using UnityEngine;
+using TalraTia.Tech.RVModules;
 
 namespace TalraTia.Tech.ChestRoom
 {
@@ -27,10 +28,14 @@ namespace TalraTia.Tech.ChestRoom
             set { PlayerPrefs.SetInt(TOTAL_COLLECTED_KEY, value); }
         }
 
-        public int CurrentKeys => _keysCount;
+        public int CurrentKeys { get => _keysCount; set => _keysCount = value; }
 
+        /// <summary>
+        /// The one key count serves every scene.
+        /// </summary>
         private void Awake()
         {
+            DontDestroyOnLoad(gameObject);
         }
 
         public bool ShouldSpawnKey(int currentLevel)
@@ -60,9 +65,15 @@ namespace TalraTia.Tech.ChestRoom
             OnKeyCollected?.Invoke();
         }
 
+        /// <summary>
+        /// Opens the chest room in the RV hub once enough keys are collected.
+        /// </summary>
         public bool TryOpenChestRoom()
         {
-            return false;
+            if (!HasEnoughKey())
+                return false;
+            RVWrapper.Instance.Show(nameof(ChestRoom));
+            return true;
         }
         protected override void OnDestroySpecific()
         {

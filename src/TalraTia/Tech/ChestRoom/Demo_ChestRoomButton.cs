@@ -9,11 +9,11 @@ namespace TalraTia.Tech.ChestRoom
         }
 
         /// <summary>
-        /// Goes through the shared Instance, so a ChestRoom must exist first.
+        /// Opens the chest room when the keys are enough.
         /// </summary>
         public void ShowChestRoom()
         {
-            ChestRoom.Instance.Show();
+            ChestRoomKeysManager.Instance.TryOpenChestRoom();
         }
     }
 }

@@ -14,6 +14,7 @@ namespace TalraTia.Tech.ChestRoom
             {
                 // Clones share the prefab's parent, so the scene object serves as the template.
                 KeyVisual _key = Instantiate(keyPrefab,keyPrefab.transform.parent);
+                _key.gameObject.SetActive(true);
                 keys.Add(_key);
             }
         }
@@ -33,6 +34,14 @@ namespace TalraTia.Tech.ChestRoom
             return false;
         }
 
+        /// <summary>
+        /// Removes the keys shown.
+        /// </summary>
+        public void Clean()
+        {
+            keys.ForEach(_key => Destroy(_key.gameObject));
+            keys.Clear();
+        }
         
         public bool IsAKeyAvailable()
         {

@@ -53,6 +53,7 @@ namespace TalraTia.Tech.FreeChest
     {
         [SerializeField] private Animator animator;
         [SerializeField] private ChestCallback animationCallback;
+        [SerializeField] private TextMeshProUGUI rvResourceDescription2;
 
         protected override void Start()
         {
@@ -133,21 +134,14 @@ namespace TalraTia.Tech.FreeChest
             
             RVWrapper.OnStartRVModule(true);
             
-            // Get random prize and store it
-            rvResource = gameplayDataSaver.GetRandomPrize(
-                db.lootTableDatabase.lootTables[data.lootTableID]);
-
-            var _itemDescriptions = rvResource.GetComponentsInChildren<Canvas>();
-            foreach (var _itemDescription in _itemDescriptions)
-            {
-                _itemDescription.sortingOrder = 40;
-            }
+            // Get random prize from the loot table and store it
+            reward = RewardPicker.PickOne();
             
             Distribute();
             
             SaveData.Instance.isPlaying = false;
 
-            rvResourceDescription2.text = rvResourceDescription.text;
+            rvResourceDescription2.text = reward.itemName;
             
             animationCallback.completeCallback = RewardCollected;
         }
@@ -157,9 +151,12 @@ namespace TalraTia.Tech.FreeChest
             base.OnDestroy();
         }
 
+        /// <summary>
+        /// The video is watched; the chest opens, and the module ends once the reward is collected.
+        /// </summary>
         public override void Complete()
         {
-            RVWrapper.OnEndRVModule();
+            base.Complete();
         }
 
         protected override void OnRVCompleted()
@@ -178,7 +175,7 @@ namespace TalraTia.Tech.FreeChest
             MMVibrationManager.Vibrate(1000);
 #endif
             // give reward
-            rvResource.Reward();
+            reward.Collect(1);
             
             RVWrapper.OnEndRVModule();
             

@@ -6,8 +6,11 @@ namespace TalraTia.Tech.Items {
 		public string message;
 		public double requirement;
 
+		/// <summary>
+		/// The chest room's keys are paid with a rewarded video.
+		/// </summary>
 		protected override bool IsPaymentAvailable() {
-			return default;
+			return TalroDor.Internal.AASauce.IsRewardedVideoAvailable();
 		}
 
 		/// <summary>

@@ -35,6 +35,8 @@ namespace TalraTia.Tech.RVModules
 		/// </summary>
 		public Reward reward;
 
+		public RVModuleData data = new RVModuleData();
+
 		public event StateChangeEvent OnStateChanged;
 		public event RVEvent onRVCompleted;
 
