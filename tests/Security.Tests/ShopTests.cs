@@ -129,7 +129,9 @@ namespace Security.Tests
         [Fact]
         public void The_shop_wheel_and_chest_buttons_show_from_level_3_on_the_third_day_of_play()
         {
-            string[] Shown() => new[] { "[ShopButton]", "[WheelButton]", "FreeChestText" }.Where(Engine.Screen().Contains).ToArray();
+            // The free chest's button is on; it shows its dock only when a chest is ready.
+            string[] Shown() => new[] { "[ShopButton]", "[WheelButton]" }.Where(Engine.Screen().Contains)
+                .Concat(GameObject.Find("FreeChestButton") != null ? new[] { "FreeChestButton" } : new string[0]).ToArray();
             Assert.Equal(3, Shown().Length);
             CurrentLevel.instance.currentLevel = 1;
             Restart();
