@@ -215,7 +215,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        [NonSerialized] bool _enabled = true;
+        bool _enabled = true;
         public bool enabled
         {
             get => _enabled;

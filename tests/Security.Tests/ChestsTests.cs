@@ -26,7 +26,7 @@ namespace Security.Tests
         {
             Click("Chest(Clone)");
             var until = DateTime.Now.AddSeconds(5);
-            while (UnityEngine.Object.FindObjectsOfType<ChestHidder>().Any(h => !h.image.GetComponent<Animator>().enabled) && DateTime.Now < until)
+            while (Module("ChestRoom").GetComponentsInChildren<ChestHidder>().Any(h => !h.image.GetComponent<Animator>().enabled) && DateTime.Now < until)
             {
                 System.Threading.Thread.Sleep(5);
                 Engine.Run(0.02f);
