@@ -80,16 +80,16 @@ namespace TalroDor
             dots.textButtonCategories = new List<TextMeshProUGUI>();
             visual.dotsZonePrefab = dots;
             var buy = visual.currencyElementPrefab = ShopElement<PaymentButton>();
-            buy.button = PrefabChild<Button>("BuyButton", buy.transform);
+            buy.button = Part<Button>(buy.gameObject, "BuyButton");
             buy.button.onClick.AddListener(buy.Purchase);
-            buy.priceText = PrefabChild<TextMeshProUGUI>("BuyPrice", buy.button.transform);
+            buy.priceText = Part<TextMeshProUGUI>(buy.button.gameObject, "BuyPrice");
             var video = visual.rvElementPrefab = ShopElement<PaymentPicker>();
-            var videoButton = PrefabChild<RVOnlyButton>("RVButton", video.transform);
+            var videoButton = Part<RVOnlyButton>(video.gameObject, "RVButton");
             videoButton.buttonPicker = videoButton.gameObject.AddComponent<Button>();
             videoButton.buttonPicker.onClick.AddListener(videoButton.ShowRewardedVideo);
-            PrefabChild<TextMeshProUGUI>("RVText", videoButton.transform).text = "Watch a video";
+            Part<TextMeshProUGUI>(videoButton.gameObject, "RVText").text = "Watch a video";
             visual.otherElementPrefab = ShopElement<PaymentPicker>();
-            PrefabChild<TextMeshProUGUI>("ShopItemMessage", visual.otherElementPrefab.transform).text = soon.message;
+            Part<TextMeshProUGUI>(visual.otherElementPrefab.gameObject, "ShopItemMessage").text = soon.message;
         }
 
         /// <summary>
@@ -102,16 +102,8 @@ namespace TalroDor
             var picker = element.AddComponent<T>();
             element.AddComponent<Button>().onClick.AddListener(picker.Equip);
             element.AddComponent<ButtonOnClickedSound>();
-            picker.text = PrefabChild<TextMeshProUGUI>("ShopItemText", element.transform);
+            picker.text = Part<TextMeshProUGUI>(element.gameObject, "ShopItemText");
             return picker;
-        }
-
-        static T PrefabChild<T>(string name, Transform parent) where T : Component
-        {
-            var child = Engine.NewPrefab(name);
-            child.AddComponent<RectTransform>();
-            child.transform.SetParent(parent);
-            return child.AddComponent<T>();
         }
 
         /// <summary>

@@ -1651,14 +1651,14 @@ namespace TalroDor
             var row = Engine.NewPrefab("LeaderboardRow");
             ((RectTransform) row.AddComponent<RectTransform>()).sizeDelta = new Vector2(100, 5.5f);
             var slot = row.AddComponent<LeaderboardPlayerSlot>();
-            Engine.SetField(slot, "_rankTxt", PrefabPart<TextMeshProUGUI>("Rank", row));
-            Engine.SetField(slot, "_flagIcon", PrefabPart<Image>("Flag", row));
-            Engine.SetField(slot, "_playerName", PrefabPart<TextMeshProUGUI>("Name", row));
-            Engine.SetField(slot, "_score", PrefabPart<TextMeshProUGUI>("Score", row));
-            Engine.SetField(slot, "_background", PrefabPart<Image>("Background", row));
-            Engine.SetField(slot, "_rankBackground", PrefabPart<Image>("RankBackground", row));
-            Engine.SetField(slot, "_outline", PrefabPart<RectTransform>("Outline", row).gameObject);
-            Engine.SetField(slot, "_medal", PrefabPart<Image>("Medal", row));
+            Engine.SetField(slot, "_rankTxt", Part<TextMeshProUGUI>(row, "Rank"));
+            Engine.SetField(slot, "_flagIcon", Part<Image>(row, "Flag"));
+            Engine.SetField(slot, "_playerName", Part<TextMeshProUGUI>(row, "Name"));
+            Engine.SetField(slot, "_score", Part<TextMeshProUGUI>(row, "Score"));
+            Engine.SetField(slot, "_background", Part<Image>(row, "Background"));
+            Engine.SetField(slot, "_rankBackground", Part<Image>(row, "RankBackground"));
+            Engine.SetField(slot, "_outline", Part<RectTransform>(row, "Outline").gameObject);
+            Engine.SetField(slot, "_medal", Part<Image>(row, "Medal"));
             Engine.SetField(slot, "_fxValidation", new System.Collections.Generic.List<GameObject>());
 
             _leaderboardData = Asset<LeaderboardData>("LeaderboardData");
@@ -1679,13 +1679,6 @@ namespace TalroDor
             _sounds.dicSound[SoundFX.SOUND_UPGRADE] = SoundPrefab(SoundFX.SOUND_UPGRADE, 0.3f);
             _winLoseRatio = Asset<GlobalPlayerPrefsInt>("winLoseRatio");
             Engine.SetField(_winLoseRatio, "defaultValue", 50);
-        }
-
-        static T PrefabPart<T>(string name, GameObject prefab) where T : Component
-        {
-            var part = Engine.NewPrefab(name);
-            part.transform.SetParent(prefab.transform, false);
-            return part.GetComponent<T>() ?? part.AddComponent<T>();
         }
 
         /// <summary>
@@ -1881,13 +1874,14 @@ namespace TalroDor
         }
 
         /// <summary>
-        /// A part of a prefab.
+        /// A part of a prefab: a UI object under it, with the component T.
         /// </summary>
         static T Part<T>(GameObject prefab, string name) where T : Component
         {
             var part = Engine.NewPrefab(name);
-            part.transform.SetParent(prefab.transform);
-            return part.AddComponent<T>();
+            part.AddComponent<RectTransform>();
+            part.transform.SetParent(prefab.transform, false);
+            return part.GetComponent<T>() ?? part.AddComponent<T>();
         }
 
         /// <summary>
