@@ -38,8 +38,7 @@ namespace Security.Tests
             {
                 int shown = Interstitials;
                 Click("StartButton");
-                foreach (var (x0, y0, x1, y1) in Solve(Grid()))
-                    Drag(x0, y0, x1, y1);
+                SolveBoard();
                 Assert.Contains("[NextButton]", Engine.Screen());
                 Assert.Equal(session == 3 ? shown + 1 : shown, Interstitials);
                 Restart();

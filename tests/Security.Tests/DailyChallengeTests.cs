@@ -33,12 +33,6 @@ namespace Security.Tests
             Click("StartButton");
         }
 
-        static void Win()
-        {
-            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
-                Drag(x0, y0, x1, y1);
-        }
-
         [Fact]
         public void The_daily_tab_shows_this_month_with_today_selected_and_the_days_after_it_locked()
         {
@@ -77,7 +71,7 @@ namespace Security.Tests
         {
             OpenCalendar();
             PlayDay(DateTime.Today.Day);
-            Win();
+            SolveBoard();
             Click("NextButton");
 
             Assert.True(MainMenu.instance.Active);
@@ -143,10 +137,10 @@ namespace Security.Tests
         {
             OpenCalendar();
             PlayDay(DateTime.Today.Day);
-            Win();
+            SolveBoard();
             Click("NextButton");
             PlayDay(DateTime.Today.Day);
-            Win();
+            SolveBoard();
             Click("NextButton");
 
             Assert.Equal((DateTime.Today.Day - 1).ToString(), Text("DailyNotification"));

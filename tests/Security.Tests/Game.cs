@@ -78,6 +78,13 @@ namespace Security.Tests
             return grid;
         }
 
+        /// <summary>The player makes every zone of the board on screen, which wins the level.</summary>
+        protected static void SolveBoard()
+        {
+            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
+                Drag(x0, y0, x1, y1);
+        }
+
         /// <summary>The drags that solve a grid: from each number to the far corner of its rectangle.</summary>
         protected static List<(int x0, int y0, int x1, int y1)> Solve(int[,] grid)
         {

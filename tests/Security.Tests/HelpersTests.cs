@@ -19,8 +19,7 @@ namespace Security.Tests
         static void Win()
         {
             Click("StartButton");
-            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
-                Drag(x0, y0, x1, y1);
+            SolveBoard();
         }
 
         [Fact]
@@ -47,8 +46,7 @@ namespace Security.Tests
             Click("StartButton");
             Host.Program.Execute("tap 9 9");
             Assert.Equal("Level 1", Text("LevelText"));
-            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
-                Drag(x0, y0, x1, y1);
+            SolveBoard();
             Host.Program.Execute("tap 9 9");
             Assert.Equal("Level 2", Text("LevelText"));
         }

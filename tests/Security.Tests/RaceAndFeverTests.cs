@@ -21,8 +21,7 @@ namespace Security.Tests
 
         static void WinAndPlayNext()
         {
-            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
-                Drag(x0, y0, x1, y1);
+            SolveBoard();
             Click("NextButton");
             Click("StartButton");
         }

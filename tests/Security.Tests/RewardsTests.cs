@@ -14,8 +14,7 @@ namespace Security.Tests
         static void Win()
         {
             Click("StartButton");
-            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
-                Drag(x0, y0, x1, y1);
+            SolveBoard();
         }
 
         /// <summary>The player closes the game, the saved last-open time goes back, and the game opens again.</summary>

@@ -24,8 +24,7 @@ namespace Security.Tests
         static void Win()
         {
             Click("StartButton");
-            foreach (var (x0, y0, x1, y1) in Solve(Grid()))
-                Drag(x0, y0, x1, y1);
+            SolveBoard();
             Engine.Run(1f);
         }
 
