@@ -45,7 +45,6 @@ namespace DG.Tweening
         public static void Kill(this Tween t, bool complete = false) => t?.DoKill(complete);
         public static T Play<T>(this T t) where T : Tween { if (t != null && t.active) t.playing = true; return t; }
         public static bool IsActive(this Tween t) => t != null && t.active;
-        public static bool IsComplete(this Tween t) => t != null && t.active && t.complete;
         public static bool IsPlaying(this Tween t) => t != null && t.active && t.playing && !t.complete;
 
         public static float ElapsedPercentage(this Tween t, bool includeLoops = true)

@@ -58,9 +58,6 @@ namespace EnhancedUI.EnhancedScroller
         /// <summary>The first cell shown at the top of the viewport.</summary>
         public int StartDataIndex => IndexAt(_scrollPosition);
 
-        /// <summary>The last cell shown at the bottom of the viewport.</summary>
-        public int EndDataIndex => IndexAt(_scrollPosition + ViewportSize);
-
         void LateUpdate() => _lastFramePosition = _scrollPosition;
 
         int IndexAt(float position)

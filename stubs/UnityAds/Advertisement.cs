@@ -92,8 +92,6 @@ namespace UnityEngine.Advertisements
         {
             static BannerOptions showing;
 
-            public static bool isLoaded { get; private set; }
-
             public static void Load(string placementId, BannerLoadOptions options)
             {
                 if (!isInitialized)
@@ -101,7 +99,6 @@ namespace UnityEngine.Advertisements
                     options?.errorCallback?.Invoke("not initialized");
                     return;
                 }
-                isLoaded = true;
                 Console.Error.WriteLine("[Ads] load banner " + placementId);
                 options?.loadCallback?.Invoke();
             }

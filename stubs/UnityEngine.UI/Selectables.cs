@@ -117,8 +117,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
-        public float horizontalNormalizedPosition { get => _position.x; set => normalizedPosition = new Vector2(value, _position.y); }
-        public float verticalNormalizedPosition { get => _position.y; set => normalizedPosition = new Vector2(_position.x, value); }
         public bool horizontal = true;
 
         /// <summary>Sets one axis (0 = x) of the position as the content was placed there, with no change event.</summary>

@@ -2,7 +2,6 @@
 // Engine.AddScene; LoadScene runs one at the end of the frame, after destroying what is not kept
 // with DontDestroyOnLoad, then raises activeSceneChanged and sceneLoaded.
 using System;
-using System.Linq;
 using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
@@ -15,8 +14,6 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get; }
         public string name { get; }
         public bool isLoaded => name != null;
-        public bool IsValid() => name != null;
-        public GameObject[] GetRootGameObjects() => Engine.Roots().ToArray();
         public override bool Equals(object o) => o is Scene s && s.buildIndex == buildIndex && s.name == name;
         public override int GetHashCode() => buildIndex;
         public static bool operator ==(Scene a, Scene b) => a.Equals(b);
@@ -30,7 +27,6 @@ namespace UnityEngine.SceneManagement
         public static event UnityAction<Scene, Scene> activeSceneChanged;
 
         public static int sceneCount => 1;
-        public static int sceneCountInBuildSettings => Engine.SceneCount;
         public static Scene GetActiveScene() => Engine.activeScene;
 
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) =>

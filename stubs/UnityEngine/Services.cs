@@ -23,8 +23,6 @@ namespace UnityEngine
         public static float timeSinceLevelLoad => time;
         public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
         public static float maximumDeltaTime { get; set; } = 1f / 3;
-        public static float fixedTime => time;
-        public static float smoothDeltaTime => deltaTime;
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
 
@@ -46,8 +44,6 @@ namespace UnityEngine
     }
 
     public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum SystemLanguage { English = 10, French = 14, Unknown = 43 }
 
     public static class Application
     {
@@ -64,14 +60,9 @@ namespace UnityEngine
         }
         public static bool isPlaying => true;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => true;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static string version => "1.0";
         public static string identifier => "com.security.fillshikaku";
-        public static string productName => "Security";
         public static int targetFrameRate { get; set; } = 60;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
-        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
         public static readonly List<string> OpenedUrls = new List<string>();
 
         /// <summary>No browser here: the address is recorded and printed.</summary>
@@ -89,7 +80,6 @@ namespace UnityEngine
         static bool Verbose => Environment.GetEnvironmentVariable("UNITY_LOG") == "1";
         public static void Log(object message) { if (Verbose) Console.Error.WriteLine(message); }
         public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) { if (Verbose) Console.Error.WriteLine("Warning: " + message); }
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message)
@@ -98,11 +88,9 @@ namespace UnityEngine
             Console.Error.WriteLine("Error: " + message);
         }
         public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception exception) => LogError(exception);
         public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0) { }
     }
 
     /// <summary>Values kept in memory and written through to PlayerPrefs.json in persistentDataPath.</summary>
@@ -135,7 +123,6 @@ namespace UnityEngine
             values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) { values.Remove(key); Save(); }
-        public static void DeleteAll() { values.Clear(); Save(); }
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(values));
     }
 
@@ -183,7 +170,6 @@ namespace UnityEngine
         }
         public static T[] LoadAll<T>(string path) where T : Object => Load<T>(path) is T t ? new[] { t } : new T[0];
         public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
     }
 
     public static class Screen
