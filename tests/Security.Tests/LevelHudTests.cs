@@ -77,17 +77,6 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void A_level_won_fills_the_next_grid_step_toward_the_bonus()
-        {
-            Click("StartButton");
-            Win();
-            Assert.Contains("text GridCurrentStep: \"1/4\"", Engine.Screen());
-            Assert.Contains("text GridNextStep: \"2/4\"", Engine.Screen());
-            Assert.Contains("text GridLevel: \"Level 2\"", Engine.Screen());
-            Assert.Equal(0, ButtonHint.instance.HintAmount);
-        }
-
-        [Fact]
         public void Only_the_last_level_before_the_bonus_gives_a_hint_then_the_grid_starts_over()
         {
             int stepsCompleted = 0;
@@ -104,7 +93,9 @@ namespace Security.Tests
             PlayLevel(2);
             Win();
             Assert.Equal(0, ButtonHint.instance.HintAmount);
+            Assert.Contains("text GridCurrentStep: \"3/4\"", Engine.Screen());
             Assert.Contains("text GridNextStep: \"4/4\"", Engine.Screen());
+            Assert.Contains("text GridLevel: \"Level 4\"", Engine.Screen());
             Assert.Equal(1, stepsCompleted);
 
             Click("NextButton");

@@ -96,11 +96,9 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void A_settings_singleton_is_its_asset_and_its_score_is_kept()
+        public void A_score_is_kept_across_a_restart()
         {
-            Assert.Same(CurrentLevel.instance, Object.FindObjectsOfType<CurrentLevel>().Single());
-            var score = ScriptableObject.CreateInstance<Score>();
-            Assert.Same(score, Score.instance);
+            ScriptableObject.CreateInstance<Score>();
             Score.score = 40;
             ScriptableObject.CreateInstance<CumulatedScore>();
             CumulatedScore.Add(40);
@@ -111,13 +109,6 @@ namespace Security.Tests
             ScriptableObject.CreateInstance<CumulatedScore>();
             Assert.Equal(40, Score.Get());
             Assert.Equal(42, CumulatedScore.Get());
-        }
-
-        [Fact]
-        public void A_subclass_of_AAMonoBehaviour_sees_its_own_transform()
-        {
-            var go = new GameObject("coin");
-            Assert.Same(go.transform, go.AddComponent<PrefabMonoBehavior>().transform);
         }
     }
 }

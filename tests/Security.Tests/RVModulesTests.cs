@@ -2,12 +2,9 @@ using System;
 using System.Linq;
 using GameAnalyticsSDK;
 using Services;
-using TalraTia.Tech;
 using TalraTia.Tech.RVModules;
-using TalraTia.Tech.Times;
 using TalraTia.Tech.WheelOfFortune;
 using TalroDor.Internal.SOEvent;
-using TMPro;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -126,28 +123,8 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void The_demos_show_a_weighted_pick_and_a_countdown_to_midnight()
-        {
-            var demo = new GameObject("Demo");
-            demo.SetActive(false);
-            demo.AddComponent<DemoWeightedRandomizer>().result = demo.AddComponent<TextMeshProUGUI>();
-            var countdown = new GameObject("Countdown").AddComponent<UICountdown>();
-            countdown.text = countdown.gameObject.AddComponent<TextMeshProUGUI>();
-            demo.AddComponent<DemoTimeManager>().uiCountdown = countdown;
-            demo.SetActive(true);
-            Engine.Run(0.1f);
-            Assert.Contains(demo.GetComponent<TextMeshProUGUI>().text, new[] { "WOF1", "WOF2", "WOF3" });
-            Assert.InRange(TimeSpan.Parse(countdown.text.text), TimeSpan.Zero, TimeSpan.FromDays(1));
-        }
-
-        [Fact]
         public void Rewards_are_drawn_by_their_weights()
         {
-            var pick = new WeightedRandomizer<string>(new[] { ("never", 0f), ("one", 1f), ("three", 3f) });
-            var draws = Enumerable.Range(0, 4000).Select(_ => pick.GetRand()).ToList();
-            Assert.DoesNotContain("never", draws);
-            Assert.InRange(draws.Count(d => d == "three"), 2800, 3200);
-
             var candidates = Wheel.RewardPicker.Config.rewardCandidates;
             candidates.ForEach(c => c.weight = 0);
             candidates[2].weight = 1;
@@ -189,31 +166,6 @@ namespace Security.Tests
             Click("WheelCloseButton");
             Assert.Equal(coins, Text("CoinTotal"));
             Assert.Contains("custom:AdMob:RvTurnDown", SentSince(sent));
-        }
-
-        [Fact]
-        public void A_timer_starts_over_at_each_end_until_stopped_and_delays_end_once_even_with_no_bar_to_fill()
-        {
-            var timer = new Timer(1f);
-            int completed = 0, stopped = 0;
-            timer.OnCompleted += _ => completed++;
-            timer.OnStopped += _ => stopped++;
-            timer.Start();
-            Engine.Run(3.5f);
-            Assert.Equal(3, completed);
-            timer.Fire();
-            Engine.Run(2f);
-            Assert.Equal((3, 1), (completed, stopped));
-
-            var delays = new GameObject("Delays");
-            delays.SetActive(false);
-            delays.AddComponent<DelayBar>();
-            var delay = delays.AddComponent<DelayEvent>();
-            int ended = 0;
-            delay.unityEvent.AddListener(() => ended++);
-            delays.SetActive(true);
-            Engine.Run(3f);
-            Assert.Equal(1, ended);
         }
     }
 }

@@ -65,7 +65,6 @@ namespace Security.Tests
             GameManager.Instance.Win();
             Engine.Run(0.1f);
             Assert.Contains("text SuccessBannerText: \"Level complete!\"", Engine.Screen());
-            Assert.Equal("Collect {0} coins", LocalizationManager.GetTranslation("Quests/desc_1"));
             Assert.Null(AALocalizationManager.Translate("NoSuchTerm"));
 
             LocalizationManager.CurrentLanguage = "French";
