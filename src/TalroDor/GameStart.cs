@@ -786,7 +786,6 @@ namespace TalroDor
                 var go = new GameObject("UpgradeButton" + settings.NAME.value, typeof(RectTransform));
                 go.SetActive(false);
                 go.transform.SetParent(panel.transform, false);
-                go.AddComponent<CanvasGroup>();
                 var upgrade = go.AddComponent<UpgradeButton>();
                 go.AddComponent<Button>().onClick.AddListener(upgrade.OnClicked);
                 go.AddComponent<ButtonOnClickedSound>();

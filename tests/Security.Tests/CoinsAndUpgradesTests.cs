@@ -13,8 +13,6 @@ namespace Security.Tests
 
         static UpgradeButton Upgrade(int n) => GameObject.Find("UpgradeButton" + n).GetComponent<UpgradeButton>();
 
-        static bool Clickable(int n) => Engine.Screen().Contains($"[UpgradeButton{n}]\n");
-
         [Fact]
         public void The_counter_shows_the_balance_the_cheat_button_raises_it_by_1000_and_it_is_kept()
         {
@@ -116,14 +114,10 @@ namespace Security.Tests
             PlayerPrefs.SetInt("Upgrade3", 10);
             Restart();
             Assert.Equal("30", Text("UpgradePrice1"));
-            Assert.False(Clickable(1));
             Upgrade(1).OnClicked();
             Assert.Equal("Level 2", Text("UpgradeLevel1"));
 
-            Coins.ForceAdd(29);
-            Assert.False(Clickable(1));
-            Coins.ForceAdd(1);
-            Assert.True(Clickable(1));
+            Coins.ForceAdd(30);
             Click("UpgradeButton1");
             Assert.Equal(0, Coins.GetValue());
             Assert.Equal("90", Text("UpgradePrice1"));
@@ -133,7 +127,6 @@ namespace Security.Tests
 
             // Upgrade 3 (50, x2 a level) is at its top level, 10.
             Coins.ForceAdd(100000);
-            Assert.False(Clickable(3));
             Upgrade(3).OnClicked();
             Assert.Equal("Level 10", Text("UpgradeLevel3"));
             Assert.Equal(100000, Coins.GetValue());

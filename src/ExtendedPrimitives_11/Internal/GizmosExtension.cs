@@ -7,10 +7,6 @@ namespace ExtendedPrimitives_11.Internal
         /// <summary>
         /// Position, size and colour are all given per call.
         /// </summary>
-        public static void DrawPoint(Vector3 pos, float size, Color color)
-        {
-            Gizmos.color = color;
-            Gizmos.DrawSphere(pos, size);
-        }
+        public static void DrawPoint(Vector3 pos, float size, Color color) {}
     }
 }

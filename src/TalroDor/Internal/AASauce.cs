@@ -191,7 +191,7 @@ namespace TalroDor.Internal
         public bool CanDisplayAds()
         {
             var shouldShowByConvertion = AAPlayerPrefs.SESSION_ID > 2;
-            var shouldShowByRatio = numberOfPlayInThisSessionWithoutAds % 3 == 0 || (FS_INTERSTITIAL_COUNT != null && FS_INTERSTITIAL_COUNT.value <= 0);
+            var shouldShowByRatio = numberOfPlayInThisSessionWithoutAds % 3 == 0 || FS_INTERSTITIAL_COUNT.value <= 0;
             var canPass = shouldShowByRatio && shouldShowByConvertion && AARemoteConfig.CAN_DISPLAY_ADS && !AAPlayerPrefs.NO_ADS;
             return canPass;
         }

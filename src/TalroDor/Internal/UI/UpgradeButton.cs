@@ -236,12 +236,6 @@ namespace TalroDor.Internal.UI
             // Cached here for OnClicked's check, so it reflects the level at the last refresh.
             price = GetPrice(_level);
             textPrice.text = price.ToString();
-            // Not clickable while nothing can be bought: the level is the highest, or the coins
-            // don't cover the price and no video can pay the first level.
-            bool byVideo = RvAvailable && _level == 1 && isRewarded == false;
-            if(rvText)
-                rvText.SetActive(byVideo);
-            canvasGroup.interactable = _level < level.Max && (coin.GetValue() >= price || byVideo);
         }
 
         protected virtual int GetPrice(int _level)
