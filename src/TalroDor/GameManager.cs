@@ -48,8 +48,8 @@ namespace TalroDor
 
         /// <summary>
         /// A hint: the board is solved, and one rectangle of the solution that the board doesn't
-        /// hold yet is made as a drag from its number to its far corner makes it. A board the
-        /// solver can't finish gives nothing.
+        /// hold yet, and whose cells no other zone holds, is made as a drag from its number to its
+        /// far corner makes it. A board the solver can't finish gives nothing.
         /// </summary>
         public void CalculateHints()
         {
@@ -68,6 +68,8 @@ namespace TalroDor
                     var rect = square.Final;
                     var given = cells[rect.Given];
                     if (given.ZoneCells.Count() == rect.Width() * rect.Height() && given.ZoneCells.All(c => In(c, rect)))
+                        continue;
+                    if (cells.Values.Any(c => In(c, rect) && c.SelectedAndLocked() && c.ZoneCells != given.ZoneCells))
                         continue;
                     var corner = new Vector2Int(rect.Given.x == rect.A.x ? rect.B.x : rect.A.x, rect.Given.y == rect.A.y ? rect.B.y : rect.A.y);
                     board.OnFingerDown(new Gesture { pickedObject = given.gameObject });

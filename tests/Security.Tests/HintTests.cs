@@ -43,6 +43,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void A_hint_passes_over_a_rectangle_a_misplaced_zone_holds_and_makes_the_next()
+        {
+            TalroDor.Internal.Settings.CurrentLevel.instance.currentLevel = 2;
+            PlayWithHints(2);
+            Assert.Equal(2, Grid()[2, 1]);
+            Drag(2, 1, 2, 0);
+            Click("HintButton");
+            Click("HintButton");
+            Assert.Equal("3/8", Text("SelectionText"));
+        }
+
+        [Fact]
         public void The_solver_returns_null_for_a_board_forced_placements_cannot_finish()
         {
             var ambiguous = new SolverBoard { grid = new[]
