@@ -44,6 +44,20 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void A_step_stays_until_its_own_zone_is_made_not_a_zone_made_again_or_another()
+        {
+            Click("PlayButton");
+            StartPastThePictures();
+            Drag(3, 3, 3, 3);
+            Drag(3, 3, 3, 3);
+            Drag(0, 0, 0, 0);
+            Assert.True(Shows("TutoStep2"));
+
+            Drag(0, 3, 1, 3);
+            Assert.True(Shows("TutoStep3"));
+        }
+
+        [Fact]
         public void The_pictures_fade_in_with_game_time_paused_and_wait_for_a_tap()
         {
             Click("PlayButton");

@@ -184,9 +184,10 @@ namespace TalroDor.FillShikaku
             _currentCell = pickedObject.GetComponent<Cell>();
             Selecting(_currentCell);
             onDrawEnded.Raise();
-            // The tutorial's step shows a zone to make: a correct zone made by this drag brings the
-            // next step.
-            if (Tuto.Instance != null && _firstCell != null && _firstCell.IsCorrect())
+            // The tutorial's step shows a zone to make: a correct zone made by this drag from the
+            // number the step sits on brings the next step.
+            if (Tuto.Instance != null && _firstCell != null && _firstCell.IsCorrect()
+                && Tuto.Instance.steps.Any(s => s.activeSelf && s.transform.position == _firstCell.transform.position))
                 Tuto.Instance.NextStep();
 
             // After release, each cell outside a locked zone tints its zone's link backgrounds
