@@ -1056,7 +1056,7 @@ namespace TalroDor
             Engine.SetField(tip, "canvasGroup", tip.GetComponent<CanvasGroup>());
             Engine.SetField(tip, "text", Text(tip.transform, "TutoGameOverText"));
             tip.SetText("Tap Retry to play the level again");
-            if (CurrentLevel.instance.currentLevel != 0 || GlobalBool.GetBoolValueForKey(GlobalBool.TUTO))
+            if (CurrentLevel.instance.currentLevel != 0 || GlobalBool.GetBoolValueForKey(GlobalBool.TUTO) || LevelManager.IsDailyChallenge())
                 return;
             Listen<AAGameEventListenerIntBoolInt>(canvas, _levelCompletedEvent, Calls<UnityEventIntBoolInt, int, bool, int>(tip.OnLevelCompleted));
 

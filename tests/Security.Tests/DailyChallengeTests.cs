@@ -67,6 +67,14 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void A_new_player_gets_no_level_1_tutorial_on_a_daily_level()
+        {
+            OpenCalendar();
+            PlayDay(DateTime.Today.Day);
+            Assert.DoesNotContain("TutoStep1", Engine.Screen());
+        }
+
+        [Fact]
         public void Winning_a_day_marks_it_done_back_on_the_calendar_and_keeps_the_level_reached()
         {
             OpenCalendar();
