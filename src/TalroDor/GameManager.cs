@@ -36,14 +36,15 @@ namespace TalroDor
         }
 
         /// <summary>
-        /// Plays the level reached, from the menu: the game scene loads again, now with the menu
-        /// closed, and no longer for a daily date.
+        /// Plays the level reached, from the menu (the daily scene's too): the levels' game scene,
+        /// build scene 1, loads again, now with the menu closed, and no longer for a daily date.
         /// </summary>
         public void OnLevelStart()
         {
             globalVariables.freshStart = false;
             PlayerPrefs.DeleteKey(LevelManager.DailyChallengeDayId);
-            ReloadLevel();
+            onMainSceneWillBeReload.Raise();
+            _async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(1);
         }
 
         /// <summary>

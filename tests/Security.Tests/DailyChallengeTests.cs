@@ -96,6 +96,26 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void Play_after_a_daily_plays_the_level_reached_in_the_game_scene_and_its_win_marks_no_day()
+        {
+            GlobalBool.SetBoolValueForKey(GlobalBool.TUTO, true);
+            GlobalBool.SetBoolValueForKey(GlobalBool.FILL_UI_TUTO, true);
+            OpenCalendar();
+            PlayDay(DateTime.Today.Day);
+            SolveBoard();
+            Click("NextButton");
+            Click("HomeTab");
+            Click("PlayButton");
+            Assert.Equal("Game", SceneManager.GetActiveScene().name);
+
+            Click("StartButton");
+            SolveBoard();
+            Click("NextButton");
+            Assert.False(MainMenu.instance.Active);
+            Assert.Equal("Level 2", Text("LevelText"));
+        }
+
+        [Fact]
         public void With_daily_challenges_off_the_tab_opens_the_external_page()
         {
             Asset<GlobalBool>("enableDailyChallenges").value = false;
