@@ -67,6 +67,14 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void A_new_player_gets_no_level_1_tutorial_on_a_daily_level()
+        {
+            OpenCalendar();
+            PlayDay(DateTime.Today.Day);
+            Assert.DoesNotContain("TutoStep1", Engine.Screen());
+        }
+
+        [Fact]
         public void Winning_a_day_marks_it_done_back_on_the_calendar_and_keeps_the_level_reached()
         {
             OpenCalendar();
@@ -85,6 +93,26 @@ namespace Security.Tests
             Restart();
             OpenCalendar();
             Assert.True(DayButton(DateTime.Today).completedObject.activeSelf);
+        }
+
+        [Fact]
+        public void Play_after_a_daily_plays_the_level_reached_in_the_game_scene_and_its_win_marks_no_day()
+        {
+            GlobalBool.SetBoolValueForKey(GlobalBool.TUTO, true);
+            GlobalBool.SetBoolValueForKey(GlobalBool.FILL_UI_TUTO, true);
+            OpenCalendar();
+            PlayDay(DateTime.Today.Day);
+            SolveBoard();
+            Click("NextButton");
+            Click("HomeTab");
+            Click("PlayButton");
+            Assert.Equal("Game", SceneManager.GetActiveScene().name);
+
+            Click("StartButton");
+            SolveBoard();
+            Click("NextButton");
+            Assert.False(MainMenu.instance.Active);
+            Assert.Equal("Level 2", Text("LevelText"));
         }
 
         [Fact]
