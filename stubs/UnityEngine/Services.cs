@@ -92,14 +92,14 @@ namespace UnityEngine
         public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) { if (Verbose) Console.Error.WriteLine("Warning: " + message); }
         public static void LogWarning(object message, Object context) => LogWarning(message);
-        public static void LogError(object message)
-        {
-            Engine.Errors.Add(message?.ToString());
-            Console.Error.WriteLine("Error: " + message);
-        }
+        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogException(Exception exception) => LogError(exception);
+        public static void LogException(Exception exception)
+        {
+            Engine.Errors.Add(exception.ToString());
+            LogError(exception);
+        }
         public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0) { }

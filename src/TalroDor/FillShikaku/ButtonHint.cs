@@ -42,7 +42,7 @@ namespace TalroDor.FillShikaku
 
         public void OnClickedHintButton()
         {
-            Debug.Log(HintAmount);
+            Debug.LogError(HintAmount);
 
             // Decrements before the check, so spending the last hint hides the button.
             if (--HintAmount == 0)

@@ -60,8 +60,8 @@ namespace TalraTia.Tech.ChestRoom
             if (keysNumber <= 0)
                 return;
  
-            Debug.Log("Keys number: " + keysNumber);
-            Debug.Log("Chest number: " + chestsNumber);
+            Debug.LogError("Keys number: " + keysNumber);
+            Debug.LogError("Chest number: " + chestsNumber);
 
             --keysNumber;
             

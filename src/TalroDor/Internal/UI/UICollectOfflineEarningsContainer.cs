@@ -170,8 +170,8 @@ namespace TalroDor.Internal.UI
                     time = spendTimeInSeconds.value + UnityEngine.Random.Range(1 * 60, 120 * 60);
                     DalmevanTune.ChangeTimeComeBack(time);
 
-                    Debug.Log("TIMEDATECOIN");
-                    Debug.Log(DateTime.Now.ToString());
+                    Debug.LogError("TIMEDATECOIN");
+                    Debug.LogError(DateTime.Now.ToString());
                 }
             }
             else
@@ -192,7 +192,7 @@ namespace TalroDor.Internal.UI
         {
             if (isSuccess == true)
             {
-                Debug.Log("OnClaimX5");
+                Debug.LogError("OnClaimX5");
                 // Pays five times the coins earned.
                 var val = totalCoinsEarned * 5;
                 RewardManagerSettings.instance.currency.ForceAdd(
@@ -208,7 +208,7 @@ namespace TalroDor.Internal.UI
 
         public void OnClickedClaim()
         {
-            Debug.Log("OnClaimNOTX5");
+            Debug.LogError("OnClaimNOTX5");
             RewardManagerSettings.instance.currency.ForceAdd(totalCoinsEarned.value);
             DOAnimCoinsUI();
             DOVirtual.DelayedCall(2, delegate { CloseRewardedPannel(); });
