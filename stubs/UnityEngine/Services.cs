@@ -95,10 +95,11 @@ namespace UnityEngine
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
+        /// <summary>As Unity's console: the exception's type and message, then its stack trace.</summary>
         public static void LogException(Exception exception)
         {
             Engine.Errors.Add(exception.ToString());
-            LogError(exception);
+            Console.Error.WriteLine(exception.GetType().Name + ": " + exception.Message + "\n" + exception.StackTrace);
         }
         public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }

@@ -74,6 +74,19 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void An_exception_in_a_handler_is_logged_and_the_next_command_runs()
+        {
+            Click("PlayButton");
+            Click("HomeButton");
+            Assert.True(Host.Program.Execute("type PlayerNameInput Early Bird"));
+            Assert.True(Host.Program.Execute("click DailyTab"));
+            Engine.Run(0.3f);
+            Assert.Contains("toggle DailyTab on", Engine.Screen());
+            Assert.StartsWith("System.NullReferenceException", Assert.Single(Engine.Errors));
+            Engine.Errors.Clear();
+        }
+
+        [Fact]
         public void Global_values_are_set_and_persisted_values_come_back_after_a_restart()
         {
             var all = ScriptableObject.CreateInstance<GlobalBool>();
