@@ -1475,13 +1475,16 @@ namespace TalroDor
         }
 
         /// <summary>
-        /// The main menu over the game: tabs for its pages (home, daily challenges, leaderboard)
-        /// and the level select page, and the big text shown over everything.
+        /// The main menu over the game, its backdrop taking the touches: tabs for its pages (home,
+        /// daily challenges, leaderboard) and the level select page, and the big text shown over
+        /// everything.
         /// </summary>
         static void BuildMainMenu()
         {
             var menu = UI<MainMenu>("MainMenu", null);
             menu.gameObject.AddComponent<Canvas>();
+            menu.gameObject.AddComponent<GraphicRaycaster>();
+            Stretched<Image>("MainMenuBackdrop", menu.transform).color = Color.clear;
             var tabs = menu.gameObject.AddComponent<MultiTabCanvas>();
             Engine.SetField(menu, "multiTabCanvas", tabs);
             var scroll = UI<RestrictedSnappedScrollRect>("PagesViewport", menu.transform);

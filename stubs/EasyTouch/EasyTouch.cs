@@ -1,7 +1,8 @@
 // Stand-in for EasyTouch (HedgehogTeam.EasyTouch): its static touch events and the Gesture they
 // carry. A touch comes from Engine.TouchDown/TouchMove/TouchUp at a world point; pickedObject is
 // the object whose enabled collider (2D first, then 3D) holds that point. A move is a swipe; a
-// touch lifted without moving is a simple tap. There are no two-finger or UI-element touches.
+// touch lifted without moving is a simple tap. isOverGui is the EventSystem's answer whether the
+// pointer is over a UI graphic. There are no two-finger or UI-element touches.
 // The finger held down is also Input's mouse button 0 (UnityEngine/Input.cs). The scene's
 // EasyTouch object is EasyTouch.instance.
 using System;
@@ -97,6 +98,7 @@ namespace HedgehogTeam.EasyTouch
 namespace UnityEngine
 {
     using HedgehogTeam.EasyTouch;
+    using UnityEngine.EventSystems;
 
     public static partial class Engine
     {
@@ -118,6 +120,7 @@ namespace UnityEngine
                 swipeVector = position - touchStart,
                 pickedCamera = Camera.main,
                 pickedObject = EasyTouch.Pick(world),
+                isOverGui = EventSystem.current is EventSystem es && es.IsPointerOverGameObject(),
             };
             Input.mousePosition = touchLast = position;
             return g;

@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.EventSystems: UIBehaviour, EventSystem, the pointer handler interfaces,
 // PointerEventData and RaycastResult. Pointer events reach handlers through Engine.Click
-// (EngineScreen.cs); touches here are world touches, so the pointer is never over the UI.
+// (EngineScreen.cs); a touch is over the UI when a GraphicRaycaster hits a graphic.
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace UnityEngine.EventSystems
 {
@@ -36,7 +38,13 @@ namespace UnityEngine.EventSystems
         public static EventSystem current => Object.FindObjectOfType<EventSystem>();
         public void SetSelectedGameObject(GameObject selected) => this.selected = selected;
 
-        /// <summary>Touches are world touches (Engine's tap); the UI is reached by Engine.Click.</summary>
-        public bool IsPointerOverGameObject() => false;
+        /// <summary>Whether the active GraphicRaycasters hit a graphic under the pointer.</summary>
+        public bool IsPointerOverGameObject()
+        {
+            var hits = new List<RaycastResult>();
+            foreach (var raycaster in FindObjectsOfType<GraphicRaycaster>())
+                raycaster.Raycast(new PointerEventData(this), hits);
+            return hits.Count > 0;
+        }
     }
 }

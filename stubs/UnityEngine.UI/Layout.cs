@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.UI's layout and canvas helpers: GridLayoutGroup (plain data, nothing
 // is laid out), CanvasScaler, RectMask2D (clips what lies outside its rect) and GraphicRaycaster
-// (a disabled one stops Engine.Click on its canvas; a touch hits only its full-screen graphics).
+// (a disabled one stops Engine.Click on its canvas; a touch hits only its full-screen graphics
+// that a CanvasGroup lets take raycasts).
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -25,12 +27,13 @@ namespace UnityEngine.UI
     {
         /// <summary>
         /// Touches are world touches (Engine's tap), so a screen point hits only the active graphics
-        /// of this canvas that stretch over all of it.
+        /// of this canvas that stretch over all of it, unless a CanvasGroup above lets rays through.
         /// </summary>
         public void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
         {
             foreach (var g in GetComponentsInChildren<Graphic>())
-                if (isActiveAndEnabled && g.isActiveAndEnabled && g.rectTransform.anchorMin == Vector2.zero && g.rectTransform.anchorMax == Vector2.one)
+                if (isActiveAndEnabled && g.isActiveAndEnabled && g.rectTransform.anchorMin == Vector2.zero && g.rectTransform.anchorMax == Vector2.one
+                    && CanvasGroup.Above(g.gameObject).All(cg => cg.blocksRaycasts))
                     resultAppendList.Add(new RaycastResult());
         }
     }

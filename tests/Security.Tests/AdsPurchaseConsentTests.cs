@@ -37,6 +37,7 @@ namespace Security.Tests
             for (int session = 1; session <= 3; session++)
             {
                 int shown = Interstitials;
+                Play();
                 Click("StartButton");
                 SolveBoard();
                 Assert.Contains("[NextButton]", Engine.Screen());

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using TalroDor;
 using TalroDor.FillShikaku;
+using TalroDor.Internal;
 using TalroDor.Internal.Settings;
 using UnityEngine;
 using Xunit;
@@ -49,6 +50,14 @@ namespace Security.Tests
             PlayerPrefs.SetString("FirstInstallDateTime", DateTime.UtcNow.AddDays(-2).ToString(CultureInfo.InvariantCulture));
             CurrentLevel.instance.currentLevel = 2;
             Restart();
+        }
+
+        /// <summary>A player past the tutorials presses Play on the main menu: the level reached shows.</summary>
+        protected static void Play()
+        {
+            GlobalBool.SetBoolValueForKey(GlobalBool.TUTO, true);
+            GlobalBool.SetBoolValueForKey(GlobalBool.FILL_UI_TUTO, true);
+            Click("PlayButton");
         }
 
         protected static void Drag(int x0, int y0, int x1, int y1) => Host.Program.Execute($"drag {x0} {y0} {x1} {y1}");

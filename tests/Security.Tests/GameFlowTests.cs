@@ -53,6 +53,7 @@ namespace Security.Tests
             Engine.Run(LoadingSeconds);
             Assert.DoesNotContain("StartButton", Engine.Screen());
 
+            Play();
             Host.Program.Execute("tap 0 0");
             Assert.True(GameManager.Instance.gameHasStarted);
         }

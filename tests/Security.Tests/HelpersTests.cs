@@ -18,6 +18,7 @@ namespace Security.Tests
 
         static void Win()
         {
+            Play();
             Click("StartButton");
             SolveBoard();
         }
@@ -43,6 +44,7 @@ namespace Security.Tests
         [Fact]
         public void A_tap_anywhere_plays_the_next_level_only_once_the_level_is_won()
         {
+            Play();
             Click("StartButton");
             Host.Program.Execute("tap 9 9");
             Assert.Equal("Level 1", Text("LevelText"));

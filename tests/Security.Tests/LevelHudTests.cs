@@ -41,6 +41,7 @@ namespace Security.Tests
         [Fact]
         public void Each_correct_zone_moves_the_level_bar_and_the_win_completes_it()
         {
+            Play();
             Click("StartButton");
             Assert.Equal(0f, Fill("LevelBarFill"));
             Assert.Equal(("1", "2"), (Text("LevelBarCurrent"), Text("LevelBarNext")));
@@ -60,6 +61,7 @@ namespace Security.Tests
         [Fact]
         public void A_zone_made_again_or_a_wrong_zone_leaves_the_bar_and_a_lost_level_empties_it()
         {
+            Play();
             Click("StartButton");
             var one = Solve(Grid()).First(d => Grid()[d.x0, d.y0] > 1);
             Drag(one.x0, one.y0, one.x1, one.y1);
@@ -126,6 +128,7 @@ namespace Security.Tests
         [Fact]
         public void Each_correct_zone_lights_a_star_and_a_won_level_lights_them_all_with_the_triple_star_sound()
         {
+            Play();
             Click("StartButton");
             var drags = Solve(Grid());
             for (int i = 0; i < drags.Count - 1; i++)

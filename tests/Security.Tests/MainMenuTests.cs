@@ -2,6 +2,7 @@ using System.Linq;
 using TalroDor;
 using TalroDor.Common;
 using TalroDor.FillShikaku;
+using TalroDor.Internal.Settings;
 using UnityEngine;
 using UnityEngine.Events;
 using Xunit;
@@ -67,6 +68,14 @@ namespace Security.Tests
             Click("HomeButton");
             Assert.True(MainMenu.instance.Active);
             Assert.Equal("Level 2", Text("PlayLevel"));
+        }
+
+        [Fact]
+        public void Drags_over_the_open_menu_leave_the_board_and_the_level_reached_alone()
+        {
+            SolveBoard();
+            Assert.Equal("0/8", Text("SelectionText"));
+            Assert.Equal(0, CurrentLevel.instance.currentLevel);
         }
 
         [Fact]

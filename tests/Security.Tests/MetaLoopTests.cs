@@ -20,6 +20,7 @@ namespace Security.Tests
         /// <summary>The player starts the level and draws the 1 eight times: each drag starts a rectangle.</summary>
         static void StartAndDraw8()
         {
+            Play();
             Click("StartButton");
             for (int i = 0; i < 8; i++)
                 Drag(3, 3, 3, 3);
@@ -49,6 +50,7 @@ namespace Security.Tests
         public void The_quests_button_shows_while_a_level_is_played_and_tells_when_a_quest_can_be_claimed()
         {
             Assert.False(Shows("[QuestsButton]"));
+            Play();
             Click("StartButton");
             Engine.Run(1f);
             Assert.True(Shows("[QuestsButton]"));
@@ -158,6 +160,7 @@ namespace Security.Tests
         public void The_smiley_loses_while_the_rival_is_ahead_and_wins_once_the_player_is()
         {
             string Face() => UnityEngine.Object.FindObjectOfType<SmileyManager>().SpriteRenderer.sprite.name;
+            Play();
             Click("StartButton");
             Engine.Run(2f);
             Assert.Equal("SmileyLose", Face());

@@ -10,6 +10,7 @@ namespace Security.Tests
         [Fact]
         public void Solving_the_level_wins_and_shows_the_next_level()
         {
+            Play();
             Assert.Equal("Level 1", Text("LevelText"));
             Assert.Equal("0/8", Text("SelectionText"));
             var drags = Solve(Grid());
@@ -37,6 +38,7 @@ namespace Security.Tests
         [Fact]
         public void A_drag_selects_the_rectangle_between_its_cells_in_every_direction()
         {
+            Play();
             foreach (var (x1, y1) in new[] { (3, 3), (0, 3), (3, 0), (0, 0) })
             {
                 Drag(1, 1, x1, y1);
@@ -52,6 +54,7 @@ namespace Security.Tests
         [Fact]
         public void A_correct_zone_stays_and_is_not_taken_by_another_drag()
         {
+            Play();
             var drags = Solve(Grid());
             var big = drags.OrderByDescending(d => (System.Math.Abs(d.x1 - d.x0) + 1) * (System.Math.Abs(d.y1 - d.y0) + 1)).First();
             Drag(big.x0, big.y0, big.x1, big.y1);
@@ -69,6 +72,7 @@ namespace Security.Tests
         [Fact]
         public void A_zone_of_the_wrong_size_is_not_counted_and_is_released_by_the_next_drag()
         {
+            Play();
             var drags = Solve(Grid());
             var (x0, y0, x1, y1) = drags.First(d => d.x0 != d.x1 || d.y0 != d.y1);
             Drag(x0, y0, x0, y0);

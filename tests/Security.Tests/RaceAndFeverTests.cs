@@ -32,6 +32,7 @@ namespace Security.Tests
             Engine.Run(1f);
             Assert.Equal(0f, Mark("RivalMark"));
 
+            Play();
             Click("StartButton");
             Drag(0, 0, 0, 0);
             Drag(1, 0, 1, 2);
@@ -45,6 +46,7 @@ namespace Security.Tests
         [Fact]
         public void The_fever_fills_over_levels_its_button_starts_it_and_it_drains_to_its_end()
         {
+            Play();
             Click("StartButton");
             Engine.Run(0.5f);
             Assert.Equal(0.25f, FeverFill, 3);

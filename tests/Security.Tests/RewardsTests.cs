@@ -31,6 +31,7 @@ namespace Security.Tests
         [Fact]
         public void A_won_level_shows_its_reward_and_claim_pays_it_once()
         {
+            Play();
             Win();
             Assert.Equal("50", Text("RewardCoins"));
             Engine.Run(1f);
@@ -46,6 +47,7 @@ namespace Security.Tests
         [Fact]
         public void Claim_x5_pays_five_times_the_reward_after_the_video_and_no_thanks_pays_nothing()
         {
+            Play();
             Win();
             int shown = Advertisement.Shown.Count;
             Click("ClaimX5Button");
@@ -88,6 +90,7 @@ namespace Security.Tests
         [Fact]
         public void The_claim_wheel_stopped_pays_the_reward_times_its_multiplier_and_goes_on()
         {
+            Play();
             Win();
             Click("ClaimWheelButton");
             Assert.DoesNotContain("[ClaimButton]", Engine.Screen());
@@ -108,6 +111,7 @@ namespace Security.Tests
         public void The_wheel_multiplier_follows_the_arrow_angle_and_a_reward_under_50_is_still_paid()
         {
             RewardManagerSettings.instance.coinsReward = 20;
+            Play();
             Win();
             Click("ClaimWheelButton");
             var wheel = Object.FindObjectOfType<UIClaimWheel>();
