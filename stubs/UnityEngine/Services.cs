@@ -82,13 +82,14 @@ namespace UnityEngine
         public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) { if (Verbose) Console.Error.WriteLine("Warning: " + message); }
         public static void LogWarning(object message, Object context) => LogWarning(message);
-        public static void LogError(object message)
-        {
-            Engine.Errors.Add(message?.ToString());
-            Console.Error.WriteLine("Error: " + message);
-        }
+        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
-        public static void LogException(Exception exception) => LogError(exception);
+        /// <summary>As Unity's console: the exception's type and message, then its stack trace.</summary>
+        public static void LogException(Exception exception)
+        {
+            Engine.Errors.Add(exception.ToString());
+            Console.Error.WriteLine(exception.GetType().Name + ": " + exception.Message + "\n" + exception.StackTrace);
+        }
         public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
     }
