@@ -182,7 +182,7 @@ namespace TalroDor
         /// </summary>
         static void BuildMetaButtons(Transform home, ShopButton shopButton, GameObject listener)
         {
-            var freeChest = Object.FindObjectOfType<FreeChestButton>();
+            var freeChest = Object.FindObjectOfType<FreeChestButton>(true);
             var handlerObject = new GameObject("ButtonMetasVisibility");
             handlerObject.SetActive(false);
             var metas = handlerObject.AddComponent<ButtonMetasVisibilityHandler>();

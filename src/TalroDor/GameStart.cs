@@ -586,7 +586,6 @@ namespace TalroDor
             freeChestButton.buttonDock.GetComponent<Button>().onClick.AddListener(freeChestButton.DisplayChest);
             Text(freeChestButton.buttonDock.transform, "FreeChestButtonText").text = "Free chest";
             Engine.SetField(freeChestButton, "gameHasStarted", _gameIsStarted);
-            freeButton.SetActive(true);
         }
 
         /// <summary>

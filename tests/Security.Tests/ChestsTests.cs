@@ -126,6 +126,7 @@ namespace Security.Tests
         [Fact]
         public void The_free_chest_opens_after_a_video_its_animation_pays_its_prize_and_the_next_waits_a_day()
         {
+            OnDay3AtLevel3();
             Assert.False(Module("FreeChest").gameObject.activeInHierarchy);
             Reopen(0, 25);
             Assert.True(Module("FreeChest").gameObject.activeInHierarchy);
@@ -145,8 +146,18 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void The_free_chest_waits_for_level_3_and_the_third_day_of_play()
+        {
+            Reopen(0, 25);
+            Assert.False(Module("FreeChest").gameObject.activeInHierarchy);
+            OnDay3AtLevel3();
+            Assert.True(Module("FreeChest").gameObject.activeInHierarchy);
+        }
+
+        [Fact]
         public void The_free_chest_is_ready_only_a_day_after_the_last_and_no_thanks_gives_nothing()
         {
+            OnDay3AtLevel3();
             Reopen(0, 23.9);
             Assert.False(Module("FreeChest").gameObject.activeInHierarchy);
             Reopen(0, 24.1);
