@@ -127,6 +127,17 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void The_reward_notification_is_set_for_the_moment_the_reward_is_ready_whatever_the_time_spent_in_the_game()
+        {
+            var ready = DateTime.Now.AddHours(1);
+            PlayerPrefs.SetString(RewardDate, ready.ToUniversalTime().AddDays(-1).ToString("o"));
+            Restart();
+            System.Threading.Thread.Sleep(2000);
+            Engine.Quit();
+            Assert.InRange(AndroidNotificationCenter.Scheduled.Last().FireTime, ready.AddSeconds(-1), ready.AddSeconds(0.5));
+        }
+
+        [Fact]
         public void A_temporary_event_starts_shows_its_banner_and_its_time_left_on_the_play_button()
         {
             Click("PlayButton");

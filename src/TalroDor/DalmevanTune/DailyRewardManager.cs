@@ -25,7 +25,7 @@ namespace TalroDor.DalmevanTune
         /// <summary>
         /// Static, so one value is shared by all instances and outlives scene changes.
         /// </summary>
-        public static TimeSpan notifTime;
+        public static DateTime notifTime;
 
         public static DailyRewardManager Instance
         {
@@ -108,7 +108,7 @@ namespace TalroDor.DalmevanTune
                 ShowReward(reward.Coins);
             CurrentDailyIndex = (CurrentDailyIndex + 1) % RewardsData.Rewards.Count;
             LastCollectDate = DateTime.UtcNow;
-            notifTime = TimeSpan.FromDays(1);
+            notifTime = LastCollectDate.AddDays(1);
         }
 
         private void Awake()
@@ -121,12 +121,12 @@ namespace TalroDor.DalmevanTune
         }
 
         /// <summary>
-        /// The wait until the next reward is noted for the notification, and a reward that waits
+        /// The moment the next reward is ready is noted for the notification, and a reward that waits
         /// is announced.
         /// </summary>
         private void Start()
         {
-            notifTime = IsRewardAvailable() ? TimeSpan.Zero : TimeSpan.FromDays(1) - ElapsedTimeSinceLastCollect();
+            notifTime = LastCollectDate.AddDays(1);
             if (IsRewardAvailable())
                 OnDailyRewardReadyEvent.Raise();
         }

@@ -52,7 +52,7 @@ namespace TalroDor.Internal
 			// Leaving the game: the player is told when the next daily reward is ready.
 			if (pauseStatus)
 			{
-				var wait = DailyRewardManager.notifTime;
+				var wait = DailyRewardManager.notifTime > DateTime.UtcNow ? DailyRewardManager.notifTime - DateTime.UtcNow : TimeSpan.Zero;
 				ScheduleNotif((int) wait.TotalHours, wait.Minutes, wait.Seconds, "Daily reward", "Your daily reward is ready!", "");
 			}
 		}
