@@ -90,6 +90,15 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void An_hour_added_is_counted_as_time_away_when_the_game_opens_again()
+        {
+            OpenTools();
+            Click("Add1HourButton");
+            Restart();
+            Assert.Equal("180", Text("OfflineCoins"));
+        }
+
+        [Fact]
         public void The_failure_demo_opens_the_failure_view_with_its_message_until_it_is_closed()
         {
             OpenTools();

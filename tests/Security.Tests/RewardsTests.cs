@@ -21,8 +21,7 @@ namespace Security.Tests
         static void AwayFor(int hours)
         {
             Engine.Quit();
-            for (int i = 0; i < hours; i++)
-                UICollectOfflineEarningsContainer.Add1Hour();
+            PlayerPrefs.SetString("OFFLINE_LAST_OPEN_TIME", (long.Parse(PlayerPrefs.GetString("OFFLINE_LAST_OPEN_TIME")) - hours * 36000000000L).ToString());
             PlayerPrefs.Save();
             Host.Program.Boot();
             Engine.Run(LoadingSeconds);

@@ -38,6 +38,11 @@ namespace TalroDor.Internal.UI
         /// hears the first level load.
         /// </summary>
         private static bool aleadyChecked;
+        /// <summary>
+        /// The hours the cheat has added, taken off the time kept when the game closes until the
+        /// next check has counted them.
+        /// </summary>
+        private static int hoursAdded;
 
         public Image rewardIcon;
         public Image imageRadialRayon;
@@ -72,13 +77,12 @@ namespace TalroDor.Internal.UI
 
 
         /// <summary>
-        /// A cheat: the saved last-open time goes back an hour, so the next start counts one hour
-        /// more away.
+        /// A cheat: the last-open time kept when the game closes goes back an hour, so the next
+        /// start counts one hour more away.
         /// </summary>
         public static void Add1Hour()
         {
-            var lastOpened = PlayerPrefs.GetString(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
-            PlayerPrefs.SetString(LAST_OPEN_TIME, new DateTime(Convert.ToInt64(lastOpened)).AddHours(-1).Ticks.ToString());
+            hoursAdded++;
         }
 
         public void Awake()
@@ -99,7 +103,7 @@ namespace TalroDor.Internal.UI
 
         void OnApplicationQuit()
         {
-            PlayerPrefs.SetString(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
+            PlayerPrefs.SetString(LAST_OPEN_TIME, DateTime.Now.AddHours(-hoursAdded).Ticks.ToString());
             aleadyChecked = false;
         }
 
@@ -114,6 +118,7 @@ namespace TalroDor.Internal.UI
         private void GetOfflineEarnings()
         {
             Debug.Log($"OfflineEarrning");
+            hoursAdded = 0;
 
             var lastOpenedCoded =
                 PlayerPrefs.GetString(LAST_OPEN_TIME, DateTime.Now.Ticks.ToString());
