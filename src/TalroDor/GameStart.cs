@@ -256,7 +256,7 @@ namespace TalroDor
             var demo = UI<DemoViewFailure>("DemoViewFailure", canvas.transform);
             demo.failureView = failure;
             demo.gameObject.SetActive(false);
-            Button("FailureDemoButton", canvas.transform, () => demo.gameObject.SetActive(true));
+            Button("FailureDemoButton", canvas.transform, () => Object.Instantiate(demo, canvas.transform).gameObject.SetActive(true));
         }
 
         /// <summary>

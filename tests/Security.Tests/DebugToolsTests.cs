@@ -99,13 +99,15 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void The_failure_demo_opens_the_failure_view_with_its_message_until_it_is_closed()
+        public void Each_click_on_the_failure_demo_opens_the_failure_view_with_its_message_until_it_is_closed()
         {
             OpenTools();
             Click("FailureDemoButton");
             Assert.Equal("The video was not watched to the end: no reward.", Text("FailureMessage"));
             Click("FailureCloseButton");
             Assert.DoesNotContain("FailureMessage", Engine.Screen());
+            Click("FailureDemoButton");
+            Assert.Contains("FailureMessage", Engine.Screen());
         }
     }
 }
