@@ -1,11 +1,24 @@
 // Stand-in for Unity's UnityEngine.ColorUtility: TryParseHtmlString reads "#RGB", "#RGBA",
-// "#RRGGBB", "#RRGGBBAA" and a few colour names, as Unity does; ToHtmlStringRGB writes "RRGGBB".
+// "#RRGGBB", "#RRGGBBAA" and the colour names Unity documents (their HTML values), as Unity does;
+// ToHtmlStringRGB writes "RRGGBB".
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace UnityEngine
 {
     public static class ColorUtility
     {
+        /// <summary>The colour names Unity documents, with their HTML values.</summary>
+        static readonly Dictionary<string, string> Names = new Dictionary<string, string>
+        {
+            ["red"] = "FF0000", ["cyan"] = "00FFFF", ["blue"] = "0000FF", ["darkblue"] = "00008B",
+            ["lightblue"] = "ADD8E6", ["purple"] = "800080", ["yellow"] = "FFFF00", ["lime"] = "00FF00",
+            ["fuchsia"] = "FF00FF", ["white"] = "FFFFFF", ["silver"] = "C0C0C0", ["grey"] = "808080",
+            ["gray"] = "808080", ["black"] = "000000", ["orange"] = "FFA500", ["brown"] = "A52A2A",
+            ["maroon"] = "800000", ["green"] = "008000", ["olive"] = "808000", ["navy"] = "000080",
+            ["teal"] = "008080", ["aqua"] = "00FFFF", ["magenta"] = "FF00FF",
+        };
+
         public static string ToHtmlStringRGB(Color color)
         {
             Color32 c = color;
@@ -18,17 +31,8 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(htmlString)) return false;
             if (htmlString[0] != '#')
             {
-                switch (htmlString.ToLowerInvariant())
-                {
-                    case "red": color = Color.red; return true;
-                    case "green": color = Color.green; return true;
-                    case "blue": color = Color.blue; return true;
-                    case "white": color = Color.white; return true;
-                    case "black": color = Color.black; return true;
-                    case "yellow": color = Color.yellow; return true;
-                    case "grey": case "gray": color = Color.gray; return true;
-                    default: return false;
-                }
+                if (!Names.TryGetValue(htmlString.ToLowerInvariant(), out var named)) return false;
+                htmlString = "#" + named;
             }
             var hex = htmlString.Substring(1);
             if (hex.Length == 3 || hex.Length == 4)
