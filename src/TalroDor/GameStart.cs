@@ -256,7 +256,7 @@ namespace TalroDor
             var demo = UI<DemoViewFailure>("DemoViewFailure", canvas.transform);
             demo.failureView = failure;
             demo.gameObject.SetActive(false);
-            Button("FailureDemoButton", canvas.transform, () => demo.gameObject.SetActive(true));
+            Button("FailureDemoButton", canvas.transform, () => Object.Instantiate(demo, canvas.transform).gameObject.SetActive(true));
         }
 
         /// <summary>
@@ -586,7 +586,6 @@ namespace TalroDor
             freeChestButton.buttonDock.GetComponent<Button>().onClick.AddListener(freeChestButton.DisplayChest);
             Text(freeChestButton.buttonDock.transform, "FreeChestButtonText").text = "Free chest";
             Engine.SetField(freeChestButton, "gameHasStarted", _gameIsStarted);
-            freeButton.SetActive(true);
         }
 
         /// <summary>
