@@ -91,6 +91,7 @@ namespace Security.Tests
             Win();
             Click("ClaimWheelButton");
             Assert.DoesNotContain("[ClaimButton]", Engine.Screen());
+            Assert.False(Engine.Click("ClaimX5Button"));
             Engine.Run(0.5f);
             Click("WheelStopButton");
             Assert.Contains("particles: ConfettiLeft", Engine.Screen());
@@ -102,6 +103,19 @@ namespace Security.Tests
             Engine.Run(5f);
             Assert.Equal("Level 2", Text("LevelText"));
             Assert.Equal(50 * coef, Balance);
+        }
+
+        [Fact]
+        public void Next_pressed_while_the_wheel_counts_up_leaves_the_end_of_the_count_up_whole()
+        {
+            Win();
+            Click("ClaimWheelButton");
+            Click("WheelStopButton");
+            Click("WheelClaimButton");
+            Click("NextButton");
+            Engine.Run(5f);
+            Assert.Equal(1, PlayerPrefs.GetInt(UIClaimWheel.NEXT_ROUND_KEY));
+            Assert.Equal("Level 2", Text("LevelText"));
         }
 
         [Fact]

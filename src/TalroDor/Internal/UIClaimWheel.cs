@@ -95,7 +95,7 @@ namespace TalroDor.Internal
 
         /// <summary>
         /// Resets the moving elements before the wheel shows, and hides the no-thanks and claim
-        /// buttons of the reward panel.
+        /// buttons of the reward panel, so the reward is paid only through the wheel.
         /// </summary>
         public void OnEnable()
         {
@@ -103,6 +103,7 @@ namespace TalroDor.Internal
             MoveToDefaultValue();
             rewardContainer.noThanksBtn.gameObject.SetActive(false);
             rewardContainer.claimBtn.gameObject.SetActive(false);
+            rewardContainer.claimRvBtn.gameObject.SetActive(false);
         }
 
         /// <summary>

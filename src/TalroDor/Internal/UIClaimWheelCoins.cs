@@ -30,9 +30,10 @@ namespace TalroDor.Internal
         public GameObject hidePanell;
 
         /// <summary>
-        /// The reward panel that this wheel belongs to.
+        /// The reward panel of the success panel, the one in the scene even once the next level
+        /// has replaced this wheel's.
         /// </summary>
-        UICollectRewardContainer rewardContainer => GetComponentInParent<UICollectRewardContainer>();
+        UICollectRewardContainer rewardContainer => UIPanelSuccess.instance.uiCollectRewardContainer;
 
         /// <summary>
         /// Adds the coins won to the balance.
