@@ -844,6 +844,7 @@ namespace TalroDor
             reward.container = UI<RectTransform>("RewardContent", reward.transform).gameObject;
             var content = reward.container.transform;
             reward.textCountCoins = Text(content, "RewardCoins");
+            reward.targetUICoin = Object.FindObjectOfType<CoinUiParent>().textCoin.rectTransform;
             reward.claimBtn = Button("ClaimButton", content, reward.OnClickedClaim).gameObject.AddComponent<UIButtonClaim>();
             reward.claimRvBtn = Button("ClaimX5Button", content, reward.OnClickedClaimX5).gameObject.AddComponent<UIButtonClaim>();
             reward.noThanksBtn = Button("NoThanksButton", content, reward.OnClickedNoThanks).gameObject.AddComponent<CanvasGroup>();

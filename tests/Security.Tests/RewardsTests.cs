@@ -1,3 +1,4 @@
+using TalroDor.DalmevanTune;
 using TalroDor.Internal;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.UI;
@@ -38,6 +39,7 @@ namespace Security.Tests
             Assert.Equal(0, Balance);
 
             Click("ClaimButton");
+            Engine.Run(2f);
             Assert.Equal("50", Text("CoinTotal"));
             Assert.False(Engine.Click("ClaimButton"));
             Assert.Equal(50, Balance);
@@ -50,6 +52,7 @@ namespace Security.Tests
             int shown = Advertisement.Shown.Count;
             Click("ClaimX5Button");
             Assert.Equal(shown + 1, Advertisement.Shown.Count);
+            Engine.Run(2f);
             Assert.Equal("250", Text("CoinTotal"));
 
             Click("NextButton");
@@ -58,6 +61,18 @@ namespace Security.Tests
             Click("NoThanksButton");
             Assert.Equal(250, Balance);
             Assert.DoesNotContain("RewardCoins", Engine.Screen());
+        }
+
+        [Fact]
+        public void While_the_gold_event_runs_the_claimed_reward_counts_double()
+        {
+            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) TemporaryEventType.GoldMilestone_3x);
+            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", System.DateTime.UtcNow.Ticks.ToString());
+            Restart();
+            Win();
+            Click("ClaimButton");
+            Engine.Run(2f);
+            Assert.Equal(100, Balance);
         }
 
         [Fact]

@@ -177,9 +177,8 @@ namespace TalroDor.DalmevanTune
 
         public bool IsEventActif(TemporaryEventType type)
         {
-            // An event counts as active only after a refresh in this scene, with a matching type,
-            // and before launch plus duration.
-            return _refreshDone && _lastEvent != null && _lastEvent.EventType == type && _lastEvent.Date.AddSeconds(DurationInSeconds) > DateTime.UtcNow;
+            // An event counts as active with a matching type, before launch plus duration.
+            return _lastEvent != null && _lastEvent.EventType == type && _lastEvent.Date.AddSeconds(DurationInSeconds) > DateTime.UtcNow;
         }
     }
 }

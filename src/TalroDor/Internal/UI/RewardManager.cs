@@ -47,11 +47,12 @@ namespace TalroDor.Internal.UI
 		}
 
 		/// <summary>
-		/// Preloads the pool of flying coins.
+		/// Preloads the pool of flying coins, and doubles from the start if the gold event runs.
 		/// </summary>
 		private void Start()
 		{
 			instance = this;
+			OnTemporaryEventsRefreshed(TemporaryEventType.GoldMilestone_3x, false);
 			coinUIspawned = new List<CoinUI>();
 			for (int i = 0; i < coinPreloadCount; i++)
 			{

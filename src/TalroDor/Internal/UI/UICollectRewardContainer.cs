@@ -93,7 +93,8 @@ namespace TalroDor.Internal.UI
         public void OnClickedClaim()
         {
             Hide();
-            settings.currency.ForceAdd(settings.coinsReward);
+            RewardManager.ForceCoinsEarned(settings.coinsReward);
+            RewardManager.SpawnUICoins((RectTransform) claimBtn.transform, targetUICoin, targetUICoin, null);
         }
         public void OnClickedNoThanks()
         {
@@ -104,7 +105,8 @@ namespace TalroDor.Internal.UI
         {
             Hide();
             // Credits five times the reward, for example 50 becomes 250.
-            settings.currency.ForceAdd(settings.coinsReward * 5);
+            RewardManager.ForceCoinsEarned(settings.coinsReward * 5);
+            RewardManager.SpawnUICoins((RectTransform) claimRvBtn.transform, targetUICoin, targetUICoin, null);
         }
 
         private IEnumerator COAnimtext()
