@@ -108,7 +108,8 @@ namespace TalroDor
 
         /// <summary>
         /// The shop and the skins: the shop's canvas (closed until its button on the home page, with
-        /// the notification that a skin can be bought, opens it) with its category tabs, its pages
+        /// the notification that a skin can be bought and, while the skin event runs, its time left
+        /// and a random skin not owned, opens it) with its category tabs, its pages
         /// and their dots; the cheat buttons that unlock or lock every skin; the banner in the level
         /// that shows the skin equipped; on the success panel, the progression toward the next skin
         /// and the offer of that skin for a video when it is reached, with the panel that shows a
@@ -152,6 +153,13 @@ namespace TalroDor
             Engine.SetField(display, "onOpen", Asset<AAGameEventBool>("onShopOpen"));
             display.Notification = Text(shopButton.transform, "ShopNotification").gameObject;
             display.Notification.GetComponent<TextMeshProUGUI>().text = "A skin to buy";
+            var skinEvent = shopButton.AddComponent<ShopTemporaryEventsHandler>();
+            skinEvent.TriggeredEvents = new List<TemporaryEventType> { TemporaryEventType.RandomSkins };
+            skinEvent.TimerDock = UI<RectTransform>("ShopEventTimerDock", shopButton.transform).gameObject;
+            skinEvent.Timer = Text(skinEvent.TimerDock.transform, "ShopEventTimer");
+            skinEvent.SkinIcon = UI<Image>("ShopEventSkin", skinEvent.TimerDock.transform);
+            Listen<AAGameEventListenerTemporaryEventTypeBool>(shopButton, _onTemporaryEventAnimationDone,
+                Calls<UnityEventTemporaryEventTypeBool, TemporaryEventType, bool>(skinEvent.OnTemporaryEventRefreshed));
             shopButton.SetActive(true);
             BuildMetaButtons(home, display, canvas.gameObject);
             var cheats = home.gameObject.AddComponent<SkinCheatButton>();

@@ -142,6 +142,16 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void While_the_skin_event_runs_the_shop_button_shows_its_time_left_and_a_skin_not_owned()
+        {
+            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) TemporaryEventType.RandomSkins);
+            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", System.DateTime.UtcNow.Ticks.ToString());
+            Restart();
+            Assert.StartsWith("09:", Text("ShopEventTimer"));
+            Assert.False(Skin(GameObject.Find("ShopEventSkin").GetComponent<UnityEngine.UI.Image>().sprite.name).IsUnlocked);
+        }
+
+        [Fact]
         public void A_skin_costs_its_price_too_few_coins_buy_nothing_and_an_owned_skin_is_not_bought_again()
         {
             Coins.ForceAdd(199);
