@@ -24,7 +24,7 @@ namespace TalroDor
         /// The shop's data, made at the first game scene of a run (its prices are in the coins): one
         /// category of skins with blank pictures, in subcategories by how they are unlocked (200
         /// coins, a video, coming soon) and a subcategory of bundles, whose starter pack gives Blue
-        /// and 300 coins for 500; the page that shows a category, and its elements.
+        /// and 300 coins for 500, once (the times bought are kept); the page that shows a category, and its elements.
         /// </summary>
         static void ShopAssets(Currency coins)
         {
@@ -52,6 +52,7 @@ namespace TalroDor
             var pack = Asset<Bundle>("StarterPack");
             pack.itemName = pack.packName = "Starter pack";
             pack.maxAmount = 1;
+            pack.currentAmount = PlayerPrefs.GetInt(pack.name + "_currentAmount");
             var packPrice = Asset<PaymentCurrency>("StarterPackPrice");
             packPrice.currency = coins;
             packPrice.price = 500;

@@ -195,6 +195,20 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void The_starter_pack_sells_once_then_shows_as_opened_after_a_restart_too()
+        {
+            Coins.ForceAdd(1200);
+            Click("ShopButton");
+            var pack = Object.FindObjectsOfType<PaymentButton>().Single(p => p.item is Bundle);
+            pack.Purchase();
+            pack.Purchase();
+            Assert.Equal(1000, Coins.GetValue());
+            Restart();
+            Click("ShopButton");
+            Assert.Contains("Starter pack: opened", States());
+        }
+
+        [Fact]
         public void Progression_takes_ten_wins_to_reach_the_first_skin_not_owned_then_starts_again()
         {
             Shop.Instance.UnlockWithVirtualMoney(Skin("Red"));

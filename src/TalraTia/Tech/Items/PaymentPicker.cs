@@ -6,14 +6,15 @@ using UnityEngine;
 namespace TalraTia.Tech.Items {
 	/// <summary>
 	/// An element of the shop: the item it gives, shown with its name and state (a skin locked,
-	/// owned or equipped; a pack available or opened). Choosing an owned skin equips it. Once the
-	/// element's payment is made, Pick gives the item, and a skin shows in the new-item popup.
+	/// owned or equipped; a pack available or opened, as a bundle bought its most times is).
+	/// Choosing an owned skin equips it. Once the element's payment is made, Pick gives the item,
+	/// and a skin shows in the new-item popup.
 	/// </summary>
 	public class PaymentPicker : MonoBehaviour {
 		public Item item;
 		public TextMeshProUGUI text;
 
-		public bool CanBeBought => item is Skin _skin ? !_skin.IsUnlocked : ((Pack) item).CanBeOpened;
+		public bool CanBeBought => item is Skin _skin ? !_skin.IsUnlocked : ((Pack) item).CanBeOpened && !(item is Bundle _bundle && _bundle.AmountAvailable <= 0);
 
 		public virtual void Refresh() {
 			var _skin = item as Skin;

@@ -33,6 +33,8 @@ namespace TalraTia.Tool.Shop
                 // The opened event is posted before base.OnCollect runs, so listeners hear of it
                 // whatever the base returns.
                 NotificationCenter.DoActionOnEvent<Bundle>(NotificationConstants.ITEM_OPENED, this);
+                // Each opening is counted and kept under the asset's name.
+                PlayerPrefs.SetInt(name + "_currentAmount", ++currentAmount);
 
                 return base.OnCollect();
             }
