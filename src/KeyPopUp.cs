@@ -59,6 +59,7 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
     {
         m_NbKeyUnlocked = ChestRoomKeysManager.Instance.CurrentKeys;
         ChestRoomKeysManager.Instance.OnKeyCollected += OnKeyCollected;
+        ChestRoomKeysManager.Instance.OnKeysChanged += OnKeysChanged;
         
         for (int i = 0; i < m_NbKeyUnlocked; i++)
         {
@@ -77,6 +78,19 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
     private void OnKeyCollected()
     {
         StartCoroutine(ShowPopUp(0, ChestRoomKeysManager.Instance.CurrentKeys - m_NbKeyUnlocked));
+    }
+
+    /// <summary>
+    /// Keys spent or given in the chest room: the saved count shows at once.
+    /// </summary>
+    private void OnKeysChanged()
+    {
+        m_NbKeyUnlocked = ChestRoomKeysManager.Instance.CurrentKeys;
+        for (int i = 0; i < m_MaxNbKey; i++)
+        {
+            m_KeyIcons[i].GetComponent<CanvasGroup>().alpha = 1;
+            m_KeyIcons[i].gameObject.SetActive(i < m_NbKeyUnlocked);
+        }
     }
 
     /// <summary>

@@ -104,6 +104,20 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void The_key_popup_shows_the_saved_count_as_keys_are_spent_or_given_for_a_video()
+        {
+            Reopen(3);
+            Click("ChestRoomButton");
+            OpenChest();
+            Assert.Equal(2, Shown("image KeyIcon(Clone): Key"));
+            OpenChest();
+            OpenChest();
+            Assert.Equal(0, Shown("image KeyIcon(Clone): Key"));
+            Click("MoreKeysButton");
+            Assert.Equal(3, Shown("image KeyIcon(Clone): Key"));
+        }
+
+        [Fact]
         public void The_best_reward_is_marked_in_the_chest_that_finds_it_first_and_paid_once_when_the_room_closes()
         {
             Reopen(3);

@@ -12,6 +12,10 @@ namespace TalraTia.Tech.ChestRoom
         [SerializeField] private CurrentLevel currentLevel;
         public int KeysNeededToOpen;
         public event Action OnKeyCollected;
+        /// <summary>
+        /// Raised when the count is set: keys spent in the chest room, or given there for a video.
+        /// </summary>
+        public event Action OnKeysChanged;
         public int LevelsToWait => KeysNeededToOpen;
         /// <summary>
         /// Both counters live in PlayerPrefs, so they survive restarts and read as 0 until first
@@ -28,7 +32,7 @@ namespace TalraTia.Tech.ChestRoom
             set { PlayerPrefs.SetInt(TOTAL_COLLECTED_KEY, value); }
         }
 
-        public int CurrentKeys { get => _keysCount; set => _keysCount = value; }
+        public int CurrentKeys { get => _keysCount; set { _keysCount = value; OnKeysChanged?.Invoke(); } }
 
         /// <summary>
         /// The one key count serves every scene.
