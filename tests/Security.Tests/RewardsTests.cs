@@ -1,3 +1,4 @@
+using TalroDor.DalmevanTune;
 using TalroDor.Internal;
 using TalroDor.Internal.Settings.UI;
 using TalroDor.Internal.UI;
@@ -38,6 +39,7 @@ namespace Security.Tests
             Assert.Equal(0, Balance);
 
             Click("ClaimButton");
+            Engine.Run(2f);
             Assert.Equal("50", Text("CoinTotal"));
             Assert.False(Engine.Click("ClaimButton"));
             Assert.Equal(50, Balance);
@@ -51,6 +53,7 @@ namespace Security.Tests
             int shown = Advertisement.Shown.Count;
             Click("ClaimX5Button");
             Assert.Equal(shown + 1, Advertisement.Shown.Count);
+            Engine.Run(2f);
             Assert.Equal("250", Text("CoinTotal"));
 
             Click("NextButton");
@@ -59,6 +62,18 @@ namespace Security.Tests
             Click("NoThanksButton");
             Assert.Equal(250, Balance);
             Assert.DoesNotContain("RewardCoins", Engine.Screen());
+        }
+
+        [Fact]
+        public void While_the_gold_event_runs_the_claimed_reward_counts_double()
+        {
+            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) TemporaryEventType.GoldMilestone_3x);
+            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", System.DateTime.UtcNow.Ticks.ToString());
+            Restart();
+            Win();
+            Click("ClaimButton");
+            Engine.Run(2f);
+            Assert.Equal(100, Balance);
         }
 
         [Fact]
@@ -93,6 +108,7 @@ namespace Security.Tests
             Win();
             Click("ClaimWheelButton");
             Assert.DoesNotContain("[ClaimButton]", Engine.Screen());
+            Assert.False(Engine.Click("ClaimX5Button"));
             Engine.Run(0.5f);
             Click("WheelStopButton");
             Assert.Contains("particles: ConfettiLeft", Engine.Screen());
@@ -104,6 +120,19 @@ namespace Security.Tests
             Engine.Run(5f);
             Assert.Equal("Level 2", Text("LevelText"));
             Assert.Equal(50 * coef, Balance);
+        }
+
+        [Fact]
+        public void Next_pressed_while_the_wheel_counts_up_leaves_the_end_of_the_count_up_whole()
+        {
+            Win();
+            Click("ClaimWheelButton");
+            Click("WheelStopButton");
+            Click("WheelClaimButton");
+            Click("NextButton");
+            Engine.Run(5f);
+            Assert.Equal(1, PlayerPrefs.GetInt(UIClaimWheel.NEXT_ROUND_KEY));
+            Assert.Equal("Level 2", Text("LevelText"));
         }
 
         [Fact]
