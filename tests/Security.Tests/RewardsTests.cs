@@ -18,6 +18,15 @@ namespace Security.Tests
             SolveBoard();
         }
 
+        /// <summary>An event of that type runs, so the one drawn at Play is not another: only a gold event doubles the reward.</summary>
+        static void PlayWhile(TemporaryEventType type)
+        {
+            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) type);
+            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", System.DateTime.UtcNow.Ticks.ToString());
+            Restart();
+            Play();
+        }
+
         /// <summary>The player closes the game, the saved last-open time goes back, and the game opens again.</summary>
         static void AwayFor(int hours)
         {
@@ -31,7 +40,7 @@ namespace Security.Tests
         [Fact]
         public void A_won_level_shows_its_reward_and_claim_pays_it_once()
         {
-            Play();
+            PlayWhile(TemporaryEventType.SpeedMilestone);
             Win();
             Assert.Equal("50", Text("RewardCoins"));
             Engine.Run(1f);
@@ -48,7 +57,7 @@ namespace Security.Tests
         [Fact]
         public void Claim_x5_pays_five_times_the_reward_after_the_video_and_no_thanks_pays_nothing()
         {
-            Play();
+            PlayWhile(TemporaryEventType.SpeedMilestone);
             Win();
             int shown = Advertisement.Shown.Count;
             Click("ClaimX5Button");
@@ -67,9 +76,7 @@ namespace Security.Tests
         [Fact]
         public void While_the_gold_event_runs_the_claimed_reward_counts_double()
         {
-            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) TemporaryEventType.GoldMilestone_3x);
-            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", System.DateTime.UtcNow.Ticks.ToString());
-            Restart();
+            PlayWhile(TemporaryEventType.GoldMilestone_3x);
             Win();
             Click("ClaimButton");
             Engine.Run(2f);
@@ -125,6 +132,7 @@ namespace Security.Tests
         [Fact]
         public void Next_pressed_while_the_wheel_counts_up_leaves_the_end_of_the_count_up_whole()
         {
+            Play();
             Win();
             Click("ClaimWheelButton");
             Click("WheelStopButton");
