@@ -52,6 +52,14 @@ namespace Security.Tests
             Restart();
         }
 
+        /// <summary>A temporary event of that type has just started, and the game opens again.</summary>
+        protected static void EventRuns(TalroDor.DalmevanTune.TemporaryEventType type)
+        {
+            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) type);
+            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", DateTime.UtcNow.Ticks.ToString());
+            Restart();
+        }
+
         /// <summary>A player past the tutorials presses Play on the main menu: the level reached shows.</summary>
         protected static void Play()
         {

@@ -21,9 +21,7 @@ namespace Security.Tests
         /// <summary>An event of that type runs, so the one drawn at Play is not another: only a gold event doubles the reward.</summary>
         static void PlayWhile(TemporaryEventType type)
         {
-            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) type);
-            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", System.DateTime.UtcNow.Ticks.ToString());
-            Restart();
+            EventRuns(type);
             Play();
         }
 

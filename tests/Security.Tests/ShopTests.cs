@@ -144,9 +144,7 @@ namespace Security.Tests
         [Fact]
         public void While_the_skin_event_runs_the_shop_button_shows_its_time_left_and_a_skin_not_owned()
         {
-            PlayerPrefs.SetInt("DalmevanTemporaryEventsSaveEventType", (int) TemporaryEventType.RandomSkins);
-            PlayerPrefs.SetString("DalmevanTemporaryEventsSaveLaunchDate", System.DateTime.UtcNow.Ticks.ToString());
-            Restart();
+            EventRuns(TemporaryEventType.RandomSkins);
             Assert.StartsWith("09:", Text("ShopEventTimer"));
             Assert.False(Skin(GameObject.Find("ShopEventSkin").GetComponent<UnityEngine.UI.Image>().sprite.name).IsUnlocked);
         }
