@@ -128,7 +128,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void Next_pressed_while_the_wheel_counts_up_leaves_the_end_of_the_count_up_whole()
+        public void Next_pressed_while_the_wheel_counts_up_leaves_the_end_of_the_count_up_whole_and_the_next_level_loaded_once()
         {
             Play();
             Win();
@@ -136,9 +136,12 @@ namespace Security.Tests
             Click("WheelStopButton");
             Click("WheelClaimButton");
             Click("NextButton");
+            Click("StartButton");
+            Drag(0, 0, 0, 0);
             Engine.Run(5f);
             Assert.Equal(1, PlayerPrefs.GetInt(UIClaimWheel.NEXT_ROUND_KEY));
             Assert.Equal("Level 2", Text("LevelText"));
+            Assert.Equal("1/8", Text("SelectionText"));
         }
 
         [Fact]

@@ -411,7 +411,10 @@ namespace TalroDor.Internal
                         // hidePanell's components.
                         hidePanell.SetActive(false);
                         hidePanell.SetActive(true);
-                        rewardContainer.OnClickedNextLevelEvent.Raise();
+                        // A NextButton pressed during the count-up has already loaded the next
+                        // level and destroyed this wheel: that level is not loaded again.
+                        bool levelStarted = !this;
+                        if (!levelStarted) rewardContainer.OnClickedNextLevelEvent.Raise();
                         PlayerPrefs.SetInt(UIClaimWheel.NEXT_ROUND_KEY,1);
                         var dateAtCompute = System.DateTime.Now;
                         // ToString() uses the current culture's format, so a reader of this key
@@ -431,8 +434,9 @@ namespace TalroDor.Internal
 
                         DOVirtual.DelayedCall(.1f, () =>
                         {
-                            // Any pending pop-up flag skips the interstitial this time.
-                            if(PopUpManagerY.POP_RATE_11)
+                            // Any pending pop-up flag, or a level already started, skips the
+                            // interstitial this time.
+                            if(PopUpManagerY.POP_RATE_11 || levelStarted)
                             {
                                 return;
                             }                 
