@@ -117,16 +117,16 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void The_last_step_hides_the_hand_and_keeps_the_tutorial_done_so_level_1_plays_again_without_it()
+        public void The_last_step_made_before_it_came_is_passed_hides_the_hand_and_keeps_the_tutorial_done_so_level_1_plays_again_without_it()
         {
             Click("PlayButton");
             StartPastThePictures();
+            Drag(1, 0, 1, 2);
             Drag(3, 3, 3, 3);
-            Drag(0, 3, 1, 3);
             Assert.True(GameObject.Find("HandTuto").activeSelf);
             Assert.False(GlobalBool.GetBoolValueForKey(GlobalBool.TUTO));
 
-            Drag(1, 0, 1, 2);
+            Drag(0, 3, 1, 3);
             Assert.False(Shows("TutoStep"));
             Assert.Null(GameObject.Find("HandTuto"));
             Assert.True(GlobalBool.GetBoolValueForKey(GlobalBool.TUTO));

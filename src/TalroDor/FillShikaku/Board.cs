@@ -184,10 +184,10 @@ namespace TalroDor.FillShikaku
             _currentCell = pickedObject.GetComponent<Cell>();
             Selecting(_currentCell);
             onDrawEnded.Raise();
-            // The tutorial's step shows a zone to make: a correct zone made by this drag from the
-            // number the step sits on brings the next step.
-            if (Tuto.Instance != null && _firstCell != null && _firstCell.IsCorrect()
-                && Tuto.Instance.steps.Any(s => s.activeSelf && s.transform.position == _firstCell.transform.position))
+            // The tutorial's step shows a zone to make: a correct zone made from the number the
+            // step sits on brings the next step, also one made before its step came.
+            while (Tuto.Instance != null && Tuto.Instance.steps.Any(s => s.activeSelf
+                && Cells[(int) s.transform.position.x, (int) s.transform.position.y].IsCorrect()))
                 Tuto.Instance.NextStep();
 
             // After release, each cell outside a locked zone tints its zone's link backgrounds
