@@ -102,7 +102,6 @@ namespace UnityEngine.UI
 
         Vector2 _position = new Vector2(0, 1);
         public RectTransform content;
-        public RectTransform viewport;
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
         /// <summary>Kept as data (0..1 on each axis); setting it fires onValueChanged as a move would.</summary>

@@ -17,7 +17,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
 
@@ -44,7 +43,6 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour
     {
-        public bool isTrigger;
         public Vector2 offset;
         public virtual Bounds bounds => new Bounds(transform.TransformPoint(offset), transform.lossyScale);
         public bool OverlapPoint(Vector2 point)

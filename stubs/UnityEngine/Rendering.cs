@@ -17,7 +17,6 @@ namespace UnityEngine
         public Color backgroundColor = Color.black;
         public RenderTexture targetTexture;
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera") && c.enabled);
-        public float aspect => (float) Screen.width / Screen.height;
 
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
@@ -142,6 +141,5 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX;
     }
 }

@@ -43,8 +43,6 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-
     public static class Application
     {
         public static string persistentDataPath
@@ -60,7 +58,6 @@ namespace UnityEngine
         }
         public static bool isPlaying => true;
         public static bool isEditor => false;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static string identifier => "com.security.fillshikaku";
         public static int targetFrameRate { get; set; } = 60;
         public static readonly List<string> OpenedUrls = new List<string>();
@@ -79,18 +76,14 @@ namespace UnityEngine
     {
         static bool Verbose => Environment.GetEnvironmentVariable("UNITY_LOG") == "1";
         public static void Log(object message) { if (Verbose) Console.Error.WriteLine(message); }
-        public static void Log(object message, Object context) => Log(message);
         public static void LogWarning(object message) { if (Verbose) Console.Error.WriteLine("Warning: " + message); }
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
-        public static void LogError(object message, Object context) => LogError(message);
         /// <summary>As Unity's console: the exception's type and message, then its stack trace.</summary>
         public static void LogException(Exception exception)
         {
             Engine.Errors.Add(exception.ToString());
             Console.Error.WriteLine(exception.GetType().Name + ": " + exception.Message + "\n" + exception.StackTrace);
         }
-        public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
     }
 
