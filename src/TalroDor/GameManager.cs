@@ -50,7 +50,8 @@ namespace TalroDor
         /// <summary>
         /// A hint: the board is solved, and one rectangle of the solution that the board doesn't
         /// hold yet, and whose cells no other zone holds, is made as a drag from its number to its
-        /// far corner makes it. A board the solver can't finish gives nothing.
+        /// far corner makes it. When other zones hold a cell of every one left, the first one's
+        /// zones in the way are released. A board the solver can't finish gives nothing.
         /// </summary>
         public void CalculateHints()
         {
@@ -60,6 +61,7 @@ namespace TalroDor
             if (SolverBoard.Solve(solver) == null)
                 return;
 
+            for (int pass = 0; pass < 2; pass++)
             for (int y = 0; y < board.height; y++)
                 for (int x = 0; x < board.width; x++)
                 {
@@ -70,8 +72,11 @@ namespace TalroDor
                     var given = cells[rect.Given];
                     if (given.ZoneCells.Count() == rect.Width() * rect.Height() && given.ZoneCells.All(c => In(c, rect)))
                         continue;
-                    if (cells.Values.Any(c => In(c, rect) && c.SelectedAndLocked() && c.ZoneCells != given.ZoneCells))
+                    var inTheWay = cells.Values.Where(c => In(c, rect) && c.SelectedAndLocked() && c.ZoneCells != given.ZoneCells).SelectMany(c => c.ZoneCells).ToList();
+                    if (pass == 0 && inTheWay.Any())
                         continue;
+                    foreach (var c in inTheWay)
+                        c.Select(false);
                     var corner = new Vector2Int(rect.Given.x == rect.A.x ? rect.B.x : rect.A.x, rect.Given.y == rect.A.y ? rect.B.y : rect.A.y);
                     board.OnFingerDown(new Gesture { pickedObject = given.gameObject });
                     board.OnFingerUp(new Gesture { pickedObject = cells[corner].gameObject });

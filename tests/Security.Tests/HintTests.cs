@@ -43,15 +43,19 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void A_hint_passes_over_a_rectangle_a_misplaced_zone_holds_and_makes_the_next()
+        public void Hints_pass_over_rectangles_misplaced_zones_hold_then_release_the_zones_in_the_way_and_finish_the_board()
         {
-            TalroDor.Internal.Settings.CurrentLevel.instance.currentLevel = 2;
-            PlayWithHints(2);
-            Assert.Equal(2, Grid()[2, 1]);
-            Drag(2, 1, 2, 0);
-            Click("HintButton");
-            Click("HintButton");
-            Assert.Equal("3/8", Text("SelectionText"));
+            TalroDor.Internal.Settings.CurrentLevel.instance.currentLevel = 4;
+            PlayWithHints(8);
+            Drag(3, 2, 3, 0);
+            Drag(2, 0, 2, 3);
+            for (int i = 1; i <= 5; i++)
+                Click("HintButton");
+            Assert.Equal("7/8", Text("SelectionText"));
+
+            for (int i = 6; i <= 8; i++)
+                Click("HintButton");
+            Assert.Contains("Level complete!", Engine.Screen());
         }
 
         [Fact]
