@@ -792,9 +792,6 @@ namespace TalroDor
                 Engine.SetField(upgrade, "textLevel", Text(go.transform, "UpgradeLevel" + settings.NAME.value));
                 Engine.SetField(upgrade, "textPrice", Text(go.transform, "UpgradePrice" + settings.NAME.value));
                 Engine.SetField(upgrade, "stringLevel", "Level ");
-                var video = Text(go.transform, "UpgradeVideo" + settings.NAME.value);
-                video.text = "Free with a video";
-                Engine.SetField(upgrade, "rvText", video.gameObject);
                 Engine.SetField(upgrade, "imagesToGreyScaleIfSoon", new System.Collections.Generic.List<Image>());
                 Engine.SetField(upgrade, "OnUpdateCoinEvent", onUpdateCoinTotal);
                 Listen<AAGameEventListener>(go, onUpdateCoinTotal, Calls(upgrade.OnUpdateCoinsEvent));
