@@ -1823,6 +1823,8 @@ namespace TalroDor
 
             var view = UI<QuestsView>("Quests", null);
             view.gameObject.AddComponent<Canvas>();
+            view.gameObject.AddComponent<GraphicRaycaster>();
+            Stretched<Image>("QuestsBackdrop", view.transform).color = Color.clear;
             view.QuestsParent = UI<RectTransform>("QuestList", view.transform);
             var row = Engine.NewPrefab("QuestRow");
             row.AddComponent<RectTransform>();
