@@ -56,6 +56,7 @@ namespace Security.Tests
         {
             OpenCalendar();
             int sent = GameAnalytics.Sent.Count;
+            PlayerPrefs.SetInt("HintAmount", 1);
             PlayDay(DateTime.Today.Day);
 
             Assert.Equal(LevelManager.DailyChallengeId, SceneManager.GetActiveScene().name);

@@ -16,7 +16,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void A_hint_makes_one_zone_of_the_solution_and_the_count_left_is_kept()
+        public void A_hint_makes_one_zone_of_the_solution_the_count_left_is_kept_and_with_none_left_the_button_stays_hidden()
         {
             PlayWithHints(2);
             Click("HintButton");
@@ -26,6 +26,11 @@ namespace Security.Tests
 
             Restart();
             Assert.Equal(1, ButtonHint.instance.HintAmount);
+
+            PlayWithHints(0);
+            Assert.DoesNotContain("[HintButton]", Engine.Screen());
+            Assert.False(Engine.Click("HintButton"));
+            Assert.Equal(0, PlayerPrefs.GetInt("HintAmount"));
         }
 
         [Fact]

@@ -81,8 +81,8 @@ namespace TalroDor.FillShikaku
 
         public void OnGameStarted(bool isStarted)
         {
-            // False leaves the current visibility unchanged.
-            if (isStarted)
+            // False leaves the current visibility unchanged; with no hint left the button stays hidden.
+            if (isStarted && HintAmount > 0)
                 Show();
         }
 
