@@ -1,6 +1,7 @@
 using TalroDor;
 using TalroDor.Internal;
 using TalroDor.Internal.Settings.UI;
+using TalroDor.Internal.SOEvent;
 using TalroDor.Internal.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -90,8 +91,19 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void The_fever_triggers_from_its_minimum_only_and_its_end_empties_what_is_kept()
+        public void The_fever_triggers_from_its_minimum_only_once_a_click_after_a_revive_and_its_end_empties_what_is_kept()
         {
+            int triggered = 0;
+            var probe = new GameObject("Probe");
+            probe.SetActive(false);
+            var listener = probe.AddComponent<AAGameEventListener>();
+            Engine.SetField(listener, "gameEvent", Asset<AAGameEvent>("onFeverTriggered"));
+            var action = new UnityEngine.Events.UnityEvent();
+            action.AddListener(() => triggered++);
+            Engine.SetField(listener, "Action", action);
+            Object.DontDestroyOnLoad(probe);
+            probe.SetActive(true);
+
             FeverSettings.instance.currentValue = 99;
             Click("StartButton");
             Click("FeverButton");
@@ -101,8 +113,12 @@ namespace Security.Tests
             FeverSettings.instance.currentValue = 100;
             Click("ReplayButton");
             Click("StartButton");
+            Asset<AAGameEventBool>("onGameWinLose").Raise(false);
+            Engine.Run(0.1f);
+            Click("ReviveButton");
             Click("FeverButton");
             Assert.True(Fever.isInFever);
+            Assert.Equal(1, triggered);
 
             Engine.Run(FeverSettings.instance.fadeSpeed + 0.5f);
             Assert.False(Fever.isInFever);

@@ -40,8 +40,8 @@ namespace TalroDor.Internal.UI
 		}
 
 		/// <summary>
-		/// Each call adds another listener to every button, so a second call makes one click run
-		/// the callback twice.
+		/// The callback is added to every button once, however often the button is activated, so a
+		/// click runs it once.
 		/// </summary>
 		public void Activate( UnityEngine.Events.UnityAction OnClickedTriggerButton )
 		{
@@ -49,6 +49,7 @@ namespace TalroDor.Internal.UI
 
 			foreach( Button button in triggerButtons )
 			{
+				button.onClick.RemoveListener( OnClickedTriggerButton );
 				button.onClick.AddListener( OnClickedTriggerButton );
 			}
 			
