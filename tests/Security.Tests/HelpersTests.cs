@@ -90,7 +90,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void The_level_lists_hold_their_levels_then_repeat_them_and_tutorial_levels_come_last()
+        public void The_level_lists_hold_their_levels_then_repeat_them_tutorial_levels_come_last_and_a_list_with_none_builds_nothing()
         {
             var level = LevelManagerInterface.instance.GetLevel(0, "Levels");
             Assert.Same(TalroDor.LevelManager.instance, level.levelDatas);
@@ -115,6 +115,10 @@ namespace Security.Tests
             Assert.Equal(new[] { "L9(Clone)", "L0(Clone)", "L0(Clone)" }, new[] { Name(8), Name(9), Name(19) });
             tuto.value = true;
             Assert.Equal(new[] { "L0(Clone)", "L9(Clone)", "T(Clone)" }, new[] { Name(0), Name(9), Name(10) });
+
+            tuto.value = false;
+            levels.BuildLevels(new LevelList { _name = "TutoOnly", _tutoLevelsPath = new List<string> { "T" }, _levelsPath = new List<string>(), _bonusLevelsPath = new List<string>() });
+            Assert.Equal("L9(Clone)", Name(8));
         }
     }
 }

@@ -159,7 +159,8 @@ namespace TalroDor.Internal.Settings
                         _bonusLevelsPath.Clear();
                     }
 
-                    _temp.RemoveAt(0);
+                    if (_temp.Count > 0)
+                        _temp.RemoveAt(0);
                     List<String> List = new List<string>(levelNames);
                     List.AddRange(levelNames);
                     foreach (var item in List)
