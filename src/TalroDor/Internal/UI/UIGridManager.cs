@@ -207,9 +207,9 @@ namespace TalroDor.Internal.UI
             // The offset is the current step minus the index of the first cell still in
             // colorCircleStart, matched by exact colour. With that cell at 2 and
             // currentProgressionInt 5, i is 3. If no cell matches, Find gives null, IndexOf gives
-            // -1 and i becomes current + 1, so i must still be a valid index into list.
+            // -1 and i becomes current + 1, which past the end of list takes its last cell.
             int i = currentProgressionInt - list.IndexOf(list.Find(p => p.imageBackground.color == colorCircleStart));
-            GridProgressionElement lastProgression = list[i];
+            GridProgressionElement lastProgression = list[Mathf.Min(i, list.Count - 1)];
             // A gift step completes the whole grid at once instead of animating one cell.
             if (gridProgressionElements[currentProgressionInt].GetType() == typeof(GridProgressionElementGift))
             {
