@@ -123,7 +123,8 @@ namespace TalroDor.Internal.UI
         {
             // The last bar element shows the level reached after totalSteps: currentLevel
             // 12 with 5 steps shows 17. With 20 grid elements, steps 14 and 15 show 18 instead,
-            // and step 15 also switches the banner to the boss text.
+            // and step 15 also switches the banner to the boss text. An element with no text is
+            // logged and left alone.
             int bossStep = 5;
             if (list[list.Count - 1].textBonus != null)
             {
@@ -131,13 +132,14 @@ namespace TalroDor.Internal.UI
             }
             else Debug.LogError("Challenge levels Set" + list[list.Count - 1].name);
 
-            if (UIGridManager.instance.currentProgressionInt == UIGridManager.instance.gridProgressionElements.Count - (bossStep + 1))
+            if (list[list.Count - 1].textBonus != null && UIGridManager.instance.currentProgressionInt == UIGridManager.instance.gridProgressionElements.Count - (bossStep + 1))
             {
                 list[list.Count - 1].textBonus.text = (CurrentLevel.instance.currentLevel + totalSteps.value + 1).ToString();
             }
             if (UIGridManager.instance.currentProgressionInt == UIGridManager.instance.gridProgressionElements.Count - (bossStep))
             {
-                list[list.Count - 1].textBonus.text = (CurrentLevel.instance.currentLevel + totalSteps.value + 1).ToString();
+                if (list[list.Count - 1].textBonus != null)
+                    list[list.Count - 1].textBonus.text = (CurrentLevel.instance.currentLevel + totalSteps.value + 1).ToString();
                 textBonus.color = new Color32(255, 0, 115, 255);
                 textBonus.text = settings.bossLevelBandeauTextPost.ToUpper();
                 textBonusBefore.text = settings.bossLevelBandeauTextPre.ToUpper();
