@@ -9,8 +9,8 @@ using System.Linq;
 namespace TalroDor.Internal.UI
 {
     /// <summary>
-    /// Row of stars. count is the number of stars lit by Add1Half and the index of the next one to
-    /// change.
+    /// Row of stars. count is the number of stars lit, from the first on, and the index of the next
+    /// one to change.
     /// </summary>
     public class StarsPanel : MonoBehaviour
     {
@@ -73,10 +73,13 @@ namespace TalroDor.Internal.UI
         public void HIDE_STAR_PANEL_EVENT()
         {
             Hide();
+            // The panel fades out as Show fades it in, and each star goes back to its empty start.
+            canvasGroup.DOComplete();
+            canvasGroup.DOFade(0, 0.1f);
 
             foreach (var starElement in starElements)
             {
-                starElement.Show(starPanelSettings.starScaleDuration / 1.5f);
+                starElement.Init();
             }
         }
 
@@ -102,12 +105,15 @@ namespace TalroDor.Internal.UI
         {
             var countInt = Mathf.FloorToInt(count);
             var countFrct = count - countInt;
+            // Whole stars are lit from the next one on, no further than the row, and count moves
+            // past them.
+            var starsInInt = Mathf.Min(this.count + countInt, starElements.Count);
 
-            // Indexing assumes countInt is no more than starElements.Count.
-            for (int i = 0; i < countInt; i++)
+            for (int i = this.count; i < starsInInt; i++)
             {
                 starElements[i].SetValue(1);
             }
+            this.count = starsInInt;
 
             if (countFrct > 0f)
             {
@@ -127,14 +133,15 @@ namespace TalroDor.Internal.UI
         {
             var countInt = Mathf.FloorToInt(count);
             var countFrct = count - countInt;
-            // Whole stars are cleared from the end of the row, so 2 with five stars clears indexes
-            // 3 and 4.
-            var starsInInt = starElements.Count - countInt;
+            // Whole stars are cleared from the last lit one back, no more than are lit, so 2 with
+            // three lit clears indexes 1 and 2 and count drops to 1.
+            var starsInInt = Mathf.Max(this.count - countInt, 0);
 
-            for (int i = 0; i < countInt; i++)
+            for (int i = 0; i < this.count - starsInInt; i++)
             {
                 starElements[starsInInt + i].SetValue(0);
             }
+            this.count = starsInInt;
 
             if (countFrct > 0f)
             {
