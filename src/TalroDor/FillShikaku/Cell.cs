@@ -120,7 +120,7 @@ namespace TalroDor.FillShikaku
             else
             {
                 // set background for you self
-                AddLinkBackground(Vector3.zero);
+                AddLinkBackground(gameObject.transform.position);
             }
         }
 
