@@ -14,7 +14,7 @@ namespace TalroDor.Internal.UI
         /// </summary>
         public UIPanelContainer container;
 
-        [SerializeField] internal GlobalBool IS_LEVEL_BONUS { get; }
+        [field: SerializeField] internal GlobalBool IS_LEVEL_BONUS { get; }
 
         public void Show()
         {
