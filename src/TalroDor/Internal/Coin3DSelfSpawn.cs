@@ -12,7 +12,7 @@ namespace TalroDor.Internal
         protected override void Start()
         {
             base.Start();
-            var reward = doubleCoins ? RewardPrefab.GetMaxCoins() * 2 : RewardPrefab.GetMaxCoins();
+            var reward = RewardPrefab.GetMaxCoins();
             // Whole iconic coins come first, 0.5 apart on z. The remainder becomes 1-value coins
             // that all share one z. E.g. reward 23 with iconic value 5 gives 4 coins at z 0 to 1.5
             // and 3 coins at z 5.
