@@ -22,9 +22,11 @@ public class DiamondContainer : MonoBehaviour
 
     private void OnEnable()
     {
-        // Scale is reset on every enable, because pooled instances are reused after the punch
-        // scale.
+        // Scale, collider and flag are reset on every enable, because pooled instances are reused
+        // after a collect and its punch scale.
         t.localScale = Vector3.one;
+        col.enabled = true;
+        alreadyAnimated = false;
     }
 
     public void DOOnTriggerEnter(Collider other)
