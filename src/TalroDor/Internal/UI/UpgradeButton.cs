@@ -94,12 +94,12 @@ namespace TalroDor.Internal.UI
         public virtual void Start()
         {
             //UPDATE ALL PRICE DURING THE GAME AND WHEN UPGRADE
-            coin.OnCurrencyAdded += CoinOnOnCurrencyAdded;
-            coin.OnCurrencyChanged += CoinOnOnCurrencyChanged;
+            coin?.OnCurrencyAdded += CoinOnOnCurrencyAdded;
+            coin?.OnCurrencyChanged += CoinOnOnCurrencyChanged;
 
             AvailableSoonLogic();
             UpdateButtonDatas();
-            coin.OnTotalChanged += OnTotalCoinsUpdated;
+            coin?.OnTotalChanged += OnTotalCoinsUpdated;
         }
 
         private void ONRvAvailable(bool obj)
@@ -146,7 +146,7 @@ namespace TalroDor.Internal.UI
             {
                 // Needs strictly more coins than the price, while OnClicked accepts equal coins,
                 // so the hand stays hidden when coins exactly match.
-                if(GetPrice(_level) < coin.GetValue())
+                if(GetPrice(_level) < coin?.GetValue())
                 {
                     if(onShowHandTutoUpgrade != null)
                     {
@@ -256,15 +256,17 @@ namespace TalroDor.Internal.UI
                 return;
             }
 
-            if (coin.GetValue() >= price && _level < level.Max)
+            if (coin?.GetValue() >= price && _level < level.Max)
             {
                 OnClickedLogic();
             }
         }
         protected virtual void PayCurrency(int price)
         {
-            // The button refreshes through this removal callback and the coins' total event.
-            coin.Remove(price, OnCurrencyRemovedSuccess);
+            // The button refreshes through this removal callback and the coins' total event; with
+            // no currency nothing is paid and it refreshes at once.
+            if (coin != null) coin.Remove(price, OnCurrencyRemovedSuccess);
+            else UpdateButtonDatas();
         }
 
         public virtual void ShowRewardedVideoCallback(bool success)
@@ -339,9 +341,9 @@ namespace TalroDor.Internal.UI
         /// </summary>
         void OnDestroy()
         {
-            coin.OnCurrencyAdded -= CoinOnOnCurrencyAdded;
-            coin.OnCurrencyChanged -= CoinOnOnCurrencyChanged;
-            coin.OnTotalChanged -= OnTotalCoinsUpdated;
+            coin?.OnCurrencyAdded -= CoinOnOnCurrencyAdded;
+            coin?.OnCurrencyChanged -= CoinOnOnCurrencyChanged;
+            coin?.OnTotalChanged -= OnTotalCoinsUpdated;
         }
     }
 }
