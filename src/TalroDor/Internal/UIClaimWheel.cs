@@ -165,7 +165,7 @@ namespace TalroDor.Internal
         
         /// <summary>
         /// Without forceInit this runs only when refresh is true and rebuilds realRatios rotated by
-        /// n; with forceInit it reuses realRatios and destroys the previous arcs and texts first.
+        /// n; with forceInit it reuses realRatios. Either way the previous arcs and texts go first.
         /// </summary>
         void BuildPie()
         {
@@ -196,13 +196,11 @@ namespace TalroDor.Internal
                     tmp2 += ratios[u];
                 }
             }
-            else
-            {
-                foreach (var item in arcs)
-                    Destroy(item.gameObject);
-                foreach (var item in texts)
-                    Destroy(item.gameObject);
-            }
+
+            foreach (var item in arcs)
+                Destroy(item.gameObject);
+            foreach (var item in texts)
+                Destroy(item.gameObject);
 
             int count = realRatios.Length;
 
