@@ -60,6 +60,9 @@ namespace TalraTia.Tech.Times
         this.images[index].fillAmount = fill;
       else
         this.images[index].fillAmount = 1f - fill;
+      // The images past it are emptied, as a countdown started again after a fuller run left them.
+      for (int i = index + 1; i < this.images.Count; ++i)
+        this.images[i].fillAmount = 0f;
     }
   }
 }
