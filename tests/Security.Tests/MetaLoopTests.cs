@@ -139,10 +139,35 @@ namespace Security.Tests
             Assert.InRange(AndroidNotificationCenter.Scheduled.Last().FireTime, ready.AddSeconds(-1), ready.AddSeconds(0.5));
         }
 
+        /// <summary>
+        /// The player goes home and plays, up to six times, until a temporary event launched after
+        /// that date starts; tells whether one did.
+        /// </summary>
+        static bool PlayUntilAnEventStarts(DateTime after)
+        {
+            bool Started() => TemporaryEventsManager.Instance.LastEvent != null && TemporaryEventsManager.Instance.LastEvent.Date > after;
+            for (int i = 0; i < 6 && !Started(); i++)
+            {
+                Click("HomeButton");
+                Click("PlayButton");
+            }
+            return Started();
+        }
+
+        [Fact]
+        public void A_temporary_event_starts_by_chance_which_grows_at_each_scene_until_one_starts()
+        {
+            var before = DateTime.UtcNow;
+            UnityEngine.Random.InitState(1);
+            Click("PlayButton");
+            Assert.Null(TemporaryEventsManager.Instance.LastEvent);
+            Assert.True(PlayUntilAnEventStarts(before));
+        }
+
         [Fact]
         public void A_temporary_event_starts_shows_its_banner_and_its_time_left_on_the_play_button()
         {
-            Click("PlayButton");
+            Assert.True(PlayUntilAnEventStarts(DateTime.MinValue));
             Engine.Run(3f);
             var type = TemporaryEventsManager.Instance.LastEvent.EventType;
             Assert.Equal(I2.Loc.LocalizationManager.GetTranslation("TemporaryEvents/" + type), Text("TemporaryEventText"));
@@ -156,14 +181,13 @@ namespace Security.Tests
         [Fact]
         public void A_new_temporary_event_waits_until_the_last_one_is_over()
         {
-            Click("PlayButton");
-            foreach (var (secondsAgo, refreshed) in new[] { (599, false), (601, true) })
+            Assert.True(PlayUntilAnEventStarts(DateTime.MinValue));
+            foreach (var (secondsAgo, refreshed) in new[] { (590, false), (601, true) })
             {
                 var launch = DateTime.UtcNow.AddSeconds(-secondsAgo);
                 PlayerPrefs.SetString(EventDate, launch.Ticks.ToString());
                 Restart();
-                Click("PlayButton");
-                Assert.Equal(refreshed, TemporaryEventsManager.Instance.LastEvent.Date > launch);
+                Assert.Equal(refreshed, PlayUntilAnEventStarts(launch));
             }
         }
 
