@@ -27,7 +27,8 @@ namespace TalroDor.Internal
 
             for (int i = 0; i < countries.Count; i++)
             {
-                int indexOfSprite = 0;
+                // A country with no sprite of its name gets no flag (null), keeping the lists in step.
+                int indexOfSprite = -1;
                 for (int j = 0; j < assets.Length; j++)
                 {
                     if (Path.GetFileNameWithoutExtension(AssetDatabase.GUIDToAssetPath(assets[j])).ToLower() == countries[i].ToLower())
@@ -36,7 +37,7 @@ namespace TalroDor.Internal
                         break;
                     }
                 }
-                var sprite = (Sprite)AssetDatabase.LoadAssetAtPath(AssetDatabase.GUIDToAssetPath(assets[indexOfSprite]), typeof(Sprite));
+                var sprite = indexOfSprite < 0 ? null : (Sprite)AssetDatabase.LoadAssetAtPath(AssetDatabase.GUIDToAssetPath(assets[indexOfSprite]), typeof(Sprite));
                 spriteList.Add(sprite);
             }
 #endif
@@ -47,7 +48,7 @@ namespace TalroDor.Internal
             for (int i = 0; i < countries.Count; i++)
             {
                 if (countries[i].ToLower() == country.Split('-')[0].ToLower())
-                    return spriteList[i].name.ToString();
+                    return spriteList[i] == null ? null : spriteList[i].name.ToString();
             }
             return null;
         }
