@@ -165,10 +165,14 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void A_temporary_event_starts_shows_its_banner_and_its_time_left_on_the_play_button()
+        public void A_temporary_event_starts_shows_its_banner_with_its_icon_and_its_time_left_on_the_play_button()
         {
             Assert.True(PlayUntilAnEventStarts(DateTime.MinValue));
-            Engine.Run(3f);
+            Engine.Run(2.7f);
+            var icons = UnityEngine.Object.FindObjectOfType<TemporaryEventsView>().BannerItemSelector;
+            var icon = new[] { icons.GoldDock, icons.SpeedDock, icons.SkinDock }.Single(dock => dock.activeSelf);
+            Assert.True(icon.GetComponent<CanvasGroup>().alpha > 0.5f);
+            Engine.Run(0.3f);
             var type = TemporaryEventsManager.Instance.LastEvent.EventType;
             Assert.Equal(I2.Loc.LocalizationManager.GetTranslation("TemporaryEvents/" + type), Text("TemporaryEventText"));
 

@@ -14,7 +14,7 @@ namespace TalroDor.DalmevanTune
 
         /// <summary>
         /// All docks are hidden first so at most one is active. A type not listed leaves all three
-        /// hidden.
+        /// hidden. The dock shown starts at full alpha, and Update fades it out.
         /// </summary>
         public void Setup(TemporaryEventType type)
         {
@@ -26,12 +26,15 @@ namespace TalroDor.DalmevanTune
             {
                 case TemporaryEventType.GoldMilestone_3x:
                     GoldDock.SetActive(true);
+                    GoldDock.GetComponent<CanvasGroup>().alpha = 1;
                     break;
                 case TemporaryEventType.SpeedMilestone:
                     SpeedDock.SetActive(true);
+                    SpeedDock.GetComponent<CanvasGroup>().alpha = 1;
                     break;
                 case TemporaryEventType.RandomSkins:
                     SkinDock.SetActive(true);
+                    SkinDock.GetComponent<CanvasGroup>().alpha = 1;
                     Shop.GetRandomUnlockableItem(ItemCategory.Skin, out var skinItem);
                     if(skinItem != null)
                         SkinIcon.sprite = skinItem.icon;
