@@ -91,10 +91,15 @@ namespace Dalmevan.Meta
 
         /// <summary>
         /// Visual config is reapplied on every enable, so config edits show the next time the
-        /// screen opens.
+        /// screen opens. Sources cancelled by a disable are renewed first.
         /// </summary>
         private void OnEnable()
         {
+            if (_vibrationCancelSource.IsCancellationRequested)
+                _vibrationCancelSource = new CancellationTokenSource();
+            if (_interactionCanvasCancelSource.IsCancellationRequested)
+                _interactionCanvasCancelSource = new CancellationTokenSource();
+
             _rankVibrationThreshold = _config.RankVibrationThreshold;
             _haptic.Initialize(_rankVibrationThreshold);
             
@@ -134,7 +139,7 @@ namespace Dalmevan.Meta
 
         /// <summary>
         /// Stops a pending haptic start and delayed canvas toggles from running after the screen is
-        /// disabled.
+        /// disabled; OnEnable gives new sources.
         /// </summary>
         private void OnDisable()
         {
