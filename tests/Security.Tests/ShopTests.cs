@@ -63,6 +63,8 @@ namespace Security.Tests
             Assert.Equal("Gold: owned", States()[3]);
             Assert.Contains("[RVButton] (disabled)", Engine.Screen());
             Assert.Equal("Gold", Text("NewItemName(Clone)"));
+            Assert.Equal(new[] { "Gold(Clone)" }, GameObject.Find("NewItemController").GetComponentsInChildren<Transform>(true)
+                .Select(t => t.name).Where(n => n.EndsWith("(Clone)")).ToArray());
         }
 
         [Fact]

@@ -122,9 +122,10 @@ namespace TalroDor.Internal
                 Debug.Log("Instantiated Item");
             }
             // The copy is made only when the item has a parent, and it is placed beside the
-            // original under that parent.
+            // original under that parent, in place of the copy shown before.
             if(itemToShow.transform.parent) // HORRIBLE
             {
+                Destroy(instantiateObjectToShow);
                 instantiateObjectToShow = Instantiate(itemToShow.gameObject, itemToShow.transform.parent); 
             }
 
