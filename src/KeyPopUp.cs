@@ -94,7 +94,7 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
     }
 
     /// <summary>
-    /// Realtime waits keep this running while timeScale is 0.
+    /// Realtime waits and unscaled tweens keep this running while timeScale is 0.
     /// </summary>
     IEnumerator ShowPopUp(float _Delay, int _NbKeyToDisplay)
     {
@@ -107,7 +107,7 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
         while(nbKeyToDisplay > 0)
         {
             if(!first)
-                m_KeyContainer.GetComponent<RectTransform>().DOSizeDelta(new Vector2(SideGrid * m_NbKeyUnlocked + SideGrid / 2 , m_KeyContainer.GetComponent<RectTransform>().sizeDelta.y), localdelay);
+                m_KeyContainer.GetComponent<RectTransform>().DOSizeDelta(new Vector2(SideGrid * m_NbKeyUnlocked + SideGrid / 2 , m_KeyContainer.GetComponent<RectTransform>().sizeDelta.y), localdelay).SetUpdate(true);
 
             first = false;
 
@@ -118,8 +118,8 @@ public class KeyPopUp : SingletonMB<KeyPopUp>
             currentKeyIcon.gameObject.SetActive(true);
 
             // Counters advance only when the 0.2 s fade completes; the 0.3 s wait below outlasts
-            // it, so the next pass reads the updated index.
-            m_KeyIcons[m_NbKeyUnlocked].GetComponent<CanvasGroup>().DOFade(1, 0.2f)
+            // it, both on unscaled time, so the next pass reads the updated index.
+            m_KeyIcons[m_NbKeyUnlocked].GetComponent<CanvasGroup>().DOFade(1, 0.2f).SetUpdate(true)
                 .OnComplete(() => 
                 {
                     m_NbKeyUnlocked++;
