@@ -2,7 +2,8 @@
 // carry. A touch comes from Engine.TouchDown/TouchMove/TouchUp at a world point; pickedObject is
 // the object whose enabled collider (2D first, then 3D) holds that point. A move is a swipe; a
 // touch lifted without moving is a simple tap. isOverGui is the EventSystem's answer whether the
-// pointer is over a UI graphic. There are no two-finger or UI-element touches.
+// pointer is over a UI graphic; a touch lifted over one is also a UI-element touch up. There are
+// no two-finger touches.
 // The finger held down is also Input's mouse button 0 (UnityEngine/Input.cs). The scene's
 // EasyTouch object is EasyTouch.instance.
 using System;
@@ -62,6 +63,7 @@ namespace HedgehogTeam.EasyTouch
         public static event TouchDown2FingersHandler On_TouchDown2Fingers;
         public static event Drag2FingersHandler On_Drag2Fingers;
         public static event OverUIElementHandler On_OverUIElement;
+        /// <summary>Raised when the finger leaves the screen over a UI graphic.</summary>
         public static event UIElementTouchUpHandler On_UIElementTouchUp;
 
         internal static void RaiseDown(Gesture g)
@@ -73,6 +75,7 @@ namespace HedgehogTeam.EasyTouch
         internal static void RaiseUp(Gesture g, bool moved)
         {
             On_TouchUp?.Invoke(g);
+            if (g.isOverGui) On_UIElementTouchUp?.Invoke(g);
             if (!moved) On_SimpleTap?.Invoke(g);
         }
         internal static void Clear()

@@ -49,6 +49,8 @@ namespace Security.Tests
             Host.Program.Execute("tap 9 9");
             Assert.Equal("Level 1", Text("LevelText"));
             SolveBoard();
+            Assert.Equal("Level 1", Text("LevelText"));
+            Assert.Contains("[NextButton]", Engine.Screen());
             Host.Program.Execute("tap 9 9");
             Assert.Equal("Level 2", Text("LevelText"));
         }

@@ -22,14 +22,9 @@ namespace TalroDor.Internal.UI
             graphicRaycasters = FindObjectsOfType<GraphicRaycaster>();
             _EventSystem = EventSystem.current;
 
-            // Every listed gesture leads to the same click. Any handler added here must also be
+            // A touch's start leads to the click, once a touch. Any handler added here must also be
             // removed in UnsubcribeTouch.
-            EasyTouch.On_TouchDown2Fingers += OnGesture;
-            EasyTouch.On_OverUIElement += OnGesture;
-            EasyTouch.On_TouchDown += OnGesture;
-            EasyTouch.On_UIElementTouchUp += OnGesture;
-            EasyTouch.On_Drag2Fingers += OnGesture;
-            EasyTouch.On_DragEnd += OnGesture;
+            EasyTouch.On_TouchStart += OnGesture;
         }
 
         private void OnDisable()
@@ -39,12 +34,7 @@ namespace TalroDor.Internal.UI
 
         public void UnsubcribeTouch()
         {
-            EasyTouch.On_TouchDown2Fingers -= OnGesture;
-            EasyTouch.On_OverUIElement -= OnGesture;
-            EasyTouch.On_UIElementTouchUp -= OnGesture;
-            EasyTouch.On_TouchDown -= OnGesture;
-            EasyTouch.On_Drag2Fingers -= OnGesture;
-            EasyTouch.On_DragEnd -= OnGesture;
+            EasyTouch.On_TouchStart -= OnGesture;
         }
 
         private void OnGesture(Gesture gesture)
@@ -68,9 +58,9 @@ namespace TalroDor.Internal.UI
                 button.onClick?.Invoke();
             
             
-            // This is checked separately from the mouse position and uses the first touch's own
+            // Checked only when the mouse position hits nothing, with the first touch's own
             // position.
-            if (Input.touchCount > 0)
+            else if (Input.touchCount > 0)
             {
                 if (Input.touches[0].phase == TouchPhase.Ended)
                 {
