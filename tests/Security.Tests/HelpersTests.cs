@@ -32,6 +32,11 @@ namespace Security.Tests
             At("JoystickThumb", 0, -2);
             Host.Program.Execute("drag 0 0 0.09 0");
             At("JoystickThumb", 0, 0);
+            var joystick = GameObject.Find("Joystick");
+            joystick.SetActive(false);
+            joystick.SetActive(true);
+            Drag(0, 0, 1, 0);
+            At("JoystickThumb", 1, 0);
 
             Drag(0, 0, 2, 0);
             At("SwipeControl", 0, 0);

@@ -63,7 +63,7 @@ namespace TalroDor.Internal
         float speed;
 
         /// <summary>
-        /// Must run before the sizes are used. Awake only subscribes and hides, and the dpi factor
+        /// Must run before the sizes are used. Awake only hides, and the dpi factor
         /// and radii are first computed here.
         /// </summary>
         public virtual void Init(float zDistance)
@@ -89,8 +89,6 @@ namespace TalroDor.Internal
 
         public virtual void Awake()
         {
-            // Static events are subscribed once here. Both OnDisable and OnDestroy remove them.
-            EnableTouch();
             canvasGroup.alpha = 0f;
         }
 
@@ -116,6 +114,14 @@ namespace TalroDor.Internal
         public virtual void EnableJoystick(bool enable)
         {
             canvasGroup.interactable = enable;
+        }
+
+        /// <summary>
+        /// Static events are subscribed at each enable. Both OnDisable and OnDestroy remove them.
+        /// </summary>
+        public virtual void OnEnable()
+        {
+            EnableTouch();
         }
 
         public virtual void OnDisable()
