@@ -32,6 +32,24 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void A_page_other_than_the_first_stays_in_view_when_the_menu_shows_again_at_another_width()
+        {
+            var pages = (RectTransform) GameObject.Find("Pages").transform;
+            pages.sizeDelta = new Vector2(1080, 1920);
+            MainMenu.instance.Hide();
+            MainMenu.instance.Show();
+            Click("DailyTab");
+            Engine.Run(Tween);
+            Assert.Equal(-1080, pages.anchoredPosition.x);
+
+            pages.sizeDelta = new Vector2(1200, 1920);
+            MainMenu.instance.Hide();
+            MainMenu.instance.Show();
+            Assert.Equal(-1200, pages.anchoredPosition.x);
+            Assert.Contains("toggle DailyTab on", Engine.Screen());
+        }
+
+        [Fact]
         public void A_single_page_is_selected_by_any_swipe()
         {
             var go = new GameObject("OnePage", typeof(RectTransform));

@@ -75,7 +75,7 @@ public class MultiTabCanvas : MonoBehaviour
     }
 
     // Re-snaps only when within 1000 units of the stored page position.
-    if (Math.Abs(_currentIndex * _pagesWidth - pagesContainer.anchoredPosition.x) < 1000)
+    if (Math.Abs(-_currentIndex * _pagesWidth - pagesContainer.anchoredPosition.x) < 1000)
     {
       pagesContainer.anchoredPosition = new Vector2(-_currentIndex * _pagesWidth, 0);
       scrollRect.SetAnchoredPositionEnded();
