@@ -24,6 +24,8 @@ public class ButtonAnimationScale : MonoBehaviour
 
     private void OnDisable()
     {
+        // The intro tweens are on the transform too: killed, a chain cut short starts no loop.
+        transform.DOKill();
         // Only the looping tween is kept here; it exists only once both intro tweens have
         // finished.
         if(tweener != null)

@@ -73,6 +73,21 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void The_wheel_button_s_bounce_stops_while_it_is_disabled_and_starts_again_when_it_is_enabled()
+        {
+            var button = GameObject.Find("WheelButton");
+            button.SetActive(false);
+            button.SetActive(true);
+            Engine.Run(0.5f);
+            button.SetActive(false);
+            Engine.Run(3);
+            Assert.False(DG.Tweening.DOTween.IsTweening(button.transform));
+
+            button.SetActive(true);
+            Assert.True(DG.Tweening.DOTween.IsTweening(button.transform));
+        }
+
+        [Fact]
         public void The_spin_button_can_be_pressed_once_its_delay_bar_is_full_and_its_click_plays_the_video()
         {
             Click("WheelButton");
