@@ -8,6 +8,8 @@ namespace TalroDor.Internal.UI
 	{
 		private void OnEnable()
 		{
+			// The blink of an earlier enable plays on, so one tween alone fades the image.
+			if (DOTween.IsTweening(this.image)) return;
 			// Fades to transparent over 0.25 s and back, endlessly. If the tween is killed, the
 			// image is left white and fully transparent.
 			this.image.DOFade(0f, 0.25f).SetLoops(-1, LoopType.Yoyo).OnKill(delegate
