@@ -19,8 +19,8 @@ public class ETCArea : MonoBehaviour{
         if (GetComponentInParent<Canvas>() == null)
             return;
 
-        // The preset moves the parent canvas RectTransform, not this object's own.
-        RectTransform parentRectTransform = GetComponentInParent<Canvas>().GetComponent<RectTransform>();
+        // The preset moves this area's own RectTransform, inside its canvas.
+        RectTransform parentRectTransform = GetComponent<RectTransform>();
 
         // Choose, like any unlisted value, leaves the transform unchanged.
         switch (preset){
