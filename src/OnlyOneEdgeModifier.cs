@@ -70,10 +70,10 @@ public class OnlyOneEdgeModifier : ProceduralImageModifier {
 			radii2.y = radii2.z = radiusRaw.x;
 			break;
 		case ProceduralImageEdge.Left:
-			radii2.y = radii2.w = radiusRaw.y;
+			radii2.x = radii2.y = radiusRaw.y;
 			break;
 		case ProceduralImageEdge.Right:
-			radii2.x = radii2.z = radiusRaw.y;
+			radii2.z = radii2.w = radiusRaw.y;
 			break;
 				}
 		radii2.Scale (new Vector4 (radiusAdjust.x, radiusAdjust.y, radiusAdjust.x, radiusAdjust.y));

@@ -94,6 +94,10 @@ namespace Security.Tests
             Assert.Equal(new Vector4(20, 1, 1, 20), edge.CalculateRadius(square));
             edge.Side = OnlyOneEdgeModifier.ProceduralImageEdge.Bottom;
             Assert.Equal(new Vector4(1, 20, 20, 1), edge.CalculateRadius(square));
+            edge.Side = OnlyOneEdgeModifier.ProceduralImageEdge.Left;
+            Assert.Equal(new Vector4(20, 20, 1, 1), edge.CalculateRadius(square));
+            edge.Side = OnlyOneEdgeModifier.ProceduralImageEdge.Right;
+            Assert.Equal(new Vector4(1, 1, 20, 20), edge.CalculateRadius(square));
         }
 
         [Fact]
