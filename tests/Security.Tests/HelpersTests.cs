@@ -32,6 +32,11 @@ namespace Security.Tests
             At("JoystickThumb", 0, -2);
             Host.Program.Execute("drag 0 0 0.09 0");
             At("JoystickThumb", 0, 0);
+            var joystick = GameObject.Find("Joystick");
+            joystick.SetActive(false);
+            joystick.SetActive(true);
+            Drag(0, 0, 1, 0);
+            At("JoystickThumb", 1, 0);
 
             Drag(0, 0, 2, 0);
             At("SwipeControl", 0, 0);
@@ -49,6 +54,8 @@ namespace Security.Tests
             Host.Program.Execute("tap 9 9");
             Assert.Equal("Level 1", Text("LevelText"));
             SolveBoard();
+            Assert.Equal("Level 1", Text("LevelText"));
+            Assert.Contains("[NextButton]", Engine.Screen());
             Host.Program.Execute("tap 9 9");
             Assert.Equal("Level 2", Text("LevelText"));
         }
@@ -87,6 +94,10 @@ namespace Security.Tests
             Assert.Equal(new Vector4(20, 1, 1, 20), edge.CalculateRadius(square));
             edge.Side = OnlyOneEdgeModifier.ProceduralImageEdge.Bottom;
             Assert.Equal(new Vector4(1, 20, 20, 1), edge.CalculateRadius(square));
+            edge.Side = OnlyOneEdgeModifier.ProceduralImageEdge.Left;
+            Assert.Equal(new Vector4(20, 20, 1, 1), edge.CalculateRadius(square));
+            edge.Side = OnlyOneEdgeModifier.ProceduralImageEdge.Right;
+            Assert.Equal(new Vector4(1, 1, 20, 20), edge.CalculateRadius(square));
         }
 
         [Fact]
