@@ -385,11 +385,12 @@ public partial class DailyChallengeMenu : MonoBehaviour
         ShowMonth((int)_selectedYear, (int)_selectedMonth);
         // The offset is the days since the para start date, modulo the level count, or 1 when the
         // count is 0 so % is never taken by zero. Example: day 15, 40 days since start, 30 levels
-        // gives 15 - 10 = index 5. A cycle started before this month gives day 1, index 0.
+        // gives 15 - 10 = index 5. A cycle started before this month gives day 1, index 0, and
+        // one starting today on the month's last day gives that day.
         var harmonyaLevelButton = monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>()[
-            Mathf.Max(0, DateTime.Now.Day - (totalDailyLevelsAB.value == 0 ? 1 :
+            Mathf.Clamp(DateTime.Now.Day - (totalDailyLevelsAB.value == 0 ? 1 :
                 ((DateTime.Now.GetDate() - LevelManager.GetParaStartDate()).Days %
-                 totalDailyLevelsAB.value)))];
+                 totalDailyLevelsAB.value)), 0, DateTime.DaysInMonth(today.Year, today.Month) - 1)];
         harmonyaLevelButton.GetComponentInParent<UIAnimationController>().PlayScaleAnim();
       }
 
