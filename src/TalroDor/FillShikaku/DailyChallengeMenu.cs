@@ -387,11 +387,11 @@ public partial class DailyChallengeMenu : MonoBehaviour
         // count is 0 so % is never taken by zero. Example: day 15, 40 days since start, 30 levels
         // gives 15 - 10 = index 5. A cycle started before this month gives day 1, index 0, and
         // one starting today on the month's last day gives that day.
-        var harmonyaLevelButton = monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>()[
+        var levelItemButton = monthLevelsLayout.GetComponentsInChildren<DailyChallengeLevelButton>()[
             Mathf.Clamp(DateTime.Now.Day - (totalDailyLevelsAB.value == 0 ? 1 :
                 ((DateTime.Now.GetDate() - LevelManager.GetParaStartDate()).Days %
                  totalDailyLevelsAB.value)), 0, DateTime.DaysInMonth(today.Year, today.Month) - 1)];
-        harmonyaLevelButton.GetComponentInParent<UIAnimationController>().PlayScaleAnim();
+        levelItemButton.GetComponentInParent<UIAnimationController>().PlayScaleAnim();
       }
 
       monthText.text = new DateTime(
