@@ -143,8 +143,8 @@ public partial class DailyChallengeMenu : MonoBehaviour
         else
         {
           ShowMonth(
-              (int)_selectedYear + (int)_selectedMonth / 12,
-              (int)_selectedMonth % 12 + 1);
+              _selectedYear + _selectedMonth / 12,
+              _selectedMonth % 12 + 1);
           Debug.Log("Button play no available levels");
         }
 
@@ -216,8 +216,8 @@ public partial class DailyChallengeMenu : MonoBehaviour
               else
               {
                 ShowMonth(
-                    (int)_selectedYear + (int)_selectedMonth / 12,
-                    (int)_selectedMonth % 12 + 1);
+                    _selectedYear + _selectedMonth / 12,
+                    _selectedMonth % 12 + 1);
                 OnLevelButtonClicked(date.AddDays(1).Day - 1);
               }
             }
@@ -317,8 +317,8 @@ public partial class DailyChallengeMenu : MonoBehaviour
 
 
               ShowMonth(
-                  (int)_selectedYear + (int)_selectedMonth / 12,
-                  (int)_selectedMonth % 12 + 1);
+                  _selectedYear + _selectedMonth / 12,
+                  _selectedMonth % 12 + 1);
             }
             catch (Exception e) // Catching the possible exceptions that might occur when reading the file
             {
@@ -333,20 +333,20 @@ public partial class DailyChallengeMenu : MonoBehaviour
     else
     {
       ShowMonth(
-          (int)_selectedYear + (int)_selectedMonth / 12,
-          (int)_selectedMonth % 12 + 1);
+          _selectedYear + _selectedMonth / 12,
+          _selectedMonth % 12 + 1);
       Debug.Log("Button play no available levels");
     }
   }
 
   public void OnClickedPreviousMonth()
   {
-    ShowMonth((int)_selectedYear - (13 - (int)_selectedMonth) / 12, ((int)_selectedMonth + 10) % 12 + 1);
+    ShowMonth(_selectedYear - (13 - _selectedMonth) / 12, (_selectedMonth + 10) % 12 + 1);
   }
 
   public void OnClickedNextMonth()
   {
-    ShowMonth((int)_selectedYear + (int)_selectedMonth / 12, (int)_selectedMonth % 12 + 1);
+    ShowMonth(_selectedYear + _selectedMonth / 12, _selectedMonth % 12 + 1);
   }
 
   /// <summary>
@@ -368,7 +368,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
         _selectedYear = limitDate.Year;
         _selectedMonth = limitDate.Month;
         _selectedDay = limitDate.Day;
-        ShowMonth((int)_selectedYear, (int)_selectedMonth);
+        ShowMonth(_selectedYear, _selectedMonth);
 
         // Assumes buttons sit in day order from day 1, so a date on day d needs at least d
         // buttons.
@@ -382,7 +382,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
         _selectedYear = today.Year;
         _selectedMonth = today.Month;
         _selectedDay = today.Day;
-        ShowMonth((int)_selectedYear, (int)_selectedMonth);
+        ShowMonth(_selectedYear, _selectedMonth);
         // The offset is the days since the para start date, modulo the level count, or 1 when the
         // count is 0 so % is never taken by zero. Example: day 15, 40 days since start, 30 levels
         // gives 15 - 10 = index 5. A cycle started before this month gives day 1, index 0, and
@@ -395,17 +395,17 @@ public partial class DailyChallengeMenu : MonoBehaviour
       }
 
       monthText.text = new DateTime(
-              (int)_selectedYear,
-              (int)_selectedMonth, 1)
+              _selectedYear,
+              _selectedMonth, 1)
           .ToString("MMMM yyyy");
     }
     else
     {
       monthText.text = new DateTime(
-              (int)_selectedYear,
-              (int)_selectedMonth, 1)
+              _selectedYear,
+              _selectedMonth, 1)
           .ToString("MMMM yyyy");
-      ShowMonth((int)_selectedYear, (int)_selectedMonth);
+      ShowMonth(_selectedYear, _selectedMonth);
     }
   }
 
@@ -415,7 +415,7 @@ public partial class DailyChallengeMenu : MonoBehaviour
     _selectedYear = today.Year;
     _selectedMonth = today.Month;
     _selectedDay = today.Day;
-    ShowMonth((int)_selectedYear, (int)_selectedMonth);
+    ShowMonth(_selectedYear, _selectedMonth);
   }
 
   /// <summary>
