@@ -63,7 +63,7 @@ namespace TalroDor.FillShikaku
                     // grid indices, so this mapping must hold.
                     go.gameObject.transform.position = newPos;
                     // Cell.Start later resets this to 0.4 and tweens it back to 0.95.
-                    go.transform.localScale = new Vector3((float) 0.95, (float) 0.95, 1);
+                    go.transform.localScale = new Vector3(0.95f, 0.95f, 1);
 
                     Cell piece = go.GetComponent<Cell>();
                     piece.number = GameManager.Instance.LevelManager.GetValue(x, y);
