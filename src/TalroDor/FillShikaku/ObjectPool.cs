@@ -30,9 +30,9 @@ namespace TalroDor.FillShikaku
             }
             else {
                 // Takes from the end so RemoveAt shifts nothing.
-                var _obj = m_freeList.Count - 1;
-                m_usedList.Add(m_freeList[_obj]);
-                m_freeList.RemoveAt(_obj);
+                var lastIndex = m_freeList.Count - 1;
+                m_usedList.Add(m_freeList[lastIndex]);
+                m_freeList.RemoveAt(lastIndex);
                 m_usedList[m_usedList.Count - 1].gameObject.SetActive(true);
                 return m_usedList[m_usedList.Count - 1];
             }
