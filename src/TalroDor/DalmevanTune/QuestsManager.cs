@@ -24,7 +24,7 @@ namespace TalroDor.DalmevanTune
         public QuestsSave CurrentSave => _currentSave;
         private int _drawCount;
         private float _initialTime;
-        private int _twicePositionTime;
+        private int _pauseDuration;
         private float drawTimer;
         private int continuousWin;
         private bool emptyGame;
@@ -360,7 +360,7 @@ namespace TalroDor.DalmevanTune
             else
             {
                 var currentSaveTime = (int)(Time.time * 1000f - _initialTime);
-                _twicePositionTime = currentSaveTime;
+                _pauseDuration = currentSaveTime;
             }
         }
 
