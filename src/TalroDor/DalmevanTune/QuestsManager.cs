@@ -359,8 +359,7 @@ namespace TalroDor.DalmevanTune
             }
             else
             {
-                var currentSaveTime = (int)(Time.time * 1000f - _initialTime);
-                _pauseDuration = currentSaveTime;
+                _pauseDuration = (int)(Time.time * 1000f - _initialTime);
             }
         }
 
