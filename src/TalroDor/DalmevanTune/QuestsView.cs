@@ -103,11 +103,11 @@ namespace TalroDor.DalmevanTune
 
             SoundManager.PlayFX("SFX_Coin");
 
-            if (GlobalQuestClaimDock.TryGetComponent(out DisappearAnimation disappearAnimation) && GlobalQuestDefaultDock.TryGetComponent(out DisappearAnimation disappearAnimation2))
+            if (GlobalQuestClaimDock.TryGetComponent(out DisappearAnimation claimDockAnimation) && GlobalQuestDefaultDock.TryGetComponent(out DisappearAnimation defaultDockAnimation))
             {
                 var sequence = DOTween.Sequence();
-                sequence.InsertCallback(0.1f, disappearAnimation.Appear);
-                sequence.InsertCallback(0.1f, disappearAnimation2.Disappear);
+                sequence.InsertCallback(0.1f, claimDockAnimation.Appear);
+                sequence.InsertCallback(0.1f, defaultDockAnimation.Disappear);
             }
 
             Invoke(nameof(Refresh), 0.5f);
