@@ -117,8 +117,8 @@ namespace TalroDor.DalmevanTune
             // same 100 and puts x at 0.
             moveUp.y += 100;
             rt.anchoredPosition = moveUp;
-            var sequence2 = DOTween.Sequence();
-            sequence2
+            var coinSequence = DOTween.Sequence();
+            coinSequence
                 .InsertCallback(0.2f, () => SoundManager.PlayFX("SFX_Coin_Collect"))
                 .InsertCallback(0.2f, () => RewardManager.SpawnUICoins(CoinParent, rt, CoinParent, null, false, false, amount))
                 .InsertCallback(1.7f, () => rt.anchoredPosition = new Vector2(0f, rt.anchoredPosition.y - 100f));
