@@ -133,10 +133,9 @@ namespace TalroDor.DalmevanTune
             // An event launches when the roll, 0 to 99, is at most PercentToAppear; else the chance
             // grows by 20 for the next refresh. For example, 0 gives 1 in 100, and from 100 on every
             // refresh launches one.
-            var timerForFX = DurationInSeconds;
             var randomForFX = UnityEngine.Random.Range(0, 100);
 
-            if (timerForFX >= 0)
+            if (DurationInSeconds >= 0)
             {
                 if (randomForFX <= PercentToAppear)
                 {
