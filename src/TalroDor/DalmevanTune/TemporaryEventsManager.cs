@@ -133,11 +133,11 @@ namespace TalroDor.DalmevanTune
             // An event launches when the roll, 0 to 99, is at most PercentToAppear; else the chance
             // grows by 20 for the next refresh. For example, 0 gives 1 in 100, and from 100 on every
             // refresh launches one.
-            var randomForFX = UnityEngine.Random.Range(0, 100);
+            var roll = UnityEngine.Random.Range(0, 100);
 
             if (DurationInSeconds >= 0)
             {
-                if (randomForFX <= PercentToAppear)
+                if (roll <= PercentToAppear)
                 {
                     var alreadyShown = _lastEvent;
 
