@@ -116,7 +116,7 @@ namespace TalroDor.Internal
             yield return new WaitForSecondsRealtime(0f);
             print("Unity: start");
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant != AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant != AdsVariants.AB_WITH_ADS)
             {
                 _testMode = false;
             }
@@ -127,7 +127,7 @@ namespace TalroDor.Internal
         public void LoadRV()
         {
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant == AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant == AdsVariants.AB_WITH_ADS)
             {
                 Advertisement.Load(rv_ad, this);
             }
@@ -155,7 +155,7 @@ namespace TalroDor.Internal
         public void LoadInterstitial()
         {
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant == AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant == AdsVariants.AB_WITH_ADS)
             {
                 Advertisement.Load(fs_ad, this);
             }
@@ -170,7 +170,7 @@ namespace TalroDor.Internal
         public void LoadBanner()
         {
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant == AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant == AdsVariants.AB_WITH_ADS)
             {
                 var options = new BannerLoadOptions
                 {

@@ -6,12 +6,12 @@ namespace TalroDor.Internal
     /// </summary>
     public static class AdsVariants
     {
-        public const string AB_WITHET_ADS = "AB_WITH_ADS";
+        public const string AB_WITH_ADS = "AB_WITH_ADS";
         public const string AB_WITHOUT_ADS = "AB_WITHOUT_ADS";
 
         public static string Get()
         {
-            return AARemoteConfig.CAN_DISPLAY_ADS ? AB_WITHET_ADS : AB_WITHOUT_ADS;
+            return AARemoteConfig.CAN_DISPLAY_ADS ? AB_WITH_ADS : AB_WITHOUT_ADS;
         }
     }
 }
