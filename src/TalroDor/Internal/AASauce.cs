@@ -109,7 +109,7 @@ namespace TalroDor.Internal
         private void InitSceneCallbacks()
         {
             wait = new WaitForSecondsRealtime(0f);
-            SceneManager.sceneUnloaded += SceneManagerOnSceneLoaded2;
+            SceneManager.sceneUnloaded += SceneManagerOnSceneUnloaded;
         }
 
         private void Awake()
@@ -150,7 +150,7 @@ namespace TalroDor.Internal
             transform.DOMoveX(5000f, 1f);
         }
 
-        private void SceneManagerOnSceneLoaded2(Scene arg0)
+        private void SceneManagerOnSceneUnloaded(Scene arg0)
         {
             initMenuManager.Raise(0, 10);
         }
