@@ -222,7 +222,7 @@ namespace TalroDor.Internal
 
             ResetCanDisplayAdsCondition();
 
-            var mediationManager = (MediationManager)instance._adsManager.mediationManager;
+            var mediationManager = instance._adsManager.mediationManager;
             if (mediationManager.currentAdProvider != AdProvider.AirBridge)
             {
                 var localisation = placement ?? "";
@@ -255,7 +255,7 @@ namespace TalroDor.Internal
 
             instance._adsManager.CanLoadRewarded();
 
-            var mediationManager = (MediationManager)instance._adsManager.mediationManager;
+            var mediationManager = instance._adsManager.mediationManager;
             if (mediationManager.currentAdProvider != AdProvider.AirBridge)
             {
                 var localisation = RewardedType ?? "";
