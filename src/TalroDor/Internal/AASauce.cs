@@ -192,8 +192,7 @@ namespace TalroDor.Internal
         {
             var shouldShowByConvertion = AAPlayerPrefs.SESSION_ID > 2;
             var shouldShowByRatio = numberOfPlayInThisSessionWithoutAds % 3 == 0 || FS_INTERSTITIAL_COUNT.value <= 0;
-            var canPass = shouldShowByRatio && shouldShowByConvertion && AARemoteConfig.CAN_DISPLAY_ADS && !AAPlayerPrefs.NO_ADS;
-            return canPass;
+            return shouldShowByRatio && shouldShowByConvertion && AARemoteConfig.CAN_DISPLAY_ADS && !AAPlayerPrefs.NO_ADS;
         }
         
         public static void ResetCanDisplayAdsCondition() {
