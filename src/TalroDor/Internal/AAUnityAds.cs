@@ -135,14 +135,12 @@ namespace TalroDor.Internal
 
         public bool IsReadyRV()
         {
-            var x = Advertisement.isInitialized && Advertisement.IsReady(rv_ad);
-            return x;
+            return Advertisement.isInitialized && Advertisement.IsReady(rv_ad);
         }
 
         public bool ISReadyFS()
         {
-            var x = Advertisement.isInitialized && Advertisement.IsReady(fs_ad);
-            return x;
+            return Advertisement.isInitialized && Advertisement.IsReady(fs_ad);
         }
 
         public void ShowRV(Action<bool> _OnSuccess)
