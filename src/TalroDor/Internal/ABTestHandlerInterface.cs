@@ -101,8 +101,7 @@ namespace TalroDor.Internal
         #region Level_Manager
         internal static int GetSceneCount()
         {
-            int sceneCount = UnityEngine.SceneManagement.SceneManager.sceneCount;
-            return sceneCount;
+            return UnityEngine.SceneManagement.SceneManager.sceneCount;
         }
         #endregion Level_Manager
     }
