@@ -13,8 +13,7 @@ namespace TalroDor.Internal
 
         public override Coin3D Spawn(Vector3 localPosition)
         {
-            var coin = base.Spawn(localPosition);
-            return coin;
+            return base.Spawn(localPosition);
         }
     }
 }
