@@ -15,9 +15,7 @@ namespace TalroDor.Internal
         {
             get
             {
-                int t = instance.GetInt(BinaryPrefs_CumulatedScore);
-
-                return t;
+                return instance.GetInt(BinaryPrefs_CumulatedScore);
             }
             set
             {
