@@ -65,8 +65,7 @@ namespace TalroDor.Internal
 		
 		public bool UseList()
 		{
-			bool a = useList;
-			return a;
+			return useList;
 		}
 
 		/// <summary>
@@ -95,8 +94,7 @@ namespace TalroDor.Internal
 		
 		public bool UseList()
 		{
-			bool a = useList;
-			return a;
+			return useList;
 		}
 
 		/// <summary>
