@@ -18,16 +18,14 @@ namespace TalroDor.Internal
         {
             get
             {
-                bool a = vibrationEnabled;
-                return a;
+                return vibrationEnabled;
             }
         }
         public static bool canHapticLONG
         {
             get
             {
-                bool a = vibrationEnabled;
-                return a;
+                return vibrationEnabled;
             }
         }
         public static float hapticCap = 0.02f;
