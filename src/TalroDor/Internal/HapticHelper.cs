@@ -28,7 +28,7 @@ namespace TalroDor.Internal
                 return vibrationEnabled;
             }
         }
-        public static float hapticCap = 0.02f;
+        public static float hapticCap = hapticCapDefault;
         public const float hapticCapDefault = 0.02f;
 
         public static void Failure()
