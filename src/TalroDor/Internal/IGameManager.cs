@@ -132,10 +132,8 @@ namespace TalroDor.Internal
         /// </summary>
         public bool DOAwake()
         {
-            bool result = default(bool);
             _gameManagerEventHandler.DOAwake(this);
-            result = true;
-            return result;
+            return true;
         }
         public virtual void Start()
         {
