@@ -44,8 +44,7 @@ namespace TalroDor.Internal
 
             // Maps value onto [min, max], rounding up: min 20, max 60 and value 50 give 40; the
             // defaults return value unchanged.
-            int ratio = instance.min + Mathf.CeilToInt((instance.max - instance.min) * instance.winLoseRatioSO.value / 100F);
-            return ratio;
+            return instance.min + Mathf.CeilToInt((instance.max - instance.min) * instance.winLoseRatioSO.value / 100F);
         }
 
         /// <summary>
