@@ -41,7 +41,7 @@ namespace TalroDor.Internal
             coinTransform.gameObject.SetActive(false);
 
             SoundManager.PlayFX(SoundFX.SOUND_COIN);
-            var h = GameObject.Instantiate(particlesGO, transform.position, Quaternion.identity);
+            GameObject.Instantiate(particlesGO, transform.position, Quaternion.identity);
             RewardManagerSettings.instance.currency.ForceAdd(51);
             onCollectCoinEvent.Raise(51);
             Debug.Log("[3DCoins] Coin picked.");
