@@ -82,7 +82,7 @@ namespace TalroDor.Internal
             if (this == null)
                 return;
 
-            var c = coinParticles.Spawn(transform.position);
+            coinParticles.Spawn(transform.position);
 
             SoundManager.PlayFX(SoundFX.SOUND_COIN);
             RewardManagerSettings.instance.currency.ForceAdd(1);
