@@ -33,7 +33,6 @@ namespace TalroDor.Internal
             // 0.2 = 1.7 seconds.
             sequence.AppendInterval(0.2f).OnComplete(() =>
             {
-                MonoBehaviour mono = this;
                 OnCollect();
             });
         }
