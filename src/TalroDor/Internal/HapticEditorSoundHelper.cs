@@ -62,8 +62,7 @@ namespace TalroDor.Internal
                 int next = i;
                 System.Action a = () =>
                 {
-                    var h = instance.ieeSuccess();
-                    instance.StartCoroutine(h);
+                    instance.StartCoroutine(instance.ieeSuccess());
                 };
 
                 AATools.DelayAction(next * 0.3f, a);
@@ -78,8 +77,7 @@ namespace TalroDor.Internal
                 int next = i;
                 System.Action a = () =>
                 {
-                    var h = instance.ieeFailure();
-                    instance.StartCoroutine(h);
+                    instance.StartCoroutine(instance.ieeFailure());
                 };
 
                 AATools.DelayAction(next * 0.3f, a);
@@ -94,8 +92,7 @@ namespace TalroDor.Internal
                 int next = i;
                 System.Action a = () =>
                 {
-                    var h = instance.ieeWarning();
-                    instance.StartCoroutine(h);
+                    instance.StartCoroutine(instance.ieeWarning());
                 };
 
                 AATools.DelayAction(next * 0.3f, a);
