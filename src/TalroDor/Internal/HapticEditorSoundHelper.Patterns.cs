@@ -2,7 +2,7 @@ using System.Collections;
 
 namespace TalroDor.Internal
 {
-    /// <summary>The coroutines the static calls start, missing from the first commit; empty, as nothing places this helper.</summary>
+    /// <summary>The coroutines the static calls start; empty, as nothing places this helper.</summary>
     public partial class HapticEditorSoundHelper
     {
         IEnumerator ieeHeavyImpact() { yield break; }
