@@ -27,7 +27,7 @@ namespace TalroDor.Internal
 			instance.fingerTuto.SetActive(true);
 			// Positions in screen pixels through Camera.main, so a camera tagged MainCamera must
 			// exist.
-			instance.fingerTuto.transform.position = Camera.main.WorldToScreenPoint(new Vector3(worldPosition.x, worldPosition.y, worldPosition.z));
+			instance.fingerTuto.transform.position = Camera.main.WorldToScreenPoint(worldPosition);
         }
 
         public static void ShowAtPosition(Gesture leanFinger)
