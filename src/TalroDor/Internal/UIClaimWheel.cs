@@ -59,14 +59,10 @@ namespace TalroDor.Internal
                 foreach (var item in ratios)                
                     tmp+=item;
 
-                float tmp2 = 0;
-
                 for(int u = 0; u<ratios.Length; u++)
                 {
                     // The entry's share of a turn: ratios {1,1,2} give 0.25, 0.25 and 0.5.
                     realRatios[u] = ratios[u] / tmp;
-
-                    tmp2+=ratios[u];
                 }
 
                 BuildPie();
@@ -186,14 +182,11 @@ namespace TalroDor.Internal
                 foreach (var item in ratios)
                     tmp += item;
 
-                float tmp2 = 0;
-
                 for (int u = 0; u < ratios.Length; u++)
                 {
                     // Entry u lands at (u + n) mod length; with 4 slices and n = 1, entry 0 goes
                     // to slot 1 and entry 3 to slot 0.
                     realRatios[(u+n) % ratios.Length] = ratios[u] / tmp;
-                    tmp2 += ratios[u];
                 }
             }
 
