@@ -54,15 +54,15 @@ namespace TalroDor.Internal
             if (forceInit)
             {
                 realRatios = new float[ratios.Length];
-                float tmp = 0;
+                float ratiosSum = 0;
                 
                 foreach (var item in ratios)                
-                    tmp+=item;
+                    ratiosSum+=item;
 
                 for(int u = 0; u<ratios.Length; u++)
                 {
                     // The entry's share of a turn: ratios {1,1,2} give 0.25, 0.25 and 0.5.
-                    realRatios[u] = ratios[u] / tmp;
+                    realRatios[u] = ratios[u] / ratiosSum;
                 }
 
                 BuildPie();
@@ -178,15 +178,15 @@ namespace TalroDor.Internal
                 int n = Random.Range(0, 4);
                 realRatios = new float[ratios.Length];
 
-                float tmp = 0;
+                float ratiosSum = 0;
                 foreach (var item in ratios)
-                    tmp += item;
+                    ratiosSum += item;
 
                 for (int u = 0; u < ratios.Length; u++)
                 {
                     // Entry u lands at (u + n) mod length; with 4 slices and n = 1, entry 0 goes
                     // to slot 1 and entry 3 to slot 0.
-                    realRatios[(u+n) % ratios.Length] = ratios[u] / tmp;
+                    realRatios[(u+n) % ratios.Length] = ratios[u] / ratiosSum;
                 }
             }
 
