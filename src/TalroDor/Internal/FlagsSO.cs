@@ -48,7 +48,7 @@ namespace TalroDor.Internal
             for (int i = 0; i < countries.Count; i++)
             {
                 if (countries[i].ToLower() == country.Split('-')[0].ToLower())
-                    return spriteList[i] == null ? null : spriteList[i].name.ToString();
+                    return spriteList[i] == null ? null : spriteList[i].name;
             }
             return null;
         }
