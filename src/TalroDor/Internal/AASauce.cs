@@ -109,7 +109,7 @@ namespace TalroDor.Internal
         private void InitSceneCallbacks()
         {
             wait = new WaitForSecondsRealtime(0f);
-            SceneManager.sceneUnloaded += SceneManagerOnSceneLoaded2;
+            SceneManager.sceneUnloaded += SceneManagerOnSceneUnloaded;
         }
 
         private void Awake()
@@ -150,7 +150,7 @@ namespace TalroDor.Internal
             transform.DOMoveX(5000f, 1f);
         }
 
-        private void SceneManagerOnSceneLoaded2(Scene arg0)
+        private void SceneManagerOnSceneUnloaded(Scene arg0)
         {
             initMenuManager.Raise(0, 10);
         }
@@ -192,8 +192,7 @@ namespace TalroDor.Internal
         {
             var shouldShowByConvertion = AAPlayerPrefs.SESSION_ID > 2;
             var shouldShowByRatio = numberOfPlayInThisSessionWithoutAds % 3 == 0 || FS_INTERSTITIAL_COUNT.value <= 0;
-            var canPass = shouldShowByRatio && shouldShowByConvertion && AARemoteConfig.CAN_DISPLAY_ADS && !AAPlayerPrefs.NO_ADS;
-            return canPass;
+            return shouldShowByRatio && shouldShowByConvertion && AARemoteConfig.CAN_DISPLAY_ADS && !AAPlayerPrefs.NO_ADS;
         }
         
         public static void ResetCanDisplayAdsCondition() {
@@ -222,7 +221,7 @@ namespace TalroDor.Internal
 
             ResetCanDisplayAdsCondition();
 
-            var mediationManager = (MediationManager)instance._adsManager.mediationManager;
+            var mediationManager = instance._adsManager.mediationManager;
             if (mediationManager.currentAdProvider != AdProvider.AirBridge)
             {
                 var localisation = placement ?? "";
@@ -255,7 +254,7 @@ namespace TalroDor.Internal
 
             instance._adsManager.CanLoadRewarded();
 
-            var mediationManager = (MediationManager)instance._adsManager.mediationManager;
+            var mediationManager = instance._adsManager.mediationManager;
             if (mediationManager.currentAdProvider != AdProvider.AirBridge)
             {
                 var localisation = RewardedType ?? "";

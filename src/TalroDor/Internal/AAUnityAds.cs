@@ -116,7 +116,7 @@ namespace TalroDor.Internal
             yield return new WaitForSecondsRealtime(0f);
             print("Unity: start");
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant != AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant != AdsVariants.AB_WITH_ADS)
             {
                 _testMode = false;
             }
@@ -127,7 +127,7 @@ namespace TalroDor.Internal
         public void LoadRV()
         {
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant == AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant == AdsVariants.AB_WITH_ADS)
             {
                 Advertisement.Load(rv_ad, this);
             }
@@ -135,14 +135,12 @@ namespace TalroDor.Internal
 
         public bool IsReadyRV()
         {
-            var x = Advertisement.isInitialized && Advertisement.IsReady(rv_ad);
-            return x;
+            return Advertisement.isInitialized && Advertisement.IsReady(rv_ad);
         }
 
         public bool ISReadyFS()
         {
-            var x = Advertisement.isInitialized && Advertisement.IsReady(fs_ad);
-            return x;
+            return Advertisement.isInitialized && Advertisement.IsReady(fs_ad);
         }
 
         public void ShowRV(Action<bool> _OnSuccess)
@@ -155,7 +153,7 @@ namespace TalroDor.Internal
         public void LoadInterstitial()
         {
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant == AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant == AdsVariants.AB_WITH_ADS)
             {
                 Advertisement.Load(fs_ad, this);
             }
@@ -170,7 +168,7 @@ namespace TalroDor.Internal
         public void LoadBanner()
         {
             string AdsVariant = AdsVariants.Get();
-            if (AdsVariant == AdsVariants.AB_WITHET_ADS)
+            if (AdsVariant == AdsVariants.AB_WITH_ADS)
             {
                 var options = new BannerLoadOptions
                 {

@@ -18,19 +18,17 @@ namespace TalroDor.Internal
         {
             get
             {
-                bool a = vibrationEnabled;
-                return a;
+                return vibrationEnabled;
             }
         }
         public static bool canHapticLONG
         {
             get
             {
-                bool a = vibrationEnabled;
-                return a;
+                return vibrationEnabled;
             }
         }
-        public static float hapticCap = 0.02f;
+        public static float hapticCap = hapticCapDefault;
         public const float hapticCapDefault = 0.02f;
 
         public static void Failure()
