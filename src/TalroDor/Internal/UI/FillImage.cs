@@ -30,11 +30,11 @@ namespace TalroDor.Internal.UI
 			{
 				anchoredPositionX = AALocalizationManager.Translate("X-35-H");
 			}
-			else if (currentLevel < 0x64)
+			else if (currentLevel < 100)
 			{
 				anchoredPositionX = AALocalizationManager.Translate("X-41-H");
 			}
-			else if (currentLevel < 0x3E8)
+			else if (currentLevel < 1000)
 			{
 				anchoredPositionX = AALocalizationManager.Translate("X-47-H");
 			}
@@ -49,11 +49,11 @@ namespace TalroDor.Internal.UI
 			{
 				anchoredPositionX2 = AALocalizationManager.Translate("X-35-H");
 			}
-			else if (currentLevel + 1 < 0x64)
+			else if (currentLevel + 1 < 100)
 			{
 				anchoredPositionX2 = AALocalizationManager.Translate("X-41-H");
 			}
-			else if (currentLevel + 1 < 0x3E8)
+			else if (currentLevel + 1 < 1000)
 			{
 				anchoredPositionX2 = AALocalizationManager.Translate("X-47-H");
 			}
