@@ -44,25 +44,25 @@ namespace TalroDor.Internal.UI
 			}
 			// The next-level label is measured on its own because it can have one more digit. For
 			// example, current level 99 uses "X-41-H", while next level 100 uses "X-47-H".
-			string anchoredPositionX2;
+			string nextLevelAnchoredPositionX;
 			if (currentLevel + 1 < 10)
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-35-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-35-H");
 			}
 			else if (currentLevel + 1 < 100)
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-41-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-41-H");
 			}
 			else if (currentLevel + 1 < 1000)
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-47-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-47-H");
 			}
 			else
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-54-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-54-H");
 			}
 			AAExtensions.SetAnchoredPositionX(this.textCurrentLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX));
-			AAExtensions.SetAnchoredPositionX(this.textNextLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX2));
+			AAExtensions.SetAnchoredPositionX(this.textNextLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(nextLevelAnchoredPositionX));
 		}
 
 		public override void Init(int currentLevel, int steps = 0)
