@@ -189,19 +189,18 @@ namespace TalroDor.Internal.UI
 
 		public override void OnLevelCompleted(int level, bool success, int score)
 		{
-			bool isCentered = this.isCentered;
 			// forceFillImageProgressionToOneWhenSuccess must be assigned in the inspector. When it
 			// is true, the bar is set to an absolute value instead of being moved by a step.
-			bool flag = this.forceFillImageProgressionToOneWhenSuccess.value;
+			bool forceToOne = this.forceFillImageProgressionToOneWhenSuccess.value;
 			// Colours are refreshed before the progression changes.
 			this.SetColorSuccess();
 			if (success)
 			{
-				bool flag2;
+				bool blink;
 				if (isCentered)
 				{
-					flag2 = this.progressBarSettings.blinkWhenCenteredAndCompletedOnSuccess;
-					if (flag)
+					blink = this.progressBarSettings.blinkWhenCenteredAndCompletedOnSuccess;
+					if (forceToOne)
 					{
 						// For example, an extra of 0.2 sets the progression to 1.2, which also
 						// turns Looping on for a centered bar.
@@ -214,8 +213,8 @@ namespace TalroDor.Internal.UI
 				}
 				else
 				{
-					flag2 = this.progressBarSettings.blinkWhenUncenteredAndCompleted;
-					if (flag)
+					blink = this.progressBarSettings.blinkWhenUncenteredAndCompleted;
+					if (forceToOne)
 					{
 						this.ForceProgression(1f + MenuManagerSettings.instance.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
 					}
@@ -224,7 +223,7 @@ namespace TalroDor.Internal.UI
 						this.Increment(MenuManagerSettings.instance.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
 					}
 				}
-				if (flag2)
+				if (blink)
 				{
 					DOTween.Sequence().PrependInterval(0.7f).OnStart(delegate
 					{
@@ -236,7 +235,7 @@ namespace TalroDor.Internal.UI
 			{
 				// On failure the bar is either reset to 0 or lowered by levelProgress. The fail
 				// feedback plays in both cases.
-				if (flag)
+				if (forceToOne)
 				{
 					this.ForceProgression(0);
 				}
