@@ -253,48 +253,48 @@ namespace TalroDor.Internal.UI
 		/// </summary>
 		public void SetColorSuccess()
 		{
-			UnityEngine.Color color = this.imageFillWhenSuccess.color;
-			UnityEngine.Color color2 = this.fillImage.color;
+			UnityEngine.Color successColor = this.imageFillWhenSuccess.color;
+			UnityEngine.Color fillColor = this.fillImage.color;
 			// imageFillsBackground must hold at least one element.
-			UnityEngine.Color color3 = this.imageFillsBackground[0].color;
-			UnityEngine.Color color4 = this.fillBackground.color;
-			bool flag;
-			bool flag2;
+			UnityEngine.Color firstBackgroundColor = this.imageFillsBackground[0].color;
+			UnityEngine.Color fillBackgroundColor = this.fillBackground.color;
+			bool colorRounds;
+			bool colorFills;
 			if (this.isCentered)
 			{
-				flag = this.progressBarSettings.colorFillImageRoundWhenCentered;
-				flag2 = this.progressBarSettings.colorFillImageWhenCentered;
+				colorRounds = this.progressBarSettings.colorFillImageRoundWhenCentered;
+				colorFills = this.progressBarSettings.colorFillImageWhenCentered;
 			}
 			else
 			{
-				flag = this.progressBarSettings.colorFillImageRoundWhenUnCentered;
-				flag2 = this.progressBarSettings.colorFillImageWhenUnCentered;
+				colorRounds = this.progressBarSettings.colorFillImageRoundWhenUnCentered;
+				colorFills = this.progressBarSettings.colorFillImageWhenUnCentered;
 			}
-			if (flag)
+			if (colorRounds)
 			{
-				this.imageRoundLeft.color = color2;
-				this.imageRoundRight.color = color2;
+				this.imageRoundLeft.color = fillColor;
+				this.imageRoundRight.color = fillColor;
 			}
 			else
 			{
-				this.imageRoundLeft.color = color;
-				this.imageRoundRight.color = color;
+				this.imageRoundLeft.color = successColor;
+				this.imageRoundRight.color = successColor;
 			}
-			if (flag2)
+			if (colorFills)
 			{
-				this.imageFillWhenSuccess.color = color2;
-				foreach (object obj in this.imageFillsBackground)
+				this.imageFillWhenSuccess.color = fillColor;
+				foreach (Image image in this.imageFillsBackground)
 				{
-					((Image)obj).color = color4;
+					image.color = fillBackgroundColor;
 				}
 				return;
 			}
 			// With fill colouring off, imageFillWhenSuccess keeps its own colour and every
 			// background takes the first background's colour.
-			this.imageFillWhenSuccess.color = color;
-			foreach (object obj2 in this.imageFillsBackground)
+			this.imageFillWhenSuccess.color = successColor;
+			foreach (Image image in this.imageFillsBackground)
 			{
-				((Image)obj2).color = color3;
+				image.color = firstBackgroundColor;
 			}
 		}
 
