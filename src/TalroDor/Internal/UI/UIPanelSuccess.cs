@@ -116,10 +116,8 @@ namespace TalroDor.Internal.UI {
 
         public override void DoAnimPanel()
         {
-            double timeCounter = 5.0f;
-
             DOVirtual.DelayedCall(
-                (float)timeCounter, () => GameManager.Instance.ReloadLevel())
+                5f, () => GameManager.Instance.ReloadLevel())
                 .SetUpdate(true);
         }
 
