@@ -454,9 +454,8 @@ namespace TalroDor.Internal.UI
             // _alreadyShown. At 1.77 s hide the stars panel.
             var panelParent = starsPanel.transform;
             var scale = 0.6f;
-            float aaa = 0.12f;
 
-            DOVirtual.DelayedCall(aaa, () =>
+            DOVirtual.DelayedCall(0.12f, () =>
             {
                 // Completes any running tweens on the panel first, so scale and rotation start
                 // from their end values.
