@@ -566,9 +566,7 @@ namespace TalroDor.Internal.UI
             // The next-level button is enabled even when the tourney countdown returns early. In
             // that case the lose banner is not played.
             buttonNextLevel.gameObject.SetActive(true);
-            var localScale = transform.localScale;
-            localScale = Vector3.one;
-            transform.localScale = localScale;
+            transform.localScale = Vector3.one;
 
             if (TourneyEventManager.instance.displayTourneyCountDown)
             {
