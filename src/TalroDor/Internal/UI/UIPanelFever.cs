@@ -111,9 +111,9 @@ namespace TalroDor.Internal.UI
 			OnUpdate();
 		}
 
-		public void OnLevelCompleted( int i , bool b, int j )
+		public void OnLevelCompleted( int level , bool success, int score )
 		{
-			if( b )
+			if( success )
 			{
 				DOTween.Kill( imageFill );
 				DOTween.Kill( imageBorder );

@@ -627,9 +627,9 @@ namespace TalroDor.Internal.UI
         /// <summary>
         /// The success flag picks OnSuccess or OnGameOver; the level and score are not used here.
         /// </summary>
-        public void OnLevelCompleted(int i, bool b, int j)
+        public void OnLevelCompleted(int level, bool success, int score)
         {
-            if (b)
+            if (success)
                 OnSuccess();
             else
                 OnGameOver();
