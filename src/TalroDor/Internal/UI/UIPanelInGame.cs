@@ -176,7 +176,7 @@ namespace TalroDor.Internal.UI
         /// Only the first gesture is handled. After that, touches are ignored until
         /// BlockTouchScreen(false) is called. Touches that begin over UI are skipped.
         /// </summary>
-        void LeanTouchOnOnFingerUpdate(Gesture obj)
+        void LeanTouchOnOnFingerUpdate(Gesture gesture)
         {
             if (blockTouchScreen == false)
             {
@@ -185,7 +185,7 @@ namespace TalroDor.Internal.UI
                 {
                     _PointerEventData = new PointerEventData(_EventSystem);
 
-                    _PointerEventData.position = obj.startPosition;
+                    _PointerEventData.position = gesture.startPosition;
 
                     // One list is shared by all raycasters and never cleared, so the count also
                     // includes hits from earlier raycasters. On_TouchStart can run once per
@@ -200,7 +200,7 @@ namespace TalroDor.Internal.UI
                             // The current finger position is then raycast into the same list.
                             if (results.Count <= 1)
                             {
-                                _PointerEventData.position = obj.position;
+                                _PointerEventData.position = gesture.position;
                                 g.Raycast(_PointerEventData, results);
                                 On_TouchStart();
                             }
