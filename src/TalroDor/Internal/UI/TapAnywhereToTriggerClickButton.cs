@@ -80,10 +80,10 @@ namespace TalroDor.Internal.UI
             
         }
 
-        private void LeanTouchOnOnFingerUpdate(Gesture obj)
+        private void LeanTouchOnOnFingerUpdate(Gesture gesture)
         {
             // Only gestures with no finger or no picked object trigger the click.
-            if (obj.fingerIndex == -1 || obj.pickedObject == null)
+            if (gesture.fingerIndex == -1 || gesture.pickedObject == null)
             {
                 SimulateClick();
             }
