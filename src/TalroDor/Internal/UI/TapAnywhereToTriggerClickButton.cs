@@ -66,13 +66,13 @@ namespace TalroDor.Internal.UI
                 {
                     _PointerEventData = new PointerEventData(_EventSystem);
                     _PointerEventData.position = Input.touches[0].position;
-                    List<RaycastResult> results2 = new List<RaycastResult>();
+                    List<RaycastResult> touchResults = new List<RaycastResult>();
                     for (int i = 0; i < graphicRaycasters.Length; i++)
                     {
-                        graphicRaycasters[i].Raycast(_PointerEventData, results2);
+                        graphicRaycasters[i].Raycast(_PointerEventData, touchResults);
                     }
 
-                    if (results2.Count > 0)
+                    if (touchResults.Count > 0)
                         button.onClick?.Invoke();
 
                 }
