@@ -102,7 +102,7 @@ namespace TalroDor.Internal.UI
             coin?.OnTotalChanged += OnTotalCoinsUpdated;
         }
 
-        private void ONRvAvailable(bool obj)
+        private void ONRvAvailable(bool available)
         {
             UpdateButtonDatas();
         }
