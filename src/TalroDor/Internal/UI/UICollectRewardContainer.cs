@@ -127,9 +127,7 @@ namespace TalroDor.Internal.UI
         private void DOAnimCoinsUI()
         {
             // The label shows the reward that Claim pays.
-            int num = settings.coinsReward;
-
-            textCountCoins.text = System.Convert.ToString(num);
+            textCountCoins.text = System.Convert.ToString(settings.coinsReward);
         }
 
         private void LoadNextLevel()
