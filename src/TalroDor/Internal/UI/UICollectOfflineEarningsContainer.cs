@@ -199,9 +199,8 @@ namespace TalroDor.Internal.UI
             {
                 Debug.LogError("OnClaimX5");
                 // Pays five times the coins earned.
-                var val = totalCoinsEarned * 5;
                 RewardManagerSettings.instance.currency.ForceAdd(
-                    (int)val);
+                    totalCoinsEarned * 5);
 
                 _hidden = true;
                 DOAnimCoinsUI();
