@@ -236,8 +236,7 @@ namespace TalroDor.Internal.UI
         private void DisableAllButtons()
         {
             // Blocks raycasts on this panel's CanvasGroups, so no second claim lands before closing.
-            var e = GetComponentsInChildren<CanvasGroup>();
-            foreach (var element in e)
+            foreach (var element in GetComponentsInChildren<CanvasGroup>())
             {
                 DisableButton(element);
             }
