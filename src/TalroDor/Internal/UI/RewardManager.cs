@@ -93,7 +93,7 @@ namespace TalroDor.Internal.UI
 				callback?.Invoke();
 				return;
 			}
-			m.f = (float) m.total / m.loop;
+			m.coinShare = (float) m.total / m.loop;
 			for (int d = 0; d < m.loop; d++)
 			{
 				var coin = m.coinUIspawned.Find(c => !c.gameObject.activeSelf);
@@ -142,7 +142,7 @@ namespace TalroDor.Internal.UI
 			callbackCount++;
 			if (addToCurrency)
 			{
-				coinUiParent.AddCoin(Mathf.RoundToInt(f * callbackCount) - Mathf.RoundToInt(f * (callbackCount - 1)));
+				coinUiParent.AddCoin(Mathf.RoundToInt(coinShare * callbackCount) - Mathf.RoundToInt(coinShare * (callbackCount - 1)));
 			}
 			coinDestination.DOKill(true);
 			coinDestination.DOPunchScale(Vector3.one * 0.2f, 0.2f).SetUpdate(dotweenIndependantTimeScale);
@@ -252,7 +252,7 @@ namespace TalroDor.Internal.UI
 		/// </summary>
 		private const int loopCoinsEarnDivide = 50;
 
-		private float f;
+		private float coinShare;
 
 		private int loop;
 
