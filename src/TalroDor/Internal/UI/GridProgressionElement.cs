@@ -39,12 +39,12 @@ namespace TalroDor.Internal.UI
 			GridProgression gridProgression = base.transform.GetComponentInParent<GridProgression>();
 			Editor_Evt.RegisterEvent("ExplicitelyChanged", delegate(string c1, string c2)
 			{
-				Color color;
-				Color color2;
-				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorUnlockedDefault, out color);
-				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorLockedDefault, out color2);
-				this.imageFillLOCKED.color = color2;
-				this.imageBorderUNLOCKED.color = color;
+				Color unlockedColor;
+				Color lockedColor;
+				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorUnlockedDefault, out unlockedColor);
+				ColorUtility.TryParseHtmlString(MenuManagerSettings.instance.progressBarGridSettings.colorLockedDefault, out lockedColor);
+				this.imageFillLOCKED.color = lockedColor;
+				this.imageBorderUNLOCKED.color = unlockedColor;
 			});
 			// Without a GridProgression parent, the marker always takes the default state.
 			if (gridProgression == null || base.transform.GetSiblingIndex() != gridProgression.levelSelected)
