@@ -106,7 +106,7 @@ namespace TalroDor.Internal.UI
             // This clamps the parameter, which shadows the field, so the fill never drops below 0.
             currentProgressionInt = currentProgressionInt > steps ? steps : currentProgressionInt;
 
-            var progression = (float)currentProgressionInt / (float)steps;
+            var progression = (float)currentProgressionInt / steps;
 
             fillImage.fillAmount = 1f - progression;
 
