@@ -111,7 +111,6 @@ namespace TalroDor.Internal.Settings
         public virtual void PrepareListLevels(LevelList _LevelListSO)
         {
             var loadedLevels = new List<UILevelDataSO>();
-            List<String> _temp;
             List<string> levelNames;
             _tutoLevelsPath = new List<string>(_LevelListSO._tutoLevelsPath);
             _levelsPath = new List<string>(_LevelListSO._levelsPath);
@@ -140,12 +139,10 @@ namespace TalroDor.Internal.Settings
                 loadedLevels.Add(level);
             }
 
-            _temp = _levelsPath;
-
             levelNames = new List<string>();
             if (TUTO_LEVEL.value == false && (CurrentLevel.Get() == 2 && SceneManager.GetActiveScene().name == LevelManager.DailyChallengeId) == false)
             {
-                foreach (var item in _temp)
+                foreach (var item in _levelsPath)
                 {
                     Resources.UnloadAsset(Resources.Load(item));
                     levelNames.Add(item);
@@ -159,13 +156,13 @@ namespace TalroDor.Internal.Settings
                         _bonusLevelsPath.Clear();
                     }
 
-                    if (_temp.Count > 0)
-                        _temp.RemoveAt(0);
+                    if (_levelsPath.Count > 0)
+                        _levelsPath.RemoveAt(0);
                     List<String> List = new List<string>(levelNames);
                     List.AddRange(levelNames);
                     foreach (var item in List)
                     {
-                        _temp.Add(item);
+                        _levelsPath.Add(item);
                     }
 
                     levelNames.Clear();
