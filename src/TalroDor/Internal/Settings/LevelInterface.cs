@@ -158,9 +158,9 @@ namespace TalroDor.Internal.Settings
 
                     if (_levelsPath.Count > 0)
                         _levelsPath.RemoveAt(0);
-                    List<String> List = new List<string>(levelNames);
-                    List.AddRange(levelNames);
-                    foreach (var item in List)
+                    List<String> doubledLevelNames = new List<string>(levelNames);
+                    doubledLevelNames.AddRange(levelNames);
+                    foreach (var item in doubledLevelNames)
                     {
                         _levelsPath.Add(item);
                     }
