@@ -30,11 +30,11 @@ namespace TalroDor.Internal.UI
 			{
 				anchoredPositionX = AALocalizationManager.Translate("X-35-H");
 			}
-			else if (currentLevel < 0x64)
+			else if (currentLevel < 100)
 			{
 				anchoredPositionX = AALocalizationManager.Translate("X-41-H");
 			}
-			else if (currentLevel < 0x3E8)
+			else if (currentLevel < 1000)
 			{
 				anchoredPositionX = AALocalizationManager.Translate("X-47-H");
 			}
@@ -44,25 +44,25 @@ namespace TalroDor.Internal.UI
 			}
 			// The next-level label is measured on its own because it can have one more digit. For
 			// example, current level 99 uses "X-41-H", while next level 100 uses "X-47-H".
-			string anchoredPositionX2;
+			string nextLevelAnchoredPositionX;
 			if (currentLevel + 1 < 10)
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-35-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-35-H");
 			}
-			else if (currentLevel + 1 < 0x64)
+			else if (currentLevel + 1 < 100)
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-41-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-41-H");
 			}
-			else if (currentLevel + 1 < 0x3E8)
+			else if (currentLevel + 1 < 1000)
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-47-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-47-H");
 			}
 			else
 			{
-				anchoredPositionX2 = AALocalizationManager.Translate("X-54-H");
+				nextLevelAnchoredPositionX = AALocalizationManager.Translate("X-54-H");
 			}
 			AAExtensions.SetAnchoredPositionX(this.textCurrentLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX));
-			AAExtensions.SetAnchoredPositionX(this.textNextLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(anchoredPositionX2));
+			AAExtensions.SetAnchoredPositionX(this.textNextLevel.GetComponent<RectTransform>(), (float)Convert.ToDouble(nextLevelAnchoredPositionX));
 		}
 
 		public override void Init(int currentLevel, int steps = 0)
@@ -189,19 +189,18 @@ namespace TalroDor.Internal.UI
 
 		public override void OnLevelCompleted(int level, bool success, int score)
 		{
-			bool isCentered = this.isCentered;
 			// forceFillImageProgressionToOneWhenSuccess must be assigned in the inspector. When it
 			// is true, the bar is set to an absolute value instead of being moved by a step.
-			bool flag = this.forceFillImageProgressionToOneWhenSuccess.value;
+			bool forceToOne = this.forceFillImageProgressionToOneWhenSuccess.value;
 			// Colours are refreshed before the progression changes.
 			this.SetColorSuccess();
 			if (success)
 			{
-				bool flag2;
+				bool blink;
 				if (isCentered)
 				{
-					flag2 = this.progressBarSettings.blinkWhenCenteredAndCompletedOnSuccess;
-					if (flag)
+					blink = this.progressBarSettings.blinkWhenCenteredAndCompletedOnSuccess;
+					if (forceToOne)
 					{
 						// For example, an extra of 0.2 sets the progression to 1.2, which also
 						// turns Looping on for a centered bar.
@@ -214,8 +213,8 @@ namespace TalroDor.Internal.UI
 				}
 				else
 				{
-					flag2 = this.progressBarSettings.blinkWhenUncenteredAndCompleted;
-					if (flag)
+					blink = this.progressBarSettings.blinkWhenUncenteredAndCompleted;
+					if (forceToOne)
 					{
 						this.ForceProgression(1f + MenuManagerSettings.instance.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
 					}
@@ -224,7 +223,7 @@ namespace TalroDor.Internal.UI
 						this.Increment(MenuManagerSettings.instance.progressBarSettings.blinkWhenUncenteredAndCompletedFillImageProgression);
 					}
 				}
-				if (flag2)
+				if (blink)
 				{
 					DOTween.Sequence().PrependInterval(0.7f).OnStart(delegate
 					{
@@ -236,7 +235,7 @@ namespace TalroDor.Internal.UI
 			{
 				// On failure the bar is either reset to 0 or lowered by levelProgress. The fail
 				// feedback plays in both cases.
-				if (flag)
+				if (forceToOne)
 				{
 					this.ForceProgression(0);
 				}
@@ -254,48 +253,48 @@ namespace TalroDor.Internal.UI
 		/// </summary>
 		public void SetColorSuccess()
 		{
-			UnityEngine.Color color = this.imageFillWhenSuccess.color;
-			UnityEngine.Color color2 = this.fillImage.color;
+			UnityEngine.Color successColor = this.imageFillWhenSuccess.color;
+			UnityEngine.Color fillColor = this.fillImage.color;
 			// imageFillsBackground must hold at least one element.
-			UnityEngine.Color color3 = this.imageFillsBackground[0].color;
-			UnityEngine.Color color4 = this.fillBackground.color;
-			bool flag;
-			bool flag2;
+			UnityEngine.Color firstBackgroundColor = this.imageFillsBackground[0].color;
+			UnityEngine.Color fillBackgroundColor = this.fillBackground.color;
+			bool colorRounds;
+			bool colorFills;
 			if (this.isCentered)
 			{
-				flag = this.progressBarSettings.colorFillImageRoundWhenCentered;
-				flag2 = this.progressBarSettings.colorFillImageWhenCentered;
+				colorRounds = this.progressBarSettings.colorFillImageRoundWhenCentered;
+				colorFills = this.progressBarSettings.colorFillImageWhenCentered;
 			}
 			else
 			{
-				flag = this.progressBarSettings.colorFillImageRoundWhenUnCentered;
-				flag2 = this.progressBarSettings.colorFillImageWhenUnCentered;
+				colorRounds = this.progressBarSettings.colorFillImageRoundWhenUnCentered;
+				colorFills = this.progressBarSettings.colorFillImageWhenUnCentered;
 			}
-			if (flag)
+			if (colorRounds)
 			{
-				this.imageRoundLeft.color = color2;
-				this.imageRoundRight.color = color2;
+				this.imageRoundLeft.color = fillColor;
+				this.imageRoundRight.color = fillColor;
 			}
 			else
 			{
-				this.imageRoundLeft.color = color;
-				this.imageRoundRight.color = color;
+				this.imageRoundLeft.color = successColor;
+				this.imageRoundRight.color = successColor;
 			}
-			if (flag2)
+			if (colorFills)
 			{
-				this.imageFillWhenSuccess.color = color2;
-				foreach (object obj in this.imageFillsBackground)
+				this.imageFillWhenSuccess.color = fillColor;
+				foreach (Image image in this.imageFillsBackground)
 				{
-					((Image)obj).color = color4;
+					image.color = fillBackgroundColor;
 				}
 				return;
 			}
 			// With fill colouring off, imageFillWhenSuccess keeps its own colour and every
 			// background takes the first background's colour.
-			this.imageFillWhenSuccess.color = color;
-			foreach (object obj2 in this.imageFillsBackground)
+			this.imageFillWhenSuccess.color = successColor;
+			foreach (Image image in this.imageFillsBackground)
 			{
-				((Image)obj2).color = color3;
+				image.color = firstBackgroundColor;
 			}
 		}
 

@@ -66,13 +66,13 @@ namespace TalroDor.Internal.UI
                 {
                     _PointerEventData = new PointerEventData(_EventSystem);
                     _PointerEventData.position = Input.touches[0].position;
-                    List<RaycastResult> results2 = new List<RaycastResult>();
+                    List<RaycastResult> touchResults = new List<RaycastResult>();
                     for (int i = 0; i < graphicRaycasters.Length; i++)
                     {
-                        graphicRaycasters[i].Raycast(_PointerEventData, results2);
+                        graphicRaycasters[i].Raycast(_PointerEventData, touchResults);
                     }
 
-                    if (results2.Count > 0)
+                    if (touchResults.Count > 0)
                         button.onClick?.Invoke();
 
                 }
@@ -80,10 +80,10 @@ namespace TalroDor.Internal.UI
             
         }
 
-        private void LeanTouchOnOnFingerUpdate(Gesture obj)
+        private void LeanTouchOnOnFingerUpdate(Gesture gesture)
         {
             // Only gestures with no finger or no picked object trigger the click.
-            if (obj.fingerIndex == -1 || obj.pickedObject == null)
+            if (gesture.fingerIndex == -1 || gesture.pickedObject == null)
             {
                 SimulateClick();
             }

@@ -199,9 +199,8 @@ namespace TalroDor.Internal.UI
             {
                 Debug.LogError("OnClaimX5");
                 // Pays five times the coins earned.
-                var val = totalCoinsEarned * 5;
                 RewardManagerSettings.instance.currency.ForceAdd(
-                    (int)val);
+                    totalCoinsEarned * 5);
 
                 _hidden = true;
                 DOAnimCoinsUI();
@@ -237,8 +236,7 @@ namespace TalroDor.Internal.UI
         private void DisableAllButtons()
         {
             // Blocks raycasts on this panel's CanvasGroups, so no second claim lands before closing.
-            var e = GetComponentsInChildren<CanvasGroup>();
-            foreach (var element in e)
+            foreach (var element in GetComponentsInChildren<CanvasGroup>())
             {
                 DisableButton(element);
             }

@@ -176,7 +176,7 @@ namespace TalroDor.Internal.UI
         /// Only the first gesture is handled. After that, touches are ignored until
         /// BlockTouchScreen(false) is called. Touches that begin over UI are skipped.
         /// </summary>
-        void LeanTouchOnOnFingerUpdate(Gesture obj)
+        void LeanTouchOnOnFingerUpdate(Gesture gesture)
         {
             if (blockTouchScreen == false)
             {
@@ -185,7 +185,7 @@ namespace TalroDor.Internal.UI
                 {
                     _PointerEventData = new PointerEventData(_EventSystem);
 
-                    _PointerEventData.position = obj.startPosition;
+                    _PointerEventData.position = gesture.startPosition;
 
                     // One list is shared by all raycasters and never cleared, so the count also
                     // includes hits from earlier raycasters. On_TouchStart can run once per
@@ -200,7 +200,7 @@ namespace TalroDor.Internal.UI
                             // The current finger position is then raycast into the same list.
                             if (results.Count <= 1)
                             {
-                                _PointerEventData.position = obj.position;
+                                _PointerEventData.position = gesture.position;
                                 g.Raycast(_PointerEventData, results);
                                 On_TouchStart();
                             }
@@ -454,9 +454,8 @@ namespace TalroDor.Internal.UI
             // _alreadyShown. At 1.77 s hide the stars panel.
             var panelParent = starsPanel.transform;
             var scale = 0.6f;
-            float aaa = 0.12f;
 
-            DOVirtual.DelayedCall(aaa, () =>
+            DOVirtual.DelayedCall(0.12f, () =>
             {
                 // Completes any running tweens on the panel first, so scale and rotation start
                 // from their end values.
@@ -567,9 +566,7 @@ namespace TalroDor.Internal.UI
             // The next-level button is enabled even when the tourney countdown returns early. In
             // that case the lose banner is not played.
             buttonNextLevel.gameObject.SetActive(true);
-            var localScale = transform.localScale;
-            localScale = Vector3.one;
-            transform.localScale = localScale;
+            transform.localScale = Vector3.one;
 
             if (TourneyEventManager.instance.displayTourneyCountDown)
             {
@@ -630,9 +627,9 @@ namespace TalroDor.Internal.UI
         /// <summary>
         /// The success flag picks OnSuccess or OnGameOver; the level and score are not used here.
         /// </summary>
-        public void OnLevelCompleted(int i, bool b, int j)
+        public void OnLevelCompleted(int level, bool success, int score)
         {
-            if (b)
+            if (success)
                 OnSuccess();
             else
                 OnGameOver();
