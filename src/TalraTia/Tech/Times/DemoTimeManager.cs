@@ -16,7 +16,7 @@ namespace TalraTia.Tech.Times
 			delay = TimeSpan.FromSeconds(PlayerPrefs.GetFloat("DemoTimeManager_delay"));
 			var now = DateTime.Now;
 			now = now.Subtract(delay);
-			uiCountdown.Init(now, now.Clamp(TimeSpan.FromDays(1))).OnEnd2 += OnEnd;
+			uiCountdown.Init(now, now.Clamp(TimeSpan.FromDays(1))).OnEnd += OnEnd;
 			DateTimeManager.HasBeenSet = true;
 			TimeManager.Reset();
 		}

@@ -14,7 +14,7 @@ namespace TalraTia.Tech.Times
 		private TimeSpan left;
 		private bool running;
 
-		public event Action OnEnd2;
+		public event Action OnEnd;
 
 		/// <summary>
 		/// Counts down the time from start to end; a new countdown drops the end handlers of the one
@@ -23,7 +23,7 @@ namespace TalraTia.Tech.Times
 		public UICountdown Init(DateTime _start, DateTime _end)
 		{
 			left = _end - _start;
-			OnEnd2 = null;
+			OnEnd = null;
 			running = true;
 			return this;
 		}
@@ -37,7 +37,7 @@ namespace TalraTia.Tech.Times
 			{
 				left = TimeSpan.Zero;
 				running = false;
-				OnEnd2?.Invoke();
+				OnEnd?.Invoke();
 			}
 			text.text = left.ToString(@"hh\:mm\:ss");
 		}
