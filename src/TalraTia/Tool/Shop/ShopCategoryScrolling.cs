@@ -22,9 +22,8 @@ namespace TalraTia.Tool.Shop
         public void OnPageChanged(int categoryIndex, bool instant)
         {
             this._currentIndex = categoryIndex;
-            Vector2 anchoredPosition = this.CategorySelection.anchoredPosition;
             // categoryIndex must be a valid index into CategoryPositions, or this throws.
-            Vector2 anchoredPosition2 = this.CategoryPositions[categoryIndex].anchoredPosition;
+            Vector2 targetPosition = this.CategoryPositions[categoryIndex].anchoredPosition;
             // Kill any earlier slide first, or two tweens would both write anchoredPosition. A
             // killed tween reports inactive, so the click guards let input through again.
             if (this._moveTween != null)
@@ -36,11 +35,11 @@ namespace TalraTia.Tool.Shop
                 this._moveTween = DOTween.To(() => this.CategorySelection.anchoredPosition, delegate (Vector2 x)
                 {
                     this.CategorySelection.anchoredPosition = x;
-                }, anchoredPosition2, 0.3f);
+                }, targetPosition, 0.3f);
             }
             else
             {
-                this.CategorySelection.anchoredPosition = anchoredPosition2;
+                this.CategorySelection.anchoredPosition = targetPosition;
             }
             for (int i = 0; i < this.CategoryTexts.Count; i++)
             {
@@ -77,12 +76,10 @@ namespace TalraTia.Tool.Shop
             {
                 return;
             }
-            List<TextMeshProUGUI> categoryTexts = this.CategoryTexts;
-            int currentIndex = this._currentIndex;
-            int count = categoryTexts.Count;
+            int count = this.CategoryTexts.Count;
             // Clamp at the last category, counted from CategoryTexts, so CategoryPositions needs
             // at least as many entries.
-            this.OnPageChanged((currentIndex + 1 < count) ? (this._currentIndex + 1) : (count - 1), false);
+            this.OnPageChanged((this._currentIndex + 1 < count) ? (this._currentIndex + 1) : (count - 1), false);
         }
 
         public void OnCategoryClicked(int index)
