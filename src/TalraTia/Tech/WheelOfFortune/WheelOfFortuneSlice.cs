@@ -165,11 +165,9 @@ namespace TalraTia.Tech.WheelOfFortune
         public void StartFadeInOut()
         {
             // Stops the previous fade so two coroutines never drive the same alpha.
-            Coroutine MemorizeFadeInOutCoroutine = FadeInOutCoroutine;
-
-            if (MemorizeFadeInOutCoroutine != null)
+            if (FadeInOutCoroutine != null)
             {
-                StopCoroutine(MemorizeFadeInOutCoroutine);
+                StopCoroutine(FadeInOutCoroutine);
             }
 
             ResetOverlay();
