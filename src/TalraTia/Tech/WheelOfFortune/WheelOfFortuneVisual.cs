@@ -161,11 +161,9 @@ namespace TalraTia.Tech.WheelOfFortune
 
         public void Play(Reward reward)
         {
-            var rewardsCount = Root<WheelOfFortune>().Rewards.Count;
             var index = Root<WheelOfFortune>().Rewards.FindIndex(r => r.id == reward.id);
             // Twenty full turns plus the middle of the reward's slice. For example, 8 rewards at
             // index 3 give 45 degrees per slice, so 7200 + 157.5, and the wheel rests at 157.5 degrees.
-            var rot = 360 / rewardsCount;
             completeRotation = startingAngle + 360f * 20f + slices[index].MedianAngle;
             // Stops a running spin so two timers never drive the same transforms.
             timer?.Stop();
