@@ -37,21 +37,21 @@ namespace TalraTia.Tool.Shop
 			if (this.line == 0 || this.column == 0) return;
 
 			// Grid aspect ratio as columns over lines, e.g. 4 columns by 2 lines gives 2.
-			float f = this.column / (this.line * 1f);
+			float gridRatio = this.column / (this.line * 1f);
 
 			// Height limits the cells when the container is wider than the grid ratio, otherwise
-			// width does. E.g. a 1000x300 container with f = 2 gives 150x150 cells.
-			if (f < this.containerRectTransform.rect.width / this.containerRectTransform.rect.height)
+			// width does. E.g. a 1000x300 container with gridRatio = 2 gives 150x150 cells.
+			if (gridRatio < this.containerRectTransform.rect.width / this.containerRectTransform.rect.height)
 			{
 				this.gridLayoutGroup.cellSize = new Vector2(
-						this.containerRectTransform.rect.height * f / this.column,
+						this.containerRectTransform.rect.height * gridRatio / this.column,
 						this.containerRectTransform.rect.height / this.line);
 			}
 			else
 			{
 				this.gridLayoutGroup.cellSize = new Vector2(
 						this.containerRectTransform.rect.width / this.column,
-						this.containerRectTransform.rect.width / f / this.line);
+						this.containerRectTransform.rect.width / gridRatio / this.line);
 			}
 		}
 	}
