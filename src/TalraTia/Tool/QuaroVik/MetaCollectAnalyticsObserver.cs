@@ -16,16 +16,16 @@ namespace TalraTia.Tool.QuaroVik
 		{
 			// The cast relies on IsCandidate having matched IMetaCollectorAnalytics; any other type
 			// throws here.
-			IMetaCollectorAnalytics metaOpen = (IMetaCollectorAnalytics)observable;
-			metaOpen.packCollected += OnPackCollected;
-			metaOpen.itemCollected += OnItemCollected;
+			IMetaCollectorAnalytics metaCollector = (IMetaCollectorAnalytics)observable;
+			metaCollector.packCollected += OnPackCollected;
+			metaCollector.itemCollected += OnItemCollected;
 		}
 
 		public override void Unbind(IAnalyticsObservable observable)
 		{
-			IMetaCollectorAnalytics metaOpen = (IMetaCollectorAnalytics)observable;
-			metaOpen.packCollected -= OnPackCollected;
-			metaOpen.itemCollected -= OnItemCollected;
+			IMetaCollectorAnalytics metaCollector = (IMetaCollectorAnalytics)observable;
+			metaCollector.packCollected -= OnPackCollected;
+			metaCollector.itemCollected -= OnItemCollected;
 		}
 
 		private void OnPackCollected(Pack pack, string _moduleName)
