@@ -58,9 +58,9 @@ namespace TalraTia.Tool.Shop
         /// <summary>
         /// A video watched to the end gives the element's item; otherwise nothing is given.
         /// </summary>
-        void OnComplete(bool _onComplete)
+        void OnComplete(bool _watched)
         {
-            if (_onComplete)
+            if (_watched)
                 GetComponentInParent<PaymentPicker>().Pick();
             UpdateInteractivity();
         }
