@@ -21,7 +21,7 @@ namespace TalraTia.Tech.ChestRoom
         /// Both counters live in PlayerPrefs, so they survive restarts and read as 0 until first
         /// written.
         /// </summary>
-        private int _lastCollectedKey
+        private int _lastCollectedKeyLevel
         {
             get => PlayerPrefs.GetInt(LAST_COLLECTED_KEY_LEVEL, 0);
             set { PlayerPrefs.SetInt(LAST_COLLECTED_KEY_LEVEL, value); }
@@ -46,7 +46,7 @@ namespace TalraTia.Tech.ChestRoom
         {
             // Example: with KeysNeededToOpen 3 and the last key at level 4, a key spawns again
             // from level 7.
-            return currentLevel - _lastCollectedKey >= LevelsToWait;
+            return currentLevel - _lastCollectedKeyLevel >= LevelsToWait;
         }
 
         public bool HasEnoughKey()
@@ -57,7 +57,7 @@ namespace TalraTia.Tech.ChestRoom
         public void ComputeKeyCollected(int currentLevel)
         {
             // The level is recorded even when the count is already at the cap.
-            _lastCollectedKey = currentLevel;
+            _lastCollectedKeyLevel = currentLevel;
             int amountKeyCollected = _keysCount + 1;
             // The stored count never exceeds KeysNeededToOpen; keys beyond it are dropped.
             if (amountKeyCollected > KeysNeededToOpen)
