@@ -4,7 +4,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     public class ExtendedPrimitive : UnityEngine.MonoBehaviour { }
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     public static class GizmosExtension
     {

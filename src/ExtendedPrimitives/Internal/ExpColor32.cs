@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     [Serializable]
     public struct ExpColor32

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     [Serializable]
     public struct OverrideFloatParam

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     /// <summary>
     /// Holds an arc's radius, three angles, three indices and a detail count; Set takes three

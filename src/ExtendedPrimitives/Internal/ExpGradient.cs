@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     [Serializable]
     public struct ExpGradient

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     // Token: 0x0200042B RID: 1067
     public class ConnectTriangulator

@@ -3,25 +3,25 @@ using UnityEngine;
 using System.Runtime.CompilerServices;
 
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     [Serializable]
-    public struct ExpInt
+    public struct ExpBool
     {
-        private int prevValue;
+        private bool prevValue;
         /// <summary>
         /// Only Value is serialized, so prevValue does not survive a save and reload.
         /// </summary>
         [SerializeField]
-        private int Value;
-        public ExpInt(int val) 
+        private bool Value;
+        public ExpBool(bool val) 
 		{
 			prevValue = Value = val;
 		}
 		/// <summary>
 		/// isChanged then tells whether this set changed the value.
 		/// </summary>
-		public void Set(int val)
+		public void Set(bool val)
 		{
 			prevValue = Value;
 			Value = val;
@@ -34,24 +34,20 @@ namespace ExtendedPrimitives_11.Internal
 			}
 			set
 			{
-				prevValue = value ? ~Value : Value;
+				prevValue = Value ^ value;
 			}
 		}
 
-		public static implicit operator int(ExpInt i)
+		public static implicit operator bool(ExpBool i)
 		{
 			return i.Value;
 		}
 		/// <summary>
-		/// A byte holds only 0 to 255. ExpColor32 stores its channels as ExpInt.
+		/// A plain bool can be assigned directly through this conversion.
 		/// </summary>
-		public static implicit operator byte(ExpInt i)
+		public static implicit operator ExpBool(bool i)
 		{
-			return (byte) i.Value;
-		}
-		public static implicit operator ExpInt(int i)
-		{
-			return new ExpInt(i);
+			return new ExpBool(i);
 		}
 		public override string ToString()
 		{

@@ -3,25 +3,25 @@ using UnityEngine;
 using System.Runtime.CompilerServices;
 
 
-namespace ExtendedPrimitives_11.Internal
+namespace ExtendedPrimitives.Internal
 {
     [Serializable]
-    public struct ExpBool
+    public struct ExpInt
     {
-        private bool prevValue;
+        private int prevValue;
         /// <summary>
         /// Only Value is serialized, so prevValue does not survive a save and reload.
         /// </summary>
         [SerializeField]
-        private bool Value;
-        public ExpBool(bool val) 
+        private int Value;
+        public ExpInt(int val) 
 		{
 			prevValue = Value = val;
 		}
 		/// <summary>
 		/// isChanged then tells whether this set changed the value.
 		/// </summary>
-		public void Set(bool val)
+		public void Set(int val)
 		{
 			prevValue = Value;
 			Value = val;
@@ -34,20 +34,24 @@ namespace ExtendedPrimitives_11.Internal
 			}
 			set
 			{
-				prevValue = Value ^ value;
+				prevValue = value ? ~Value : Value;
 			}
 		}
 
-		public static implicit operator bool(ExpBool i)
+		public static implicit operator int(ExpInt i)
 		{
 			return i.Value;
 		}
 		/// <summary>
-		/// A plain bool can be assigned directly through this conversion.
+		/// A byte holds only 0 to 255. ExpColor32 stores its channels as ExpInt.
 		/// </summary>
-		public static implicit operator ExpBool(bool i)
+		public static implicit operator byte(ExpInt i)
 		{
-			return new ExpBool(i);
+			return (byte) i.Value;
+		}
+		public static implicit operator ExpInt(int i)
+		{
+			return new ExpInt(i);
 		}
 		public override string ToString()
 		{
