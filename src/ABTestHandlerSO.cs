@@ -77,8 +77,8 @@ public class ABTestHandlerSO : ABTestHandlerInterfaceSO
         // totalStepsToBonus changes only when GetValue reports a found value. Otherwise it keeps
         // its default or earlier value.
         settings.TryGetValue("UIStepsToUnlockRoomBonus", out ABTestRemoteSettingsValue UIStepsToUnlockRoomBonus);
-        var value3 = UIStepsToUnlockRoomBonus.GetValue(out bool foundValue3);
-        if(foundValue3) totalStepsToBonus.SetFromAAValue(value3);
+        var value = UIStepsToUnlockRoomBonus.GetValue(out bool found);
+        if(found) totalStepsToBonus.SetFromAAValue(value);
 
         AAAbtestUpdateDalmeVanTuneRemoteSettings();
     }
