@@ -61,25 +61,25 @@ public class OnlyOneEdgeModifier : ProceduralImageModifier {
 
 		Vector2 radiusRaw = new Vector2 (radius, radius);
 		// Corners not chosen by the side keep the value 1, not 0.
-		Vector4 radii2 = Vector4.one;
+		Vector4 radii = Vector4.one;
 		switch (side) {
 		case ProceduralImageEdge.Top:
-			radii2.x = radii2.w = radiusRaw.x;
+			radii.x = radii.w = radiusRaw.x;
 			break;
 		case ProceduralImageEdge.Bottom:
-			radii2.y = radii2.z = radiusRaw.x;
+			radii.y = radii.z = radiusRaw.x;
 			break;
 		case ProceduralImageEdge.Left:
-			radii2.x = radii2.y = radiusRaw.y;
+			radii.x = radii.y = radiusRaw.y;
 			break;
 		case ProceduralImageEdge.Right:
-			radii2.z = radii2.w = radiusRaw.y;
+			radii.z = radii.w = radiusRaw.y;
 			break;
 				}
-		radii2.Scale (new Vector4 (radiusAdjust.x, radiusAdjust.y, radiusAdjust.x, radiusAdjust.y));
+		radii.Scale (new Vector4 (radiusAdjust.x, radiusAdjust.y, radiusAdjust.x, radiusAdjust.y));
 
 		// Negative radii are clamped to zero.
-		return Vector4.Max (Vector4.zero, radii2);
+		return Vector4.Max (Vector4.zero, radii);
 	}
 
 }

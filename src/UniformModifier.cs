@@ -32,14 +32,14 @@ public class UniformModifier : ProceduralImageModifier {
 			return new Vector4(0, 0, 0, 0);
 		}
 
-		Vector4 radii1 = Vector4.one;
+		Vector4 maxRadii = Vector4.one;
 		Vector2 radiusRaw = new Vector2 (radius, radius);
-		Vector4 radii2 = Vector4.one;
-		radii2.x = radii2.y = radii2.z = radii2.w = radiusRaw.x;
+		Vector4 radii = Vector4.one;
+		radii.x = radii.y = radii.z = radii.w = radiusRaw.x;
 
 		float min = Mathf.Min (imageRect.width, imageRect.height);
-		// Each corner is the radius, kept between 0 and 1 by radii1, times the shorter side.
-		return Vector4.Max (Vector4.zero, Vector4.Min (radii1, radii2) * min);
+		// Each corner is the radius, kept between 0 and 1 by maxRadii, times the shorter side.
+		return Vector4.Max (Vector4.zero, Vector4.Min (maxRadii, radii) * min);
 	}
 		
 }
