@@ -20,47 +20,47 @@ public class ETCArea : MonoBehaviour{
             return;
 
         // The preset moves this area's own RectTransform, inside its canvas.
-        RectTransform parentRectTransform = GetComponent<RectTransform>();
+        RectTransform rectTransform = GetComponent<RectTransform>();
 
         // Choose, like any unlisted value, leaves the transform unchanged.
         switch (preset){
             case ETCArea.AreaPreset.TopLeft:
                 // Pivot and anchors share one corner, so anchoredPosition is the offset from it,
                 // here 33 units in from each edge.
-                parentRectTransform.pivot = new Vector2(0, 1);
-                parentRectTransform.anchorMin = new Vector2(0, 1);
-                parentRectTransform.anchorMax = new Vector2(0, 1);
-                parentRectTransform.anchoredPosition = new Vector2(33, -33);
+                rectTransform.pivot = new Vector2(0, 1);
+                rectTransform.anchorMin = new Vector2(0, 1);
+                rectTransform.anchorMax = new Vector2(0, 1);
+                rectTransform.anchoredPosition = new Vector2(33, -33);
                 // Half the screen less 50 on each axis, with integer division; on 1080x1920 that
                 // gives 490x910.
-                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+                rectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
                 break;
 
             case ETCArea.AreaPreset.TopRight:
-                parentRectTransform.pivot = new Vector2(1, 1);
-                parentRectTransform.anchorMin = new Vector2(1, 1);
-                parentRectTransform.anchorMax = new Vector2(1, 1);
+                rectTransform.pivot = new Vector2(1, 1);
+                rectTransform.anchorMin = new Vector2(1, 1);
+                rectTransform.anchorMax = new Vector2(1, 1);
                 // Negative x moves inward from the right edge and negative y moves down from the
                 // top.
-                parentRectTransform.anchoredPosition = new Vector2(-33, -33);
-                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+                rectTransform.anchoredPosition = new Vector2(-33, -33);
+                rectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
         	    break;
 
             case ETCArea.AreaPreset.BottomLeft:
-        	    parentRectTransform.pivot = new Vector2(0, 0);
-                parentRectTransform.anchorMin = new Vector2(0, 0);
-                parentRectTransform.anchorMax = new Vector2(0, 0);
+        	    rectTransform.pivot = new Vector2(0, 0);
+                rectTransform.anchorMin = new Vector2(0, 0);
+                rectTransform.anchorMax = new Vector2(0, 0);
                 // Positive values move inward from the bottom-left corner.
-                parentRectTransform.anchoredPosition = new Vector2(33, 33);
-                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+                rectTransform.anchoredPosition = new Vector2(33, 33);
+                rectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
                 break;
 
             case ETCArea.AreaPreset.BottomRight:
-        	    parentRectTransform.pivot = new Vector2(1, 0);
-                parentRectTransform.anchorMin = new Vector2(1, 0);
-                parentRectTransform.anchorMax = new Vector2(1, 0);
-                parentRectTransform.anchoredPosition = new Vector2(-33, 33);
-                parentRectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
+        	    rectTransform.pivot = new Vector2(1, 0);
+                rectTransform.anchorMin = new Vector2(1, 0);
+                rectTransform.anchorMax = new Vector2(1, 0);
+                rectTransform.anchoredPosition = new Vector2(-33, 33);
+                rectTransform.sizeDelta = new Vector2(Screen.width/2 - 50, Screen.height/2 - 50);
                 break;
         }
     }
