@@ -37,7 +37,7 @@ public class ConstantRotation : MonoBehaviour
     /// <summary>
     /// Each fixed tick turns the object by rotSpeed degrees around z while it rotates.
     /// </summary>
-    public void ONFixedUpdate(bool b)
+    public void ONFixedUpdate(bool gameHasStarted)
     {
         if (rot)
             transform.Rotate(0, 0, rotSpeed);
