@@ -286,11 +286,9 @@ namespace Dalmevan.Meta
             if (_config.NeedInteractionCanvasEnd)
                 SetInteractionCanvasActive(false, _config.InteractionCanvasEndDelay);
 
-            var task = Task.WhenAll(_layout.EndTransitionAsync());
-            await task;
+            await Task.WhenAll(_layout.EndTransitionAsync());
 
-            task = Task.WhenAll(Task.Delay(TimeSpan.FromSeconds(_config.DelayBeforeInvokingPostFeedback)));
-            await task;
+            await Task.WhenAll(Task.Delay(TimeSpan.FromSeconds(_config.DelayBeforeInvokingPostFeedback)));
             
             LeaderboardHideFeedback();
             new LeaderboardAnalytics().SendHideLeaderboardEvent();
