@@ -170,7 +170,7 @@ namespace Dalmevan.Meta
 				// The sound lasts the whole step plus 0.1 s. For example, 0.5 s of animation and
 				// 1.0 s of display give 1.6 s.
 				SoundManager.PlayFX(soundType);
-				AATools.DelayAction((float) (animationDuration + showDuration + 0.1f), () => SoundManager.StopFX(soundType));
+				AATools.DelayAction(animationDuration + showDuration + 0.1f, () => SoundManager.StopFX(soundType));
 				_analytics.OnBeforeRankAnimationSetup(animationDuration + showDuration);
 				IsAnimating = true;
 				await _layoutAnimation.Animate(rankTarget, animationDuration, showDuration);

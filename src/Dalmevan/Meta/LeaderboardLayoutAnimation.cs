@@ -158,7 +158,7 @@ namespace Dalmevan.Meta
                 // Subtracting moveTimer measures progress from where the slide left the player, so
                 // the rank count resumes there rather than restarting from the bottom.
                 stepTimer = DOVirtual.EasedValue(0, 1, (_layoutUI.Time - playerSlotCounterStartTime) / _firstPlaceDuration, _easeType) - moveTimer;
-                if ((double)stepTimer >= this._margin * durationStepMultiplier)
+                if (stepTimer >= this._margin * durationStepMultiplier)
                 {
                     // Observers get the rank being left, before NextRank advances it.
                     rankProgressionProcessed?.Invoke(rankLogic.PlayerRank);
