@@ -166,7 +166,7 @@ namespace Dalmevan.Meta
                     // Each rank passed lengthens the score count by a share shrinking as
                     // 1/1.3^rank: rank 2 adds about 0.59 of SlotDurationToScoreIncrease, rank 10
                     // about 0.073.
-                    durationToScoreIncrease += LeaderboardConfig.Instance.SlotDurationToScoreIncrease * (1 / Mathf.Pow(1.3f, rankLogic.PlayerRank));
+                    durationToScoreIncrease += LeaderboardConfig.Instance.SlotDurationToScoreIncrease * (1 / Mathf.Pow(_rankStepPower, rankLogic.PlayerRank));
                     rankUpdated?.Invoke();
                     // Each step raises the threshold by 1/(rank*1.3), so gaps widen near the top:
                     // rank 10 adds about 0.077, rank 2 about 0.385.
